@@ -1,0 +1,84 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+
+public partial class Client : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        Response.Cache.SetCacheability(HttpCacheability.NoCache);
+        if (!IsPostBack)
+        {
+            if (Session["uid"] == null)
+            {
+                Response.Redirect("Default.aspx");
+                return;
+            }
+            DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from ClientList Where ClientID=" + Convert.ToInt32(Request.QueryString["RowId"].ToString()));
+            if (dt.Rows.Count > 0)
+            {
+                txtdept.Text = dt.Rows[0]["ClientName"].ToString();
+                txtdeptdesc.Text = dt.Rows[0]["ClientAddress"].ToString();
+            }
+        }
+    }
+    protected void cmdsave_Click(object sender, EventArgs e)
+    {
+        int flag = 0;
+        int rowid = Convert.ToInt32(Request.QueryString["RowId"].ToString());
+        string strMessage = "";
+        if (rowid == 0)
+        {
+            try
+            {
+                
+                Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "Insert into  ClientList(ClientName,ClientAddress) Values('" + this.txtdept.Text.Trim().Replace("'", "''") + "','" + this.txtdeptdesc.Text.Trim().Replace("'", "''") + "')");
+            }
+            catch (Exception)
+            {
+                strMessage = "<script> alert('Message: Please check your input')</script>";
+                this.Page.RegisterStartupScript("vv", strMessage.ToString());
+            }
+        }
+        else
+        {
+            try
+            {
+                
+                Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "Update ClientList Set ClientName='" + this.txtdept.Text.Trim().Replace("'", "''") + "' , ClientAddress='" + this.txtdeptdesc.Text.Trim().Replace("'", "''") + "' Where ClientID=" + rowid + "");
+            }
+            catch (Exception)
+            {
+                strMessage = "<script> alert('Message: Please check your input')</script>";
+                this.Page.RegisterStartupScript("vv", strMessage.ToString());
+            }
+        }
+        if (flag == 1)
+        {
+            string strMessagecolor1 = "<script> alert('Message: This Record Alaready Exist')</script>";
+            this.Page.RegisterStartupScript("vv", strMessagecolor1.ToString());
+            txtdept.Focus();
+            return;
+        }
+        if (flag == 9)
+        {
+            string strMessagecolor = "<script> alert('Message: Error In Executing Query')</script>";
+            this.Page.RegisterStartupScript("vv", strMessagecolor.ToString());
+            txtdept.Focus();
+            return;
+        }
+        string strMessage1 = "<script> alert('Message: Your Record Successfully Saved')</script>";
+        this.Page.RegisterStartupScript("vv", strMessage1.ToString());
+        Response.Redirect("ClientList.aspx");
+    }
+    protected void cmdcancel_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("ClientList.aspx");
+    }
+}

@@ -1,0 +1,244 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Xml.Linq;
+using System.Data.SqlClient;
+using System.Collections.Generic;
+
+public static partial class AttendanceCalculation
+{
+    public static void GenerateDutyRegister(double eEmpId, DateTime mNDate, DateTime MxDate, String con)
+    {
+        string _connection1 = con;
+        DataTable dt121;
+        // An employee with any record in the year is skipped entirely, so the roster is built only
+        // once per year.
+        dt121 = Database.ExecuteTextDataTable(_connection1, "select empid from Tran_Attendance where year(dateoffice) =" + mNDate.Year + " and empid='" + eEmpId + "'");
+        if (dt121.Rows.Count > 0)
+        {
+            return;
+        }
+        string mStatus = "";
+        int mNormalDays = 0;
+        int mWOvalue = 0;
+        int mSeconddayCount = 0;
+
+        DateTime sDate = DateTime.Today;
+        DateTime mStartDate = DateTime.Today;
+        DateTime mEnddate = DateTime.Today;
+
+        int mShiftCycle = 7;
+
+        string TempShiftCode = "";
+        string TempShiftID = "";
+        int PatternID = 0;
+
+        string wDay = "";
+        string tempShift = "";
+
+        string IsAutoShift = "N";
+
+
+        // The span between the two dates is computed but the loops run by calendar year, not by
+        // these days.
+        TimeSpan FromDate = MxDate - mNDate;
+        int days = FromDate.Days;
+
+        sDate = mNDate;
+        var JoinDate = Microsoft.VisualBasic.DateAndTime.DateSerial(mNDate.Year, 1, 1);
+        query = "select a.empid,a.ShiftId,a.active,a.DateofJoin,null as DateofConfirm,null as DateofLeaving,a.EmpCode,a.CardNo,a.CompanyId,a.DeptId, a.DesigId,a.BranchId,a.OTimePoliceId,a.ShiftId,a.ShiftType,a.ShiftPatternId,a.IsAutoShift,a.Auto_Shifts,a.FirstOffDay,a.SecondOffDayType,a.SecondOffDay,a.HalfDayShiftId,a.SecondWeekOffDays,a.ShiftRemaindays,a.CDays,ShiftStartDate,b.LateHour,EarlyHour,b.DayMaxworkHour,b.PresentDuration,b.HalfDayWorkHour,b.HalfDayAbsentHour,b.RoundClock,b.TimeLoss,b.HalfDay,b.ShortLeave,b.OverStay,b.OverTime,b.OTRate,b.RequiredPunch,b.SinglePunchValue,s1.DuplidatePunchMin,s1.MaxEarlyComming,s1.MaxLateGoing,s1.MinPresentForWO,AWAasAAA,a.ShiftCode,a.HalfDayShiftCode from dbo.mst_employee a,mst_shift s1,Mst_EmpOfficeTime b where a.OTimePoliceId =b.OTimePoliceId and a.[Active]=1 and a.shiftid=s1.shiftid and a.Empid =" + eEmpId;
+        try
+        {
+            DataTable dt = Database.ExecuteTextDataTable(con, query);
+            if (dt.Rows.Count > 0)
+            {
+                for (int i = 0; i < dt.Rows.Count; i++)
+                {
+                    // Generation starts at 1 January of the requested year, or at the shift start
+                    // date if that is later in time.
+                    if (JoinDate < DateTime.Parse(dt.Rows[i]["ShiftStartDate"].ToString()))
+                    {
+                        JoinDate = DateTime.Parse(dt.Rows[i]["ShiftStartDate"].ToString());
+                    }
+                    mShiftCycle = 7;
+                    TempShiftCode = dt.Rows[i]["ShiftCode"].ToString();
+                    if (dt.Rows[i]["ShiftType"].ToString() == "Fixed")
+                    {
+                        mShiftCycle = 7;
+                        TempShiftID = TempShiftCode + "," + TempShiftCode + "," + TempShiftCode;
+                    }
+                    else if (dt.Rows[i]["ShiftType"].ToString() == "Rotational")
+                    {
+                        mShiftCycle = int.Parse(dt.Rows[i]["ShiftRemaindays"].ToString());
+                        TempShiftID = dt.Rows[i]["ShiftPatternId"].ToString();
+                    }
+                    else
+                    {
+                        // Shift types other than Fixed or Rotational produce the placeholder code
+                        // IGN on every working day.
+                        TempShiftID = "IGN,IGN,IGN";
+                        TempShiftCode = "IGN";
+                    }
+
+                    // InStr is 1-based and case-insensitive; 0 means the employee's own shift code
+                    // is not in the pattern, so the walk starts at the first slot instead.
+                    PatternID = Microsoft.VisualBasic.Strings.InStr(TempShiftID, TempShiftCode, Microsoft.VisualBasic.CompareMethod.Text);
+                    if (PatternID <= 0)
+                    {
+                        PatternID = 1;
+                    }
+
+
+                    sDate = JoinDate;
+                    mStatus = "";
+                    mNormalDays = 0;
+                    mWOvalue = 0;
+                    mSeconddayCount = 0;
+
+                    // The roster covers only the rest of the year of JoinDate; both loops stop at
+                    // the first date of the next year.
+                    while (sDate.Year == JoinDate.Year)
+                    {
+                        while (mShiftCycle > 0 && sDate.Year == JoinDate.Year)
+                        {
+                            // The second-off-day count restarts each month so that occurrences are
+                            // numbered within the month.
+                            if (sDate.Day == 1)
+                            {
+                                mSeconddayCount = 0;
+                            }
+                            wDay = sDate.ToString("dddd");
+                            if (wDay == dt.Rows[i]["FirstOffDay"].ToString().Trim())
+                            {
+                                tempShift = "OFF";
+                                if (IsAutoShift != "Y")
+                                {
+                                    // A weekly off does not use up a day of the cycle, so the
+                                    // current pattern slot lasts one day longer.
+                                    mShiftCycle = mShiftCycle + 1;
+                                }
+                            }
+                            else if (wDay == dt.Rows[i]["SecondOffDay"].ToString().Trim())
+                            {
+                                mSeconddayCount = mSeconddayCount + 1;
+
+                                // The count is looked up as text, so SecondWeekOffDays such as
+                                // "2,4" gives the 2nd and 4th occurrence of the day in the month;
+                                // counts of 10 or more would also match single digits.
+                                if (Microsoft.VisualBasic.Strings.InStr(dt.Rows[i]["SecondWeekOffDays"].ToString().Trim(), mSeconddayCount.ToString(), Microsoft.VisualBasic.CompareMethod.Text) > 0)
+                                {
+                                    if (dt.Rows[i]["SecondOffDayType"].ToString().Trim() == "Half")
+                                    {
+                                        tempShift = dt.Rows[i]["HalfDayShiftCode"].ToString().Trim();
+                                    }
+                                    else
+                                    {
+                                        tempShift = "OFF";
+                                    }
+                                    if (IsAutoShift != "Y")
+                                    {
+                                        mShiftCycle = mShiftCycle + 1;
+                                    }
+                                }
+                                else
+                                {
+                                    try
+                                    {
+                                        // This reads at PatternID, not PatternID - 1, so it starts
+                                        // one character later than the normal-day read; when that
+                                        // runs past the end, tempShift keeps the previous day's
+                                        // value.
+                                        tempShift = TempShiftID.Substring(PatternID, 3);
+                                    }
+                                    catch (Exception)
+                                    {
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                // PatternID is 1-based while Substring is 0-based, hence the minus
+                                // one; this takes the three-letter code for the current slot.
+                                tempShift = TempShiftID.Substring(PatternID - 1, 3);
+                            }
+
+                            if (tempShift == "OFF")
+                            {
+                                mStatus = "WO";
+                                mNormalDays = 1;
+                                mWOvalue = 0;
+                                // An off day is stored as weekly off with AbsentValue 1 and
+                                // WO_Value 1; every other day starts as absent until punches are
+                                // applied.
+                                mWOvalue = 1;
+                            }
+                            else
+                            {
+                                mStatus = "A";
+                                mNormalDays = 1;
+                                mWOvalue = 0;
+                            }
+
+                            // A code picked up with its trailing comma is shortened and looked up
+                            // as a suffix in Mst_Shift; the first match replaces it.
+                            if (tempShift.Contains(","))
+                            {
+                                String TempStr = tempShift; TempStr = TempStr.Remove(TempStr.Length - 1);
+                                DataTable dt1;
+                                dt1 = Database.ExecuteTextDataTable(con, "Select * from  Mst_Shift  Where ShiftCode  like '%" + TempStr.Trim().Replace("'", "''") + "'");
+                                if (dt1.Rows.Count > 0)
+                                {
+                                    tempShift = dt1.Rows[0]["ShiftCode"].ToString();
+                                }
+                            }
+                            DataTable dt2;
+                            dt2 = Database.ExecuteTextDataTable(con, "Select * from Tran_Attendance Where Empid=" + dt.Rows[i]["EmpId"].ToString() + "  And  convert(char(10),DateOffice,112)='" + sDate.ToString("yyyyMMdd") + "'");
+                            // Only days with no record are inserted, so existing attendance rows
+                            // are never overwritten.
+                            if (dt2.Rows.Count <= 0)
+                            {
+                                query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dt.Rows[i]["EmpId"].ToString() + ",'" + sDate.ToString("MMM dd yyyy") + "','" + tempShift.Trim().Replace("'", "''") + "','" + tempShift.Trim().Replace("'", "''") + " ','" + mStatus + "'," + mWOvalue + "," + mNormalDays + ")";
+                                Database.ExecuteText(con, query);
+                            }
+                            mShiftCycle = mShiftCycle - 1;
+                            sDate = sDate.AddDays(1);
+                        }
+
+                        // After the first block, which used ShiftRemaindays for rotational shifts,
+                        // every later block lasts cdays days; zero or less falls back to 7.
+                        mShiftCycle = int.Parse(dt.Rows[i]["cdays"].ToString());
+                        if (mShiftCycle <= 0)
+                        {
+                            mShiftCycle = 7;
+                        }
+                        // Each pattern slot is a three-letter code plus a comma, so adding 4 steps
+                        // to the next code. Example: "GEN,NGT,DAY" has slots at 1, 5 and 9, and 9
+                        // + 4 = 13 is past its length of 11, so the walk wraps back to 1.
+                        PatternID = PatternID + 4;
+                        if (PatternID > TempShiftID.Length)
+                        {
+                            PatternID = 1;
+                        }
+                        // A blank slot in the pattern also sends the walk back to the first code.
+                        if (TempShiftID.ToString().Trim().Substring(PatternID - 1, 3) == "   ")
+                        {
+                            PatternID = 1;
+                        }
+                    }
+                }
+            }
+        }
+        catch (Exception exp)
+        {
+            // Any failure, including an unparsable date or number, is rethrown wrapped; rows
+            // inserted before the failure stay in place.
+            throw new DatabaseException("Error in Generate", exp);
+        }
+    }
+}
