@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
-using TimeWatch.Security;
 
 public partial class EmployeepolicyList : System.Web.UI.Page
 {

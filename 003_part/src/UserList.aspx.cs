@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
-using TimeWatch.Security;
 
 public partial class usersList : System.Web.UI.Page
 {

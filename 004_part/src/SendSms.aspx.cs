@@ -15,7 +15,7 @@ using System.Net;
 using System.Security.Cryptography;
 
 
-public class SendSms : System.Web.UI.Page
+public class SendSmsPage : System.Web.UI.Page
 {
     protected HtmlTextArea TextBox1;
     protected HyperLink HyperLink2;

@@ -9,7 +9,6 @@ using Microsoft.Reporting.WebForms;
 using System.Data.SqlClient;
 using System.Data;
 using adoHelper = Heidarpour.HandySolutions.ADOController.MsSql.adoHandler;
-using adp;
 using System.Drawing;
 
 

@@ -7,7 +7,7 @@ public partial class registration : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        Database._WF_APPLICATION1 = "SERVER =203.0.113.10;DATABASE=SelmeLiowebuser; User ID =sa; Pwd =YOUR_PASSWORD";
+        Database._WF_APPLICATION1 = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
     }
     protected void cmdsave_Click(object sender, EventArgs e)
     {

@@ -589,8 +589,4 @@ public partial class Android : System.Web.Services.WebService
         return strarray;
     }
 
-    private static string EscapeSqlLiteral(string value)
-    {
-        return value == null ? null : value.Replace("'", "''");
-    }
 }

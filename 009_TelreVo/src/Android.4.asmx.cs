@@ -12,11 +12,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using DoNetDrive.Core;
 using System.Web.Services;
-using TelreVo.BusinessLayer;
 using System.Net.Mail;
 using DoNetDrive.Protocol.Fingerprint.Model;
 using System.Data.SqlClient;
-using TelreVo.CommonClass;
 using System.IO;
 
 public partial class Android : System.Web.Services.WebService

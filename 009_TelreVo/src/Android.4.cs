@@ -20,10 +20,6 @@ using DoNetDrive.Protocol.Door.Packet;
 
 public partial class Android : System.Web.Services.WebService
 {
-    private static string EscapeSql(string value)
-    {
-        return value == null ? null : value.Replace("'", "''");
-    }
 
     private static string WithLoginName(string connectionString, string loginName)
     {

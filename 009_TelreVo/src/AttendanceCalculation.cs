@@ -1,11 +1,9 @@
-using AttendanceManagement;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Web;
-using DBOperations;
 using Microsoft.VisualBasic;
 
 public static partial class AttendanceCalculation

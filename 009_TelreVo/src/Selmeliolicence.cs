@@ -18,10 +18,7 @@ public class Selmeliolicence : System.Web.Services.WebService
     [WebMethod]
     public string InsertLic(string companyname, string Address,string Mobileno,string emailid, string Invoiceno)
     {
-        string sCon = "SERVER =dbserver.example;"
-             + "DATABASE=SelmeLiowebuser; "
-             + "User ID =sa; "
-             + "Pwd =<password>";
+        string sCon = System.Configuration.ConfigurationManager.ConnectionStrings["Selmeliolicence"].ConnectionString;
 
         string sMainConnDB = sCon;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Web.UI.WebControls;
-using DignityPlusController; // Framework to deal with database
 
 public class SendSms
 {

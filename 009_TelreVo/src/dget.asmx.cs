@@ -23,7 +23,7 @@ public class dget : System.Web.Services.WebService
     [WebMethod]
     public int UploadFinger(string studentid,string VtpRegno, string BatchID, string Finger1, string finger2, string Profilepic1)
     {
-        string MyCon = "SERVER =WINSERVER;Database=AttendanceDb;uid=sa;pwd=YOUR_PASSWORD;MultipleActiveResultSets=True;";
+        string MyCon = System.Configuration.ConfigurationManager.ConnectionStrings["dget"].ConnectionString;
 
         int i = 0;
         SqlConnection MyCon1 = new SqlConnection(MyCon);
@@ -46,7 +46,7 @@ public class dget : System.Web.Services.WebService
     [WebMethod]
     public DataTable  DownloadFinger(string VtpRegno, string BatchID)
     {
-        string MyCon = "SERVER =WINSERVER;Database=AttendanceDb;uid=sa;pwd=YOUR_PASSWORD;MultipleActiveResultSets=True;";
+        string MyCon = System.Configuration.ConfigurationManager.ConnectionStrings["dget"].ConnectionString;
         SqlConnection MyCon1 = new SqlConnection(MyCon);
         MyCon1.Open();
 

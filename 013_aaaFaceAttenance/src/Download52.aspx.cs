@@ -2,7 +2,7 @@ using Heidarpour.WebControlUI;
 using System;
 using System.Data;
 
-public partial class Download52 : System.Web.UI.Page
+public partial class Download52Access : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
