@@ -13,7 +13,7 @@ namespace AccessTcp
     [ComSourceInterfaces("AccessTcp.IElevatorEvents\0\0")]
     [Guid("97681F06-B5F1-4778-9CFD-87E073825646")]
     [TypeLibType((short) 2)]
-    public class CoElevatorClass : IElevator, CoElevator, IElevatorEvents_Event
+    public partial class CoElevatorClass : IElevator, CoElevator, IElevatorEvents_Event
     {
         /// <summary>
         /// Each DispId must match the controller's type library, because late-bound calls dispatch
