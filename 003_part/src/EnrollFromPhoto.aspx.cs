@@ -61,7 +61,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
         JObject jObjUserInfo;
         int x, position;
         byte[] binDataBuffer = new byte[0];
-        fkwermdtrans.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, ref stringResult, ref binDataBuffer);
+        fkwermdtrans.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, out stringResult, out binDataBuffer);
 
         // parse string JSON data
         jObjUserInfo = JObject.Parse(stringResult);

@@ -22,7 +22,6 @@ using DoNetDrive.Core;
 using DoNetDrive.Protocol.Fingerprint.Door.Time;
 using DoNetDrive.Protocol.Fingerprint.Test.Model;
 using DoNetDrive.Core.Connector.TCPClient;
-using WebApplication1;
 using DoNetDrive.Protocol.Fingerprint.Person;
 using DoNetDrive.Protocol.Fingerprint.AdditionalData;
 

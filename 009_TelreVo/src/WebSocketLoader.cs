@@ -10,6 +10,7 @@ using SuperSocket.SocketBase;
 using SuperSocket.SocketBase.Config;
 using SuperWebSocket;
 using SuperWebSocket.Protocol;
+using CloseReason = SuperSocket.SocketBase.CloseReason;
 using Newtonsoft.Json.Linq;
 using System.Data.SqlClient;
 
@@ -40,6 +41,14 @@ public class WebSocketLoader
 	static WebSocketServer appServer1;
 	public static int userlistindex;
 
+	public static void startsocket(int portno)
+	{
+		appServer1 = new WebSocketServer();
+		appServer1.NewSessionConnected += appServer1_NewSessionConnected;
+		appServer1.NewMessageReceived += appServer1_NewMessageReceived;
+		appServer1.Setup(portno);
+		appServer1.Start();
+	}
 	//停止所有服务
 	public static void stopsocket(int portno)
 	{

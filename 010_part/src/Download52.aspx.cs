@@ -341,7 +341,7 @@ public partial class Download52 : System.Web.UI.Page
                 {
                     string strCmd1 = data.ToString(Newtonsoft.Json.Formatting.None);
                     byte[] binData1 = new byte[0];
-                    trans.CreateBSCommBufferFromString(strCmd1, out binData1);
+                    trans.CreateBSCommBufferFromString(strCmd1, ref binData1);
 
                     var sqlConnection1 = new SqlConnection(Database._WF_APPLICATION1);
                     sqlConnection1.Open();

@@ -181,7 +181,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     String CmdStr = CmdParam.ToString(Newtonsoft.Json.Formatting.None);
                     //  텍스트 스트링을 CmdBuffer 변환
                     byte[] CmdBuffer = new byte[0];
-                    CmdTrans.CreateBSCommBufferFromString(CmdStr, out CmdBuffer);
+                    CmdTrans.CreateBSCommBufferFromString(CmdStr, ref CmdBuffer);
 
 
                     msqlConn = new SqlConnection(Database._WF_APPLICATION);
@@ -462,7 +462,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                 UserPhoto.ImageUrl = null;
 
 
-                CmdTrans.CreateBSCommBufferFromString(CmdStr, out RecvBuffer);
+                CmdTrans.CreateBSCommBufferFromString(CmdStr, ref RecvBuffer);
 
                 String CmdTransId = FKWeb.FKWebTools.MakeCmd(msqlConn, "GET_USER_INFO", Device_List.SelectedValue.ToString(), RecvBuffer);
 
@@ -701,7 +701,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                         byte[] bytPassword = new byte[0];
                         // The password and card are framed as length-prefixed strings, which
                         // getdata reads back with GetStringFromBSCommBuffer.
-                        CmdTrans.CreateBSCommBufferFromString(Password1, out bytPassword);
+                        CmdTrans.CreateBSCommBufferFromString(Password1, ref bytPassword);
                         FKWeb.FKWebTools.ConcateByteArray(ref bytIndex, bytPassword);
                     }
 
@@ -709,7 +709,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     if (CardNum1.Length > 0)
                     {
                         byte[] bytCardNum = new byte[0];
-                        CmdTrans.CreateBSCommBufferFromString(CardNum1, out bytCardNum);
+                        CmdTrans.CreateBSCommBufferFromString(CardNum1, ref bytCardNum);
                         FKWeb.FKWebTools.ConcateByteArray(ref bytIndex, bytCardNum);
                     }
 
@@ -720,7 +720,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     }
 
                     // The final command is the framed JSON followed by the binary tail.
-                    CmdTrans.CreateBSCommBufferFromString(CmdStr, out CmdBuffer);
+                    CmdTrans.CreateBSCommBufferFromString(CmdStr, ref CmdBuffer);
                     FKWeb.FKWebTools.ConcateByteArray(ref CmdBuffer, bytIndex);
 
 
@@ -904,8 +904,8 @@ public partial class Pro_PHardware : System.Web.UI.Page
                 if (backup_list[i] == FKWeb.FKWebTools.BACKUP_USER_PHOTO)
                 {
                     byte[] temp_userPhoto = new byte[0];
-                    int BinarySize = FKWeb.FKWebTools.GetBinarySize(bytParam,out bytParam);
-                    FKWeb.FKWebTools.GetBinaryData(bytParam, BinarySize,out temp_userPhoto,out bytParam);
+                    int BinarySize = FKWeb.FKWebTools.GetBinarySize(bytParam,ref bytParam);
+                    FKWeb.FKWebTools.GetBinaryData(bytParam, BinarySize,ref temp_userPhoto,ref bytParam);
                     FKWeb.FKWebTools.mPhoto = new byte[BinarySize];
 
                     // The photo is also mirrored into FKWebTools1, because the data URL below is
@@ -929,22 +929,22 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     Password.Text = CmdTrans.GetStringFromBSCommBuffer(bytParam);
 
                     int BinarySize =
-                    FKWeb.FKWebTools.GetBinarySize(bytParam, out bytParam);
+                    FKWeb.FKWebTools.GetBinarySize(bytParam, ref bytParam);
                     FKWeb.FKWebTools.GetBinaryData(bytParam, BinarySize,
-                    out temp_userPsw, out bytParam);
+                    ref temp_userPsw, ref bytParam);
                 }
                 if (backup_list[i] == FKWeb.FKWebTools.BACKUP_CARD)
                 {
                     byte[] temp_userCard = new byte[0];
                     CardNum.Text = CmdTrans.GetStringFromBSCommBuffer(bytParam);
-                    int BinarySize = FKWeb.FKWebTools.GetBinarySize(bytParam,out bytParam);
-                    FKWeb.FKWebTools.GetBinaryData(bytParam, BinarySize,out temp_userCard, out bytParam);
+                    int BinarySize = FKWeb.FKWebTools.GetBinarySize(bytParam,ref bytParam);
+                    FKWeb.FKWebTools.GetBinaryData(bytParam, BinarySize,ref temp_userCard, ref bytParam);
                 }
                 if (backup_list[i] == FKWeb.FKWebTools.BACKUP_FACE)
                 {
                     byte[] temp_userFace = new byte[0];
-                    int BinarySize = FKWeb.FKWebTools.GetBinarySize(bytParam,out bytParam);
-                    FKWeb.FKWebTools.GetBinaryData(bytParam, BinarySize,out temp_userFace, out bytParam);
+                    int BinarySize = FKWeb.FKWebTools.GetBinarySize(bytParam,ref bytParam);
+                    FKWeb.FKWebTools.GetBinaryData(bytParam, BinarySize,ref temp_userFace, ref bytParam);
                     Face.Checked = true;
                     FKWeb.FKWebTools.mFace = new byte[BinarySize];
                     Array.Copy(temp_userFace, FKWeb.FKWebTools.mFace, BinarySize);
@@ -955,8 +955,8 @@ public partial class Pro_PHardware : System.Web.UI.Page
                 backup_list[i] <= FKWeb.FKWebTools.BACKUP_FP_9)
                 {
                     byte[] temp_userFinger = new byte[0];
-                    int BinarySize = FKWeb.FKWebTools.GetBinarySize(bytParam,out bytParam);
-                    FKWeb.FKWebTools.GetBinaryData(bytParam, BinarySize,out temp_userFinger, out bytParam);
+                    int BinarySize = FKWeb.FKWebTools.GetBinarySize(bytParam,ref bytParam);
+                    FKWeb.FKWebTools.GetBinaryData(bytParam, BinarySize,ref temp_userFinger, ref bytParam);
                     Fp.Checked = true;
                     FKWeb.FKWebTools.mFinger[backup_list[i]] = new byte[BinarySize];
                     Array.Copy(temp_userFinger, FKWeb.FKWebTools.mFinger[backup_list[i]], BinarySize);
@@ -1525,7 +1525,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     CmdParam.Add("user_id", user_id);
                     String CmdStr = CmdParam.ToString(Newtonsoft.Json.Formatting.None);
                     byte[] CmdBuffer = new byte[0];
-                    CmdTrans.CreateBSCommBufferFromString(CmdStr, out CmdBuffer);
+                    CmdTrans.CreateBSCommBufferFromString(CmdStr, ref CmdBuffer);
 
 
                     msqlConn = new SqlConnection(Database._WF_APPLICATION);
@@ -2095,13 +2095,13 @@ public partial class Pro_PHardware : System.Web.UI.Page
                             if (Password1.Length > 0)
                             {
                                 byte[] bytPassword = new byte[0];
-                                CmdTrans.CreateBSCommBufferFromString(Password1, out bytPassword);
+                                CmdTrans.CreateBSCommBufferFromString(Password1, ref bytPassword);
                                 FKWeb.FKWebTools.ConcateByteArray(ref bytIndex, bytPassword);
                             }
                             if (CardNum1.Length > 0)
                             {
                                 byte[] bytCardNum = new byte[0];
-                                CmdTrans.CreateBSCommBufferFromString(CardNum1, out bytCardNum);
+                                CmdTrans.CreateBSCommBufferFromString(CardNum1, ref bytCardNum);
                                 FKWeb.FKWebTools.ConcateByteArray(ref bytIndex, bytCardNum);
                             }
                             if (FKWeb.FKWebTools.mFace.Length > 0)
@@ -2109,7 +2109,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                                 FKWeb.FKWebTools.AppendBinaryData(ref bytIndex,
                                   FKWeb.FKWebTools.mFace);
                             }
-                            CmdTrans.CreateBSCommBufferFromString(CmdStr, out CmdBuffer);
+                            CmdTrans.CreateBSCommBufferFromString(CmdStr, ref CmdBuffer);
                             FKWeb.FKWebTools.ConcateByteArray(ref CmdBuffer, bytIndex);
 
                             msqlConn = new SqlConnection(Database._WF_APPLICATION);
@@ -2589,7 +2589,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     if (Password1.Length > 0)
                     {
                         byte[] bytPassword = new byte[0];
-                        CmdTrans.CreateBSCommBufferFromString(Password1, out bytPassword);
+                        CmdTrans.CreateBSCommBufferFromString(Password1, ref bytPassword);
                         FKWeb.FKWebTools.ConcateByteArray(ref bytIndex, bytPassword);
                     }
 
@@ -2597,7 +2597,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     if (CardNum1.Length > 0)
                     {
                         byte[] bytCardNum = new byte[0];
-                        CmdTrans.CreateBSCommBufferFromString(CardNum1, out bytCardNum);
+                        CmdTrans.CreateBSCommBufferFromString(CardNum1, ref bytCardNum);
                         FKWeb.FKWebTools.ConcateByteArray(ref bytIndex, bytCardNum);
                     }
 
@@ -2607,7 +2607,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                           FKWeb.FKWebTools.mFace);
                     }
 
-                    CmdTrans.CreateBSCommBufferFromString(CmdStr, out CmdBuffer);
+                    CmdTrans.CreateBSCommBufferFromString(CmdStr, ref CmdBuffer);
                     FKWeb.FKWebTools.ConcateByteArray(ref CmdBuffer, bytIndex);
 
 
@@ -3384,7 +3384,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     String CmdStr = CmdParam.ToString(Newtonsoft.Json.Formatting.None);
                     //  텍스트 스트링을 CmdBuffer 변환
                     byte[] CmdBuffer = new byte[0];
-                    CmdTrans.CreateBSCommBufferFromString(CmdStr, out CmdBuffer);
+                    CmdTrans.CreateBSCommBufferFromString(CmdStr, ref CmdBuffer);
 
 
                     msqlConn = new SqlConnection(Database._WF_APPLICATION);
@@ -3469,7 +3469,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     String CmdStr = CmdParam.ToString(Newtonsoft.Json.Formatting.None);
                     //  텍스트 스트링을 CmdBuffer 변환
                     byte[] CmdBuffer = new byte[0];
-                    CmdTrans.CreateBSCommBufferFromString(CmdStr, out CmdBuffer);
+                    CmdTrans.CreateBSCommBufferFromString(CmdStr, ref CmdBuffer);
 
 
                     msqlConn = new SqlConnection(Database._WF_APPLICATION);
@@ -3564,7 +3564,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                         }
                         CmdStr.Replace("\r\n", "");
                         byte[] CmdBuffer = new byte[0];
-                        CmdTrans.CreateBSCommBufferFromString(CmdStr, out CmdBuffer);
+                        CmdTrans.CreateBSCommBufferFromString(CmdStr, ref CmdBuffer);
 
 
                         msqlConn = new SqlConnection(Database._WF_APPLICATION);

@@ -262,7 +262,7 @@ public class UserManager_52 : System.Web.UI.Page
         byte[] bytCmdResult = (byte[])outputValue.Value;
         byte[] bytUserPhoto = new byte[0];
         string stringParam = null;
-        FKWeb.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, ref stringParam, ref bytUserPhoto);
+        FKWeb.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, out stringParam, out bytUserPhoto);
 
         DataTable dt2 = Database.ExecuteTextDataTable(Database._WF_APPLICATION, select_sqlcmd1);
         JObject jsonObj = JObject.Parse(stringParam);
@@ -632,7 +632,7 @@ public class UserManager_52 : System.Web.UI.Page
                         byte[] bytCmdResult = (byte[])ds11.Tables["s"].Rows[0]["user_Data"];
                         byte[] bytUserPhoto = new byte[0];
                         string stringParam = null;
-                        FKWeb.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, ref stringParam, ref bytUserPhoto);
+                        FKWeb.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, out stringParam, out bytUserPhoto);
 
                         JObject jsonObj = JObject.Parse(stringParam);
                         UserID.Text = jsonObj["user_id"].ToString();
@@ -803,7 +803,7 @@ public class UserManager_52 : System.Web.UI.Page
 
         byte[] bytUserPhoto = new byte[0];
         string stringParam = null;
-        FKWeb.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, ref stringParam, ref bytUserPhoto);
+        FKWeb.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, out stringParam, out bytUserPhoto);
 
         JObject jsonObj = JObject.Parse(stringParam);
         UserID.Text = jsonObj["user_id"].ToString();
@@ -956,7 +956,7 @@ public class UserManager_52 : System.Web.UI.Page
 
         byte[] bytUserPhoto = new byte[0];
         string stringParam = null;
-        FKWeb.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, ref stringParam, ref bytUserPhoto);
+        FKWeb.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, out stringParam, out bytUserPhoto);
 
         if (type == 1)
         {
@@ -2639,7 +2639,7 @@ public class UserManager_52 : System.Web.UI.Page
                         byte[] bytCmdResult = (byte[])ds11.Tables["s"].Rows[0]["user_Data"];
                         byte[] bytUserPhoto = new byte[0];
                         string stringParam = null;
-                        FKWeb.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, ref stringParam, ref bytUserPhoto);
+                        FKWeb.GetStringAndBinaryFromBSCommBuffer(bytCmdResult, out stringParam, out bytUserPhoto);
 
                         JObject jsonObj = JObject.Parse(stringParam);
                         UserID.Text = jsonObj["user_id"].ToString();
