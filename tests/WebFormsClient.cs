@@ -30,6 +30,23 @@ public sealed class WebFormsClient
         return Keep(http.PostAsync(Url, new FormUrlEncodedContent(form)).Result);
     }
 
+    /// <summary>Leaves a ticked box (or any field) of the current page out of the next post.</summary>
+    public void Uncheck(string name) => fields.Remove(name);
+
+    /// <summary>Posts the page back as multipart/form-data with a file in the given file field.</summary>
+    public string PostFile(string button, string fileField, string fileName, string content, Dictionary<string, string> values = null)
+    {
+        var form = new MultipartFormDataContent();
+        var all = new Dictionary<string, string>(fields);
+        foreach (var kv in values ?? new()) all[kv.Key] = kv.Value;
+        foreach (var kv in all) form.Add(new StringContent(kv.Value), kv.Key);
+        form.Add(new StringContent(Value(button) ?? button), button);
+        var file = new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes(content));
+        file.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("text/plain");
+        form.Add(file, fileField, fileName);
+        return Keep(http.PostAsync(Url, form).Result);
+    }
+
     /// <summary>Posts plain form values to a URL (a web service's HttpPost protocol).</summary>
     public string PostForm(string url, Dictionary<string, string> values) => Keep(http.PostAsync(url, new FormUrlEncodedContent(values)).Result);
 

@@ -17,6 +17,7 @@ using System.Xml;
 
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
+using Formatting = Newtonsoft.Json.Formatting;
 using System.Text;
 using System.Threading;
 using SuperWebSocket;

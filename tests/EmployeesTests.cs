@@ -1,0 +1,160 @@
+using System.Net.Http.Headers;
+using System.Text;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>C1 to C4: employees, importing employees from a file, an employee's own home, login users and rights.
+/// The tests use a company of their own (signed up once), whose masters are put in as the mobile app and the
+/// shift page put them in.</summary>
+[Collection("site")]
+public class EmployeesTests
+{
+    private const string P = "ctl00$ContentPlaceHolder1$";
+    private const string AdminPassword = "secret7";
+    private static readonly object SetUpLock = new();
+    private static string company;
+    private readonly SiteFixture site;
+
+    public EmployeesTests(SiteFixture site)
+    {
+        this.site = site;
+        lock (SetUpLock)
+        {
+            if (company == null) company = SetUpCompany();
+        }
+    }
+
+    /// <summary>A company with one company, branch, department, designation, office-time policy and shift.</summary>
+    private string SetUpCompany()
+    {
+        string name = "emp" + Environment.ProcessId;
+        Assert.Equal("Account Successfully Created", site.SignUp(name, "admin", AdminPassword).FirstOrDefault());
+        var app = site.Client();
+        void Call(string method, Dictionary<string, string> values)
+        {
+            values["loginname"] = name;
+            values["username"] = "admin";
+            app.PostForm("Android.asmx/" + method, values);
+        }
+        Call("Insert_Company", new() { ["CompanyNAme"] = "Acme Works", ["addresss"] = "1 Mill Road", ["Phoneno"] = "5550101" });
+        Call("Insert_Branch", new() { ["CompanyNAme"] = "Acme Works", ["BranchName"] = "Head Office", ["BranchAddress"] = "1 Mill Road", ["lat"] = "0", ["log"] = "0", ["Arera"] = "100" });
+        Call("Insert_Department", new() { ["Department"] = "Sales" });
+        Call("Insert_Designation", new() { ["Designation"] = "Clerk" });
+        Call("Insert_OfficeTimePolicy", new() { ["PolicyName"] = "Standard", ["LateArrival"] = "0.10", ["EarlyDept"] = "0.10", ["MaxworkingHrs"] = "16.00", ["PresentHRs"] = "4.00", ["HalfDayhrs"] = "2.00", ["ShortDayHrs"] = "1.00" });
+
+        var admin = site.SignIn("admin", AdminPassword, name);
+        admin.Get("SiftDetails.aspx?RowId=0");
+        admin.Post(admin.Name("cmdsave"), new()
+        {
+            [P + "txtSftCode"] = "GEN", [P + "txtsftname"] = "General", [P + "txtsftstarttime"] = "09:00", [P + "txtsiftendtime"] = "18:00", [P + "txtsiftduration"] = "09:00",
+        });
+        return name;
+    }
+
+    private WebFormsClient Admin() => site.SignIn("admin", AdminPassword, company);
+
+    /// <summary>Fills in Employee.aspx for a new employee (the other fields keep what the page offers) and saves.</summary>
+    private static void AddEmployee(WebFormsClient admin, string name, string code, string card)
+    {
+        admin.Get("Employee.aspx?RowId=0");
+        admin.Post(admin.Name("cmdsave"), new()
+        {
+            [P + "Txtempname"] = name, [P + "txtfartherhusname"] = "Father of " + name, [P + "Txtpaycode"] = code,
+            [P + "Txtcardno"] = card, [P + "TxtPhoneNo"] = "9876500" + code.Substring(1),
+        });
+    }
+
+    [Fact]
+    public void C1_AnAddedEmployeeIsInTheEmployeeList()
+    {
+        var admin = Admin();
+        AddEmployee(admin, "Ravi Kumar", "E101", "00000101");
+
+        Assert.EndsWith("/EmployeeList.aspx", admin.Url.AbsolutePath);
+        string row = Row(admin.Html, "Ravi Kumar");
+        Assert.Contains("E101", row);
+        Assert.Contains("00000101", row);
+        Assert.Contains("Sales", row);
+        Assert.Contains("Clerk", row);
+        Assert.Contains("Head Office", row);
+        Assert.Contains("01/01/" + DateTime.Now.Year, row);
+
+        admin.Get("LeaveEmployeeList.aspx");
+        Assert.Contains("E101", Row(admin.Html, "Ravi Kumar"));
+    }
+
+    [Fact]
+    public void C2_ImportTwoEmployeesFromAFileAndRefuseARowOfAnUnknownBranch()
+    {
+        var admin = Admin();
+        admin.Get("UploadTemplate.aspx");
+        string file = "EmployeeName,FatherName,Paycode,CardNo,CardPassword,Email,Phone,Department,Designation,Branch,OfficeTimePolicy,DateofBirth,DateofJoin,ShiftStartDate,ShiftCode,WeeklyOff,Company\r\n"
+            + "Asha Rao,Mohan Rao,201,201,1234,asha@example.com,9000000201,Sales,Clerk,Head Office,Standard,1990-05-01,2024-02-01,2024-02-01,GEN,Sunday,Acme Works\r\n"
+            + "Vikram Das,Ram Das,202,202,,vikram@example.com,9000000202,Stores,Storekeeper,Head Office,Standard,1991-06-02,2024-03-01,2024-03-01,GEN,Sunday,Acme Works\r\n"
+            + "Nobody Here,No Father,203,203,,nobody@example.com,9000000203,Sales,Clerk,Moon Base,Standard,1992-07-03,2024-04-01,2024-04-01,GEN,Sunday,Acme Works\r\n";
+        admin.PostFile(admin.Name("UploadExl"), P + "FileUpload1", "employees.csv", file);
+        Assert.Contains("file successfully uploaded", admin.Html);
+        Assert.Contains("Vikram Das", admin.Html);
+
+        admin.Post(admin.Name("cmdsave"));
+        Assert.Contains("Branch Not FoundMoon Base", admin.Html);
+
+        admin.Get("EmployeeList.aspx");
+        Assert.Contains("01/02/2024", Row(admin.Html, "Asha Rao"));
+        string vikram = Row(admin.Html, "Vikram Das");
+        Assert.Contains("00000202", vikram);
+        Assert.Contains("Stores", vikram);
+        Assert.Contains("Storekeeper", vikram);
+        Assert.DoesNotContain("Nobody Here", admin.Html);
+    }
+
+    [Fact]
+    public void C3_AnEmployeeSignsInAndSeesHisOwnProfile()
+    {
+        AddEmployee(Admin(), "Meena Iyer", "E301", "00000301");
+
+        var employee = site.SignIn("E301", "E301", company);
+        Assert.EndsWith("/EmployeeProfile.aspx", employee.Url.AbsolutePath);
+        Assert.Contains("Meena Iyer", employee.Html);
+        Assert.Contains("E301", employee.Html);
+        Assert.Contains("Clerk", employee.Html);
+        Assert.Contains("9876500301", employee.Html);
+        Assert.DoesNotContain("Ravi Kumar", employee.Html);
+    }
+
+    [Fact]
+    public void C4_ANewLoginUserOpensAPageOfHisRightsAndIsSentAwayFromOneWithout()
+    {
+        var admin = Admin();
+        admin.Get("User.aspx?RowId=0");
+        admin.Post(eventTarget: P + "LinkButton6");
+        Assert.Contains(P + "chkUserManeger", admin.Html);
+        admin.Uncheck(P + "chkUserManeger");
+        admin.Post(admin.Name("cmdsave"), new()
+        {
+            [P + "txtuserid"] = "clerk4", [P + "txtusername"] = "Clerk Four", [P + "txtNew2"] = "pw4", [P + "txtemail"] = "clerk4@example.com",
+        });
+        Assert.EndsWith("/usersList.aspx", admin.Url.AbsolutePath);
+        Assert.Contains("Clerk Four", admin.Html);
+
+        var user = site.SignIn("clerk4", "pw4", company);
+        user.Get("EmployeeList.aspx");
+        Assert.EndsWith("/EmployeeList.aspx", user.Url.AbsolutePath);
+        Assert.Contains("List of All Employees", user.Html);
+
+        user.Get("usersList.aspx");
+        Assert.DoesNotContain("usersList.aspx", user.Url.AbsolutePath);
+        Assert.DoesNotContain("List of Users", user.Html);
+    }
+
+    /// <summary>The table row that holds the text.</summary>
+    private static string Row(string html, string text)
+    {
+        int at = html.IndexOf(text, StringComparison.Ordinal);
+        Assert.True(at >= 0, text + " is not on the page");
+        int start = html.LastIndexOf("<tr", at, StringComparison.Ordinal);
+        int end = html.IndexOf("</tr>", at, StringComparison.Ordinal);
+        return html.Substring(start, end - start);
+    }
+}
