@@ -8,12 +8,14 @@ ROOT=$PWD
 PORT=${PORT:-8080}
 FCGI=${FCGI:-$((PORT + 1000))}
 SQLPORT=${SQLPORT:-1433}
+SMTPPORT=${SMTPPORT:-2525}
 DATA=${DATA:-$ROOT/data}
 RUN=$DATA/run
 export MONO_IOMAP=all
 
 [ -n "$NO_BUILD" ] || dotnet build TelreVo.csproj -c Release -nologo -v q -clp:ErrorsOnly
 [ -n "$NO_BUILD" ] || dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q -clp:ErrorsOnly
+[ -n "$NO_BUILD" ] || dotnet build stubs/Services/Services.csproj -c Release -nologo -v q -clp:ErrorsOnly
 
 mkdir -p "$RUN" "$DATA/sql"
 pids=()
@@ -24,6 +26,11 @@ wait_port() { for _ in $(seq 1 300); do (echo > /dev/tcp/127.0.0.1/$1) 2>/dev/nu
 dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port "$SQLPORT" --data "$DATA/sql" --master db/selmeliowebuser.sql >"$RUN/sqlserver.log" 2>&1 &
 pids+=($!)
 wait_port "$SQLPORT"
+
+# the stand-ins of outside servers (mail server on $SMTPPORT, Web.config port1; messages kept in $DATA/mail)
+dotnet stubs/Services/bin/Release/net10.0/Services.dll --data "$DATA" --smtp-port "$SMTPPORT" >"$RUN/services.log" 2>&1 &
+pids+=($!)
+wait_port "$SMTPPORT"
 
 fastcgi-mono-server4 /applications=/:"$ROOT/web/" /socket=tcp:127.0.0.1:$FCGI /loglevels=Standard >"$RUN/fastcgi.log" 2>&1 &
 pids+=($!)

@@ -1,5 +1,8 @@
+using System.Data;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests;
@@ -8,13 +11,29 @@ namespace Tests;
 public sealed class SiteFixture : IDisposable
 {
     public static readonly string Root = FindRoot();
-    public readonly int Port = 8080;
-    public readonly string Data = Path.Combine(Path.GetTempPath(), "telrevo-tests-" + Environment.ProcessId);
+    // TEST_SITE_PORT / TEST_SITE_DATA (/ TEST_SQL_PORT): use a site already started by run.sh on that port, data folder (and SQL port) instead of starting one.
+    public readonly int Port = int.TryParse(Environment.GetEnvironmentVariable("TEST_SITE_PORT"), out int port) ? port : 8080;
+    public readonly string Data = Environment.GetEnvironmentVariable("TEST_SITE_DATA") ?? Path.Combine(Path.GetTempPath(), "telrevo-tests-" + Environment.ProcessId);
     public string BaseUrl => $"http://127.0.0.1:{Port}/";
     private readonly Process process;
 
+    /// <summary>The company the run signs up (once) through Android.asmx/SignUp, as the mobile app does.</summary>
+    public readonly string Company = "co" + Environment.ProcessId;
+    public readonly string CompanyEmail = "office" + Environment.ProcessId + "@example.com";
+    public const string AdminUser = "admin1";
+    public const string AdminPassword = "secret1";
+    /// <summary>What SignUp answered (the strings of its string[]).</summary>
+    public List<string> SignUpAnswer { get; private set; }
+    /// <summary>The folder where the mail server stand-in keeps each message (stubs/Services).</summary>
+    public string Mailbox => Path.Combine(Data, "mail");
+
     public SiteFixture()
     {
+        if (Environment.GetEnvironmentVariable("TEST_SITE_PORT") != null)
+        {
+            SignUpAnswer = SignUp(Company, AdminUser, AdminPassword);
+            return;
+        }
         var start = new ProcessStartInfo("bash", "run.sh") { WorkingDirectory = Root, RedirectStandardOutput = true, RedirectStandardError = true };
         start.Environment["PORT"] = Port.ToString();
         start.Environment["DATA"] = Data;
@@ -31,6 +50,48 @@ public sealed class SiteFixture : IDisposable
                 throw new InvalidOperationException("run.sh did not start the site:\n" + log);
             Thread.Sleep(500);
         }
+        SignUpAnswer = SignUp(Company, AdminUser, AdminPassword);
+    }
+
+    /// <summary>Calls Android.asmx/SignUp over HTTP (HttpPost protocol) with the parameters the mobile app sends.</summary>
+    public List<string> SignUp(string loginName, string user, string password)
+    {
+        string xml = Client().PostForm("Android.asmx/SignUp", new Dictionary<string, string>
+        {
+            ["CompnayName"] = "Test Company " + loginName, ["address"] = "1 Test Street", ["Email"] = CompanyEmail,
+            ["Phone"] = "555" + Environment.ProcessId, ["loginname"] = loginName, ["username"] = user, ["password"] = password,
+        });
+        return Regex.Matches(xml, "<string>(.*?)</string>|<string />", RegexOptions.Singleline).Select(m => System.Net.WebUtility.HtmlDecode(m.Groups[1].Value)).ToList();
+    }
+
+    /// <summary>A client signed in through Default.aspx (the admin unless told otherwise); it stands on the page the sign-in led to.</summary>
+    public WebFormsClient SignIn(string user = AdminUser, string password = AdminPassword, string company = null)
+    {
+        var client = Client();
+        client.Get("Default.aspx");
+        client.Post(client.Name("btnLogin"), new Dictionary<string, string>
+        {
+            [client.Name("txtloginname")] = company ?? Company, [client.Name("txtusername")] = user, [client.Name("txtpassword")] = password,
+        });
+        return client;
+    }
+
+    /// <summary>The company database (or another one), reached as the site reaches it.</summary>
+    public string ConnectionString(string database = null) =>
+        $"Data Source=127.0.0.1,{Environment.GetEnvironmentVariable("TEST_SQL_PORT") ?? "1433"};Initial Catalog={database ?? Company};User ID=sa;Password=local;Pooling=false;Encrypt=false";
+
+    /// <summary>Runs SQL on the company database with @p0, @p1 ... parameters and returns its first result set.</summary>
+    public DataTable Sql(string sql, params object[] values) => SqlOn(null, sql, values);
+
+    public DataTable SqlOn(string database, string sql, params object[] values)
+    {
+        using var connection = new SqlConnection(ConnectionString(database));
+        using var command = new SqlCommand(sql, connection);
+        for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+        var table = new DataTable();
+        connection.Open();
+        using (var reader = command.ExecuteReader()) table.Load(reader);
+        return table;
     }
 
     private static bool Listening(int port)
@@ -50,6 +111,7 @@ public sealed class SiteFixture : IDisposable
 
     public void Dispose()
     {
+        if (process == null) return;
         try { Process.Start("kill", "-TERM " + process.Id).WaitForExit(); process.WaitForExit(20000); } catch { }
         if (!process.HasExited) process.Kill(true);
     }

@@ -16,6 +16,7 @@ public sealed class WebFormsClient
     public WebFormsClient(string baseUrl)
     {
         http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true }) { BaseAddress = new Uri(baseUrl), Timeout = TimeSpan.FromMinutes(5) };
+        http.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64) WebFormsClient"); // browsers always send one; the site's browser capabilities come from it
     }
 
     public string Get(string url) => Keep(http.GetAsync(url).Result);

@@ -73,7 +73,7 @@ public partial class forgetpsd : System.Web.UI.Page
             {
 
 
-                string Database1 = Database._WF_APPLICATION.Replace("appwebuser", dt1.Rows[0]["domain"].ToString().ToString());
+                string Database1 = Database._WF_APPLICATION.Replace("selmeliowebuser", dt1.Rows[0]["domain"].ToString().ToString());
 
 
                 DataTable dtfg = Database.ExecuteTextDataTable(Database1, "Select  * from mst_user  Order by user_id");

@@ -69,7 +69,7 @@ public class SendEmail : System.Web.Services.WebService
 
         smtp.Port = int.Parse(System.Configuration.ConfigurationManager.ConnectionStrings["port1"].ConnectionString.Trim());
         smtp.Host = System.Configuration.ConfigurationManager.ConnectionStrings["smtp1"].ConnectionString.Trim();
-        smtp.EnableSsl = true;
+        smtp.EnableSsl = System.Configuration.ConfigurationManager.ConnectionStrings["ssl1"]?.ConnectionString != "0"; // ssl1 = 0: the local mail server has no TLS
         try
         {
             smtp.Send(message);
@@ -108,7 +108,7 @@ public class SendEmail : System.Web.Services.WebService
 
         smtp.Port = int.Parse(System.Configuration.ConfigurationManager.ConnectionStrings["port1"].ConnectionString.Trim());
         smtp.Host = System.Configuration.ConfigurationManager.ConnectionStrings["smtp1"].ConnectionString.Trim();
-        smtp.EnableSsl = true;
+        smtp.EnableSsl = System.Configuration.ConfigurationManager.ConnectionStrings["ssl1"]?.ConnectionString != "0"; // ssl1 = 0: the local mail server has no TLS
         try
         {
             smtp.Send(message);
