@@ -107,7 +107,7 @@ public sealed class SiteFixture : IDisposable
         return dir;
     }
 
-    public WebFormsClient Client() => new WebFormsClient(BaseUrl);
+    public WebFormsClient Client(bool followRedirects = true) => new WebFormsClient(BaseUrl, followRedirects);
 
     public void Dispose()
     {

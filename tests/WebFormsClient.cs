@@ -13,9 +13,9 @@ public sealed class WebFormsClient
     public HttpStatusCode Status { get; private set; }
     private Dictionary<string, string> fields = new();
 
-    public WebFormsClient(string baseUrl)
+    public WebFormsClient(string baseUrl, bool followRedirects = true)
     {
-        http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true }) { BaseAddress = new Uri(baseUrl), Timeout = TimeSpan.FromMinutes(5) };
+        http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = followRedirects }) { BaseAddress = new Uri(baseUrl), Timeout = TimeSpan.FromMinutes(5) };
         http.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64) WebFormsClient"); // browsers always send one; the site's browser capabilities come from it
     }
 

@@ -411,6 +411,7 @@ public class ReportViewer : System.Web.UI.Page
             dgGrid.RenderControl(hw);
             this.Response.Write("<style> TABLE { border:dotted 1px #999; } TD { border:dotted 1px #D5D5D5; text-align:center } </style>");
             this.Response.Write(tw.ToString());
+            Session["ReportName"] = "";
             this.Response.End();
             dgGrid = null;
 
@@ -1088,6 +1089,7 @@ public class ReportViewer : System.Web.UI.Page
                 Response.AppendHeader("Content-Disposition", "attachment; filename=" + filename + "");
                 this.EnableViewState = false;
                 Response.Write(tw.ToString());
+                Session["ReportName"] = "";
                 Response.End();
 
 

@@ -247,7 +247,7 @@ public partial class LeaveApproval : System.Web.UI.Page
                 //----------------FromDate
                 if (Session["language"] == "Persian")
                 {
-                    FromDate = Database.getEnglishDate(this.txtfromdate.Text.Substring(0,4), this.txtfromdate.Text.Substring(5, 2), this.txtfromdate.Text.Substring(8, 2), "MM/dd/yyyy");
+                    FromDate = Database.getEnglishDate(this.txtfromdate1.Text.Substring(0,4), this.txtfromdate1.Text.Substring(5, 2), this.txtfromdate1.Text.Substring(8, 2), "MM/dd/yyyy");
                 }
                 else
                 {
@@ -257,7 +257,7 @@ public partial class LeaveApproval : System.Web.UI.Page
                 //----------------ToDate
                 if (Session["language"] == "Persian")
                 {
-                    ToDate = Database.getEnglishDate(this.txtdateto.Text.Substring(0, 4), this.txtdateto.Text.Substring(5, 2), this.txtdateto.Text.Substring(8, 2), "MM/dd/yyyy");
+                    ToDate = Database.getEnglishDate(this.txtdateto1.Text.Substring(0, 4), this.txtdateto1.Text.Substring(5, 2), this.txtdateto1.Text.Substring(8, 2), "MM/dd/yyyy");
                 }
                 else
                 {

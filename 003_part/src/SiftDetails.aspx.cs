@@ -569,7 +569,7 @@ public partial class SiftDetails : System.Web.UI.Page
                                                                       tbreak1time, tbreak1endtime, tbreak1duration, tbreak2time, tbreak2endtime, tbreak2duration,
                                                                       Convert.ToInt32(Session["uid"].ToString()));
             var dr = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Max(ShiftId) as ShiftId  from mst_shift");
-            if (dr.Rows.Count > 0)
+            if (dr.Rows.Count > 0 && res == 0)
             {
                 int shifttype = 0;
                 if (rdnashift.Checked == true)
@@ -960,7 +960,7 @@ public partial class SiftDetails : System.Web.UI.Page
                                                                       tbreak1time, tbreak1endtime, tbreak1duration, tbreak2time, tbreak2endtime, tbreak2duration,
                                                                       Convert.ToInt32(Session["uid"].ToString()));
             var dr = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Max(ShiftId) as ShiftId  from mst_shift");
-            if (dr.Rows.Count > 0)
+            if (dr.Rows.Count > 0 && res == 0)
             {
                 int shifttype = 0;
                 if (rdnashift.Checked == true)

@@ -270,7 +270,7 @@ public partial class UploadManual_Punch : System.Web.UI.Page
         {
             string TempDate = GridView1.Rows[i].Cells[0].Text.ToString();
             TempDate = TempDate.Replace("&nbsp;", "");
-            if (GridView1.Rows[i].Cells[0].Text.ToString().Trim().Length>0)
+            if (TempDate.Trim().Length>0)
             {
                 try
                 {

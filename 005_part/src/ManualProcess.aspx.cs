@@ -1700,8 +1700,6 @@ public partial class ManualProcess : System.Web.UI.Page
     }
     protected void cmdShowReport_Click(object sender, EventArgs e)
     {
-        string str = "$(document).ready(function () { $('[id*=cmdShowReport]').click(); });";
-        ClientScript.RegisterStartupScript(this.GetType(), "load", str, true);
         qry4 = "";
         String Empno = "";
         try

@@ -987,15 +987,10 @@ public partial class Emp_Payslip : System.Web.UI.Page
             }
           if(RdEsi.Checked==true)
           {
-                Database.ExecuteTextDataTable("", "   SELECT e.esino as 'IP Number '," +
-                    "a.empname +' ' + fathername as 'IP Name'," +
-                    "paydays as 'No of Days for which wages paid/payable during the month', " +
-                    "Addtion1_rate+Addition2_Rate+Addition3_Rate+ Addition4_Rate+Addition5_Rate+Addition6_Rate+Addition7_Rate+Addition8_Rate+Addition9_Rate+Addition10_Rate" +
-                    " as'Total Monthly Wages' " +
-                    "FROM dbo.Mst_Employee a,dbo.Tran_PaidSalaryDetail b,dbo.Mst_Designation c,dbo.Mst_Department d,dbo.Mst_SalaryDetail e ,dbo.Mst_company f ,dbo.temp_empid  te " +
-                         "     WHERE   a.desigid=c.desigid and a.deptid=d.deptid  and a.empid=b.empid and a.empid=e.empid and a.companyid=f.companyid  and a.empid=  te.empid " + 
-                    "   and [MonthNo] = 5 And [YearNo] = 2017 order by a.empcode   ");
-                return;
+                Session["ReportName"] = "RdEsi";
+                Session["rptfrdt"] = frdt;
+                Session["rpttodt"] = todt;
+                Response.Redirect("Emp_ReportViewer.aspx");
             }
           if(Overtime.Checked==true)
           {

@@ -1050,7 +1050,7 @@ public partial class LeaveReport : System.Web.UI.Page
                 pdfDoc.Open();
                 htmlparser.Parse(sr);
                 pdfDoc.Close();
-                Response.Write(pdfDoc);
+                // Response.Write(pdfDoc) wrote the text "iTextSharp.text.Document" after the PDF
                 Response.End();
             }
             return;

@@ -35,7 +35,7 @@ public partial class Emp_LeaveApplication : System.Web.UI.Page
                 lblLeaveApplication.Text = "Leave Application";
                 Label22.Text = "Employee Code";
                 Label21.Text = "Date\u00A0From";
-                Label4.Text = "To\u00A0From";
+                Label4.Text = "To\u00A0Date";
                 Label12.Text = "Employee Name";
                 Label13.Text = "Father/Husband Name";
                 Label5.Text = "Cardno";
@@ -169,7 +169,7 @@ public partial class Emp_LeaveApplication : System.Web.UI.Page
                     txtpaycode.Text = dt.Rows[0]["Empcode"].ToString();
                     txtName.Text = dt.Rows[0]["empname"].ToString();
                     txtfarther.Text = dt.Rows[0]["Fathername"].ToString();
-                    Superiorid = int.Parse(dt.Rows[0]["SuperiourName"].ToString());
+                    Superiorid = dt.Rows[0]["SuperiourName"].ToString() != "" ? int.Parse(dt.Rows[0]["SuperiourName"].ToString()) : 1; // no superior: the admin (1), as LeaveApplication does
                     txtdepartment.Text = dt.Rows[0]["Dept_Name"].ToString();
                 }
 
@@ -277,7 +277,7 @@ public partial class Emp_LeaveApplication : System.Web.UI.Page
                              "<b>Department:</b>" + HttpUtility.HtmlEncode(txtdepartment.Text) +
 
                               "<br>" +
-                              "Leave Name " + HttpUtility.HtmlEncode(cboleavename.Text) + " " +
+                              "Leave Name " + HttpUtility.HtmlEncode(cboleavename.SelectedItem.Text) + " " +
                               "<br>" +
                               "Reason " + HttpUtility.HtmlEncode(txtreason.Text) + "" + "<br>" +
 

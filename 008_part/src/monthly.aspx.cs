@@ -930,7 +930,7 @@ public partial class Monthly : System.Web.UI.Page
             Response.AddHeader("content-disposition", "attachment; filename=Data_inOut.xls");
             Response.BinaryWrite(output.ToArray());
             output.Dispose();
-            return;
+            Response.End();
         }
 
 
@@ -1031,6 +1031,7 @@ public partial class Monthly : System.Web.UI.Page
             Response.BinaryWrite(output.ToArray());
 
             output.Dispose();
+            Response.End();
 
         }
 

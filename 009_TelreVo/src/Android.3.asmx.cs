@@ -389,7 +389,7 @@ public partial class Android : System.Web.Services.WebService
                     values.Add("image_base64_1", currentImage);
                     values.Add("image_base64_2", Photo);
 
-                    byte[] response = client.UploadValues("https://api-us.faceplusplus.com/facepp/v3/compare", "POST", values);
+                    byte[] response = client.UploadValues(ConfigurationManager.ConnectionStrings["FaceCompareUrl"].ConnectionString, "POST", values);
                     string json = Encoding.UTF8.GetString(response);
 
                     Newtonsoft.Json.Linq.JObject jsonOject = Newtonsoft.Json.Linq.JObject.Parse(json);

@@ -647,7 +647,7 @@ public partial class Android : System.Web.Services.WebService
         int ret = 0;
         if (ret == 0)
         {
-            TelreVo.BusinessObject.InsertMst_Shift(Shiftcode, Shiftcode, dstart, dend, dTotalDuration, dInEntryFrom, dInEntryTo, dOutEntryFrom, dOutEntryTo, dWorkHour, dThresholdPeriod, System.Convert.ToInt32(loginname));
+            TelreVo.BusinessObject.InsertMst_Shift1(Shiftcode, Shiftcode, dstart, dend, dTotalDuration, dInEntryFrom, dInEntryTo, dOutEntryFrom, dOutEntryTo, dWorkHour, dThresholdPeriod, 1, constr);
 
             DataTable dt1 = Database.ExecuteTextDataTable(constr,"Select Max(ShiftId) as ShiftId  from mst_shift");
 
@@ -746,6 +746,7 @@ public partial class Android : System.Web.Services.WebService
             {
                 DepartId = Convert.ToInt32(zxfg["Deptid"].ToString());
             }
+            zxfg.Close();
 
 
             SqlCommand cmdz = new SqlCommand("Select Desigid from dbo.Mst_Designation where Desig_name=@Desig_name", con);
@@ -756,6 +757,7 @@ public partial class Android : System.Web.Services.WebService
             {
                 DesignationId = Convert.ToInt32(QEWQ["Desigid"].ToString());
             }
+            QEWQ.Close();
 
             SqlCommand cmd5 = new SqlCommand("select Branchid from dbo.mst_Branch where Branch_name=@Branch_name", con);
             cmd5.Parameters.AddWithValue("@Branch_name", Branch.Trim());
@@ -766,6 +768,7 @@ public partial class Android : System.Web.Services.WebService
             {
                 BranchId = Convert.ToInt32(BRAN["Branchid"].ToString());
             }
+            BRAN.Close();
 
 
 
@@ -782,6 +785,7 @@ public partial class Android : System.Web.Services.WebService
             {
                 CompanyId = 1;
             }
+            cOMP.Close();
 
             SqlCommand cmd7 = new SqlCommand("select OTimePoliceId from dbo.Mst_EmpOfficeTime where OfficeTimePolicyName=@OfficeTimePolicyName", con);
             cmd7.Parameters.AddWithValue("@OfficeTimePolicyName", OfficeTimePolicy.Trim());
@@ -796,6 +800,7 @@ public partial class Android : System.Web.Services.WebService
             {
                 OfficeTimePoliceId = 1;
             }
+            dfgfd.Close();
             try
             {
                 DataTable d2 = ExecuteParamDataTable(constr, "select * from dbo.mst_shift Where ShiftCode=@ShiftCode", new SqlParameter("@ShiftCode", Shift.Trim()));

@@ -62,6 +62,7 @@ public partial class Android : System.Web.Services.WebService
         {
             billid1 = Convert.ToInt32(rd["Deptid"].ToString());
         }
+        rd.Close();
 
         SqlCommand objCm2d = new SqlCommand("Select * from dbo.Mst_Designation where Desig_name=@name", conn);
         objCm2d.Parameters.AddWithValue("@name", Designation.Trim());
@@ -73,6 +74,7 @@ public partial class Android : System.Web.Services.WebService
         {
             billid2 = Convert.ToInt32(trd["Desigid"].ToString());
         }
+        trd.Close();
 
         SqlCommand objCm3d = new SqlCommand("select * from dbo.mst_Branch where Branch_name=@name", conn);
         objCm3d.Parameters.AddWithValue("@name", Branch.Trim());
@@ -84,6 +86,7 @@ public partial class Android : System.Web.Services.WebService
         {
             billid3 = Convert.ToInt32(trd1["Branchid"].ToString());
         }
+        trd1.Close();
 
         SqlCommand objCm4d = new SqlCommand("select * from dbo.mst_company where Companyname=@name", conn);
         objCm4d.Parameters.AddWithValue("@name", Company.Trim());
@@ -99,6 +102,7 @@ public partial class Android : System.Web.Services.WebService
         {
             billid4 = 1;
         }
+        trd2.Close();
 
         SqlCommand objCm5d = new SqlCommand("select * from dbo.Mst_EmpOfficeTime where OfficeTimePolicyName=@name", conn);
         objCm5d.Parameters.AddWithValue("@name", OfficeTimePolicy.Trim());
@@ -114,6 +118,7 @@ public partial class Android : System.Web.Services.WebService
         {
             billid5 = 1;
         }
+        trd3.Close();
 
         try
         {
@@ -772,7 +777,7 @@ public partial class Android : System.Web.Services.WebService
             }
 
 
-            string con = System.Web.HttpContext.Current.Session["con"].ToString();
+            string con = connstr;
 
             Database.ExecuteText(con, "Insert into dbo.mst_machineType1(MachineNo,MachineType,MachineIp,Port,pwd,BranchId,UserId,IsDyndns,In_out) Values('" + EscapeSqlText(Deviceno) + "','" + EscapeSqlText(machinetype.Trim()) + "','"+EscapeSqlText(ip)+"','','0'," + branchid +",0,'"+ EscapeSqlText(Deviceno) +"','')");
 

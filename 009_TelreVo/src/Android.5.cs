@@ -679,7 +679,7 @@ public partial class Android : System.Web.Services.WebService {
     public static string SendNotificationFromFirebaseCloudPhoto(string message, string deviceId, string title, string add, string photo, string user_id = "userid")
     {
         string result = "-1";
-        var webAddr = "https://fcm.googleapis.com/fcm/send";
+        var webAddr = System.Configuration.ConfigurationManager.ConnectionStrings["FcmUrl"].ConnectionString;
 
 
 
@@ -715,7 +715,7 @@ public partial class Android : System.Web.Services.WebService {
     public static string SendNotificationFromFirebaseCloudtoIOSPhoto(string message, string deviceId, string title, string add, string photo, string user_id = "userid")
     {
         string result = "-1";
-        var webAddr = "https://fcm.googleapis.com/fcm/send";
+        var webAddr = System.Configuration.ConfigurationManager.ConnectionStrings["FcmUrl"].ConnectionString;
 
 
 

@@ -177,13 +177,13 @@ public partial class Android : System.Web.Services.WebService
                 {
                     string strBase64 = Convert.ToBase64String(data, 0, data.Length);
                     SqlConnectionStringBuilder mybuilder =
-                        new SqlConnectionStringBuilder(HttpContext.Current.Session["con"].ToString());
+                        new SqlConnectionStringBuilder(con);
                     string Con1 = mybuilder.InitialCatalog;
                     string strPath = UserPhotoFile(Con1, Empcode.Trim() + ".Jpg");
                     File.WriteAllBytes(strPath, data);
                     try
                     {
-                        Database.ExecuteText(HttpContext.Current.Session["con"].ToString(),
+                        Database.ExecuteText(con,
                             "update mst_employee  set  ProfilePic=null where  EmpCode='" + EscapeSql(Empcode) + "'");
                     }
                     catch (Exception e6)
@@ -371,7 +371,7 @@ public partial class Android : System.Web.Services.WebService
                 {
                     string strBase64 = Convert.ToBase64String(data, 0, data.Length);
                     SqlConnectionStringBuilder mybuilder =
-                        new SqlConnectionStringBuilder(HttpContext.Current.Session["con"].ToString());
+                        new SqlConnectionStringBuilder(con);
                     string Con1 = mybuilder.InitialCatalog;
                     string strPath = UserPhotoFile(Con1, Empcode.Trim() + ".Jpg");
                     File.WriteAllBytes(strPath, data);
@@ -385,7 +385,7 @@ public partial class Android : System.Web.Services.WebService
                     }
                     try
                     {
-                        Database.ExecuteText(HttpContext.Current.Session["con"].ToString(),
+                        Database.ExecuteText(con,
                             "update mst_employee  set  ProfilePic=null where  EmpCode='" + EscapeSql(Empcode) + "'");
                     }
                     catch (Exception e6)

@@ -43,7 +43,7 @@ public class CommonFunctions
         string result = "-1";
        try
     {
-        var webAddr = "https://fcm.googleapis.com/fcm/send";
+        var webAddr = System.Configuration.ConfigurationManager.ConnectionStrings["FcmUrl"].ConnectionString;
         var httpWebRequest = (HttpWebRequest)WebRequest.Create(webAddr);
         httpWebRequest.ContentType = "application/json";
         var conn1 = ConfigurationManager.ConnectionStrings["Firebasekeyandroid"];
@@ -88,7 +88,7 @@ public static string SendNotificationFromFirebaseCloudtoIOS(string message, stri
         string result1 = "-1";
        try
     {
-        var webAddr = "https://fcm.googleapis.com/fcm/send";
+        var webAddr = System.Configuration.ConfigurationManager.ConnectionStrings["FcmUrl"].ConnectionString;
         var httpWebRequest = (HttpWebRequest)WebRequest.Create(webAddr);
         httpWebRequest.ContentType = "application/json";
       var conn2 = ConfigurationManager.ConnectionStrings["Firebasekeyios"];

@@ -894,7 +894,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
         if (OptLeaveBalance.Checked)
         {
             Session["ReportName"] = "YearlyLeaveBalance";
-            Session["rptfrdt"] = fromDate;
+            Session["rptfrdt"] = txtdate.Text; // dd/MM/yyyy: Emp_ReportViewer reads the year at 6
             Session["rpttodt"] = toDate;
         }
 

@@ -776,6 +776,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
             Response.AddHeader("content-disposition", "attachment; filename=ExecutiveSummary.xls");
             Response.BinaryWrite(memory.ToArray());
             memory.Dispose();
+            Response.End();
         }
         if (NytShiftReportWithDate.Checked == true)
         {

@@ -1066,6 +1066,8 @@ public partial class GpsReport : System.Web.UI.Page
 
         if (RadioButton2.Checked == true)
         {
+            HttpContext.Current.Session["rptfrdt"] = txtdate.Text.Substring(3, 2) + "/" + txtdate.Text.Substring(0, 2) + "/" + txtdate.Text.Substring(6, 4);
+            HttpContext.Current.Session["rpttodt"] = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
             Response.Redirect("map.aspx");
         }
 

@@ -252,7 +252,7 @@ public partial class UploadShift : System.Web.UI.Page
                     DataTable Inchk = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select * from Mst_Shift  WHere ShiftCode='" + shiftcode.Trim().Replace("'", "''") + "' ");
                     if (Inchk.Rows.Count <= 0)
                     {
-                        TelreVo.BusinessObject.InsertMst_Shift(shiftcode.ToString().Trim(), description.ToString().Trim(), decTimein, decTimeout, totHrs, HLFD, INW, INC, OUTW, OUTC, Rcnt, System.Convert.ToInt32(Session["uid"].ToString()));
+                        TelreVo.BusinessObject.InsertMst_Shift(shiftcode.ToString().Trim(), description.ToString().Trim(), decTimein, decTimeout, totHrs, HLFD, INW, INC, OUTW, OUTC, 0.0M, System.Convert.ToInt32(Session["uid"].ToString()));
 
                         DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Max(ShiftId) as ShiftId  from mst_shift");
                         if (dt.Rows.Count > 0)

@@ -266,6 +266,7 @@ public partial class VisitorReport : System.Web.UI.Page
 
     protected void csvexport(object sender, EventArgs e)
     {
+        Submit(sender, e);
         ExportGridToCSV();
     }
 

@@ -12,17 +12,14 @@
     public partial class Paysetup : System.Web.UI.Page, IRequiresSessionState
     {
         /// <summary>
-        /// Static, so one value is shared by every request and every user of this page in the
-        /// application. cmdsave_Click sets it to 1 and nothing in this file sets it back to 0. Once
-        /// any save has run in the process, txtholidayname_TextChanged no longer fills the form.
+        /// Kept in this page's view state, so it belongs to one user's form. cmdsave_Click sets it to 1.
         /// </summary>
-        public static int status = 0;
+        public int status { get { return (int)(ViewState["status"] ?? 0); } set { ViewState["status"] = value; } }
         /// <summary>
-        /// Static and shared across all requests and users. The insert branch of cmdsave_Click
-        /// saves under whatever employee id was assigned here last, whether by Page_Load, the grid
-        /// selection or the code lookup.
+        /// Kept in this page's view state. The insert branch of cmdsave_Click saves under the employee
+        /// id assigned here last on this form, whether by Page_Load, the grid selection or the code lookup.
         /// </summary>
-        public static decimal empid;
+        public decimal empid { get { return (decimal)(ViewState["empid"] ?? 0m); } set { ViewState["empid"] = value; } }
 
         /// <summary>
         /// Renders user text as a SQL numeric literal for the UPDATE statements. Parsing uses the
@@ -123,8 +120,8 @@
                     Response.Redirect("Default.aspx");
                 }
 
-                // Binds only on the first request. After that, the grid is rebound by paging and
-                // otherwise relies on view state.
+                // Binds on the first request; a postback rebinds too (below), since the search row that
+                // Grid1_DataBound adds would shift the rows' saved state by one and Select would pick the row above.
                 Binddata();
 
 
@@ -451,7 +448,7 @@
                         // query joins to the department, so an employee with no matching
                         // department returns no row and the form stays empty. Style 103 formats
                         // dates as dd/mm/yyyy.
-                        DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), @"   SELECT [EmpId],[EmpName],[SuperiourName],[FatherName],Mst_Department.Dept_name as Dept_Name, [EmpCode],[CardNo],[CompanyId],
+                        dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), @"   SELECT [EmpId],[EmpName],[SuperiourName],[FatherName],Mst_Department.Dept_name as Dept_Name, [EmpCode],[CardNo],[CompanyId],
                                                     [Mst_Employee].[DeptId],[DesigId],[BranchId],[OTimePoliceId],convert(char(10),[DateofJoin],103) as 
                                                 [DateofJoin],[ShiftId],[ShiftType],[ShiftPatternId],[IsAutoShift],[Auto_Shifts],[FirstOffDay],[SecondOffDayType],[SecondOffDay],[HalfDayShiftId],[SecondWeekOffDays],[ShiftRemaindays],[CDays],convert(char(10),[ShiftStartDate],103) as 
                                                 [ShiftStartDate]
@@ -644,6 +641,8 @@
                     }
                 }
             }
+            else
+                Binddata();
         }
 
         /// <summary>
@@ -869,7 +868,7 @@
                                                      ChkIsPf10.Checked,
                                                      ChkIsOt10.Checked, Decimal.Parse(txtpf.Text), Decimal.Parse(txtepf.Text), Decimal.Parse(txtppf.Text), Decimal.Parse(txtesi.Text), Decimal.Parse(txtotrate.Text), Decimal.Parse(txtTdsAmount.Text), Decimal.Parse(txtTdsper.Text));
                 // Same follow-up as the insert branch, keyed by the RowId employee instead of the
-                // shared static empid.
+                // empid on this form.
                 if (r == 0)
                 {
                     DataTable dtEmp = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select isnull(max(id),0) as empid   from dbo.Mst_SalaryDetail");
@@ -972,7 +971,7 @@
         }
 
         /// <summary>
-        /// Fills the form from the typed employee code, but only while the static status is still
+        /// Fills the form from the typed employee code, but only while this form's status is still
         /// 0. An unknown code leaves the form unchanged, with no message.
         /// </summary>
         protected void txtholidayname_TextChanged(object sender, EventArgs e)
@@ -982,7 +981,7 @@
                 if (dt1.Rows.Count > 0)
                 {
                     txtempname.Text = dt1.Rows[0]["empname"].ToString();
-                    // Stores the id in the shared static empid that the insert branch of
+                    // Stores the id in the form's empid that the insert branch of
                     // cmdsave_Click saves under.
                     empid = Convert.ToDecimal(dt1.Rows[0]["Empid"].ToString());
                     txtdept.Text = dt1.Rows[0]["Dept_Name"].ToString();
@@ -1221,7 +1220,7 @@
                 {
                     txtempcode.Text = empcode.Trim();
                     txtempname.Text = dt.Rows[0]["empname"].ToString();
-                    // Sets the shared static empid that the insert branch saves under; RowId stays
+                    // Sets the form's empid that the insert branch saves under; RowId stays
                     // 0 for this path.
                     empid = Convert.ToDecimal(dt.Rows[0]["Empid"].ToString());
                     txtdept.Text = dt.Rows[0]["Dept_Name"].ToString();

@@ -1095,8 +1095,6 @@ public partial class GenrateShift : System.Web.UI.Page
 
     protected void btnprocessdate_Click(object sender, EventArgs e)
     {
-        string ab = "$(document).ready(function () { $('[id*=btnprocessdate]').click(); });";
-        ClientScript.RegisterStartupScript(this.GetType(), "load", ab, true);
         try
         {
             qry4 = "";

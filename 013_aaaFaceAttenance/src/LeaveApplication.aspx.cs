@@ -203,8 +203,8 @@ public partial class LeaveApplication : System.Web.UI.Page
                 excessDays = d3 - Convert.ToInt32(dt2.Rows[x]["Balance"]);
                 string strScript1 = "<script> alert('Message: you can not apply leave more than balance. ')</script>";
                 Page.RegisterStartupScript("vv", strScript1.ToString());
-                DateTime date = from.AddDays(excessDays - 1);
-                d2 = date.ToString();
+                DateTime date = from.AddDays(d3 - excessDays - 1); // the leave is cut to the balance
+                d2 = date.ToString("yyyy/MM/dd");
                 break;
             }
 

@@ -174,7 +174,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
 
                     if (sPD1.StartsWith("0"))
                     {
-                        sPD1 = sPD1.Remove(0);
+                        sPD1 = sPD1.Remove(0, 1);
                     }
                     if (sPD1.Length > 1)
                     {
@@ -233,7 +233,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
                     string sPD1 = sLine.Substring(slength - 22, 20);
                     if (sPD1.StartsWith("0"))
                     {
-                        sPD1 = sPD1.Remove(0);
+                        sPD1 = sPD1.Remove(0, 1);
                     }
                     if (sPD1.Length > 1)
                     {
@@ -602,7 +602,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
 
                     if (sPD1.StartsWith("0"))
                     {
-                        sPD1 = sPD1.Remove(0);
+                        sPD1 = sPD1.Remove(0, 1);
                     }
                     if (sLine1 == "0")
                     {
@@ -673,7 +673,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
 
                     if (sPD1.StartsWith("0"))
                     {
-                        sPD1 = sPD1.Remove(0);
+                        sPD1 = sPD1.Remove(0, 1);
                     }
 
                     if (sPD1.Length > 1)
@@ -752,7 +752,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
 
                     if (sPD1.StartsWith("0"))
                     {
-                        sPD1 = sPD1.Remove(0);
+                        sPD1 = sPD1.Remove(0, 1);
                     }
                     if (sPD1.Length > 1)
                     {

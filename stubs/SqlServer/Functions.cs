@@ -455,6 +455,8 @@ static class Fn
 
     public static void Register(SqliteConnection c)
     {
+        // SQL Server's default collation ignores case and trailing spaces when it compares strings
+        c.CreateCollation("NOCASE", (a, b) => string.Compare(a.TrimEnd(' '), b.TrimEnd(' '), StringComparison.OrdinalIgnoreCase));
         c.CreateFunction("getdate", () => FormatDate(DateTime.Now));
         c.CreateFunction("getutcdate", () => FormatDate(DateTime.UtcNow));
         c.CreateFunction("sysdatetime", () => FormatDate(DateTime.Now));

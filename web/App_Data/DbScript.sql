@@ -1000,7 +1000,7 @@ CREATE PROCEDURE dbo.login_For_Employee
 AS
 BEGIN
     SET NOCOUNT ON
-    SELECT EmpId, EmpCode, EmpName, CardNo, BranchId, CompanyId
+    SELECT EmpId, EmpCode, EmpName, CardNo, BranchId, CompanyId, DeptId
     FROM dbo.Mst_Employee
     WHERE EmpCode = @Empid AND pwd = @pwd AND active = 1
 END
@@ -1880,7 +1880,7 @@ CREATE PROCEDURE dbo.Select_Mst_LeaveType_All
 AS
 BEGIN
     SET NOCOUNT ON
-    SELECT LeaveTypeId, LTypeCode AS LtypeCode, LTypeName, CAST(ISNULL(IsAccrual, 0) AS bit) AS isAccrual FROM dbo.Mst_LeaveType ORDER BY LTypeCode
+    SELECT LeaveTypeId, LTypeCode AS LtypeCode, LTypeName, CASE WHEN IsAccrual = 1 THEN 'Yes' ELSE 'No' END AS isAccrual FROM dbo.Mst_LeaveType ORDER BY LTypeCode
 END
 GO
 CREATE PROCEDURE dbo.Select_Mst_LeaveType_List

@@ -1,0 +1,288 @@
+// Control declarations of LeaveReport.aspx (the fields the markup creates), in the style of the designer files.
+public partial class LeaveReport {
+
+    /// <summary>
+    /// leave12 control.
+    /// </summary>
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl leave12;
+
+    /// <summary>
+    /// lblMonthlyReport control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblMonthlyReport;
+
+    /// <summary>
+    /// lblReportDate control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblReportDate;
+
+    /// <summary>
+    /// txtdate control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.TextBox txtdate;
+
+    /// <summary>
+    /// txtdate1 control.
+    /// </summary>
+    protected global::Heidarpour.WebControlUI.DatePicker txtdate1;
+
+    /// <summary>
+    /// lblToDate control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblToDate;
+
+    /// <summary>
+    /// txttodate control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.TextBox txttodate;
+
+    /// <summary>
+    /// txttodate1 control.
+    /// </summary>
+    protected global::Heidarpour.WebControlUI.DatePicker txttodate1;
+
+    /// <summary>
+    /// chknewwindow control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBox chknewwindow;
+
+    /// <summary>
+    /// lblSelectionBy control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblSelectionBy;
+
+    /// <summary>
+    /// CheckBox1 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBox CheckBox1;
+
+    /// <summary>
+    /// lblCompanySelectAllDeSelectAll control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblCompanySelectAllDeSelectAll;
+
+    /// <summary>
+    /// SelectAllCommany control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton SelectAllCommany;
+
+    /// <summary>
+    /// lblAllCompany control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblAllCompany;
+
+    /// <summary>
+    /// FewCompany control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton FewCompany;
+
+    /// <summary>
+    /// lblFewCompany control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblFewCompany;
+
+    /// <summary>
+    /// chkcompanylist control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBoxList chkcompanylist;
+
+    /// <summary>
+    /// CheckBox2 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBox CheckBox2;
+
+    /// <summary>
+    /// lblBranchSelectAllDeSelectAll control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblBranchSelectAllDeSelectAll;
+
+    /// <summary>
+    /// Allshift control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton Allshift;
+
+    /// <summary>
+    /// lblAllBranch control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblAllBranch;
+
+    /// <summary>
+    /// Allshift1 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton Allshift1;
+
+    /// <summary>
+    /// lblFewBranch control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblFewBranch;
+
+    /// <summary>
+    /// Chkshiftlist control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBoxList Chkshiftlist;
+
+    /// <summary>
+    /// CheckBox3 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBox CheckBox3;
+
+    /// <summary>
+    /// lblDepartmentSelectAllDeSelectAll control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblDepartmentSelectAllDeSelectAll;
+
+    /// <summary>
+    /// AllDesignation control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton AllDesignation;
+
+    /// <summary>
+    /// lblAllDepartment control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblAllDepartment;
+
+    /// <summary>
+    /// optfewDesignation control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton optfewDesignation;
+
+    /// <summary>
+    /// lblFewDepartment control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblFewDepartment;
+
+    /// <summary>
+    /// chkdepartmentlist control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBoxList chkdepartmentlist;
+
+    /// <summary>
+    /// CheckBox4 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBox CheckBox4;
+
+    /// <summary>
+    /// lblDesignationSelectAllDeSelectAll control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblDesignationSelectAllDeSelectAll;
+
+    /// <summary>
+    /// RadioButton1 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton RadioButton1;
+
+    /// <summary>
+    /// lblAllDesignation control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblAllDesignation;
+
+    /// <summary>
+    /// optFewEmployee0 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton optFewEmployee0;
+
+    /// <summary>
+    /// lblFewDesignation control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblFewDesignation;
+
+    /// <summary>
+    /// ChkDesignationList control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBoxList ChkDesignationList;
+
+    /// <summary>
+    /// CheckBox5 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBox CheckBox5;
+
+    /// <summary>
+    /// lblEmployeeSelectAllDeSelectAll control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblEmployeeSelectAllDeSelectAll;
+
+    /// <summary>
+    /// optAllemployee control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton optAllemployee;
+
+    /// <summary>
+    /// lblAllemployee control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblAllemployee;
+
+    /// <summary>
+    /// optFewEmployee control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton optFewEmployee;
+
+    /// <summary>
+    /// lblFewEmployee control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblFewEmployee;
+
+    /// <summary>
+    /// chkemployeelist control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBoxList chkemployeelist;
+
+    /// <summary>
+    /// lblSelectReport control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblSelectReport;
+
+    /// <summary>
+    /// OptLeaveTran control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton OptLeaveTran;
+
+    /// <summary>
+    /// lblLeaveTransaction control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblLeaveTransaction;
+
+    /// <summary>
+    /// OptLeaveBalance control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton OptLeaveBalance;
+
+    /// <summary>
+    /// lblYearlyLeaveBalanceReport control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblYearlyLeaveBalanceReport;
+
+    /// <summary>
+    /// Rdlwp control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton Rdlwp;
+
+    /// <summary>
+    /// lblLWPReportinExcel control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblLWPReportinExcel;
+
+    /// <summary>
+    /// RadioButton2 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton RadioButton2;
+
+    /// <summary>
+    /// lblLWPReportinpdf control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblLWPReportinpdf;
+
+    /// <summary>
+    /// RdleaveEncash control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.RadioButton RdleaveEncash;
+
+    /// <summary>
+    /// cmdShowReport control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Button cmdShowReport;
+
+    /// <summary>
+    /// btnClose control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Button btnClose;
+}

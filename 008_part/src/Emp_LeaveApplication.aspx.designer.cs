@@ -1,0 +1,168 @@
+// Control declarations of Emp_LeaveApplication.aspx (the fields the markup creates), in the style of the designer files.
+public partial class Emp_LeaveApplication {
+
+    /// <summary>
+    /// empleaveapplication control.
+    /// </summary>
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl empleaveapplication;
+
+    /// <summary>
+    /// lblLeaveApplication control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblLeaveApplication;
+
+    /// <summary>
+    /// Label22 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label Label22;
+
+    /// <summary>
+    /// txtpaycode control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.TextBox txtpaycode;
+
+    /// <summary>
+    /// Label12 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label Label12;
+
+    /// <summary>
+    /// txtName control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.TextBox txtName;
+
+    /// <summary>
+    /// Label13 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label Label13;
+
+    /// <summary>
+    /// txtfarther control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.TextBox txtfarther;
+
+    /// <summary>
+    /// Label5 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label Label5;
+
+    /// <summary>
+    /// txtcardno control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.TextBox txtcardno;
+
+    /// <summary>
+    /// Label8 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label Label8;
+
+    /// <summary>
+    /// txtdepartment control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.TextBox txtdepartment;
+
+    /// <summary>
+    /// GridView1 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+
+    /// <summary>
+    /// lblLeaveDetails control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblLeaveDetails;
+
+    /// <summary>
+    /// Label21 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label Label21;
+
+    /// <summary>
+    /// txtfromdate control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.TextBox txtfromdate;
+
+    /// <summary>
+    /// Label4 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label Label4;
+
+    /// <summary>
+    /// txtdateto control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.TextBox txtdateto;
+
+    /// <summary>
+    /// Label1 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label Label1;
+
+    /// <summary>
+    /// cboleavename control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.DropDownList cboleavename;
+
+    /// <summary>
+    /// Label2 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label Label2;
+
+    /// <summary>
+    /// txtreason control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.TextBox txtreason;
+
+    /// <summary>
+    /// lblLeaveDuration control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblLeaveDuration;
+
+    /// <summary>
+    /// cboquarter control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBox cboquarter;
+
+    /// <summary>
+    /// lblQuarter control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblQuarter;
+
+    /// <summary>
+    /// cbohalfday control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBox cbohalfday;
+
+    /// <summary>
+    /// lblHalfDay control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblHalfDay;
+
+    /// <summary>
+    /// cbothreefourth control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBox cbothreefourth;
+
+    /// <summary>
+    /// lblThreeFourth control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblThreeFourth;
+
+    /// <summary>
+    /// cbofullday control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.CheckBox cbofullday;
+
+    /// <summary>
+    /// lblFullDay control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Label lblFullDay;
+
+    /// <summary>
+    /// cmdsave control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Button cmdsave;
+
+    /// <summary>
+    /// cmdcancel control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.Button cmdcancel;
+}

@@ -1,0 +1,46 @@
+public partial class ReportViewer_Chinese {
+    /// <summary>
+    /// ReportViewer13 control.
+    /// </summary>
+    /// <remarks>
+    /// Auto-generated field.
+    /// To modify move field declaration from designer file to code-behind file.
+    /// </remarks>
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl ReportViewer13;
+    
+    /// <summary>
+    /// cmdsave control.
+    /// </summary>
+    /// <remarks>
+    /// Auto-generated field.
+    /// To modify move field declaration from designer file to code-behind file.
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Button cmdsave;
+    
+    /// <summary>
+    /// cmdcancel control.
+    /// </summary>
+    /// <remarks>
+    /// Auto-generated field.
+    /// To modify move field declaration from designer file to code-behind file.
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Button cmdcancel;
+    
+    /// <summary>
+    /// ReportViewer1 control.
+    /// </summary>
+    /// <remarks>
+    /// Auto-generated field.
+    /// To modify move field declaration from designer file to code-behind file.
+    /// </remarks>
+    protected global::Microsoft.Reporting.WebForms.ReportViewer ReportViewer1;
+    
+    /// <summary>
+    /// frmPrint control.
+    /// </summary>
+    /// <remarks>
+    /// Auto-generated field.
+    /// To modify move field declaration from designer file to code-behind file.
+    /// </remarks>
+    protected global::System.Web.UI.HtmlControls.HtmlIframe frmPrint;
+}

@@ -1,0 +1,369 @@
+using System.Data;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>Attendance processing (jobs D1 to D6): punches put in through the pages become the day's attendance.</summary>
+[Collection("site")]
+public class AttendanceTests
+{
+    private readonly SiteFixture site;
+    public AttendanceTests(SiteFixture site) { this.site = site; }
+
+    // Tuesday 5 March 2024; shift GEN runs 09:00 to 18:00, Sunday off.
+    private const string Day = "05/03/2024";
+    private static readonly DateTime DayDate = new DateTime(2024, 3, 5);
+
+    private record Emp(int Id, string Code, string Card, string Name);
+
+    private static readonly object setupLock = new();
+    private static int orgCompany, orgBranch, orgDept, orgDesig, shiftGen, shiftNgt, policy;
+
+    /// <summary>A company, branch, department, designation, two shifts and an office-time policy, once; the admin may see them.</summary>
+    private void Organisation()
+    {
+        lock (setupLock)
+        {
+            if (orgCompany != 0) return;
+            orgCompany = Id(site.Sql("INSERT INTO Mst_company (CompanyName) VALUES ('Att Co'); SELECT SCOPE_IDENTITY()"));
+            orgBranch = Id(site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES ('Att Branch', @p0); SELECT SCOPE_IDENTITY()", orgCompany));
+            orgDept = Id(site.Sql("INSERT INTO Mst_Department (Dept_Name) VALUES ('Att Dept'); SELECT SCOPE_IDENTITY()"));
+            orgDesig = Id(site.Sql("INSERT INTO Mst_Designation (Desig_Name) VALUES ('Att Desig'); SELECT SCOPE_IDENTITY()"));
+            shiftGen = Id(site.Sql("INSERT INTO Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration, Break1Begun, Break1End, Break1Duration, Break2Begun, Break2End, Break2Duration) " +
+                                   "VALUES ('GEN', 'General', 9.00, 18.00, 9.00, 13.00, 13.30, 0.30, 0, 0, 0); SELECT SCOPE_IDENTITY()"));
+            shiftNgt = Id(site.Sql("INSERT INTO Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration, Break1Begun, Break1End, Break1Duration, Break2Begun, Break2End, Break2Duration) " +
+                                   "VALUES ('LAT', 'Late', 11.00, 20.00, 9.00, 15.00, 15.30, 0.30, 0, 0, 0); SELECT SCOPE_IDENTITY()"));
+            policy = Id(site.Sql("INSERT INTO Mst_EmpOfficeTime (OfficeTimePolicyName, LateHour, EarlyHour, DayMaxworkHour, PresentDuration, HalfDayWorkHour, HalfDayAbsentHour, OTRate, RequiredPunch, SinglePunchValue) " +
+                                 "VALUES ('Att Policy', 0, 0, 16, 4, 4, 2, 0, 2, 0); SELECT SCOPE_IDENTITY()"));
+            site.Sql("UPDATE Mst_user SET Company_per = Company_per + ',' + @p0, Branch_per = Branch_per + ',' + @p1", orgCompany.ToString(), orgBranch.ToString());
+        }
+    }
+
+    private Emp Employee(string tag)
+    {
+        Organisation();
+        string code = "A" + tag + (Environment.TickCount % 100000);
+        string card = (10000000 + Random.Shared.Next(1, 9999999)).ToString();
+        string name = "att " + tag + " " + code;
+        int id = Id(site.Sql("INSERT INTO Mst_Employee (EmpName, EmpCode, pwd, CardNo, CompanyId, DeptId, DesigId, BranchId, OTimePoliceId, ShiftId, ShiftType, ShiftCode, " +
+                             "FirstOffDay, SecondOffDayType, SecondOffDay, SecondWeekOffDays, ShiftRemaindays, CDays, ShiftStartDate, DateofJoin, active, ReginDate, IsAutoShift) " +
+                             "VALUES (@p0, @p1, 'pw1', @p2, @p3, @p4, @p5, @p6, @p7, @p8, 'Fixed', 'GEN', 'Sunday', 'None', '', '', 7, 7, '2024-01-01', '2024-01-01', 1, '', 0); SELECT SCOPE_IDENTITY()",
+                             name, code, card, orgCompany, orgDept, orgDesig, orgBranch, policy, shiftGen));
+        return new Emp(id, code, card, name);
+    }
+
+    private static int Id(DataTable t) => Convert.ToInt32(t.Rows[0][0]);
+
+    private DataRow Attendance(Emp e, DateTime day)
+    {
+        var t = site.Sql("SELECT * FROM Tran_Attendance WHERE EmpId = @p0 AND DateOffice >= @p1 AND DateOffice < @p2", e.Id, day, day.AddDays(1));
+        return t.Rows.Count > 0 ? t.Rows[0] : null;
+    }
+
+    /// <summary>The name of the check box whose label shows the text (a CheckBoxList item).</summary>
+    private static string CheckBoxFor(WebFormsClient c, string text)
+    {
+        foreach (Match m in Regex.Matches(c.Html, "<input[^>]*id=\"([^\"]+)\"[^>]*name=\"([^\"]+)\"[^>]*/?>\\s*<label for=\"\\1\">([^<]*)</label>", RegexOptions.IgnoreCase))
+            if (WebUtility.HtmlDecode(m.Groups[3].Value).Contains(text, StringComparison.OrdinalIgnoreCase)) return m.Groups[2].Value;
+        foreach (Match m in Regex.Matches(c.Html, "<input[^>]*name=\"([^\"]+)\"[^>]*id=\"([^\"]+)\"[^>]*/?>\\s*<label for=\"\\2\">([^<]*)</label>", RegexOptions.IgnoreCase))
+            if (WebUtility.HtmlDecode(m.Groups[3].Value).Contains(text, StringComparison.OrdinalIgnoreCase)) return m.Groups[1].Value;
+        return null;
+    }
+
+    /// <summary>Ticks "few employees" (a postback that enables the list), then the given employee.</summary>
+    private static Dictionary<string, string> FewEmployee(WebFormsClient c, Emp e)
+    {
+        string tag = Regex.Match(c.Html, "<input[^>]*value=\"optFewEmployee\"[^>]*>").Value;
+        string group = Regex.Match(tag, "name=\"([^\"]+)\"").Groups[1].Value;
+        string target = Regex.Match(tag, "id=\"([^\"]+)\"").Groups[1].Value.Replace('_', '$');
+        c.Post(null, new() { [group] = "optFewEmployee" }, target);
+        string box = CheckBoxFor(c, e.Code);
+        Assert.True(box != null, "employee " + e.Code + " is not in the list");
+        return new() { [group] = "optFewEmployee", [box] = "on" };
+    }
+
+    /// <summary>Posts the page with a file (multipart), as a browser's file field does.</summary>
+    private static string PostFile(WebFormsClient c, string button, string fileField, string fileName, string content, Dictionary<string, string> values)
+    {
+        var t = typeof(WebFormsClient);
+        var http = (HttpClient)t.GetField("http", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
+        var fields = (Dictionary<string, string>)t.GetField("fields", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
+        var form = new MultipartFormDataContent();
+        var all = new Dictionary<string, string>(fields);
+        foreach (var kv in values) all[kv.Key] = kv.Value;
+        all[button] = c.Value(button) ?? "x";
+        foreach (var kv in all) form.Add(new StringContent(kv.Value), kv.Key);
+        form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(content)), fileField, fileName);
+        var response = http.PostAsync(c.Url, form).Result;
+        return (string)t.GetMethod("Keep", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { response });
+    }
+
+    private void Process(WebFormsClient c, Emp e, string from = Day, string to = Day)
+    {
+        c.Get("ManualProcess.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("txtdate")] = from;
+        v[c.Name("txttodate")] = to;
+        c.Post(c.Name("cmdShowReport"), v);
+        Assert.Contains("Attendance Process Complete", c.Html);
+    }
+
+    private void AddRawPunch(Emp e, string at) =>
+        site.Sql("INSERT INTO Tran_MachineRawPunch (CardNo, PunchDatetime, P_Day, ISManual, PayCode) VALUES (@p0, @p1, 'N', 'N', @p0)", e.Card, DateTime.Parse(at));
+
+    [Fact] // D1: raw punches of a day become its attendance: in/out, late minutes, status
+    public void ProcessTurnsRawPunchesIntoTheDaysAttendance()
+    {
+        var e = Employee("p");
+        AddRawPunch(e, "2024-03-05 09:20");
+        AddRawPunch(e, "2024-03-05 18:05");
+        var c = site.SignIn();
+        Process(c, e);
+        var a = Attendance(e, DayDate);
+        Assert.NotNull(a);
+        Assert.Equal("GEN", a["ShiftAttended"].ToString().Trim());
+        Assert.Equal(new DateTime(2024, 3, 5, 9, 20, 0), (DateTime)a["IN1"]);
+        Assert.Equal(new DateTime(2024, 3, 5, 18, 5, 0), (DateTime)a["OUT2"]);
+        Assert.Equal(20, Convert.ToInt32(a["LateArrival"]));
+        Assert.StartsWith("P", a["Status"].ToString());
+        // the day without punches stays absent, Sunday is a week-off
+        Process(c, e, "04/03/2024", "10/03/2024");
+        Assert.Equal("A", Attendance(e, new DateTime(2024, 3, 4))["Status"].ToString().Trim());
+        Assert.Equal("WO", Attendance(e, new DateTime(2024, 3, 10))["Status"].ToString().Trim());
+    }
+
+    [Fact] // D1: a bad input: no employee ticked
+    public void ProcessAsksForAnEmployee()
+    {
+        Organisation();
+        var c = site.SignIn();
+        c.Get("ManualProcess.aspx");
+        string group = Regex.Match(c.Html, "name=\"([^\"]+)\"[^>]*value=\"optFewEmployee\"").Groups[1].Value;
+        c.Post(null, new() { [group] = "optFewEmployee" }, Regex.Match(c.Html, "id=\"([^\"]*optFewEmployee)\"").Groups[1].Value.Replace('_', '$'));
+        c.Post(c.Name("cmdShowReport"), new() { [group] = "optFewEmployee", [c.Name("txtdate")] = Day, [c.Name("txttodate")] = Day });
+        Assert.Contains("Please select employee name", c.Html);
+        Assert.DoesNotContain("$('[id*=cmdShowReport]').click()", c.Html);
+    }
+
+    [Fact] // D4: a manual punch put in on Manual_Punch becomes the day's in/out
+    public void ManualPunchBecomesAttendance()
+    {
+        var e = Employee("m");
+        var c = site.SignIn();
+        c.Get("Manual_Punch.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("TxtPunchDate")] = Day; v[c.Name("txttime")] = "09:00"; v[c.Name("TxtOutTime")] = "18:00"; v[c.Name("txtremark")] = "forgot card";
+        v[c.Name("txtfromdate")] = Day; v[c.Name("txttodate")] = Day;
+        c.Post(c.Name("cmdsave"), v);
+        Assert.Contains("Punch Insert Sucessfully", c.Html);
+        Assert.Equal(2, site.Sql("SELECT * FROM Tran_MachineRawPunch WHERE CardNo = @p0 AND ISManual = 'Y' AND Remark = 'forgot card'", e.Card).Rows.Count);
+        var a = Attendance(e, DayDate);
+        Assert.Equal(new DateTime(2024, 3, 5, 9, 0, 0), (DateTime)a["IN1"]);
+        Assert.Equal(0, Convert.ToInt32(a["LateArrival"]));
+        Assert.StartsWith("P", a["Status"].ToString());
+    }
+
+    [Fact] // D4: a bad input: a time that is no time
+    public void ManualPunchRefusesABadTime()
+    {
+        var e = Employee("b");
+        var c = site.SignIn();
+        c.Get("Manual_Punch.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("TxtPunchDate")] = Day; v[c.Name("txttime")] = "9 o'clock";
+        c.Post(c.Name("cmdsave"), v);
+        Assert.Contains("Please Input a valid Time", c.Html);
+        Assert.Empty(site.Sql("SELECT * FROM Tran_MachineRawPunch WHERE CardNo = @p0", e.Card).Rows);
+    }
+
+    [Fact] // D4: an uploaded CSV of punches (a row without date is skipped, the rest saved) becomes attendance
+    public void UploadedCsvBecomesAttendance()
+    {
+        var e = Employee("u");
+        var c = site.SignIn();
+        c.Get("UploadManual_Punch.aspx");
+        string csv = "Date,EmpCode,Name,CardNo,Department,Shift,inTime,OutTime\n" +
+                     ",x,nobody,99,d,GEN,09:00,18:00\n" +
+                     $"{Day},{e.Code},{e.Name},{e.Card},d,GEN,09:45,17:30\n";
+        PostFile(c, c.Name("UploadExl"), c.Name("FileUpload1"), "punches.csv", csv, new());
+        Assert.Contains("file successfully uploaded", c.Html);
+        c.Post(c.Name("cmdShowReport"));
+        Assert.Contains("CSV Log Upload Successfully", c.Html);
+        Assert.Equal(2, site.Sql("SELECT * FROM Tran_MachineRawPunch WHERE CardNo = @p0 AND Remark = 'Update from CSV'", e.Card).Rows.Count);
+        Process(c, e);
+        var a = Attendance(e, DayDate);
+        Assert.Equal(new DateTime(2024, 3, 5, 9, 45, 0), (DateTime)a["IN1"]);
+        Assert.Equal(45, Convert.ToInt32(a["LateArrival"]));
+    }
+
+    [Fact] // D4: a bad input: no file chosen
+    public void UploadCsvAsksForAFile()
+    {
+        var c = site.SignIn();
+        c.Get("UploadManual_Punch.aspx");
+        c.Post(c.Name("UploadExl"));
+        Assert.Contains("Please Select CSV. File First", c.Html);
+    }
+
+    [Fact] // D4 + D5: an employee's own manual punch, approved on ApprovePunch, becomes a raw punch and attendance
+    public void EmployeeManualPunchApprovedBecomesRawPunch()
+    {
+        var e = Employee("e");
+        var me = site.SignIn(e.Code, "pw1");
+        me.Get("Emp_Manual_Punch.aspx");
+        me.Post(me.Name("cmdsave"), new() { [me.Name("TxtPunchDate")] = Day, [me.Name("txttime")] = "09:10", [me.Name("txtremark")] = "at client" });
+        Assert.Contains("Punch Insert Sucessfully", me.Html);
+        Assert.Single(site.Sql("SELECT * FROM Tran_ManualPunch_loc WHERE Cardno = @p0 AND AttendanceType = 1", e.Card).Rows);
+
+        var c = site.SignIn();
+        c.Get("ApprovePunch.aspx");
+        c.Post(null, new() { [c.Name("txtdate")] = "03/05/2024" }, c.Name("txtdate"));
+        string box = Regex.Match(c.Html, "<tr[^>]*>(?:(?!</tr>).)*?name=\"([^\"]*cbRows)\"(?:(?!</tr>).)*?" + Regex.Escape(e.Card), RegexOptions.Singleline).Groups[1].Value;
+        Assert.False(string.IsNullOrEmpty(box), "the punch is not listed");
+        c.Post(c.Name("Btnadd"), new() { [box] = "on" });
+        Assert.Single(site.Sql("SELECT * FROM Tran_MachineRawPunch WHERE CardNo = @p0 AND ISManual = 'Y'", e.Card).Rows);
+        Assert.Equal(new DateTime(2024, 3, 5, 9, 10, 0), (DateTime)Attendance(e, DayDate)["IN1"]);
+    }
+
+    [Fact] // D5: an approved GPS punch of the mobile app becomes a raw punch
+    public void ApprovedGpsPunchBecomesRawPunch()
+    {
+        var e = Employee("g");
+        site.Sql("INSERT INTO Tran_ManualPunch_loc (Cardno, PunchDatetime, lan, long, location, ImeiNo) VALUES (@p0, '2024-03-05 09:05', '12.9', '77.6', 'Gate 2', 'imei-1')", e.Card);
+        var c = site.SignIn();
+        c.Get("approvemanualpunch.aspx");
+        c.Post(null, new() { [c.Name("txtdate")] = "03/05/2024" }, c.Name("txtdate"));
+        Assert.Contains("Gate 2", c.Html);
+        string box = Regex.Match(c.Html, "<tr[^>]*>(?:(?!</tr>).)*?name=\"([^\"]*cbRows)\"(?:(?!</tr>).)*?" + Regex.Escape(e.Card), RegexOptions.Singleline).Groups[1].Value;
+        c.Post(c.Name("Btnadd"), new() { [box] = "on" });
+        var raw = site.Sql("SELECT * FROM Tran_MachineRawPunch WHERE CardNo = @p0 AND ISManual = 'G'", e.Card);
+        Assert.Single(raw.Rows);
+        Assert.Equal(new DateTime(2024, 3, 5, 9, 5, 0), (DateTime)raw.Rows[0]["PunchDatetime"]);
+        Assert.Equal(1, Convert.ToInt32(site.Sql("SELECT temp2 FROM Tran_ManualPunch_loc WHERE Cardno = @p0", e.Card).Rows[0][0]));
+        Assert.DoesNotContain("Gate 2", c.Html);
+    }
+
+    [Fact] // D6: a terminal's USB log file becomes raw punches and attendance
+    public void UsbLogBecomesAttendance()
+    {
+        var e = Employee("s");
+        var c = site.SignIn();
+        c.Get("UploadFromUsb.aspx");
+        int card = int.Parse(e.Card);
+        string log = "No\tMchn\tEnNo\tName\tMode\tIOMd\tDateTime\n" +
+                     $"1\t1\t{card}\tx\t1\t0\t2024/03/05 09:30:00\n" +
+                     $"2\t1\t{card}\tx\t1\t1\t2024/03/05 18:10:00\n" +
+                     $"3\t1\t{card}\tx\t1\t1\t2024/04/05 18:10:00\n";
+        PostFile(c, c.Name("Button1"), c.Name("FileUpload1"), "AGL_001.txt", log, new()
+        {
+            [c.Name("DropDownList1")] = "T52", [c.Name("txtmachineno")] = "7", [c.Name("txtfromData")] = "01/03/2024", [c.Name("txttoDate")] = "31/03/2024",
+        });
+        Assert.Contains("File Upload Complete", c.Html);
+        Assert.Equal(2, site.Sql("SELECT * FROM Tran_MachineRawPunch WHERE CardNo = @p0 AND MachineNo = 7", e.Card).Rows.Count);
+        Process(c, e);
+        var a = Attendance(e, DayDate);
+        Assert.Equal(new DateTime(2024, 3, 5, 9, 30, 0), (DateTime)a["IN1"]);
+        Assert.Equal(30, Convert.ToInt32(a["LateArrival"]));
+    }
+
+    [Fact] // D6: a bad input: no machine number
+    public void UsbUploadAsksForTheMachineNo()
+    {
+        var c = site.SignIn();
+        c.Get("UploadFromUsb.aspx");
+        c.Post(c.Name("Button1"), new() { [c.Name("txtfromData")] = "01/03/2024", [c.Name("txttoDate")] = "31/03/2024" });
+        Assert.Contains("Enter Machine No!", c.Html);
+    }
+
+    [Fact] // D3: a shift changed on ChangeShift is used at the next processing
+    public void ChangedShiftIsUsedAtTheNextProcessing()
+    {
+        var e = Employee("c");
+        AddRawPunch(e, "2024-03-05 11:00");
+        AddRawPunch(e, "2024-03-05 20:00");
+        var c = site.SignIn();
+        Process(c, e);
+        Assert.Equal(120, Convert.ToInt32(Attendance(e, DayDate)["LateArrival"]));   // 11:00 against GEN's 09:00
+
+        c.Get("ChangeShift.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("txtdate")] = Day; v[c.Name("txttodate")] = Day; v[c.Name("Cboshift1")] = "LAT";
+        c.Post(c.Name("cmdShowReport"), v);
+        Assert.Contains("Shift Change Successfully", c.Html);
+        Assert.Equal("LAT", Attendance(e, DayDate)["ShiftAttended"].ToString().Trim());
+
+        Process(c, e);
+        var a = Attendance(e, DayDate);
+        Assert.Equal(0, Convert.ToInt32(a["LateArrival"]));
+        Assert.Equal(new DateTime(2024, 3, 5, 11, 0, 0), (DateTime)a["IN1"]);
+    }
+
+    [Fact] // D3: the shift grid shows each day's shift (the PIVOT by date)
+    public void ShiftGridShowsTheShiftsByDate()
+    {
+        var e = Employee("v");
+        var c = site.SignIn();
+        Process(c, e, "01/03/2024", "03/03/2024");
+        c.Get("ChangeShift.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("txtdate11")] = "01/03/2024"; v[c.Name("txttodate11")] = "03/03/2024";
+        c.Post(c.Name("cmdShowReport11"), v);
+        var row = Regex.Match(c.Html, "<tr[^>]*>(?:(?!</tr>).)*?" + Regex.Escape(e.Name) + "(.*?)</tr>", RegexOptions.Singleline | RegexOptions.IgnoreCase).Groups[1].Value;
+        Assert.Matches("GEN(.|\\n)*GEN(.|\\n)*OFF", row);   // Fri, Sat, Sunday off
+    }
+
+    [Fact] // D2: the roster of a month is generated on GenrateShift
+    public void GenerateShiftWritesTheMonthsRoster()
+    {
+        var e = Employee("r");
+        var c = site.SignIn();
+        c.Get("GenrateShift.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("TxtfromDate")] = "03/2024";
+        c.Post(c.Name("cmdsave"), v);
+        Assert.Contains("Shift Genrate Successfully", c.Html);
+        Assert.Equal(31, site.Sql("SELECT * FROM Tran_Attendance WHERE EmpId = @p0", e.Id).Rows.Count);
+        Assert.Equal(5, site.Sql("SELECT * FROM Tran_Attendance WHERE EmpId = @p0 AND Status = 'WO'", e.Id).Rows.Count);   // 5 Sundays
+        // a bad input: no month
+        c.Post(c.Name("cmdsave"), new() { [c.Name("TxtfromDate")] = "" });
+        Assert.Contains("Select Month First", c.Html);
+    }
+
+    [Fact] // D2: employees without this month's roster are listed on SiftNotGenrate and generated there
+    public void ShiftNotGeneratedListGeneratesTheMonth()
+    {
+        var e = Employee("n");
+        site.Sql("UPDATE Mst_Employee SET ShiftStartDate = @p0 WHERE EmpId = @p1", new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1), e.Id);
+        var c = site.SignIn();
+        c.Get("SiftNotGenrate.aspx");
+        string box = Regex.Match(c.Html, "<tr[^>]*>(?:(?!</tr>).)*?name=\"([^\"]*cbRows)\"(?:(?!</tr>).)*?" + Regex.Escape(e.Code), RegexOptions.Singleline).Groups[1].Value;
+        Assert.False(string.IsNullOrEmpty(box), "the employee is not listed");
+        c.Post(c.Name("Btnadd"), new() { [box] = "on" });
+        int days = DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month);
+        Assert.Equal(days, site.Sql("SELECT * FROM Tran_Attendance WHERE EmpId = @p0", e.Id).Rows.Count);
+        Assert.DoesNotContain(e.Code, c.Html);
+    }
+
+    [Fact] // D3: a rotating roster (daily rotation of GEN,LAT) written over the register
+    public void RosterRotatesTheShifts()
+    {
+        var e = Employee("o");
+        var c = site.SignIn();
+        Process(c, e, "01/03/2024", "31/03/2024");
+        c.Get("Monthly_Attendance_Register.aspx");
+        c.Post(c.Name("btnadd"), new() { [c.Name("cboAddpatern")] = shiftGen.ToString() });
+        c.Post(c.Name("btnadd"), new() { [c.Name("cboAddpatern")] = shiftNgt.ToString() });
+        Assert.Contains("GEN,LAT,", c.Html);
+        var v = FewEmployee(c, e);
+        v[c.Name("TxtDate")] = "04/03/2024";
+        c.Post(c.Name("cmdShowReport"), v);
+        var rows = site.Sql("SELECT DateOffice, ShiftAttended FROM Tran_Attendance WHERE EmpId = @p0 AND DateOffice >= '2024-03-04' AND DateOffice < '2024-03-10' ORDER BY DateOffice", e.Id);
+        var shifts = rows.Rows.Cast<DataRow>().Select(r => r["ShiftAttended"].ToString().Trim()).Distinct().ToList();
+        Assert.Contains("LAT", shifts);
+        Assert.Contains("GEN", shifts);
+    }
+}

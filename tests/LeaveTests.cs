@@ -1,0 +1,201 @@
+using System.Data;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>E1 to E5: leave filed by the admin and by the employee, approval, opening balances, leave reports.</summary>
+[Collection("site")]
+public class LeaveTests(SiteFixture site)
+{
+    private const string P = "ctl00$ContentPlaceHolder1$";
+    private static readonly object gate = new();
+    private static int branchId, companyId, deptId, desigId, leaveTypeId, counter;
+    private static string leaveCode;
+    private static readonly int year = DateTime.Today.Year;
+    private string HeadMail => $"head{Environment.ProcessId}@example.com";
+    private string BranchMail => $"branch{Environment.ProcessId}@example.com";
+
+    /// <summary>A company, branch, department (its description is the head's e-mail), designation and leave type,
+    /// once per run; the admin is given the new company and branch before he signs in.</summary>
+    private void Masters()
+    {
+        lock (gate)
+        {
+            if (leaveTypeId != 0) return;
+            int Id(string sql, params object[] v) => Convert.ToInt32(site.Sql(sql + "; SELECT CAST(SCOPE_IDENTITY() AS int)", v).Rows[0][0]);
+            companyId = Id("INSERT INTO Mst_Company (CompanyName, Address, EmailId) VALUES (@p0, '1 Leave Street', @p1)", "Leave Company", BranchMail);
+            branchId = Id("INSERT INTO Mst_Branch (Branch_Name, Address, EmailId, CompanyID) VALUES ('Leave Branch', '1 Leave Street', @p0, @p1)", BranchMail, companyId);
+            deptId = Id("INSERT INTO Mst_Department (Dept_Name, Dept_Description) VALUES ('Leave Dept', @p0)", HeadMail);
+            desigId = Id("INSERT INTO Mst_Designation (Desig_Name, Desig_Description) VALUES ('Leave Clerk', 'Clerk')");
+            leaveCode = "A" + Environment.ProcessId % 100000;
+            leaveTypeId = Id("INSERT INTO Mst_LeaveType (LTypeCode, LTypeName, IsAccrual, Paid) VALUES (@p0, 'Annual Leave', 0, 1)", leaveCode);
+            site.Sql("UPDATE Mst_user SET Branch_per = ISNULL(Branch_per, '0') + ',' + CAST(@p0 AS varchar(10)), Company_per = ISNULL(Company_per, '0') + ',' + CAST(@p1 AS varchar(10))", branchId, companyId);
+        }
+    }
+
+    /// <summary>A new employee of the leave department; returns his id, code (also card no. and password) and e-mail.</summary>
+    private (int id, string code, string mail) Employee(string name)
+    {
+        Masters();
+        string code = $"{Environment.ProcessId % 10000}{Interlocked.Increment(ref counter)}";
+        string mail = $"e{code}@example.com";
+        var t = site.Sql("INSERT INTO Mst_Employee (EmpName, FatherName, EmpCode, pwd, CardNo, CompanyId, DeptId, DesigId, BranchId, DateofJoin, EmailAddress, active) " +
+            "VALUES (@p0, 'Father', @p1, @p1, @p1, @p2, @p3, @p4, @p5, '2020-01-01', @p6, 1); SELECT CAST(SCOPE_IDENTITY() AS int)", name, code, companyId, deptId, desigId, branchId, mail);
+        return (Convert.ToInt32(t.Rows[0][0]), code, mail);
+    }
+
+    private void Opening(int empId, decimal opening) =>
+        site.Sql("INSERT INTO Mst_LeaveOpening (empid, LeaveTypeId, LTypeCode, YearNo, Opening) VALUES (@p0, @p1, @p2, @p3, @p4)", empId, leaveTypeId, leaveCode, year, opening);
+
+    private static string D(int month, int day) => $"{day:00}/{month:00}/{DateTime.Today.Year}";
+
+    /// <summary>The text of the mails the mail server stand-in kept for this address.</summary>
+    private string Mail(string to)
+    {
+        for (int i = 0; i < 20; i++)
+        {
+            var found = Directory.Exists(site.Mailbox) ? Directory.GetFiles(site.Mailbox).Select(File.ReadAllText).Where(m => m.Contains("To: " + to)).ToList() : new();
+            if (found.Count > 0) return string.Join("\n", found);
+            Thread.Sleep(250);
+        }
+        return "";
+    }
+
+    /// <summary>The name of the check box of a CheckBoxList item with this value.</summary>
+    private static string Item(WebFormsClient c, string list, int value) =>
+        Regex.Match(c.Html, "name=\"([^\"]*" + list + "\\$\\d+)\"[^>]*value=\"" + value + "\"").Groups[1].Value;
+
+    [Fact]
+    public void AdminFilesLeaveForAnEmployeeAndItIsListed()
+    {
+        var emp = Employee("Filed Byadmin");
+        Opening(emp.id, 10);
+        var admin = site.SignIn();
+        admin.Get("LeaveApplication.aspx?Empid=" + emp.id);
+        Assert.Equal(emp.code, admin.Value(P + "txtpaycode"));
+        admin.Post(P + "cmdsave", new()
+        {
+            [P + "txtfromdate"] = D(2, 3), [P + "txtdateto"] = D(2, 4), [P + "cboleavename"] = leaveTypeId.ToString(), [P + "txtreason"] = "Wedding",
+        });
+        Assert.Contains("Leave Application Send Successfully", admin.Html);
+
+        var list = admin.Get("LeaveApplicationList.aspx");
+        Assert.Contains("Filed Byadmin", list);
+        Assert.Contains("03/02/" + year, list);
+        Assert.Contains("Wedding", list);
+        Assert.Contains("Leave Application Request of Filed Byadmin", Mail(HeadMail));
+    }
+
+    [Fact]
+    public void EmployeeSeesHisBalanceAndApplies()
+    {
+        var emp = Employee("Self Applier");
+        Opening(emp.id, 6);
+        var me = site.SignIn(emp.code, emp.code);
+        var page = me.Get("Emp_LeaveApplication.aspx");
+        Assert.Contains("<td>6.00</td><td>0.00</td><td>6.00</td><td>" + leaveCode + "</td>", Regex.Replace(page, "\\s+<", "<"));
+
+        me.Post(P + "cmdsave", new()
+        {
+            [P + "txtfromdate"] = D(3, 9), [P + "txtdateto"] = D(3, 10), [P + "cboleavename"] = leaveTypeId.ToString(), [P + "txtreason"] = "Exam",
+        });
+        Assert.Contains("Leave Application Send Successfully", me.Html);
+        var row = site.Sql("SELECT Fromdate, Todate, ApprovedStatus, Reason FROM Mst_LeaveApplication WHERE Empid = @p0", emp.id).Rows.Cast<DataRow>().Single();
+        Assert.Equal(new DateTime(year, 3, 9), Convert.ToDateTime(row["Fromdate"]));
+        Assert.Equal(new DateTime(year, 3, 10), Convert.ToDateTime(row["Todate"]));
+        Assert.Equal("UnApproved", row["ApprovedStatus"]);
+
+        // An empty date is refused: nothing more is stored.
+        me.Get("Emp_LeaveApplication.aspx");
+        me.Post(P + "cmdsave", new() { [P + "txtfromdate"] = "", [P + "txtdateto"] = D(3, 12), [P + "cboleavename"] = leaveTypeId.ToString() });
+        Assert.DoesNotContain("Leave Application Send Successfully", me.Html);
+        Assert.Single(site.Sql("SELECT RwId FROM Mst_LeaveApplication WHERE Empid = @p0", emp.id).Rows.Cast<DataRow>());
+    }
+
+    /// <summary>An application for two days whose attendance rows exist (absent); returns its RwId.</summary>
+    private int Application((int id, string code, string mail) emp, int month, int day)
+    {
+        for (int d = day; d <= day + 2; d++)
+            site.Sql("INSERT INTO Tran_Attendance (EmpId, DateOffice, Status, AbsentValue) VALUES (@p0, @p1, 'A', 1)", emp.id, new DateTime(year, month, d));
+        return Convert.ToInt32(site.Sql("INSERT INTO Mst_LeaveApplication (Empid, leaveid, ApplicationDate, Fromdate, Todate, Reason, Dur1, Dur2, Dur3, Dur4, ApprovedStatus, ApprovedBy) " +
+            "VALUES (@p0, @p1, GETDATE(), @p2, @p3, 'Travel', '', '', '', 'Full Day', 'UnApproved', 1); SELECT CAST(SCOPE_IDENTITY() AS int)",
+            emp.id, leaveTypeId, new DateTime(year, month, day), new DateTime(year, month, day + 1)).Rows[0][0]);
+    }
+
+    private void Approve(WebFormsClient admin, int rwId)
+    {
+        admin.Get("LeaveApproval.aspx?RowId=" + rwId);
+        admin.Post(P + "cmdsave", new() { [P + "cboStatus"] = "Approved", [P + "Txtremark"] = "Enjoy" });
+    }
+
+    [Fact]
+    public void ApprovalMarksTheDaysAndMailsTheEmployee()
+    {
+        var emp = Employee("Approved Person");
+        int rwId = Application(emp, 4, 6);
+        var admin = site.SignIn();
+        Approve(admin, rwId);
+        Assert.EndsWith("LeaveApplicationList.aspx", admin.Url.AbsolutePath);
+
+        Assert.Equal("Approved", site.Sql("SELECT ApprovedStatus FROM Mst_LeaveApplication WHERE RwId = @p0", rwId).Rows[0][0]);
+        var days = site.Sql("SELECT DAY(DateOffice) AS d, RTRIM(ISNULL(LeaveCode, '')) AS code, LeaveValue FROM Tran_Attendance WHERE EmpId = @p0 ORDER BY DateOffice", emp.id)
+            .Rows.Cast<DataRow>().Select(r => $"{r["d"]}:{r["code"]}:{Convert.ToDecimal(r["LeaveValue"]):0.0}").ToList();
+        Assert.Equal(new[] { $"6:{leaveCode}:1.0", $"7:{leaveCode}:1.0", "8::0.0" }, days);
+        Assert.Contains("Status :Approved", Mail(emp.mail));
+    }
+
+    [Fact]
+    public void OpeningBalanceEnteredIsTheBalanceTheEmployeeSees()
+    {
+        var emp = Employee("Opening Holder");
+        var admin = site.SignIn();
+        admin.Get("LeaveBalance_Entry.aspx");
+        // the box of this leave type: Label1, 3, 4, 5, 6, 8 go with txt1 to txt6
+        string label = Regex.Match(admin.Html, "id=\"[^\"]*_(Label\\d)\"[^>]*>" + leaveCode + "<").Groups[1].Value;
+        string box = "txt" + (Array.IndexOf(new[] { "Label1", "Label3", "Label4", "Label5", "Label6", "Label8" }, label) + 1);
+        Assert.True(box != "txt0", "no opening box shows leave type " + leaveCode + " on " + admin.Url);
+        admin.Post(null, new() { [P + "emp"] = "optFewEmployee" }, P + "optFewEmployee");
+        admin.Post(P + "cmdchangeshift", new() { [P + box] = "7.5", [Item(admin, "chkemployeelist", emp.id)] = emp.id.ToString() });
+
+        Assert.Equal(7.5m, Convert.ToDecimal(site.Sql("SELECT Opening FROM Mst_LeaveOpening WHERE empid = @p0 AND LeaveTypeId = @p1 AND YearNo = @p2", emp.id, leaveTypeId, year).Rows[0][0]));
+        var me = site.SignIn(emp.code, emp.code);
+        var page = Regex.Replace(me.Get("Emp_LeaveApplication.aspx"), "\\s+<", "<");
+        Assert.Contains("<td>7.50</td><td>0.00</td><td>7.50</td><td>" + leaveCode + "</td>", page);
+    }
+
+    [Fact]
+    public void LeaveReportShowsTheTransactionsAndExports()
+    {
+        var emp = Employee("Reported Person");
+        int rwId = Application(emp, 5, 11);
+        var admin = site.SignIn();
+        Approve(admin, rwId);
+
+        WebFormsClient Report(string report)
+        {
+            var c = site.SignIn();
+            c.Get("LeaveReport.aspx");
+            c.Post(null, new() { [P + "emp"] = "optFewEmployee" }, P + "optFewEmployee");
+            c.Post(P + "cmdShowReport", new()
+            {
+                [P + "txtdate"] = $"01/01/{year}", [P + "txttodate"] = $"31/12/{year}", [P + "report"] = report,
+                [Item(c, "chkemployeelist", emp.id)] = emp.id.ToString(),
+            });
+            return c;
+        }
+
+        var tran = Report("OptLeaveTran");
+        Assert.Contains("ReportViewer", tran.Url.AbsolutePath);
+        Assert.Contains("Reported Person", tran.Html);
+        Assert.Contains($"11/05/{year}", tran.Html);
+        Assert.Contains($"12/05/{year}", tran.Html);
+        Assert.Contains(leaveCode + " / 1.00", tran.Html);
+
+        var excel = Report("Rdlwp");
+        Assert.Contains("<td>Reported Person</td>", excel.Html);
+        var pdf = Report("RadioButton2");
+        Assert.StartsWith("%PDF", pdf.Html);
+        Assert.EndsWith("%%EOF", pdf.Html.TrimEnd());
+    }
+}

@@ -1,0 +1,261 @@
+using System.Data;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>Report pickers and lists (jobs G1 to G6): the pickers put the report, dates and employees in the session and
+/// open the viewer; the lists show (and export) the rows the test put in.</summary>
+[Collection("site")]
+public class ReportPickersTests
+{
+    private readonly SiteFixture site;
+    public ReportPickersTests(SiteFixture site) { this.site = site; }
+
+    private record Emp(int Id, string Code, string Card, string Name);
+
+    private static readonly object setupLock = new();
+    private static int company, branch, dept, desig, shift, policy;
+
+    /// <summary>A company, branch, department, designation, shift and policy, once; the admin may see them.</summary>
+    private void Organisation()
+    {
+        lock (setupLock)
+        {
+            if (company != 0) return;
+            company = Id(site.Sql("INSERT INTO Mst_company (CompanyName) VALUES ('Rpt Co'); SELECT SCOPE_IDENTITY()"));
+            branch = Id(site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES ('Rpt Branch', @p0); SELECT SCOPE_IDENTITY()", company));
+            dept = Id(site.Sql("INSERT INTO Mst_Department (Dept_Name) VALUES ('Rpt Dept'); SELECT SCOPE_IDENTITY()"));
+            desig = Id(site.Sql("INSERT INTO Mst_Designation (Desig_Name) VALUES ('Rpt Desig'); SELECT SCOPE_IDENTITY()"));
+            shift = Id(site.Sql("INSERT INTO Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration, Break1Begun, Break1End, Break1Duration, Break2Begun, Break2End, Break2Duration) " +
+                                "VALUES ('RPT', 'Report', 9.00, 18.00, 9.00, 13.00, 13.30, 0.30, 0, 0, 0); SELECT SCOPE_IDENTITY()"));
+            policy = Id(site.Sql("INSERT INTO Mst_EmpOfficeTime (OfficeTimePolicyName, LateHour, EarlyHour, DayMaxworkHour, PresentDuration, HalfDayWorkHour, HalfDayAbsentHour, OTRate, RequiredPunch, SinglePunchValue) " +
+                                 "VALUES ('Rpt Policy', 0, 0, 16, 4, 4, 2, 0, 2, 0); SELECT SCOPE_IDENTITY()"));
+            site.Sql("UPDATE Mst_user SET Company_per = Company_per + ',' + @p0, Branch_per = Branch_per + ',' + @p1", company.ToString(), branch.ToString());
+        }
+    }
+
+    private Emp Employee(string tag)
+    {
+        Organisation();
+        string code = "R" + tag + Random.Shared.Next(10000, 99999);
+        string card = Random.Shared.Next(20000000, 29999999).ToString();
+        string name = "rpt " + tag + " " + code;
+        int id = Id(site.Sql("INSERT INTO Mst_Employee (EmpName, EmpCode, pwd, CardNo, CompanyId, DeptId, DesigId, BranchId, OTimePoliceId, ShiftId, ShiftType, ShiftCode, " +
+                             "FirstOffDay, SecondOffDayType, SecondOffDay, SecondWeekOffDays, ShiftRemaindays, CDays, ShiftStartDate, DateofJoin, active, ReginDate, IsAutoShift) " +
+                             "VALUES (@p0, @p1, 'pw1', @p2, @p3, @p4, @p5, @p6, @p7, @p8, 'Fixed', 'RPT', 'Sunday', 'None', '', '', 7, 7, '2024-01-01', '2024-01-01', 1, '', 0); SELECT SCOPE_IDENTITY()",
+                             name, code, card, company, dept, desig, branch, policy, shift));
+        return new Emp(id, code, card, name);
+    }
+
+    private static int Id(DataTable t) => Convert.ToInt32(t.Rows[0][0]);
+
+    /// <summary>One day's attendance row as the processing leaves it.</summary>
+    private void AttendanceRow(Emp e, DateTime day, DateTime? in1, DateTime? out2, string status, int late = 0) =>
+        site.Sql("INSERT INTO Tran_Attendance (EmpId, DateOffice, Shift, ShiftAttended, IN1, OUT2, Status, LateArrival, EarlyDeparture, HoursWorked, OtDuration, PresentValue, AbsentValue, LeaveValue) " +
+                 "VALUES (@p0, @p1, 'RPT', 'RPT', @p2, @p3, @p4, @p5, 0, @p6, 0, @p7, @p8, 0)",
+                 e.Id, day, in1, out2, status, late, in1 != null && out2 != null ? (int)(out2.Value - in1.Value).TotalMinutes : 0, in1 != null ? 1 : 0, in1 != null ? 0 : 1);
+
+    /// <summary>The name of the check box whose label shows the text (a CheckBoxList item).</summary>
+    private static string CheckBoxFor(WebFormsClient c, string text)
+    {
+        foreach (Match m in Regex.Matches(c.Html, "<input[^>]*id=\"([^\"]+)\"[^>]*name=\"([^\"]+)\"[^>]*/?>\\s*<label for=\"\\1\">([^<]*)</label>", RegexOptions.IgnoreCase))
+            if (WebUtility.HtmlDecode(m.Groups[3].Value).Contains(text, StringComparison.OrdinalIgnoreCase)) return m.Groups[2].Value;
+        foreach (Match m in Regex.Matches(c.Html, "<input[^>]*name=\"([^\"]+)\"[^>]*id=\"([^\"]+)\"[^>]*/?>\\s*<label for=\"\\2\">([^<]*)</label>", RegexOptions.IgnoreCase))
+            if (WebUtility.HtmlDecode(m.Groups[3].Value).Contains(text, StringComparison.OrdinalIgnoreCase)) return m.Groups[1].Value;
+        return null;
+    }
+
+    /// <summary>The post values that choose a radio button (by its value) of the page.</summary>
+    private static Dictionary<string, string> Radio(WebFormsClient c, string id)
+    {
+        string tag = Regex.Match(c.Html, "<input[^>]*value=\"" + id + "\"[^>]*>").Value;
+        return new() { [Regex.Match(tag, "name=\"([^\"]+)\"").Groups[1].Value] = id };
+    }
+
+    /// <summary>Ticks "few employees" (a postback that fills the list), then the given employee.</summary>
+    private static Dictionary<string, string> FewEmployee(WebFormsClient c, Emp e)
+    {
+        var v = Radio(c, "optFewEmployee");
+        string target = Regex.Match(c.Html, "id=\"([^\"]*optFewEmployee)\"").Groups[1].Value.Replace('_', '$');
+        c.Post(null, v, target);
+        string box = CheckBoxFor(c, e.Code);
+        Assert.True(box != null, "employee " + e.Code + " is not in the list");
+        v[box] = c.Value(box) ?? "on";
+        var value = Regex.Match(c.Html, "name=\"" + Regex.Escape(box) + "\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
+        if (value.Length > 0) v[box] = value;
+        return v;
+    }
+
+    /// <summary>Posts the page's form with a button and gives back the raw answer (downloads).</summary>
+    private static (HttpResponseMessage response, byte[] body) PostBytes(WebFormsClient c, string button, Dictionary<string, string> values)
+    {
+        var t = typeof(WebFormsClient);
+        var http = (HttpClient)t.GetField("http", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
+        var fields = (Dictionary<string, string>)t.GetField("fields", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
+        var form = new Dictionary<string, string>(fields);
+        foreach (var kv in values) form[kv.Key] = kv.Value;
+        form[button] = c.Value(button) ?? "x";
+        var response = http.PostAsync(c.Url, new FormUrlEncodedContent(form)).Result;
+        return (response, response.Content.ReadAsByteArrayAsync().Result);
+    }
+
+    /// <summary>The binary .xls format (an OLE2 compound file) holding the text.</summary>
+    private static void AssertSpreadsheetWith(byte[] body, params string[] texts)
+    {
+        Assert.True(body.Length > 512 && body[0] == 0xD0 && body[1] == 0xCF && body[2] == 0x11 && body[3] == 0xE0, "not an .xls workbook");
+        string latin = Encoding.Latin1.GetString(body), wide = Encoding.Unicode.GetString(body) + Encoding.Unicode.GetString(body, 1, body.Length - 1);
+        foreach (var text in texts) Assert.True(latin.Contains(text) || wide.Contains(text), "the workbook does not hold " + text);
+    }
+
+    [Fact] // G1: the daily picker puts "present" for the day and the chosen employee in the session and opens the viewer on it
+    public void DailyPickerOpensTheViewerOnTheChosenDay()
+    {
+        var e = Employee("d");
+        var day = new DateTime(2024, 4, 9);
+        AttendanceRow(e, day, day.AddHours(9), day.AddHours(18), "P");
+        var c = site.SignIn();
+        c.Get("Daily.aspx");
+        Assert.Contains("Daily Report", c.Html);
+        // an empty date is refused: the page stays
+        c.Post(c.Name("cmdShowReport"), new() { [c.Name("txtdate")] = "" });
+        Assert.Contains("Daily.aspx", c.Url.AbsolutePath);
+        var v = FewEmployee(c, e);
+        foreach (var kv in Radio(c, "optpresent")) v[kv.Key] = kv.Value;
+        v[c.Name("txtdate")] = "09/04/2024";
+        c.Post(c.Name("cmdShowReport"), v);
+        Assert.EndsWith("/ReportViewer.aspx", c.Url.AbsolutePath);
+        Assert.Equal(new[] { e.Id }, site.Sql("SELECT empid FROM Temp_EmpId").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToArray());
+        Assert.Contains(e.Name, c.Html);
+    }
+
+    [Fact] // G2: the monthly picker opens the viewer on the period; its summary comes as an Excel workbook with the employee's row
+    public void MonthlyPickerOpensTheViewerAndGivesTheSummaryWorkbook()
+    {
+        var e = Employee("m");
+        var day = new DateTime(2024, 5, 14);
+        AttendanceRow(e, day, day.AddHours(9), day.AddHours(17), "P");
+        AttendanceRow(e, day.AddDays(1), null, null, "A");
+        var c = site.SignIn();
+        c.Get("monthly.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("txtdate")] = "01/05/2024"; v[c.Name("txttodate")] = "31/05/2024";
+        foreach (var kv in Radio(c, "optmonthlypresent")) v[kv.Key] = kv.Value;
+        c.Post(c.Name("cmdShowReport"), v);
+        Assert.EndsWith("/ReportViewer.aspx", c.Url.AbsolutePath);
+        Assert.Contains(e.Name, c.Html);
+
+        c.Get("monthly.aspx");
+        v = FewEmployee(c, e);
+        v[c.Name("txtdate")] = "01/05/2024"; v[c.Name("txttodate")] = "31/05/2024";
+        foreach (var kv in Radio(c, "MonthlySummaryDetails")) v[kv.Key] = kv.Value;
+        var (response, body) = PostBytes(c, c.Name("cmdShowReport"), v);
+        Assert.Equal("application/vnd.ms-excel", response.Content.Headers.ContentType?.MediaType);
+        AssertSpreadsheetWith(body, e.Code, e.Name, "Monthly Summary Report for the perid : 01/05/2024 To 31/05/2024");
+    }
+
+    [Fact] // G3: today's present, absent and late lists show the right employees; the present list exports them
+    public void TodaysListsShowPresentAbsentAndLate()
+    {
+        var present = Employee("p"); var absent = Employee("a"); var late = Employee("l");
+        var today = DateTime.Today;
+        AttendanceRow(present, today, today.AddHours(9), null, "P");
+        AttendanceRow(absent, today, null, null, "A");
+        AttendanceRow(late, today, today.AddHours(9).AddMinutes(40), null, "P", 40);
+        var c = site.SignIn();
+        c.Get("DailyPresentEmployee.aspx");
+        Assert.Contains(present.Name, c.Html); Assert.Contains(late.Name, c.Html); Assert.DoesNotContain(absent.Name, c.Html);
+        c.Post(c.Name("BtnImportFromExcel"));
+        Assert.Contains("Employee Code,Employee Name,In Time,Out-Time,Status", c.Html);
+        Assert.Contains(present.Code + "," + present.Name + ",09:00", c.Html);
+        c.Get("DailyAbsent.aspx");
+        Assert.Contains(absent.Name, c.Html); Assert.DoesNotContain(present.Name, c.Html);
+        c.Get("DailyLateEmployee.aspx");
+        Assert.Contains(late.Name, c.Html); Assert.DoesNotContain(present.Name, c.Html); Assert.DoesNotContain(absent.Name, c.Html);
+    }
+
+    [Fact] // G4: door access: today's in/out through the gates shows on the activity and daily access pages; the access report refuses an empty date and exports the punches
+    public void DoorAccessReportsShowTheGatePunches()
+    {
+        var e = Employee("g");
+        int gateIn = Random.Shared.Next(700, 799), gateOut = gateIn + 100;
+        site.Sql("INSERT INTO mst_machineType1 (MachineNo, MachineType, pwd, In_out, BranchId) VALUES (@p0, 'Door', 'Front gate', 'In', @p2), (@p1, 'Door', 'Back gate', 'Out', @p2)", gateIn.ToString(), gateOut.ToString(), branch);
+        var today = DateTime.Today;
+        site.Sql("INSERT INTO Tran_MachineRawPunch (CardNo, PunchDatetime, MachineNo, P_Day, ISManual) VALUES (@p0, @p1, @p2, 'N', 'N'), (@p0, @p3, @p4, 'N', 'N')",
+                 e.Card, today.AddHours(8).AddMinutes(55), gateIn, today.AddHours(17).AddMinutes(5), gateOut);
+        var c = site.SignIn();
+        c.Get("DailyAccessActivity.aspx");
+        var row = Regex.Match(c.Html, "<tr[^>]*>((?:(?!</tr>).)*" + Regex.Escape(e.Name) + ".*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        Assert.Contains("Front gate", row); Assert.Contains("08:55", row); Assert.Contains("17:05", row); Assert.Contains("Back gate", row); Assert.Contains("OK", row);
+        c.Get("DailyAccessReport.aspx");
+        Assert.Contains(e.Name, c.Html);
+        Assert.Contains("Front gate", c.Html);
+
+        c.Get("AccessReport.aspx");
+        c.Post(c.Name("cmdShowReport"), new() { [c.Name("txtdate")] = "" });
+        Assert.Contains("Please enter a valid date", c.Html);
+        c.Get("AccessReport.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("txtdate")] = today.ToString("dd/MM/yyyy");
+        var (response, body) = PostBytes(c, c.Name("cmdShowReport"), v);
+        string sheet = Encoding.UTF8.GetString(body);
+        Assert.Contains(e.Code, sheet); Assert.Contains("08:55", sheet); Assert.Contains("Rpt Branch", sheet);
+    }
+
+    [Fact] // G5: the GPS picker pairs the day's mobile punches into distances and opens the viewer; the map lists the punches
+    public void GpsPickerOpensTheViewerAndTheMap()
+    {
+        var e = Employee("s");
+        var day = new DateTime(2024, 6, 11);
+        site.Sql("INSERT INTO Tran_ManualPunch_loc (Cardno, PunchDatetime, lan, long, location, ImeiNo, ImageData) VALUES (@p0, @p1, '12.9716', '77.5946', 'Office', '1', @p3), (@p0, @p2, '12.9352', '77.6245', 'Client site', '1', @p3)",
+                 e.Card, day.AddHours(9), day.AddHours(11), new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 });
+        var c = site.SignIn();
+        c.Get("GpsReport.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("txtdate")] = "11/06/2024"; v[c.Name("txttodate")] = "11/06/2024";
+        c.Post(c.Name("cmdShowReport"), v);
+        Assert.EndsWith("/ReportViewer.aspx", c.Url.AbsolutePath);
+        var pair = site.Sql("SELECT Location1, Location2, Distance FROM GprReportRowData WHERE Cardno = @p0", e.Card);
+        Assert.Equal(1, pair.Rows.Count);
+        Assert.Equal("Client site", pair.Rows[0]["Location2"].ToString());
+        Assert.InRange(Convert.ToDouble(pair.Rows[0]["Distance"]), 4.5, 5.5);
+        Assert.Contains(e.Name, c.Html);
+
+        c.Get("GpsReport.aspx");
+        v = FewEmployee(c, e);
+        v[c.Name("txtdate")] = "11/06/2024"; v[c.Name("txttodate")] = "11/06/2024";
+        foreach (var kv in Radio(c, "RadioButton2")) v[kv.Key] = kv.Value;
+        c.Post(c.Name("cmdShowReport"), v);
+        Assert.EndsWith("/map.aspx", c.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
+        Assert.Contains("11/06/2024", c.Html);
+        Assert.Contains(">Office</a>", c.Html);
+    }
+
+    [Fact] // G6: the temperature lists show the day's readings of employees and visitors; the visitor report lists and exports the visits
+    public void TemperatureAndVisitorReportsShowTheRows()
+    {
+        var e = Employee("t");
+        var today = DateTime.Today;
+        string visitor = "Visitor " + Random.Shared.Next(1000, 9999);
+        int empPunch = Id(site.Sql("INSERT INTO Tran_MachineRawPunch (CardNo, PunchDatetime, MachineNo, ISManual, temp) VALUES (@p0, @p1, 1, 'N', '36.6'); SELECT SCOPE_IDENTITY()", e.Card, today.AddHours(9)));
+        int visPunch = Id(site.Sql("INSERT INTO Tran_MachineRawPunch (CardNo, PunchDatetime, MachineNo, ISManual, temp, V_name, v_Address, V_Phoneno) VALUES ('00000000', @p0, 1, 'N', '38.9', @p1, '2 Gate Road', '555123'); SELECT SCOPE_IDENTITY()", today.AddHours(10), visitor));
+        site.Sql("INSERT INTO Temprature_data (Imagedata, tran_machinerawpunch) VALUES ('', @p0), ('', @p1)", empPunch, visPunch);
+        var c = site.SignIn();
+        c.Get("Temprature_Report.aspx");
+        Assert.Contains(e.Name, c.Html); Assert.Contains("36.6", c.Html);
+        c.Get("Visitor_Temprature_Report.aspx");
+        Assert.Contains(visitor, c.Html); Assert.Contains("38.9", c.Html);
+
+        site.Sql("INSERT INTO Visitorinfo (VisitorName, ContactNumber, VisitorCompany, visitper, ToMeet, InTime, Outtime, Branchid) VALUES (@p0, '555777', 'Acme Visits', 'Meeting', @p1, @p2, @p3, @p4)",
+                 visitor, e.Name, new DateTime(2024, 7, 2, 10, 0, 0), new DateTime(2024, 7, 2, 11, 0, 0), branch);
+        c.Get("Visitorreport.aspx");
+        var v = new Dictionary<string, string> { [c.Name("txtfromdate")] = "01/07/2024", [c.Name("txttodate")] = "31/07/2024" };
+        c.Post(c.Name("Submit1"), v);
+        Assert.Contains(visitor, c.Html); Assert.Contains("Acme Visits", c.Html);
+        c.Post(c.Name("Button2"), v);
+        Assert.Contains(visitor + ",555777,Acme Visits", c.Html);
+    }
+}

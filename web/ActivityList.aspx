@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/EmpSite.Master" Inherits="ActivityList" Title="Activity List" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<div class="container">
+  <div class="card">
+    <div class="card-header">List of Activities</div>
+    <div class="card-body">
+      <asp:GridView ID="Grid1" runat="server" AutoGenerateColumns="false" DataKeyNames="ActivityID" EmptyDataText="There is no record">
+        <Columns>
+          <asp:TemplateField HeaderText="Select"><ItemTemplate><asp:CheckBox ID="cbRows" runat="server" /></ItemTemplate></asp:TemplateField>
+          <asp:HyperLinkField HeaderText="Activity Name" DataTextField="ActivityName" DataNavigateUrlFields="ActivityID" DataNavigateUrlFormatString="ActivityMaster.aspx?RowId={0}" />
+          <asp:BoundField HeaderText="Address" DataField="ActivityAddress" />
+        </Columns>
+      </asp:GridView>
+      <asp:Button ID="BtnAdd" runat="server" Text="Add" OnClick="BtnAdd_Click" />
+      <asp:Button ID="BtnDel" runat="server" Text="Delete" OnClick="BtnDel_Click" OnClientClick="return confirm('Delete the ticked rows?');" />
+      <asp:Button ID="Button1" runat="server" Text="Close" OnClick="Button1_Click" />
+    </div>
+  </div>
+</div>
+</asp:Content>

@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/EmpSite.Master" Inherits="GenrateErrorSift" Title="Shifts Not Complete" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<div id="genrateerrorsift" runat="server" class="container">
+  <div class="card">
+    <div class="card-header"><asp:Label ID="lblGenrateErrorSift" runat="server" Text="Shifts Not Complete" /></div>
+    <div class="card-body">
+      <p>Employees whose attendance register of this month has fewer than 28 days. Tick them and regenerate.</p>
+      <asp:GridView ID="Grid1" runat="server" AutoGenerateColumns="false" DataKeyNames="empid" ShowHeaderWhenEmpty="true" EmptyDataText="No Data Found" OnDataBound="Grid1_DataBound">
+        <Columns>
+          <asp:TemplateField HeaderText="Select"><ItemTemplate><asp:CheckBox ID="cbRows" runat="server" /></ItemTemplate></asp:TemplateField>
+          <asp:BoundField DataField="empid" HeaderText="Emp Id" />
+          <asp:BoundField DataField="count" HeaderText="Days" />
+          <asp:BoundField DataField="Empcode" HeaderText="Employee Code" />
+          <asp:BoundField DataField="EmpName" HeaderText="Employee Name" />
+          <asp:BoundField DataField="ShiftStartDate" HeaderText="Shift Start Date" />
+        </Columns>
+      </asp:GridView>
+      <p><asp:Button ID="Btnadd" runat="server" Text="Generate" OnClick="Btnadd_Click" /> <asp:Button ID="Button1" runat="server" Text="Close" OnClick="Button1_Click" /></p>
+    </div>
+  </div>
+</div>
+</asp:Content>
