@@ -35,16 +35,18 @@ public class AndroidTests(SiteFixture site)
     private (string, string) Login => ("loginname", site.Company);
     private static (string, string) Admin => ("username", SiteFixture.AdminUser);
 
-    /// <summary>A working day (a Wednesday) in the past, as the app writes dates: dd/MM/yyyy.</summary>
+    /// <summary>A working day (a Wednesday) of this year, last week's unless that is too near 1 January
+    /// (employees made by the app join on 1 January): a Wednesday some weeks ahead then.</summary>
     private static DateTime Day
     {
         get
         {
             var d = DateTime.Today.AddDays(-1);
             while (d.DayOfWeek != DayOfWeek.Wednesday) d = d.AddDays(-1);
-            return d;
+            return d.AddDays(-7).Year < DateTime.Today.Year ? d.AddDays(21) : d;
         }
     }
+    /// <summary>A date as the app writes it: dd/MM/yyyy.</summary>
     private static string Dmy(DateTime d) => d.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
 
     /// <summary>A new employee made as the app makes one: company, branch, department, designation, shift and
@@ -80,6 +82,12 @@ public class AndroidTests(SiteFixture site)
 
         var wrong = Strings("Login", Login, Admin, ("pwd", "not-the-password"));
         Assert.All(wrong, s => Assert.Equal("no", s));
+
+        // the signed-in admin's phone registers for push messages
+        Assert.Equal("Done", Call("RegisterAdminforNotification", Login, Admin, ("Mobileno", "5550100"), ("DeviceToken", "admin-token-" + Run), ("type", "1")).Value);
+        var user = site.Sql("SELECT DeviceToken, type, adminnotification FROM Mst_user WHERE User_Login_Id = @p0", SiteFixture.AdminUser).Rows[0];
+        Assert.Equal("admin-token-" + Run, user["DeviceToken"]);
+        Assert.Equal(1, Convert.ToInt32(user["adminnotification"]));
     }
 
     [Fact]
@@ -130,8 +138,8 @@ public class AndroidTests(SiteFixture site)
         string leave = "L" + Run + counter;
         Assert.Equal("Inserted", Strings("Insert_Leave", Login, Admin, ("leavecode", leave), ("leavename", "App Leave " + leave))[0]);
         Assert.Contains(leave, Strings("GetleaveCode", Login, Admin).Skip(1));
-        // the employee's phone is registered for push messages
-        site.Sql("UPDATE Mst_Employee SET DeviceToken = @p1, type = 1 WHERE EmpCode = @p0", code, "token-" + code);
+        // the employee's phone registers for push messages (type 1: Android)
+        Assert.Equal("Done", Call("RegisterAdminforNotification", Login, ("username", code), ("Mobileno", "5550101"), ("DeviceToken", "token-" + code), ("type", "1")).Value);
 
         var from = Day.AddDays(14);
         Assert.Equal("Leave Apply Successfully", Strings("LeaveApplyforEmployee", Login, ("username", code), ("leavecode", leave),

@@ -1,6 +1,5 @@
 using System.Data;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -93,13 +92,7 @@ public class ReportPickersTests
     /// <summary>Posts the page's form with a button and gives back the raw answer (downloads).</summary>
     private static (HttpResponseMessage response, byte[] body) PostBytes(WebFormsClient c, string button, Dictionary<string, string> values)
     {
-        var t = typeof(WebFormsClient);
-        var http = (HttpClient)t.GetField("http", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
-        var fields = (Dictionary<string, string>)t.GetField("fields", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
-        var form = new Dictionary<string, string>(fields);
-        foreach (var kv in values) form[kv.Key] = kv.Value;
-        form[button] = c.Value(button) ?? "x";
-        var response = http.PostAsync(c.Url, new FormUrlEncodedContent(form)).Result;
+        var response = c.PostRaw(button, values);
         return (response, response.Content.ReadAsByteArrayAsync().Result);
     }
 

@@ -31,6 +31,17 @@ public sealed class WebFormsClient
         return Keep(http.PostAsync(Url, new FormUrlEncodedContent(form)).Result);
     }
 
+    /// <summary>Posts the page back with a button and gives the raw answer (a download), keeping the page as it was.</summary>
+    public HttpResponseMessage PostRaw(string button, Dictionary<string, string> values = null)
+    {
+        var form = new Dictionary<string, string>(fields);
+        foreach (var kv in values ?? new()) form[kv.Key] = kv.Value;
+        form[button] = Value(button) ?? button;
+        var response = http.PostAsync(Url, new FormUrlEncodedContent(form)).Result;
+        response.Content.LoadIntoBufferAsync().Wait();
+        return response;
+    }
+
     /// <summary>Leaves a ticked box (or any field) of the current page out of the next post.</summary>
     public void Uncheck(string name) => fields.Remove(name);
 

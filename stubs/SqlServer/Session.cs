@@ -896,7 +896,7 @@ CREATE TEMP VIEW information_schema_routines AS SELECT 'dbo' AS ROUTINE_SCHEMA, 
         if (ident != null && rowCount > 0)
         {
             using var cmd = conn.CreateCommand();
-            cmd.CommandText = $"SELECT \"{ident}\" FROM \"{t}\" WHERE rowid = last_insert_rowid()";
+            cmd.CommandText = $"SELECT \"{ident}\" FROM \"{t}\" WHERE _rowid_ = last_insert_rowid()";
             identity = cmd.ExecuteScalar();
         }
         Done(rowCount, 0xC3);
@@ -1037,7 +1037,7 @@ CREATE TEMP VIEW information_schema_routines AS SELECT 'dbo' AS ROUTINE_SCHEMA, 
         string lit = Translator.Lit(t), tmp = temp ? "TEMP " : "";
         Run(conn, $@"CREATE {tmp}TRIGGER ""_ident_{t}"" AFTER INSERT ON ""{t}"" FOR EACH ROW WHEN NEW.""{col}"" IS NULL BEGIN
  UPDATE _identity SET last = last + incr WHERE tbl = {lit};
- UPDATE ""{t}"" SET ""{col}"" = (SELECT last FROM _identity WHERE tbl = {lit}) WHERE rowid = NEW.rowid;
+ UPDATE ""{t}"" SET ""{col}"" = (SELECT last FROM _identity WHERE tbl = {lit}) WHERE _rowid_ = NEW._rowid_;
 END;
 CREATE {tmp}TRIGGER ""_identx_{t}"" AFTER INSERT ON ""{t}"" FOR EACH ROW WHEN NEW.""{col}"" IS NOT NULL BEGIN
  UPDATE _identity SET last = max(last, NEW.""{col}"") WHERE tbl = {lit};

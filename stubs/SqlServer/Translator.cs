@@ -414,7 +414,7 @@ class Translator
                 i++;
             }
             if (u.WhereClause != null) where = " WHERE " + B(u.WhereClause.SearchCondition);
-            return $"UPDATE {Q(real)} SET {string.Join(", ", assigns)} FROM (SELECT {Q(src.Alias)}.rowid AS \"__rid\", {string.Join(", ", exprs)} FROM {from}{where}) AS \"__u\" WHERE {Q(real)}.rowid = \"__u\".\"__rid\"";
+            return $"UPDATE {Q(real)} SET {string.Join(", ", assigns)} FROM (SELECT {Q(src.Alias)}._rowid_ AS \"__rid\", {string.Join(", ", exprs)} FROM {from}{where}) AS \"__u\" WHERE {Q(real)}._rowid_ = \"__u\".\"__rid\"";
         }
         finally { scopes.RemoveAt(scopes.Count - 1); }
     }
@@ -445,7 +445,7 @@ class Translator
             }
             if (d.WhereClause != null) where = " WHERE " + B(d.WhereClause.SearchCondition);
             string real = src.Table ?? tname;
-            return $"DELETE FROM {Q(real)} WHERE rowid IN (SELECT {Q(src.Alias)}.rowid FROM {from}{where})";
+            return $"DELETE FROM {Q(real)} WHERE _rowid_ IN (SELECT {Q(src.Alias)}._rowid_ FROM {from}{where})";
         }
         finally { scopes.RemoveAt(scopes.Count - 1); }
     }
