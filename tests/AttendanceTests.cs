@@ -1,6 +1,5 @@
 using System.Data;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -14,7 +13,7 @@ public class AttendanceTests
     private readonly SiteFixture site;
     public AttendanceTests(SiteFixture site) { this.site = site; }
 
-    // Tuesday 5 March 2024; shift GEN runs 09:00 to 18:00, Sunday off.
+    // Tuesday 5 March 2024; shift GEN runs 09:00 to 18:00, Sunday off (kept when the week holds at least one present day).
     private const string Day = "05/03/2024";
     private static readonly DateTime DayDate = new DateTime(2024, 3, 5);
 
@@ -33,10 +32,10 @@ public class AttendanceTests
             orgBranch = Id(site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES ('Att Branch', @p0); SELECT SCOPE_IDENTITY()", orgCompany));
             orgDept = Id(site.Sql("INSERT INTO Mst_Department (Dept_Name) VALUES ('Att Dept'); SELECT SCOPE_IDENTITY()"));
             orgDesig = Id(site.Sql("INSERT INTO Mst_Designation (Desig_Name) VALUES ('Att Desig'); SELECT SCOPE_IDENTITY()"));
-            shiftGen = Id(site.Sql("INSERT INTO Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration, Break1Begun, Break1End, Break1Duration, Break2Begun, Break2End, Break2Duration) " +
-                                   "VALUES ('GEN', 'General', 9.00, 18.00, 9.00, 13.00, 13.30, 0.30, 0, 0, 0); SELECT SCOPE_IDENTITY()"));
-            shiftNgt = Id(site.Sql("INSERT INTO Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration, Break1Begun, Break1End, Break1Duration, Break2Begun, Break2End, Break2Duration) " +
-                                   "VALUES ('LAT', 'Late', 11.00, 20.00, 9.00, 15.00, 15.30, 0.30, 0, 0, 0); SELECT SCOPE_IDENTITY()"));
+            shiftGen = Id(site.Sql("INSERT INTO Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration, Break1Begun, Break1End, Break1Duration, Break2Begun, Break2End, Break2Duration, MinPresentForWO) " +
+                                   "VALUES ('GEN', 'General', 9.00, 18.00, 9.00, 13.00, 13.30, 0.30, 0, 0, 0, 1); SELECT SCOPE_IDENTITY()"));
+            shiftNgt = Id(site.Sql("INSERT INTO Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration, Break1Begun, Break1End, Break1Duration, Break2Begun, Break2End, Break2Duration, MinPresentForWO) " +
+                                   "VALUES ('LAT', 'Late', 11.00, 20.00, 9.00, 15.00, 15.30, 0.30, 0, 0, 0, 1); SELECT SCOPE_IDENTITY()"));
             policy = Id(site.Sql("INSERT INTO Mst_EmpOfficeTime (OfficeTimePolicyName, LateHour, EarlyHour, DayMaxworkHour, PresentDuration, HalfDayWorkHour, HalfDayAbsentHour, OTRate, RequiredPunch, SinglePunchValue) " +
                                  "VALUES ('Att Policy', 0, 0, 16, 4, 4, 2, 0, 2, 0); SELECT SCOPE_IDENTITY()"));
             site.Sql("UPDATE Mst_user SET Company_per = Company_per + ',' + @p0, Branch_per = Branch_per + ',' + @p1", orgCompany.ToString(), orgBranch.ToString());
@@ -64,14 +63,16 @@ public class AttendanceTests
         return t.Rows.Count > 0 ? t.Rows[0] : null;
     }
 
-    /// <summary>The name of the check box whose label shows the text (a CheckBoxList item).</summary>
-    private static string CheckBoxFor(WebFormsClient c, string text)
+    /// <summary>The name and value of the check box whose label shows the text (a CheckBoxList item).</summary>
+    private static (string Name, string Value) CheckBoxFor(WebFormsClient c, string text)
     {
-        foreach (Match m in Regex.Matches(c.Html, "<input[^>]*id=\"([^\"]+)\"[^>]*name=\"([^\"]+)\"[^>]*/?>\\s*<label for=\"\\1\">([^<]*)</label>", RegexOptions.IgnoreCase))
-            if (WebUtility.HtmlDecode(m.Groups[3].Value).Contains(text, StringComparison.OrdinalIgnoreCase)) return m.Groups[2].Value;
-        foreach (Match m in Regex.Matches(c.Html, "<input[^>]*name=\"([^\"]+)\"[^>]*id=\"([^\"]+)\"[^>]*/?>\\s*<label for=\"\\2\">([^<]*)</label>", RegexOptions.IgnoreCase))
-            if (WebUtility.HtmlDecode(m.Groups[3].Value).Contains(text, StringComparison.OrdinalIgnoreCase)) return m.Groups[1].Value;
-        return null;
+        foreach (Match m in Regex.Matches(c.Html, "(<input[^>]*id=\"([^\"]+)\"[^>]*/?>)\\s*<label for=\"\\2\">([^<]*)</label>", RegexOptions.IgnoreCase))
+            if (WebUtility.HtmlDecode(m.Groups[3].Value).Contains(text, StringComparison.OrdinalIgnoreCase))
+            {
+                string tag = m.Groups[1].Value, value = Regex.Match(tag, "value=\"([^\"]*)\"").Groups[1].Value;
+                return (Regex.Match(tag, "name=\"([^\"]+)\"").Groups[1].Value, value == "" ? "on" : value);
+            }
+        return (null, null);
     }
 
     /// <summary>Ticks "few employees" (a postback that enables the list), then the given employee.</summary>
@@ -81,25 +82,9 @@ public class AttendanceTests
         string group = Regex.Match(tag, "name=\"([^\"]+)\"").Groups[1].Value;
         string target = Regex.Match(tag, "id=\"([^\"]+)\"").Groups[1].Value.Replace('_', '$');
         c.Post(null, new() { [group] = "optFewEmployee" }, target);
-        string box = CheckBoxFor(c, e.Code);
-        Assert.True(box != null, "employee " + e.Code + " is not in the list");
-        return new() { [group] = "optFewEmployee", [box] = "on" };
-    }
-
-    /// <summary>Posts the page with a file (multipart), as a browser's file field does.</summary>
-    private static string PostFile(WebFormsClient c, string button, string fileField, string fileName, string content, Dictionary<string, string> values)
-    {
-        var t = typeof(WebFormsClient);
-        var http = (HttpClient)t.GetField("http", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
-        var fields = (Dictionary<string, string>)t.GetField("fields", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
-        var form = new MultipartFormDataContent();
-        var all = new Dictionary<string, string>(fields);
-        foreach (var kv in values) all[kv.Key] = kv.Value;
-        all[button] = c.Value(button) ?? "x";
-        foreach (var kv in all) form.Add(new StringContent(kv.Value), kv.Key);
-        form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(content)), fileField, fileName);
-        var response = http.PostAsync(c.Url, form).Result;
-        return (string)t.GetMethod("Keep", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { response });
+        var box = CheckBoxFor(c, e.Code);
+        Assert.True(box.Name != null, "employee " + e.Code + " is not in the list");
+        return new() { [group] = "optFewEmployee", [box.Name] = box.Value };
     }
 
     private void Process(WebFormsClient c, Emp e, string from = Day, string to = Day)
@@ -130,7 +115,7 @@ public class AttendanceTests
         Assert.Equal(new DateTime(2024, 3, 5, 18, 5, 0), (DateTime)a["OUT2"]);
         Assert.Equal(20, Convert.ToInt32(a["LateArrival"]));
         Assert.StartsWith("P", a["Status"].ToString());
-        // the day without punches stays absent, Sunday is a week-off
+        // the day without punches stays absent, Sunday is a week-off (the week holds one present day)
         Process(c, e, "04/03/2024", "10/03/2024");
         Assert.Equal("A", Attendance(e, new DateTime(2024, 3, 4))["Status"].ToString().Trim());
         Assert.Equal("WO", Attendance(e, new DateTime(2024, 3, 10))["Status"].ToString().Trim());
@@ -189,7 +174,7 @@ public class AttendanceTests
         string csv = "Date,EmpCode,Name,CardNo,Department,Shift,inTime,OutTime\n" +
                      ",x,nobody,99,d,GEN,09:00,18:00\n" +
                      $"{Day},{e.Code},{e.Name},{e.Card},d,GEN,09:45,17:30\n";
-        PostFile(c, c.Name("UploadExl"), c.Name("FileUpload1"), "punches.csv", csv, new());
+        c.PostFile(c.Name("UploadExl"), c.Name("FileUpload1"), "punches.csv", csv, new());
         Assert.Contains("file successfully uploaded", c.Html);
         c.Post(c.Name("cmdShowReport"));
         Assert.Contains("CSV Log Upload Successfully", c.Html);
@@ -258,7 +243,7 @@ public class AttendanceTests
                      $"1\t1\t{card}\tx\t1\t0\t2024/03/05 09:30:00\n" +
                      $"2\t1\t{card}\tx\t1\t1\t2024/03/05 18:10:00\n" +
                      $"3\t1\t{card}\tx\t1\t1\t2024/04/05 18:10:00\n";
-        PostFile(c, c.Name("Button1"), c.Name("FileUpload1"), "AGL_001.txt", log, new()
+        c.PostFile(c.Name("Button1"), c.Name("FileUpload1"), "AGL_001.txt", log, new()
         {
             [c.Name("DropDownList1")] = "T52", [c.Name("txtmachineno")] = "7", [c.Name("txtfromData")] = "01/03/2024", [c.Name("txttoDate")] = "31/03/2024",
         });

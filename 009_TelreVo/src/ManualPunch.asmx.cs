@@ -17,6 +17,7 @@ public class ManualPunch : System.Web.Services.WebService
     public string InsertManualPunch(string Cardno, string PunchDateTime)
     {
         string msg = "";
+        Database._WF_APPLICATION = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
         try
         {
             DataTable dt = Database.ExecuteTextDataTable(Database._WF_APPLICATION, "Select * from  dbo.Mst_Employee Where CardNo='" + Cardno.Trim().Replace("'", "''") + "'");

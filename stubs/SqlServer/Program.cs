@@ -1,8 +1,8 @@
 // Stand-in for SQL Server (an outside server that cannot be had here): listens on 127.0.0.1 and
 // keeps each database as one SQLite file <data>/<dbname>.db. Usage:
-//   SqlServer --port 1433 --data data/ [--master db/selmeliowebuser.sql]
+//   SqlServer --port 1433 --data data/ [--master db/selmeliowebuser.sql] [--db db/AttendanceDb.sql ...]
 // (or SQLSERVER_PORT / SQLSERVER_DATA). The master database selmeliowebuser is created from the
-// script when its file is absent.
+// script when its file is absent; so is each database of a --db script, named after the file.
 using System.Net;
 using System.Net.Sockets;
 using SqlServerStandIn;
@@ -20,26 +20,30 @@ string master = Arg("--master", "SQLSERVER_MASTER_SQL", "db/selmeliowebuser.sql"
 Directory.CreateDirectory(data);
 var server = new Server { DataDir = data };
 
-const string masterDb = "selmeliowebuser";
-if (!File.Exists(server.PathOf(masterDb)))
+Create("selmeliowebuser", master);
+for (int i = 0; i + 1 < args.Length; i++)
+    if (args[i] == "--db") Create(Path.GetFileNameWithoutExtension(args[i + 1]), args[i + 1]);
+
+void Create(string db, string script)
 {
-    if (File.Exists(master))
+    if (File.Exists(server.PathOf(db))) return;
+    if (File.Exists(script))
     {
-        Console.WriteLine($"creating {masterDb} from {master}");
-        using var s = new Session(server, masterDb, new NullOutput());
-        var batches = System.Text.RegularExpressions.Regex.Split(File.ReadAllText(master), @"^\s*GO\s*(?:--.*)?$",
+        Console.WriteLine($"creating {db} from {script}");
+        using var s = new Session(server, db, new NullOutput());
+        var batches = System.Text.RegularExpressions.Regex.Split(File.ReadAllText(script), @"^\s*GO\s*(?:--.*)?$",
             System.Text.RegularExpressions.RegexOptions.Multiline | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         foreach (var text in batches)
         {
             if (text.Trim() == "") continue;
             try { s.ExecuteBatch(text, null); }
-            catch (SqlError e) { Console.Error.WriteLine($"{master}: {e.Message}\n  in: {text.Split('\n')[0]}"); }
+            catch (SqlError e) { Console.Error.WriteLine($"{script}: {e.Message}\n  in: {text.Split('\n')[0]}"); }
         }
     }
     else
     {
-        Console.Error.WriteLine($"{master} not found: {masterDb} starts empty");
-        Session.InitFile(server.PathOf(masterDb));
+        Console.Error.WriteLine($"{script} not found: {db} starts empty");
+        Session.InitFile(server.PathOf(db));
     }
 }
 
