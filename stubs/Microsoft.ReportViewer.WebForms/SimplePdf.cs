@@ -1,4 +1,4 @@
-// Part of the stand-in for Microsoft.ReportViewer.WebForms: a minimal PDF writer (A4 landscape unless
+// Part of the stand-in for Microsoft.ReportViewer.WebForms (also compiled into the iTextSharp stand-in): a minimal PDF writer (A4 landscape unless
 // told, Helvetica) for LocalReport.Render("PDF"). Each line is a heading or a row of table cells placed
 // in equal columns; text that does not fit a column is cut.
 using System.Collections.Generic;

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Web;
+using Microsoft.Reporting.WebForms;
 
 namespace iTextSharp.text
 {
