@@ -297,7 +297,8 @@ public class AttendanceTests
         var v = FewEmployee(c, e);
         v[c.Name("txtdate11")] = "01/03/2024"; v[c.Name("txttodate11")] = "03/03/2024";
         c.Post(c.Name("cmdShowReport11"), v);
-        var row = Regex.Match(c.Html, "<tr[^>]*>(?:(?!</tr>).)*?" + Regex.Escape(e.Name) + "(.*?)</tr>", RegexOptions.Singleline | RegexOptions.IgnoreCase).Groups[1].Value;
+        string grid = c.Html.Substring(c.Html.IndexOf("GridView1\"", StringComparison.Ordinal));
+        var row = Regex.Match(grid, "<tr[^>]*>(?:(?!</tr>).)*?" + Regex.Escape(e.Name) + "(.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
         Assert.Matches("GEN(.|\\n)*GEN(.|\\n)*OFF", row);   // Fri, Sat, Sunday off
     }
 

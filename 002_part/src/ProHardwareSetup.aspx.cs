@@ -322,9 +322,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
                                      Person_UI pitem = new Person_UI(person);
 
-                                     Database._WF_APPLICATION1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-
-                                     string conn = Database._WF_APPLICATION1;
+                                     string conn = Session["con"].ToString();
 
 
                                      var cmd1 = " Insert into user_info(DeviceSrno,UserNo,UserName,UserDepartment,UserPosition,CardNo,Password_1,Face ,Numberoffingerprint,UserID,ExpirationDate,OpeningTimePeriod,EffectiveTimes,status)";

@@ -120,7 +120,7 @@ public partial class DalrevoPayment : System.Web.UI.Page
             int value2 = int.Parse(dt.Rows[0]["dif2"].ToString());
             if (value2 <= value)
             {
-                amount = int.Parse(Label2.Text.Trim());
+                amount = decimal.Parse(Label2.Text.Trim());
                 decimal discountamount = 0;
                 decimal finalamount = 0;
                 if (dt.Rows[0]["Type1"].ToString().Trim() == "Dealer")
@@ -149,7 +149,7 @@ public partial class DalrevoPayment : System.Web.UI.Page
         // Not Available COde
         else
         {
-            amount = int.Parse(Label2.Text.Trim());
+            amount = decimal.Parse(Label2.Text.Trim());
             decimal discountamount = 0;
             decimal finalamount = 0;
             if (txtcode1.Text.Trim() == txtdiscountCode.Text.Trim())

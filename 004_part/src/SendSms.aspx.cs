@@ -47,7 +47,7 @@ public class SendSmsPage : System.Web.UI.Page
                     if (mobile.Length > 9)
                     { 
 
-                        string SendUrl = "http://203.0.113.10:8080/sendsms/bulksms?username=YOUR_SMS_USERNAME&password=YOUR_SMS_PASSWORD&type=0&dlr=1&destination=" + mobile + "&source=SENDER"
+                        string SendUrl = System.Configuration.ConfigurationManager.ConnectionStrings["SmsGatewayUrl"].ConnectionString + "?username=YOUR_SMS_USERNAME&password=YOUR_SMS_PASSWORD&type=0&dlr=1&destination=" + mobile + "&source=SENDER"
                                + "&message=" + Uri.EscapeDataString(TextBox1.Value.Trim());
                         System.Net.WebRequest req = System.Net.WebRequest.Create(SendUrl);
                         System.Net.WebResponse resp = req.GetResponse();

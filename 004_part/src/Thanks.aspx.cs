@@ -42,6 +42,7 @@ public class Thanks : System.Web.UI.Page
         {
             TXNID.Text = Request.Form["TXNID"];
             ORDERID.Text = Request.Form["status"];
+            if (ORDERID.Text.Trim() == "success" && MakePayment.GatewayStatus(TXNID.Text) != "paid") ORDERID.Text = "unpaid"; // the gateway, not the post, says whether it was paid
 
 
             if (ORDERID.Text.Trim() == "success")

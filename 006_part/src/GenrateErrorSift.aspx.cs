@@ -165,6 +165,7 @@ public partial class GenrateErrorSift : System.Web.UI.Page
             }
 
             //add the TableRow to the Head of the GridView.  
+            gvr.EnableViewState = false; // Mono saves this added row's state, which a postback then loads into the data rows
             Grid1.HeaderRow.Parent.Controls.AddAt(1, gvr);
         }
         catch (Exception t)

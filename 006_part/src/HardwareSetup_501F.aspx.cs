@@ -70,7 +70,7 @@ public partial class HardwareSetup_501F : System.Web.UI.Page
         {
             int rowIndex = Convert.ToInt32(e.CommandArgument);
             GridViewRow row = online_devices.Rows[rowIndex];
-            this.Context.Response.Redirect("PageList.aspx?session_id=" + row.Cells[1].Text + "&device_uid=" + row.Cells[0].Text);
+            this.Context.Response.Redirect("UserManager_52.aspx?session_id=" + row.Cells[1].Text + "&device_uid=" + row.Cells[0].Text);
         }
     }
 

@@ -1059,6 +1059,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                         DateTime df = DateTime.Parse(datefrom);
                         DateTime dtto = DateTime.Parse(dateto);
                         DateTime dtpunch = DateTime.Parse(Tr.TransactionDate.ToShortDateString());
+                        if (dtpunch < df || dtpunch > dtto) continue;
                         string constr = ConfigurationManager.ConnectionStrings["SqlConnCalsaVo"].ConnectionString;
 
                         // The device record serial number goes into the id column. The machine

@@ -381,7 +381,8 @@ public class BioServcie : System.Web.Services.WebService, INMain
                         ReadFeatureCode_Parameter paramt = new ReadFeatureCode_Parameter(Convert.ToInt32(enrollnumber), 1, 1);
                         INCommand cmd = new ReadFeatureCode(cmdDtl, paramt);
 
-                  
+                        // the users a page lists are on the company database of the signed-in user
+                        string sss11 = HttpContext.Current != null && HttpContext.Current.Session != null ? HttpContext.Current.Session["con"].ToString() : System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
                         frmMain.mAllocator.AddCommand(cmd);
                     cmdDtl.CommandCompleteEvent += new DoNetDrive.Core.Command.INCommandEvent.CommandCompleteEventEventHandler(delegate (object sdrr, CommandEventArgs cmdee) {
 
@@ -391,8 +392,6 @@ public class BioServcie : System.Web.Services.WebService, INMain
                         // request's enrollnumber.
                         string UserCode = getResult.UserCode.ToString();
                        
-                        string conn111 = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-                        string sss11 = conn111;
                         Database.ExecuteTextDataTable(sss11, "update  user_info  set imagedata = '"+ ImgData+"'  Where    userno="+ UserCode+"   ");
 
                 });

@@ -791,7 +791,7 @@ public class WebSocketLoader
 							if (result)
 							{
 								string svcon1 = "";
-								svcon1 = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+								svcon1 = Database.tempconstr; // the company whose page asked (as getuserinfo): its pages read tblEnroll there
 
 
 								int count = jo.Value<int>("count");

@@ -223,6 +223,7 @@ public partial class ApprovePunch : System.Web.UI.Page
                     continue;
                 }
             }
+            gvrfilterhead.EnableViewState = false; // Mono saves this added row's state, which a postback then loads into the data rows
             Grid1.HeaderRow.Parent.Controls.AddAt(1, gvrfilterhead);
         }
         catch (Exception ex)

@@ -1850,7 +1850,7 @@ public partial class Employee : System.Web.UI.Page
     }
     protected void Btnconnect_Click(object sender, EventArgs e)
     {
-        if ((LDev_ID.Text.Trim() == "S04 Controler(T)") || (LDev_ID.Text.Trim() == "S02 Controler(T)") || (LDev_ID.Text.Trim() == "T60") || (LDev_ID.Text.Trim() == "C101W") || (DropDownList1.Text == "C121") || (LDev_ID.Text.Trim() == "T61N") || (LDev_ID.Text.Trim() == "RS10 Old") || (LDev_ID.Text.Trim() == "RS70 Old") || (LDev_ID.Text.Trim() == "T52") || (LDev_ID.Text.Trim() == "T16") || (LDev_ID.Text.Trim() == "T28-Old") || (LDev_ID.Text.Trim() == "T62") || (LDev_ID.Text.Trim() == "T61") || (LDev_ID.Text.Trim() == "RS20 Old"))
+        if ((LDev_ID.Text.Trim() == "S04 Controler(T)") || (LDev_ID.Text.Trim() == "S02 Controler(T)") || (LDev_ID.Text.Trim() == "T60") || (LDev_ID.Text.Trim() == "C101W") || (LDev_ID.Text.Trim() == "C121") || (LDev_ID.Text.Trim() == "T61N") || (LDev_ID.Text.Trim() == "RS10 Old") || (LDev_ID.Text.Trim() == "RS70 Old") || (LDev_ID.Text.Trim() == "T52") || (LDev_ID.Text.Trim() == "T16") || (LDev_ID.Text.Trim() == "T28-Old") || (LDev_ID.Text.Trim() == "T62") || (LDev_ID.Text.Trim() == "T61") || (LDev_ID.Text.Trim() == "RS20 Old"))
         {
             SuperWebSocket.WebSocketSession usersession = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
 
@@ -2027,7 +2027,7 @@ public partial class Employee : System.Web.UI.Page
         }
 
 
-        if ((LDev_ID.Text.Trim() == "S04 Controler(T)") || (LDev_ID.Text.Trim() == "S02 Controler(T)") || (DropDownList1.Text == "C121") || (LDev_ID.Text.Trim() == "T60") || (LDev_ID.Text.Trim() == "C101W") || (LDev_ID.Text.Trim() == "T61N") || (LDev_ID.Text.Trim() == "RS10 Old") || (LDev_ID.Text.Trim() == "RS70 Old") || (LDev_ID.Text.Trim() == "T52") || (LDev_ID.Text.Trim() == "T16") || (LDev_ID.Text.Trim() == "T28-Old") || (LDev_ID.Text.Trim() == "T62") || (LDev_ID.Text.Trim() == "T61") || (LDev_ID.Text.Trim() == "RS20 Old"))
+        if ((LDev_ID.Text.Trim() == "S04 Controler(T)") || (LDev_ID.Text.Trim() == "S02 Controler(T)") || (LDev_ID.Text.Trim() == "C121") || (LDev_ID.Text.Trim() == "T60") || (LDev_ID.Text.Trim() == "C101W") || (LDev_ID.Text.Trim() == "T61N") || (LDev_ID.Text.Trim() == "RS10 Old") || (LDev_ID.Text.Trim() == "RS70 Old") || (LDev_ID.Text.Trim() == "T52") || (LDev_ID.Text.Trim() == "T16") || (LDev_ID.Text.Trim() == "T28-Old") || (LDev_ID.Text.Trim() == "T62") || (LDev_ID.Text.Trim() == "T61") || (LDev_ID.Text.Trim() == "RS20 Old"))
         {
 
           
@@ -2198,7 +2198,7 @@ public partial class Employee : System.Web.UI.Page
         }
 
 
-        if ((LDev_ID.Text.Trim() == "S04 Controler(T)") || (LDev_ID.Text.Trim() == "S02 Controler(T)") || (DropDownList1.Text == "C121") || (LDev_ID.Text.Trim() == "T60") || (LDev_ID.Text.Trim() == "C101W") || (LDev_ID.Text.Trim() == "T61N") || (LDev_ID.Text.Trim() == "RS10 Old") || (LDev_ID.Text.Trim() == "RS70 Old") || (LDev_ID.Text.Trim() == "T52") || (LDev_ID.Text.Trim() == "T16") || (LDev_ID.Text.Trim() == "T28-Old") || (LDev_ID.Text.Trim() == "T62") || (LDev_ID.Text.Trim() == "T61") || (LDev_ID.Text.Trim() == "RS20 Old"))
+        if ((LDev_ID.Text.Trim() == "S04 Controler(T)") || (LDev_ID.Text.Trim() == "S02 Controler(T)") || (LDev_ID.Text.Trim() == "C121") || (LDev_ID.Text.Trim() == "T60") || (LDev_ID.Text.Trim() == "C101W") || (LDev_ID.Text.Trim() == "T61N") || (LDev_ID.Text.Trim() == "RS10 Old") || (LDev_ID.Text.Trim() == "RS70 Old") || (LDev_ID.Text.Trim() == "T52") || (LDev_ID.Text.Trim() == "T16") || (LDev_ID.Text.Trim() == "T28-Old") || (LDev_ID.Text.Trim() == "T62") || (LDev_ID.Text.Trim() == "T61") || (LDev_ID.Text.Trim() == "RS20 Old"))
         {
 
             String rs485 = Device_List.SelectedValue.ToString();
@@ -2343,7 +2343,7 @@ public partial class Employee : System.Web.UI.Page
         }
 
 
-        if ((LDev_ID.Text.Trim() == "S04 Controler(T)") || (LDev_ID.Text.Trim() == "S02 Controler(T)") || (DropDownList1.Text == "C121") || (LDev_ID.Text.Trim() == "T60") || (LDev_ID.Text.Trim() == "C101W") || (LDev_ID.Text.Trim() == "T61N") || (LDev_ID.Text.Trim() == "RS10 Old") || (LDev_ID.Text.Trim() == "RS70 Old") || (LDev_ID.Text.Trim() == "T52") || (LDev_ID.Text.Trim() == "T16") || (LDev_ID.Text.Trim() == "T28-Old") || (LDev_ID.Text.Trim() == "T62") || (LDev_ID.Text.Trim() == "T61") || (LDev_ID.Text.Trim() == "RS20 Old"))
+        if ((LDev_ID.Text.Trim() == "S04 Controler(T)") || (LDev_ID.Text.Trim() == "S02 Controler(T)") || (LDev_ID.Text.Trim() == "C121") || (LDev_ID.Text.Trim() == "T60") || (LDev_ID.Text.Trim() == "C101W") || (LDev_ID.Text.Trim() == "T61N") || (LDev_ID.Text.Trim() == "RS10 Old") || (LDev_ID.Text.Trim() == "RS70 Old") || (LDev_ID.Text.Trim() == "T52") || (LDev_ID.Text.Trim() == "T16") || (LDev_ID.Text.Trim() == "T28-Old") || (LDev_ID.Text.Trim() == "T62") || (LDev_ID.Text.Trim() == "T61") || (LDev_ID.Text.Trim() == "RS20 Old"))
         {
 
             String rs485 = Device_List.SelectedValue.ToString();
@@ -2441,7 +2441,7 @@ public partial class Employee : System.Web.UI.Page
 
 
 
-        if ((LDev_ID.Text.Trim() == "S04 Controler(T)") || (LDev_ID.Text.Trim() == "S02 Controler(T)") || (DropDownList1.Text == "C121") || (LDev_ID.Text.Trim() == "T60") || (LDev_ID.Text.Trim() == "C101W") || (LDev_ID.Text.Trim() == "T61N") || (LDev_ID.Text.Trim() == "RS10 Old") || (LDev_ID.Text.Trim() == "RS70 Old") || (LDev_ID.Text.Trim() == "T52") || (LDev_ID.Text.Trim() == "T16") || (LDev_ID.Text.Trim() == "T28-Old") || (LDev_ID.Text.Trim() == "T62") || (LDev_ID.Text.Trim() == "T61") || (LDev_ID.Text.Trim() == "RS20 Old"))
+        if ((LDev_ID.Text.Trim() == "S04 Controler(T)") || (LDev_ID.Text.Trim() == "S02 Controler(T)") || (LDev_ID.Text.Trim() == "C121") || (LDev_ID.Text.Trim() == "T60") || (LDev_ID.Text.Trim() == "C101W") || (LDev_ID.Text.Trim() == "T61N") || (LDev_ID.Text.Trim() == "RS10 Old") || (LDev_ID.Text.Trim() == "RS70 Old") || (LDev_ID.Text.Trim() == "T52") || (LDev_ID.Text.Trim() == "T16") || (LDev_ID.Text.Trim() == "T28-Old") || (LDev_ID.Text.Trim() == "T62") || (LDev_ID.Text.Trim() == "T61") || (LDev_ID.Text.Trim() == "RS20 Old"))
         {
             string strmac = Device_List.SelectedValue.ToString();
             int empcardno = int.Parse(Txtcardno.Text.Trim());

@@ -354,6 +354,7 @@ public partial class ApproveManualPunch : System.Web.UI.Page
 
             }
 
+            row.EnableViewState = false; // Mono saves this added row's state, which a postback then loads into the data rows
             Grid1.HeaderRow.Parent.Controls.AddAt(1, row);
         }
         catch (Exception ex)

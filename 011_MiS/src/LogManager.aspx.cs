@@ -289,6 +289,6 @@ public partial class LogManager : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Response.Redirect("DownloadDataFromFace.aspx");
+        Response.Redirect("DownloadFingerFromFace.aspx");
     }
 }

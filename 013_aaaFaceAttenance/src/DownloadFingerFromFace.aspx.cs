@@ -104,7 +104,7 @@ public partial class DownloadFingerFromFace : System.Web.UI.Page
          // session for the next page.
          emptyUserListTable();
 
-         Response.Redirect("UserManage1.aspx");
+         Response.Redirect("LogManager.aspx");
      }
 
 
@@ -295,7 +295,7 @@ public partial class DownloadFingerFromFace : System.Web.UI.Page
 
      protected void RTLogBtn_Click(object sender, EventArgs e)
      {
-         Response.Redirect("RTLogView.aspx");
+         Response.Redirect("LogManager.aspx");
      }
 
 
@@ -329,7 +329,7 @@ public partial class DownloadFingerFromFace : System.Web.UI.Page
 
          // Operation 0 is read by UserManage.aspx.
          Session["operation"] = 0;
-         Response.Redirect("UserManage.aspx");
+         Response.Redirect("Pro_PHardware.aspx");
      }
 
      
@@ -374,7 +374,7 @@ public partial class DownloadFingerFromFace : System.Web.UI.Page
              return;
          }
 
-         Response.Redirect("DeviceManage.aspx");
+         Response.Redirect("MachineList.aspx");
      }
 
      private void Enables(bool flag)
@@ -431,7 +431,7 @@ public partial class DownloadFingerFromFace : System.Web.UI.Page
 
      protected void RTEnrollBtn_Click(object sender, EventArgs e)
      {
-         Response.Redirect("RTEnrollView.aspx");
+         Response.Redirect("Pro_PHardware.aspx");
      }
 
      

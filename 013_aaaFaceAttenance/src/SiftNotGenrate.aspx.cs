@@ -217,6 +217,7 @@ public partial class SiftNotGenrate : System.Web.UI.Page
 
 
             }
+            HeaderGridRow.EnableViewState = false; // Mono saves this added row's state, which a postback then loads into the data rows
             Grid1.HeaderRow.Parent.Controls.AddAt(1, HeaderGridRow);
         }
         catch (Exception ex)

@@ -400,11 +400,12 @@ static class Fn
         if (na is long x && nb is long y) return x + y;
         return ToDoubleOrNull(na).Value + ToDoubleOrNull(nb).Value;
     }
-    static object Num(string s)
+    static object Num(string s, bool strict = true)
     {
         s = s.Trim();
         if (long.TryParse(s, NumberStyles.Integer, Inv, out var l)) return l;
         if (double.TryParse(s, NumberStyles.Float, Inv, out var d)) return d;
+        if (!strict) return null;
         throw new SqlError(245, $"Conversion failed when converting the varchar value '{s}' to data type int.");
     }
 
@@ -464,6 +465,7 @@ static class Fn
         c.CreateFunction<object>("tsql_add", a => Add(a[0], a[1]));
         c.CreateFunction<object>("tsql_convert", a => Convert_(ToStr(a[0]), a[1], ToLongOrNull(a[2]) ?? 0, a.Length > 3 ? ToStr(a[3]) : null));
         c.CreateFunction<object>("tsql_coerce", a => Coerce(a[0], SqlType.Parse(ToStr(a[1]))));
+        c.CreateFunction<object>("tsql_num", a => a[0] is string s ? (s.Trim() == "" ? 0L : Num(s, false) ?? s) : a[0]); // text compared with a number
         c.CreateFunction<object>("tsql_dt", a => a[0] is string s ? (ParseDate(s) is DateTime d ? FormatDate(d) : s) : a[0]);
         c.CreateFunction<object>("dateadd", a => DateAdd(a[0], a[1], a[2]));
         c.CreateFunction<object>("datediff", a => DateDiff(a[0], a[1], a[2]));

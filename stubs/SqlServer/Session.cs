@@ -81,6 +81,13 @@ class Session : IDisposable
         Database = db;
         registered.Clear(); colCache.Clear();
         Run(conn, "PRAGMA busy_timeout=20000; PRAGMA case_sensitive_like=OFF;");
+        try { Run(conn, "SELECT count(*) FROM sqlite_master"); }
+        catch (SqliteException e) when (e.Message.Contains("malformed database schema"))
+        {
+            // a file whose ALTER COLUMN once wrote "(max)", which SQLite cannot read: write it as SQLite takes it
+            Run(conn, "PRAGMA writable_schema=ON; UPDATE sqlite_master SET sql = replace(replace(sql, 'varchar(max)', 'varchar(2147483647)'), 'varbinary(max)', 'varbinary(2147483647)') WHERE type = 'table'; PRAGMA writable_schema=OFF");
+            BumpSchemaVersion();
+        }
         Fn.Register(conn);
         conn.CreateFunction<object>("tsql_tvf", a => CallTvf(Fn.ToStr(a[0]), a.Skip(1).ToArray()));
         conn.CreateFunction<object>("tsql_base64", a => a[0] == null ? null : Convert.ToBase64String(a[0] as byte[] ?? Encoding.UTF8.GetBytes(Fn.ToStr(a[0]))));
@@ -524,7 +531,7 @@ CREATE TEMP VIEW information_schema_routines AS SELECT 'dbo' AS ROUTINE_SCHEMA, 
         catch (SqlError) { lastError = 1; throw; }
     }
 
-    void Done(long count, byte cmd) { if (!noCount) output.Done(count, true, cmd); }
+    void Done(long count, byte cmd) { if (!noCount && inCall == 0) output.Done(count, true, cmd); } // a function's statements count nothing
 
     void ExecInner(TSqlStatement st, Frame f)
     {
@@ -1051,8 +1058,8 @@ END;");
         cmd.CommandText = "SELECT sql FROM sqlite_master WHERE type = 'table' AND name = @t";
         cmd.Parameters.AddWithValue("@t", t);
         if (cmd.ExecuteScalar() is not string sql) return;
-        var rx = new Regex("(\"" + Regex.Escape(col) + "\"\\s+)([^,\"]+?)(\\s+COLLATE NOCASE)?(?=\\s*(,|\\)$| NOT NULL| DEFAULT| PRIMARY| UNIQUE))", RegexOptions.IgnoreCase);
-        string ns = rx.Replace(sql, m => m.Groups[1].Value + type + (type.IsString ? " COLLATE NOCASE" : ""), 1);
+        var rx = new Regex("(\"" + Regex.Escape(col) + "\"\\s+)(\\w+(?:\\s*\\([^)]*\\))?)(\\s+COLLATE NOCASE)?(?=\\s*(,|\\)$| NOT NULL| DEFAULT| PRIMARY| UNIQUE))", RegexOptions.IgnoreCase);
+        string ns = rx.Replace(sql, m => m.Groups[1].Value + type.Ddl() + (type.IsString ? " COLLATE NOCASE" : ""), 1);
         if (ns == sql) return;
         Run(conn, "PRAGMA writable_schema=ON");
         try
@@ -1063,13 +1070,16 @@ END;");
             up.ExecuteNonQuery();
         }
         finally { Run(conn, "PRAGMA writable_schema=OFF"); }
-        using (var sv = conn.CreateCommand())
-        {
-            sv.CommandText = "PRAGMA schema_version";
-            long v = (long)sv.ExecuteScalar();
-            Run(conn, "PRAGMA writable_schema=ON; PRAGMA schema_version=" + (v + 1) + "; PRAGMA writable_schema=OFF");
-        }
+        BumpSchemaVersion();
         SchemaChanged();
+    }
+
+    void BumpSchemaVersion()
+    {
+        using var sv = conn.CreateCommand();
+        sv.CommandText = "PRAGMA schema_version";
+        long v = (long)sv.ExecuteScalar();
+        Run(conn, "PRAGMA writable_schema=ON; PRAGMA schema_version=" + (v + 1) + "; PRAGMA writable_schema=OFF");
     }
 
     void DeclareTable(string var, TableDefinition def, Frame f)

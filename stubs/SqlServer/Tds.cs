@@ -1,6 +1,7 @@
 // Stand-in for SQL Server (an outside server that cannot be had here): the TDS 7.4 wire protocol
 // as System.Data.SqlClient speaks it (PRELOGIN without encryption, LOGIN7, SQL batches, RPC calls,
-// result sets, return status, output parameters, errors).
+// result sets, return status, output parameters, errors), with MARS (several requests open on one
+// connection through SMP sessions) when the client asks for it.
 using System.Net.Sockets;
 using System.Numerics;
 using System.Text;
@@ -27,6 +28,12 @@ class TdsConnection : IOutput
     MemoryStream buf = new MemoryStream();
     bool inProc;
     static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+    // MARS: after the login each TDS packet travels in an SMP packet (16-byte header) of a session;
+    // the sessions share this connection's Session and are answered one request at a time.
+    bool marsAsked, mars;
+    class Smp { public MemoryStream Msg; public byte Type, Status; public uint SeqOut, LastSeq; }
+    readonly Dictionary<ushort, Smp> smp = new();
+    ushort sid;
 
     public TdsConnection(Server server, Socket s) { this.server = server; sock = s; ns = new NetworkStream(s, true); }
 
@@ -41,8 +48,8 @@ class TdsConnection : IOutput
                 buf = new MemoryStream();
                 switch (type)
                 {
-                    case 0x12: PreLogin(); break;
-                    case 0x10: if (!Login(data)) { Flush(); return; } break;
+                    case 0x12: PreLogin(data); break;
+                    case 0x10: if (!Login(data)) { Flush(); return; } Flush(); mars = marsAsked; continue;
                     case 0x01: Reset(status); Batch(data); break;
                     case 0x03: Reset(status); Rpc(data); break;
                     case 0x06: WriteDone(DONE, 0x20, 0, 0, 0); break;
@@ -69,6 +76,7 @@ class TdsConnection : IOutput
 
     (byte, byte, byte[]) ReadMessage()
     {
+        if (mars) return ReadSmpMessage();
         var ms = new MemoryStream();
         byte type = 0, first = 0;
         bool started = false;
@@ -84,6 +92,46 @@ class TdsConnection : IOutput
             if ((hdr[1] & 1) != 0) break;
         }
         return (type, first, ms.ToArray());
+    }
+
+    (byte, byte, byte[]) ReadSmpMessage()
+    {
+        var hdr = new byte[16];
+        while (true)
+        {
+            if (!ReadExact(hdr, 16)) return (0, 0, null);
+            byte flags = hdr[1];
+            ushort id = BitConverter.ToUInt16(hdr, 2);
+            int len = BitConverter.ToInt32(hdr, 4) - 16;
+            uint seq = BitConverter.ToUInt32(hdr, 8);
+            var body = new byte[Math.Max(len, 0)];
+            if (!ReadExact(body, body.Length)) return (0, 0, null);
+            if (flags == 0x01) { smp[id] = new Smp(); continue; } // SYN
+            if (flags == 0x04) { smp.Remove(id); continue; }      // FIN
+            if (flags != 0x08 || !smp.TryGetValue(id, out var se) || body.Length < 8) continue; // ACK
+            se.LastSeq = seq;
+            if (se.Msg == null) { se.Msg = new MemoryStream(); se.Type = body[0]; se.Status = body[1]; }
+            se.Msg.Write(body, 8, body.Length - 8);
+            if ((body[1] & 1) == 0) { sid = id; SmpSend(0x02, null); continue; } // more to come: widen the client's window
+            sid = id;
+            var data = se.Msg.ToArray(); se.Msg = null;
+            return (se.Type, se.Status, data);
+        }
+    }
+
+    // One SMP packet of the current session; the window lets the client send 16 packets more.
+    void SmpSend(byte flags, byte[] tds)
+    {
+        var se = smp.TryGetValue(sid, out var x) ? x : smp[sid] = new Smp();
+        var h = new byte[16 + (tds?.Length ?? 0)];
+        h[0] = 0x53; h[1] = flags;
+        BitConverter.GetBytes(sid).CopyTo(h, 2);
+        BitConverter.GetBytes(h.Length).CopyTo(h, 4);
+        BitConverter.GetBytes(flags == 0x08 ? se.SeqOut++ : se.SeqOut - 1).CopyTo(h, 8);
+        BitConverter.GetBytes(se.LastSeq + 16).CopyTo(h, 12);
+        tds?.CopyTo(h, 16);
+        ns.Write(h);
+        if (flags != 0x08) ns.Flush();
     }
 
     bool ReadExact(byte[] b, int n)
@@ -104,7 +152,7 @@ class TdsConnection : IOutput
             var p = new byte[n + 8];
             p[0] = 0x04; p[1] = (byte)(last ? 1 : 0); p[2] = (byte)((n + 8) >> 8); p[3] = (byte)(n + 8); p[6] = (byte)id++;
             Buffer.BlockCopy(data, off, p, 8, n);
-            ns.Write(p);
+            if (mars) SmpSend(0x08, p); else ns.Write(p);
             off += n;
         } while (off < data.Length);
         ns.Flush();
@@ -144,11 +192,14 @@ class TdsConnection : IOutput
     }
 
     // ---------- PRELOGIN / LOGIN7 ----------
-    void PreLogin()
+    void PreLogin(byte[] d)
     {
+        // the client's options: MARS (token 4) is taken when asked
+        for (int i = 0; i + 4 < d.Length && d[i] != 0xFF; i += 5)
+            if (d[i] == 4) { int o = d[i + 1] << 8 | d[i + 2]; marsAsked = o < d.Length && d[o] == 1; }
         // VERSION, ENCRYPTION (not supported), INSTOPT, THREADID, MARS
         var opts = new (byte tok, byte[] val)[] {
-            (0, new byte[] { 11, 0, 0x0C, 0x38, 0, 0 }), (1, new byte[] { 2 }), (2, new byte[] { 0 }), (3, new byte[0]), (4, new byte[] { 0 }) };
+            (0, new byte[] { 11, 0, 0x0C, 0x38, 0, 0 }), (1, new byte[] { 2 }), (2, new byte[] { 0 }), (3, new byte[0]), (4, new byte[] { (byte)(marsAsked ? 1 : 0) }) };
         int off = opts.Length * 5 + 1;
         foreach (var o in opts) { B(o.tok); B((byte)(off >> 8)); B((byte)off); B((byte)(o.val.Length >> 8)); B((byte)o.val.Length); off += o.val.Length; }
         B(0xFF);

@@ -218,6 +218,8 @@ class Translator
                 }
                 string order = q.OrderByClause != null ? " ORDER BY " + string.Join(", ", q.OrderByClause.OrderByElements.Select(o => E(o.Expression).sql + (o.SortOrder == SortOrder.Descending ? " DESC" : ""))) : "";
                 cols = new List<Col> { new Col("", new SqlType("nvarchar") { Len = -1 }) };
+                // without FROM there is one row: an aggregate of outer columns would belong to the outer query
+                if (q.FromClause == null) return $"SELECT {string.Join(" || ", parts)} AS \"__c0\"{where}";
                 return $"SELECT group_concat({string.Join(" || ", parts)}, ''{order}) AS \"__c0\"{from}{where}{group}{having}";
             }
             return "SELECT " + distinct + string.Join(", ", items) + from + where + group + having + OrderOffset(q, false, top);
@@ -490,6 +492,8 @@ class Translator
                     var a = E(ip.Expression);
                     string list = ip.Subquery != null ? Query(ip.Subquery.QueryExpression, out _)
                         : string.Join(", ", ip.Values.Select(v => Align(a, E(v), ip.Expression, v).Item2));
+                    if (a.type?.IsString == true && ip.Subquery == null && ip.Values.Any(v => E(v).type?.IsNumeric == true))
+                        return "tsql_num(" + a.sql + ")" + (ip.NotDefined ? " NOT IN (" : " IN (") + list + ")";
                     return a.sql + (a.type?.IsString == true ? " COLLATE NOCASE" : "") + (ip.NotDefined ? " NOT IN (" : " IN (") + list + ")";
                 }
             case LikePredicate lp:
@@ -512,6 +516,8 @@ class Translator
         else if (b.type?.Kind == TypeKind.Date && a.type?.Kind != TypeKind.Date) x = "tsql_dt(" + x + ")";
         else if (a.type != null && a.type.IsNumeric && eb is StringLiteral sl && double.TryParse(sl.Value.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out _)) y = sl.Value.Trim();
         else if (b.type != null && b.type.IsNumeric && ea is StringLiteral sl2 && double.TryParse(sl2.Value.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out _)) x = sl2.Value.Trim();
+        else if (a.type?.IsString == true && b.type?.IsNumeric == true) x = "tsql_num(" + x + ")";
+        else if (b.type?.IsString == true && a.type?.IsNumeric == true) y = "tsql_num(" + y + ")";
         return (x, y);
     }
 

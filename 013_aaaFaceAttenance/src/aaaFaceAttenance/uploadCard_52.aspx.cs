@@ -46,7 +46,7 @@ namespace aaaFaceAttenance
 				Database.result2 = -1;
 				Database.result1 = 0;
 				Database.result1 = 0;
-				while (Database.result1 < (GridView1.Rows.Count - 1))
+				while (Database.result1 <= (GridView1.Rows.Count - 1))
 				{
 					if (GridView1.Rows[Database.result1].Cells[2].ToString().Length > 0 || GridView1.Rows[Database.result1].Cells[1].ToString().Length > 0)
 					{
@@ -57,7 +57,7 @@ namespace aaaFaceAttenance
 							DateTime objDate = System.DateTime.Now;
 							Database.tcp = TimeSpan.Parse(objDate.ToString("HH:mm:ss"));
 							sno = Request.QueryString["srno"].ToString();
-							WebSocketLoader.setuserinfo(sno, int.Parse(GridView1.Rows[Database.result1].Cells[1].Text), "", 11, 0, int.Parse(GridView1.Rows[Database.result1].Cells[2].Text), "");
+							WebSocketLoader.setuserinfo(sno, int.Parse(GridView1.Rows[Database.result1].Cells[1].Text), "", 11, 0, int.Parse(GridView1.Rows[Database.result1].Cells[2].Text), GridView1.Rows[Database.result1].Cells[2].Text);
 							Database.ExecuteText(Database._WF_APPLICATION, "Delete From tblEnroll Where  EnrollNumber=" + GridView1.Rows[Database.result1].Cells[1].Text + "  and  FingerNumber=11");
 							Database.ExecuteText(Database._WF_APPLICATION, "Insert into  tblEnroll(EnrollNumber,FingerNumber,pwd) Values(" + GridView1.Rows[Database.result1].Cells[1].Text + ",11," + GridView1.Rows[Database.result1].Cells[2].Text + ")");
 							empCode = GridView1.Rows[Database.result1].Cells[1].Text;
@@ -77,7 +77,7 @@ namespace aaaFaceAttenance
 							if (Database.result1 > 1)
 							{
 								sno = Request.QueryString["srno"].ToString();
-								WebSocketLoader.setuserinfo(sno, int.Parse(GridView1.Rows[Database.result1].Cells[1].Text), "", 11, 0, int.Parse(GridView1.Rows[Database.result1].Cells[2].Text), "");
+								WebSocketLoader.setuserinfo(sno, int.Parse(GridView1.Rows[Database.result1].Cells[1].Text), "", 11, 0, int.Parse(GridView1.Rows[Database.result1].Cells[2].Text), GridView1.Rows[Database.result1].Cells[2].Text);
 								Database.ExecuteText(Database._WF_APPLICATION, "Delete From tblEnroll Where  EnrollNumber=" + GridView1.Rows[Database.result1].Cells[1].Text + "  and  FingerNumber=11");
 								Database.ExecuteText(Database._WF_APPLICATION, "Insert into  tblEnroll(EnrollNumber,FingerNumber,pwd) Values(" + GridView1.Rows[Database.result1].Cells[1].Text + ",11," + GridView1.Rows[Database.result1].Cells[2].Text + ")");
 							}

@@ -1,0 +1,184 @@
+using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>H1, H2: the terminal list and the FK face/finger terminals. run.sh starts a simulated FK terminal (stubs/Terminals,
+/// serial $FK_SERIAL, default FKSIM0001) that reports itself live in the master database and answers the commands the pages
+/// queue; its users and punch log are the files users.json and log.txt under DATA/terminals/fk-SERIAL.</summary>
+[Collection("site")]
+public class TerminalsFkTests
+{
+    private const string P = "ctl00$ContentPlaceHolder1$";
+    private const string AdminPassword = "secret13";
+    private static readonly string Serial = Environment.GetEnvironmentVariable("FK_SERIAL") ?? "FKSIM0001";
+    private static readonly object SetUpLock = new();
+    private static string company;
+    private readonly SiteFixture site;
+
+    public TerminalsFkTests(SiteFixture site)
+    {
+        this.site = site;
+        lock (SetUpLock)
+        {
+            if (company == null) company = SetUpCompany();
+        }
+    }
+
+    /// <summary>A company with a branch, the masters an employee needs, and the simulated terminal registered by its serial.</summary>
+    private string SetUpCompany()
+    {
+        string name = "fk" + Environment.ProcessId;
+        Assert.Equal("Account Successfully Created", site.SignUp(name, "admin", AdminPassword).FirstOrDefault());
+        var app = site.Client();
+        void Call(string method, Dictionary<string, string> values)
+        {
+            values["loginname"] = name;
+            values["username"] = "admin";
+            app.PostForm("Android.asmx/" + method, values);
+        }
+        Call("Insert_Company", new() { ["CompanyNAme"] = "Face Works", ["addresss"] = "2 Mill Road", ["Phoneno"] = "5550102" });
+        Call("Insert_Branch", new() { ["CompanyNAme"] = "Face Works", ["BranchName"] = "Main Gate", ["BranchAddress"] = "2 Mill Road", ["lat"] = "0", ["log"] = "0", ["Arera"] = "100" });
+        Call("Insert_Department", new() { ["Department"] = "Stores" });
+        Call("Insert_Designation", new() { ["Designation"] = "Keeper" });
+        Call("Insert_OfficeTimePolicy", new() { ["PolicyName"] = "Standard", ["LateArrival"] = "0.10", ["EarlyDept"] = "0.10", ["MaxworkingHrs"] = "16.00", ["PresentHRs"] = "4.00", ["HalfDayhrs"] = "2.00", ["ShortDayHrs"] = "1.00" });
+        var admin = site.SignIn("admin", AdminPassword, name);
+        admin.Get("SiftDetails.aspx?RowId=0");
+        admin.Post(admin.Name("cmdsave"), new()
+        {
+            [P + "txtSftCode"] = "GEN", [P + "txtsftname"] = "General", [P + "txtsftstarttime"] = "09:00", [P + "txtsiftendtime"] = "18:00", [P + "txtsiftduration"] = "09:00",
+        });
+        AddTerminal(admin, Serial, "PRO 1400");
+        return name;
+    }
+
+    private WebFormsClient Admin() => site.SignIn("admin", AdminPassword, company);
+
+    /// <summary>Adds a terminal on MachineManagement.aspx (its serial also as its device name).</summary>
+    private static void AddTerminal(WebFormsClient admin, string serial, string model)
+    {
+        admin.Get("MachineManagement.aspx?RowId=0");
+        admin.Post(admin.Name("cmdsave"), new()
+        {
+            [P + "cbomachinetype"] = model, [P + "txtmachineip"] = serial, [P + "txtDeviceId"] = serial, [P + "txtpwd"] = "0",
+        });
+    }
+
+    private string TerminalFolder => Path.Combine(site.Data, "terminals", "fk-" + Serial);
+
+    private JsonArray TerminalUsers() => JsonNode.Parse(File.ReadAllText(Path.Combine(TerminalFolder, "users.json"))).AsArray();
+
+    /// <summary>Posts the page's timer until the text shows up (the terminal answers within a few seconds).</summary>
+    private static void TickUntil(WebFormsClient client, string text)
+    {
+        for (int i = 0; i < 30 && !client.Html.Contains(text); i++)
+        {
+            Thread.Sleep(1000);
+            client.Post(eventTarget: P + "Timer");
+        }
+        Assert.Contains(text, client.Html);
+    }
+
+    [Fact]
+    public void H1_AnAddedTerminalIsListed()
+    {
+        var admin = Admin();
+        string serial = "SN" + Environment.ProcessId + "A";
+        AddTerminal(admin, serial, "T52");
+
+        Assert.EndsWith("/MachineList.aspx", admin.Url.AbsolutePath);
+        var row = Regex.Match(admin.Html, "<tr[^>]*>(?:(?!</tr>).)*" + serial + ".*?</tr>", RegexOptions.Singleline).Value;
+        Assert.Contains("T52", row);
+        Assert.Contains("Main Gate", row);
+    }
+
+    [Fact]
+    public void H2_TheLiveTerminalsUsersAndLogForADateRangeAreDownloaded()
+    {
+        // the terminal's own users and punches, as a user fills its files
+        var users = new JsonArray(TerminalUsers().Where(u => (string)u["user_id"] != "7101").Select(u => u.DeepClone()).ToArray());
+        users.Add(new JsonObject { ["user_id"] = "7101", ["user_name"] = "Meena", ["user_privilege"] = "USER", ["enabled"] = true, ["password"] = "", ["card"] = "5566",
+            ["fingers"] = new JsonObject { ["0"] = Convert.ToBase64String(new byte[] { 1, 2, 3, 4 }) }, ["face"] = "", ["photo"] = "" });
+        File.WriteAllText(Path.Combine(TerminalFolder, "users.json"), users.ToJsonString());
+        File.AppendAllText(Path.Combine(TerminalFolder, "log.txt"), "7101,2024-03-04 09:01:00,FP,IN\n7101,2024-03-05 09:02:00,FP,IN\n7101,2024-03-05 18:03:00,FP,OUT\n7101,2024-03-07 09:04:00,FP,IN\n");
+
+        // users: connect, get the user id list, download every user into the stored enrol data
+        var admin = Admin();
+        admin.Get("Pro_PHardware.aspx");
+        admin.Post(null, new() { [P + "Device_List"] = Serial }, eventTarget: P + "Device_List");
+        Assert.Contains("PRO 1400", admin.Html);
+        admin.Post(admin.Name("Button10"));
+        Assert.Contains("Device Connected Successfully", admin.Html);
+        admin.Post(admin.Name("btngetuserlist"));
+        TickUntil(admin, "GET_USER_LIST Download Complete");
+        Assert.Contains("value=\"7101\"", admin.Html);
+        admin.Post(admin.Name("Btnadd"));
+        TickUntil(admin, "User :7101 download");
+        var stored = site.SqlOn(company, "SELECT user_id, user_data FROM tbl_realtime_enroll_data WHERE device_id=@p0 AND user_id='7101'", Serial);
+        Assert.Equal(1, stored.Rows.Count);
+        Assert.Contains("Meena", System.Text.Encoding.UTF8.GetString((byte[])stored.Rows[0]["user_data"]));
+
+        // log: pick the terminal on the FK terminal list, ask for 05/03/2024 to 06/03/2024 and save it as punches
+        admin.Get("DownloadFingerFromFace.aspx");
+        admin.Post(admin.Name("RefreshBtn"));
+        admin.Post(null, new() { [P + "Device_List"] = Serial }, eventTarget: P + "Device_List");
+        Assert.Contains("FK-SIM", admin.Html);
+        admin.Post(admin.Name("LogManBtn"));
+        Assert.EndsWith("/LogManager.aspx", admin.Url.AbsolutePath);
+        admin.Post(admin.Name("Button1"), new() { [P + "BeginDate"] = "05/03/2024", [P + "EndDate"] = "06/03/2024" });
+        TickUntil(admin, "RESULT : OK!");
+        Assert.Contains("2024-03-05 18:03:00", admin.Html);
+        Assert.DoesNotContain("2024-03-07 09:04:00", admin.Html);
+        admin.Post(admin.Name("Button3"));
+        Assert.Contains("Attendance Save Successfully", admin.Html);
+        var punches = site.SqlOn(company, "SELECT DISTINCT PunchDatetime FROM Tran_MachineRawPunch WHERE CardNo='00007101' AND MachineNo=1 ORDER BY PunchDatetime");
+        Assert.Equal(new[] { new DateTime(2024, 3, 5, 9, 2, 0), new DateTime(2024, 3, 5, 18, 3, 0) }, punches.Rows.Cast<System.Data.DataRow>().Select(r => (DateTime)r[0]).ToArray());
+    }
+
+    [Fact]
+    public void H2_AnEmployeeUploadedToTheTerminalIsInItsUserStore()
+    {
+        var admin = Admin();
+        admin.Get("Employee.aspx?RowId=0");
+        admin.Post(admin.Name("cmdsave"), new()
+        {
+            [P + "Txtempname"] = "Farid Khan", [P + "txtfartherhusname"] = "Father of Farid", [P + "Txtpaycode"] = "F131", [P + "Txtcardno"] = "00007202", [P + "TxtPhoneNo"] = "98765131",
+        });
+        int empId = Convert.ToInt32(site.SqlOn(company, "SELECT EmpId FROM Mst_Employee WHERE EmpCode='F131'").Rows[0][0]);
+
+        admin.Get("Employee.aspx?RowId=" + empId);
+        admin.Post(null, new() { [P + "Device_List"] = Serial }, eventTarget: P + "Device_List");
+        admin.Post(admin.Name("Btnuploadname"));
+        Assert.Contains("User Name Upload successfully", admin.Html);
+
+        JsonNode user = null;
+        for (int i = 0; i < 10 && user == null; i++, Thread.Sleep(1000))
+            user = TerminalUsers().FirstOrDefault(u => (string)u["user_id"] == "7202");
+        Assert.NotNull(user);
+        Assert.Equal("Farid Khan", (string)user["user_name"]);
+    }
+
+    [Fact]
+    public void H2_ATerminalThatIsNotLiveIsReportedSo()
+    {
+        // a terminal that reported itself ten minutes ago and has been silent since
+        string serial = "SN" + Environment.ProcessId + "D";
+        var admin = Admin();
+        AddTerminal(admin, serial, "PRO 1400");
+        site.SqlOn("selmeliowebuser", "INSERT INTO tbl_fkdevice_status(device_id, Device_Name, connected, last_update_time, device_info) VALUES(@p0, @p0, 1, @p1, '{\"firmware\":\"x\",\"supported_enroll_data\":\"FP\"}'); SELECT 1", serial, DateTime.Now.AddMinutes(-10));
+
+        admin.Get("DownloadFingerFromFace.aspx");
+        admin.Post(admin.Name("RefreshBtn"));
+        admin.Post(null, new() { [P + "Device_List"] = serial }, eventTarget: P + "Device_List");
+        Assert.Contains("redon.png", admin.Html);
+        admin.Post(admin.Name("LogManBtn"));
+        Assert.Contains("Error: Device has been disconnected!", admin.Html);
+
+        admin.Get("Pro_PHardware.aspx");
+        admin.Post(null, new() { [P + "Device_List"] = serial }, eventTarget: P + "Device_List");
+        admin.Post(admin.Name("Button10"));
+        Assert.DoesNotContain("Device Connected Successfully", admin.Html);
+        Assert.Contains("redon.png", admin.Html);
+    }
+}
