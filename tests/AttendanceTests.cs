@@ -114,7 +114,7 @@ public class AttendanceTests
         Assert.Equal(new DateTime(2024, 3, 5, 9, 20, 0), (DateTime)a["IN1"]);
         Assert.Equal(new DateTime(2024, 3, 5, 18, 5, 0), (DateTime)a["OUT2"]);
         Assert.Equal(20, Convert.ToInt32(a["LateArrival"]));
-        Assert.StartsWith("P", a["Status"].ToString());
+        Assert.Equal("P", a["Status"].ToString().Trim());   // 8:45 worked, past the policy's 4 hours
         // the day without punches stays absent, Sunday is a week-off (the week holds one present day)
         Process(c, e, "04/03/2024", "10/03/2024");
         Assert.Equal("A", Attendance(e, new DateTime(2024, 3, 4))["Status"].ToString().Trim());
@@ -149,7 +149,7 @@ public class AttendanceTests
         var a = Attendance(e, DayDate);
         Assert.Equal(new DateTime(2024, 3, 5, 9, 0, 0), (DateTime)a["IN1"]);
         Assert.Equal(0, Convert.ToInt32(a["LateArrival"]));
-        Assert.StartsWith("P", a["Status"].ToString());
+        Assert.Equal("P", a["Status"].ToString().Trim());
     }
 
     [Fact] // D4: a bad input: a time that is no time
@@ -334,6 +334,22 @@ public class AttendanceTests
         Assert.DoesNotContain(e.Code, c.Html);
     }
 
+    [Fact] // D2: an employee whose month's roster is short is listed on GenrateErrorSift and generated again there
+    public void ShortRosterIsListedAndGeneratedAgain()
+    {
+        var e = Employee("x");
+        var first = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+        for (int d = 0; d < 3; d++)
+            site.Sql("INSERT INTO Tran_Attendance (EmpId, DateOffice, Shift, ShiftAttended, Status) VALUES (@p0, @p1, 'GEN', 'GEN', 'A')", e.Id, first.AddDays(d));
+        var c = site.SignIn();
+        c.Get("GenrateErrorSift.aspx");
+        string box = Regex.Match(c.Html, "<tr[^>]*>(?:(?!</tr>).)*?name=\"([^\"]*cbRows)\"(?:(?!</tr>).)*?" + Regex.Escape(e.Code), RegexOptions.Singleline).Groups[1].Value;
+        Assert.False(string.IsNullOrEmpty(box), "the employee is not listed");
+        c.Post(c.Name("Btnadd"), new() { [box] = "on" });
+        Assert.Equal(DateTime.DaysInMonth(first.Year, first.Month), site.Sql("SELECT * FROM Tran_Attendance WHERE EmpId = @p0", e.Id).Rows.Count);
+        Assert.DoesNotContain(e.Code, c.Html);
+    }
+
     [Fact] // D3: a rotating roster (daily rotation of GEN,LAT) written over the register
     public void RosterRotatesTheShifts()
     {
@@ -345,6 +361,11 @@ public class AttendanceTests
         c.Post(c.Name("btnadd"), new() { [c.Name("cboAddpatern")] = shiftNgt.ToString() });
         Assert.Contains("GEN,LAT,", c.Html);
         var v = FewEmployee(c, e);
+        var box = CheckBoxFor(c, e.Code);
+        v.Remove(box.Name);   // a bad input first: no employee ticked
+        c.Post(c.Name("cmdShowReport"), new(v) { [c.Name("TxtDate")] = "04/03/2024" });
+        Assert.Contains("Please select employee name", c.Html);
+        v[box.Name] = box.Value;
         v[c.Name("TxtDate")] = "04/03/2024";
         c.Post(c.Name("cmdShowReport"), v);
         var rows = site.Sql("SELECT DateOffice, ShiftAttended FROM Tran_Attendance WHERE EmpId = @p0 AND DateOffice >= '2024-03-04' AND DateOffice < '2024-03-10' ORDER BY DateOffice", e.Id);

@@ -1327,7 +1327,7 @@ public static partial class AttendanceCalculation
                             }
 
                             int empId = int.Parse(dt3.Rows[0]["Empid"].ToString());
-                            string officeDate = dt3.Rows[0]["dateoffice"].ToString().Substring(0, 10);
+                            string officeDate = Convert.ToDateTime(dt3.Rows[0]["dateoffice"]).ToString("MM/dd/yyyy"); // the culture's ToString() need not give MM/dd/yyyy
 
                             // An approved leave covering this date and lying within one year is
                             // looked up. officeDate is taken as MM/dd/yyyy, since characters 6–9
