@@ -148,6 +148,19 @@ public class EmployeesTests
         Assert.DoesNotContain("List of Users", user.Html);
     }
 
+    [Fact] // C1: an employee ticked on LeaveEmployeeList is deleted (the grid's search row must not break the post)
+    public void ATickedEmployeeIsDeletedFromTheLeaveEmployeeList()
+    {
+        var admin = Admin();
+        AddEmployee(admin, "Gone Soon", "E501", "00000501");
+        admin.Get("LeaveEmployeeList.aspx");
+        string box = System.Text.RegularExpressions.Regex.Match(Row(admin.Html, "Gone Soon"), "name=\"([^\"]*cbRows)\"").Groups[1].Value;
+        admin.Post(P + "BtnDel", new() { [box] = "on" });
+
+        Assert.EndsWith("/LeaveEmployeeList.aspx", admin.Url.AbsolutePath);
+        Assert.Empty(site.SqlOn(company, "SELECT EmpId FROM Mst_Employee WHERE EmpCode = 'E501'").Rows);
+    }
+
     /// <summary>The table row that holds the text.</summary>
     private static string Row(string html, string text)
     {

@@ -145,6 +145,27 @@ public class LeaveTests(SiteFixture site)
         Assert.Contains("Status :Approved", Mail(emp.mail));
     }
 
+    [Fact] // E1 + E2: a ticked application is deleted from the admin's list, another from the department head's list
+    public void TickedApplicationsAreDeletedFromTheLists()
+    {
+        var emp = Employee("Ticked Person");
+        var head = Employee("Dept Head");
+        site.Sql("UPDATE Mst_Employee SET EmailAddress = @p0 WHERE EmpId = @p1", HeadMail, head.id);
+        int first = Application(emp, 9, 2), second = Application(emp, 9, 9);
+        string Box(WebFormsClient c, string link) => Regex.Match(c.Html, "name=\"([^\"]*cbRows)\"[^<]*</td>\\s*<td><a href=\"" + link + "\"").Groups[1].Value;
+
+        var admin = site.SignIn();
+        admin.Get("LeaveApplicationList.aspx");
+        admin.Post(P + "Btnadd", new() { [Box(admin, "LeaveApproval.aspx\\?RowId=" + first)] = "on" });
+        Assert.EndsWith("LeaveApplicationList.aspx", admin.Url.AbsolutePath);
+
+        var me = site.SignIn(head.code, head.code);
+        me.Get("empLeaveApplicationList.aspx");
+        me.Post(P + "Btnadd", new() { [Box(me, "empLeaveApproval.aspx\\?RowId=" + second)] = "on" });
+        Assert.EndsWith("empLeaveApplicationList.aspx", me.Url.AbsolutePath);
+        Assert.Empty(site.Sql("SELECT RwId FROM Mst_LeaveApplication WHERE RwId IN (@p0, @p1)", first, second).Rows);
+    }
+
     [Fact]
     public void OpeningBalanceEnteredIsTheBalanceTheEmployeeSees()
     {

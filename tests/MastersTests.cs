@@ -234,7 +234,13 @@ public class MastersTests(SiteFixture site)
     public void B11_AutoShift()
     {
         site.Sql("insert into Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration) values (@p0, 'Auto', 8, 16, 8)", "A" + (int.Parse(Run) % 90 + 10));
-        site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, 0, 0, 0, 0, 1, '')", "Auto emp " + Run, "T" + Run);
+        // the page lists the employees of the companies, branches, departments and designations the admin sees
+        string org(string sql) => site.Sql(sql + "; select SCOPE_IDENTITY()", "Auto " + Run).Rows[0][0].ToString();
+        string company = org("insert into Mst_company (CompanyName) values (@p0)"), branch = org("insert into Mst_Branch (Branch_Name, CompanyId) values (@p0, " + company + ")");
+        string dept = org("insert into Mst_Department (Dept_Name) values (@p0)"), desig = org("insert into Mst_Designation (Desig_Name) values (@p0)");
+        site.Sql("update Mst_user set Company_per = Company_per + ',' + @p0, Branch_per = Branch_per + ',' + @p1", company, branch);
+        site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, @p2, @p3, @p4, @p5, 1, '')",
+                 "Auto emp " + Run, "T" + Run, int.Parse(company), int.Parse(branch), int.Parse(dept), int.Parse(desig));
         string emp = site.Sql("select EmpId from Mst_Employee where EmpCode=@p0", "T" + Run).Rows[0][0].ToString();
         string shift = site.Sql("select ShiftId from Mst_Shift where ShiftCode=@p0", "A" + (int.Parse(Run) % 90 + 10)).Rows[0][0].ToString();
 

@@ -7,9 +7,7 @@
     </div>
     <div class="card-body">
       <asp:CheckBox ID="CheckBox1" runat="server" Text="Select All / Unselect All" AutoPostBack="true" OnCheckedChanged="CheckBox1_CheckedChanged" />
-      <%-- Grid1_DataBound (a row of search boxes put in after binding) is not wired: under Mono the row shifts the grid's
-           view state, and the next post fails loading a text box's state into a row's check box. --%>
-      <asp:GridView ID="Grid1" runat="server" AutoGenerateColumns="false" DataKeyNames="EmpId" CssClass="table">
+      <asp:GridView ID="Grid1" runat="server" AutoGenerateColumns="false" DataKeyNames="EmpId" CssClass="table" OnDataBound="Grid1_DataBound">
         <Columns>
           <asp:TemplateField HeaderText="Select">
             <ItemTemplate><asp:CheckBox ID="cbRows" runat="server" /></ItemTemplate>

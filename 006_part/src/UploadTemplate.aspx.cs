@@ -304,21 +304,12 @@ public partial class UploadTemplate : System.Web.UI.Page
 
 
 
-    // The import runs every command on one connection; its results are read in full so that no
-    // reader is left open on it when the next command runs (no MARS on the connection).
-    private static DataTableReader ReadAll(SqlCommand cmd)
-    {
-        DataTable table = new DataTable();
-        new SqlDataAdapter(cmd).Fill(table);
-        return table.CreateDataReader();
-    }
-
     protected void cmdsave_Click(object sender, EventArgs e)
     {
         SqlConnection con = new SqlConnection(HttpContext.Current.Session["con"].ToString());
         con.Open();
         SqlCommand cmd = new SqlCommand("Select \t[EmployeeName]  ,[FatherName]  ,[Paycode]  ,[CardNo]  ,[Email]  ,[Department] ,[Designation]  ,[BranchName]  ,[OfficeTimePolicy]  ,CONVERT(char(10),[DateofJoin],101) as DateofJoin  ,[ShiftCode] ,[WeeklyOff] ,[CompanyName] ,[Phoneno] ,[cardno1] ,CONVERT(char(10),[DateofBirth],101) as [DateofBirth]  ,CONVERT(char(10),[ShiftStartDate],101) as [ShiftStartDate] ,[EmailAddress] from Temp_template", con);
-        DataTableReader dr = ReadAll(cmd);
+        SqlDataReader dr = cmd.ExecuteReader();
         int deptid = 0;
         int desigid = 0;
         int branchid = 0;
@@ -340,8 +331,8 @@ public partial class UploadTemplate : System.Web.UI.Page
                     cmd = new SqlCommand("Select * from dbo.Mst_Department where Dept_Name=@Dept_Name", con);
                     cmd.Parameters.AddWithValue("@Dept_Name", dr["Department"].ToString().Replace("&nbsp;", ""));
 
-                    DataTableReader dr1 = null;
-                    dr1 = ReadAll(cmd);
+                    SqlDataReader dr1 = null;
+                    dr1 = cmd.ExecuteReader();
                     if (dr1.Read())
                     {
                         deptid = Convert.ToInt32(dr1["Deptid"].ToString());
@@ -352,7 +343,7 @@ public partial class UploadTemplate : System.Web.UI.Page
                     {
                         cmd = new SqlCommand("insert into dbo.Mst_Department(Dept_Name) values(@Dept_Name)", con);
                         cmd.Parameters.AddWithValue("@Dept_Name", dr["Department"].ToString().Replace("&nbsp;", ""));
-                        cmd.ExecuteNonQuery();
+                        cmd.ExecuteReader();
                         DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select max(deptid) as deptid from dbo.Mst_Department");
                         if (dt.Rows.Count > 0)
                         { deptid = Convert.ToInt32(dt.Rows[0]["deptid"].ToString()); }
@@ -360,8 +351,8 @@ public partial class UploadTemplate : System.Web.UI.Page
                     }
                     cmd = new SqlCommand("Select * from dbo.Mst_Designation where Desig_name=@Desig_name", con);
                     cmd.Parameters.AddWithValue("@Desig_name", dr["Designation"].ToString().Replace("&nbsp;", "").Trim());
-                    DataTableReader dr2 = null;
-                    dr2 = ReadAll(cmd);
+                    SqlDataReader dr2 = null;
+                    dr2 = cmd.ExecuteReader();
                     if (dr2.Read())
                     {
                         desigid = Convert.ToInt32(dr2["Desigid"].ToString());
@@ -372,7 +363,7 @@ public partial class UploadTemplate : System.Web.UI.Page
                     {
                         cmd = new SqlCommand("insert into dbo.Mst_Designation(Desig_name) values(@Desig_name)", con);
                         cmd.Parameters.AddWithValue("@Desig_name", dr["Designation"].ToString().Replace("&nbsp;;", "").Trim());
-                        cmd.ExecuteNonQuery();
+                        cmd.ExecuteReader();
 
                         DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select max(Desigid) as Desigid from dbo.mst_Designation");
                         if (dt.Rows.Count > 0)
@@ -382,8 +373,8 @@ public partial class UploadTemplate : System.Web.UI.Page
                     }
                     cmd = new SqlCommand("select * from dbo.mst_Branch where Branch_name=@Branch_name", con);
                     cmd.Parameters.AddWithValue("@Branch_name", dr["Branchname"].ToString().Replace("&nbsp;", "").Trim());
-                    DataTableReader dr3 = null;
-                    dr3 = ReadAll(cmd);
+                    SqlDataReader dr3 = null;
+                    dr3 = cmd.ExecuteReader();
                     if (dr3.Read())
                     {
                         branchid = Convert.ToInt32(dr3["Branchid"].ToString());
@@ -398,8 +389,8 @@ public partial class UploadTemplate : System.Web.UI.Page
                     }
                     cmd = new SqlCommand("select * from dbo.mst_company where Companyname=@Companyname", con);
                     cmd.Parameters.AddWithValue("@Companyname", dr["Companyname"].ToString().Replace("&nbsp;", ""));
-                    DataTableReader dr4 = null;
-                    dr4 = ReadAll(cmd);
+                    SqlDataReader dr4 = null;
+                    dr4 = cmd.ExecuteReader();
                     if (dr4.Read())
                     {
                         compid = Convert.ToInt32(dr4["CompanyID"].ToString());
@@ -414,8 +405,8 @@ public partial class UploadTemplate : System.Web.UI.Page
                     }
                     cmd = new SqlCommand("select * from dbo.Mst_EmpOfficeTime where OfficeTimePolicyName=@OfficeTimePolicyName", con);
                     cmd.Parameters.AddWithValue("@OfficeTimePolicyName", dr["OfficeTimePolicy"].ToString().Replace("&nbsp;", ""));
-                    DataTableReader dr5 = null;
-                    dr5 = ReadAll(cmd);
+                    SqlDataReader dr5 = null;
+                    dr5 = cmd.ExecuteReader();
                     if (dr5.Read())
                     {
                         OTimePolice = Convert.ToInt32(dr5["OTimePoliceId"].ToString());
@@ -490,7 +481,7 @@ public partial class UploadTemplate : System.Web.UI.Page
                                 cmd.Parameters.AddWithValue("@DateofBirth", dr["DateofBirth"].ToString().Replace("&nbsp;", ""));
                                 cmd.Parameters.AddWithValue("@EmailAddress", dr["EmailAddress"].ToString().Replace("&nbsp;", ""));
                                 cmd.Parameters.AddWithValue("@cardno", dr["CardNo"].ToString().Replace("&nbsp;", ""));
-                                cmd.ExecuteNonQuery();
+                                cmd.ExecuteReader();
 
                                 try
                                 {
@@ -544,7 +535,7 @@ public partial class UploadTemplate : System.Web.UI.Page
                                 cmd.Parameters.AddWithValue("@EmailAddress", dr["EmailAddress"].ToString().Replace("&nbsp;", ""));
                                 cmd.Parameters.AddWithValue("@cardno1", dr["cardno1"].ToString().Replace("&nbsp;", ""));
 
-                                cmd.ExecuteNonQuery();
+                                cmd.ExecuteReader();
 
                                 try
                                 {

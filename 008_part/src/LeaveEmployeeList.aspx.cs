@@ -303,6 +303,7 @@ public class LeaveEmployeeList : System.Web.UI.Page, System.Web.SessionState.IRe
 
             }
 
+            HeaderRow.EnableViewState = false; // Mono saves this added row's state, which a postback then loads into the data rows
             Grid1.HeaderRow.Parent.Controls.AddAt(1, HeaderRow);
         }
         catch (Exception)

@@ -746,7 +746,6 @@ public partial class Android : System.Web.Services.WebService
             {
                 DepartId = Convert.ToInt32(zxfg["Deptid"].ToString());
             }
-            zxfg.Close();
 
 
             SqlCommand cmdz = new SqlCommand("Select Desigid from dbo.Mst_Designation where Desig_name=@Desig_name", con);
@@ -757,7 +756,6 @@ public partial class Android : System.Web.Services.WebService
             {
                 DesignationId = Convert.ToInt32(QEWQ["Desigid"].ToString());
             }
-            QEWQ.Close();
 
             SqlCommand cmd5 = new SqlCommand("select Branchid from dbo.mst_Branch where Branch_name=@Branch_name", con);
             cmd5.Parameters.AddWithValue("@Branch_name", Branch.Trim());
@@ -768,7 +766,6 @@ public partial class Android : System.Web.Services.WebService
             {
                 BranchId = Convert.ToInt32(BRAN["Branchid"].ToString());
             }
-            BRAN.Close();
 
 
 
@@ -785,7 +782,6 @@ public partial class Android : System.Web.Services.WebService
             {
                 CompanyId = 1;
             }
-            cOMP.Close();
 
             SqlCommand cmd7 = new SqlCommand("select OTimePoliceId from dbo.Mst_EmpOfficeTime where OfficeTimePolicyName=@OfficeTimePolicyName", con);
             cmd7.Parameters.AddWithValue("@OfficeTimePolicyName", OfficeTimePolicy.Trim());
@@ -800,7 +796,6 @@ public partial class Android : System.Web.Services.WebService
             {
                 OfficeTimePoliceId = 1;
             }
-            dfgfd.Close();
             try
             {
                 DataTable d2 = ExecuteParamDataTable(constr, "select * from dbo.mst_shift Where ShiftCode=@ShiftCode", new SqlParameter("@ShiftCode", Shift.Trim()));

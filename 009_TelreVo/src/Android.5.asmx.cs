@@ -62,7 +62,6 @@ public partial class Android : System.Web.Services.WebService
         {
             billid1 = Convert.ToInt32(rd["Deptid"].ToString());
         }
-        rd.Close();
 
         SqlCommand objCm2d = new SqlCommand("Select * from dbo.Mst_Designation where Desig_name=@name", conn);
         objCm2d.Parameters.AddWithValue("@name", Designation.Trim());
@@ -74,7 +73,6 @@ public partial class Android : System.Web.Services.WebService
         {
             billid2 = Convert.ToInt32(trd["Desigid"].ToString());
         }
-        trd.Close();
 
         SqlCommand objCm3d = new SqlCommand("select * from dbo.mst_Branch where Branch_name=@name", conn);
         objCm3d.Parameters.AddWithValue("@name", Branch.Trim());
@@ -86,7 +84,6 @@ public partial class Android : System.Web.Services.WebService
         {
             billid3 = Convert.ToInt32(trd1["Branchid"].ToString());
         }
-        trd1.Close();
 
         SqlCommand objCm4d = new SqlCommand("select * from dbo.mst_company where Companyname=@name", conn);
         objCm4d.Parameters.AddWithValue("@name", Company.Trim());
@@ -102,7 +99,6 @@ public partial class Android : System.Web.Services.WebService
         {
             billid4 = 1;
         }
-        trd2.Close();
 
         SqlCommand objCm5d = new SqlCommand("select * from dbo.Mst_EmpOfficeTime where OfficeTimePolicyName=@name", conn);
         objCm5d.Parameters.AddWithValue("@name", OfficeTimePolicy.Trim());
@@ -118,7 +114,6 @@ public partial class Android : System.Web.Services.WebService
         {
             billid5 = 1;
         }
-        trd3.Close();
 
         try
         {

@@ -109,6 +109,7 @@ public partial class uploadUserName_52 : System.Web.UI.Page
                 headerCell.Controls.Add(txtSearch);
                 filterRow.Controls.Add(headerCell);
             }
+            filterRow.EnableViewState = false; // Mono saves this added row's state, which a postback then loads into the data rows
             Grid1.HeaderRow.Parent.Controls.AddAt(1, filterRow);
         }
         catch (Exception ex)

@@ -247,6 +247,7 @@ public partial class empLeaveApplicationList : System.Web.UI.Page
                 }
 
             }
+            myrow.EnableViewState = false; // Mono saves this added row's state, which a postback then loads into the data rows
             Grid1.HeaderRow.Parent.Controls.AddAt(1, myrow);
         }
         catch (Exception ex)
