@@ -29,26 +29,7 @@ public class EmployeesTests
     private string SetUpCompany()
     {
         string name = "emp" + Environment.ProcessId;
-        Assert.Equal("Account Successfully Created", site.SignUp(name, "admin", AdminPassword).FirstOrDefault());
-        var app = site.Client();
-        void Call(string method, Dictionary<string, string> values)
-        {
-            values["loginname"] = name;
-            values["username"] = "admin";
-            app.PostForm("Android.asmx/" + method, values);
-        }
-        Call("Insert_Company", new() { ["CompanyNAme"] = "Acme Works", ["addresss"] = "1 Mill Road", ["Phoneno"] = "5550101" });
-        Call("Insert_Branch", new() { ["CompanyNAme"] = "Acme Works", ["BranchName"] = "Head Office", ["BranchAddress"] = "1 Mill Road", ["lat"] = "0", ["log"] = "0", ["Arera"] = "100" });
-        Call("Insert_Department", new() { ["Department"] = "Sales" });
-        Call("Insert_Designation", new() { ["Designation"] = "Clerk" });
-        Call("Insert_OfficeTimePolicy", new() { ["PolicyName"] = "Standard", ["LateArrival"] = "0.10", ["EarlyDept"] = "0.10", ["MaxworkingHrs"] = "16.00", ["PresentHRs"] = "4.00", ["HalfDayhrs"] = "2.00", ["ShortDayHrs"] = "1.00" });
-
-        var admin = site.SignIn("admin", AdminPassword, name);
-        admin.Get("SiftDetails.aspx?RowId=0");
-        admin.Post(admin.Name("cmdsave"), new()
-        {
-            [P + "txtSftCode"] = "GEN", [P + "txtsftname"] = "General", [P + "txtsftstarttime"] = "09:00", [P + "txtsiftendtime"] = "18:00", [P + "txtsiftduration"] = "09:00",
-        });
+        site.SignUpWithMasters(name, AdminPassword, "Acme Works", "Head Office", "Sales", "Clerk");
         return name;
     }
 

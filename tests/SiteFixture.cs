@@ -64,6 +64,33 @@ public sealed class SiteFixture : IDisposable
         return Regex.Matches(xml, "<string>(.*?)</string>|<string />", RegexOptions.Singleline).Select(m => System.Net.WebUtility.HtmlDecode(m.Groups[1].Value)).ToList();
     }
 
+    /// <summary>Signs up another company (admin "admin") and gives it one company, branch, department, designation and
+    /// office-time policy through Android.asmx, and the GEN shift through SiftDetails.aspx; returns its admin, signed in.</summary>
+    public WebFormsClient SignUpWithMasters(string name, string password, string company, string branch, string department, string designation)
+    {
+        Assert.Equal("Account Successfully Created", SignUp(name, "admin", password).FirstOrDefault());
+        var app = Client();
+        void Call(string method, Dictionary<string, string> values)
+        {
+            values["loginname"] = name;
+            values["username"] = "admin";
+            app.PostForm("Android.asmx/" + method, values);
+        }
+        Call("Insert_Company", new() { ["CompanyNAme"] = company, ["addresss"] = "1 Mill Road", ["Phoneno"] = "5550101" });
+        Call("Insert_Branch", new() { ["CompanyNAme"] = company, ["BranchName"] = branch, ["BranchAddress"] = "1 Mill Road", ["lat"] = "0", ["log"] = "0", ["Arera"] = "100" });
+        Call("Insert_Department", new() { ["Department"] = department });
+        Call("Insert_Designation", new() { ["Designation"] = designation });
+        Call("Insert_OfficeTimePolicy", new() { ["PolicyName"] = "Standard", ["LateArrival"] = "0.10", ["EarlyDept"] = "0.10", ["MaxworkingHrs"] = "16.00", ["PresentHRs"] = "4.00", ["HalfDayhrs"] = "2.00", ["ShortDayHrs"] = "1.00" });
+        var admin = SignIn("admin", password, name);
+        admin.Get("SiftDetails.aspx?RowId=0");
+        admin.Post(admin.Name("cmdsave"), new()
+        {
+            [admin.Name("txtSftCode")] = "GEN", [admin.Name("txtsftname")] = "General", [admin.Name("txtsftstarttime")] = "09:00",
+            [admin.Name("txtsiftendtime")] = "18:00", [admin.Name("txtsiftduration")] = "09:00",
+        });
+        return admin;
+    }
+
     /// <summary>A client signed in through Default.aspx (the admin unless told otherwise); it stands on the page the sign-in led to.</summary>
     public WebFormsClient SignIn(string user = AdminUser, string password = AdminPassword, string company = null)
     {

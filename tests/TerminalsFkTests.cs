@@ -30,25 +30,7 @@ public class TerminalsFkTests
     private string SetUpCompany()
     {
         string name = "fk" + Environment.ProcessId;
-        Assert.Equal("Account Successfully Created", site.SignUp(name, "admin", AdminPassword).FirstOrDefault());
-        var app = site.Client();
-        void Call(string method, Dictionary<string, string> values)
-        {
-            values["loginname"] = name;
-            values["username"] = "admin";
-            app.PostForm("Android.asmx/" + method, values);
-        }
-        Call("Insert_Company", new() { ["CompanyNAme"] = "Face Works", ["addresss"] = "2 Mill Road", ["Phoneno"] = "5550102" });
-        Call("Insert_Branch", new() { ["CompanyNAme"] = "Face Works", ["BranchName"] = "Main Gate", ["BranchAddress"] = "2 Mill Road", ["lat"] = "0", ["log"] = "0", ["Arera"] = "100" });
-        Call("Insert_Department", new() { ["Department"] = "Stores" });
-        Call("Insert_Designation", new() { ["Designation"] = "Keeper" });
-        Call("Insert_OfficeTimePolicy", new() { ["PolicyName"] = "Standard", ["LateArrival"] = "0.10", ["EarlyDept"] = "0.10", ["MaxworkingHrs"] = "16.00", ["PresentHRs"] = "4.00", ["HalfDayhrs"] = "2.00", ["ShortDayHrs"] = "1.00" });
-        var admin = site.SignIn("admin", AdminPassword, name);
-        admin.Get("SiftDetails.aspx?RowId=0");
-        admin.Post(admin.Name("cmdsave"), new()
-        {
-            [P + "txtSftCode"] = "GEN", [P + "txtsftname"] = "General", [P + "txtsftstarttime"] = "09:00", [P + "txtsiftendtime"] = "18:00", [P + "txtsiftduration"] = "09:00",
-        });
+        var admin = site.SignUpWithMasters(name, AdminPassword, "Face Works", "Main Gate", "Stores", "Keeper");
         AddTerminal(admin, Serial, "PRO 1400");
         return name;
     }
