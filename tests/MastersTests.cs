@@ -128,13 +128,25 @@ public class MastersTests(SiteFixture site)
         AddEditDelete("ActivityList.aspx", "BtnAdd", "BtnDel", "ActivityMaster.aspx", "txtdept", "Activity " + Run, "Activity " + Run + " B",
             new() { ["txtdeptdesc"] = "Site visit" }, refusesDuplicate: false);
 
+    /// <summary>An employee in a company, branch, department and designation of their own, which the admin is given to see
+    /// (the pages list only the employees of the organisation the admin sees).</summary>
+    private void AddEmployee(string name, string code)
+    {
+        int org(string sql) => Convert.ToInt32(site.Sql(sql + "; select SCOPE_IDENTITY()", code).Rows[0][0]);
+        int company = org("insert into Mst_company (CompanyName) values (@p0)"), branch = org("insert into Mst_Branch (Branch_Name, CompanyId) values (@p0, " + company + ")");
+        int dept = org("insert into Mst_Department (Dept_Name) values (@p0)"), desig = org("insert into Mst_Designation (Desig_Name) values (@p0)");
+        site.Sql("update Mst_user set Company_per = Company_per + ',' + @p0, Branch_per = Branch_per + ',' + @p1", company.ToString(), branch.ToString());
+        site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, @p2, @p3, @p4, @p5, 1, '')",
+                 name, code, company, branch, dept, desig);
+    }
+
     [Fact]
     public void B7_HolidaysMarkTheEmployeesAttendance()
     {
-        // An employee of the admin's branch list ("0") with an attendance row on the holiday's date.
-        string date = "25/12/" + (2040 + int.Parse(Run) % 50);
+        // An employee the admin sees, with an attendance row on the holiday's date.
+        string date = "25/12/" + (2040 + int.Parse(Run) % 30); // smalldatetime ends in 2079
         string sqlDate = date.Substring(6, 4) + "-12-25";
-        site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, 0, 0, 0, 0, 1, '')", "Holiday emp " + Run, "H" + Run);
+        AddEmployee("Holiday emp " + Run, "H" + Run);
         string emp = site.Sql("select EmpId from Mst_Employee where EmpCode=@p0", "H" + Run).Rows[0][0].ToString();
         site.Sql("insert into Tran_Attendance (EmpId, DateOffice, Status, PresentValue, AbsentValue) values (@p0, @p1, 'A', 0, 1)", int.Parse(emp), DateTime.Parse(sqlDate));
 
@@ -234,13 +246,7 @@ public class MastersTests(SiteFixture site)
     public void B11_AutoShift()
     {
         site.Sql("insert into Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration) values (@p0, 'Auto', 8, 16, 8)", "A" + (int.Parse(Run) % 90 + 10));
-        // the page lists the employees of the companies, branches, departments and designations the admin sees
-        string org(string sql) => site.Sql(sql + "; select SCOPE_IDENTITY()", "Auto " + Run).Rows[0][0].ToString();
-        string company = org("insert into Mst_company (CompanyName) values (@p0)"), branch = org("insert into Mst_Branch (Branch_Name, CompanyId) values (@p0, " + company + ")");
-        string dept = org("insert into Mst_Department (Dept_Name) values (@p0)"), desig = org("insert into Mst_Designation (Desig_Name) values (@p0)");
-        site.Sql("update Mst_user set Company_per = Company_per + ',' + @p0, Branch_per = Branch_per + ',' + @p1", company, branch);
-        site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, @p2, @p3, @p4, @p5, 1, '')",
-                 "Auto emp " + Run, "T" + Run, int.Parse(company), int.Parse(branch), int.Parse(dept), int.Parse(desig));
+        AddEmployee("Auto emp " + Run, "T" + Run);
         string emp = site.Sql("select EmpId from Mst_Employee where EmpCode=@p0", "T" + Run).Rows[0][0].ToString();
         string shift = site.Sql("select ShiftId from Mst_Shift where ShiftCode=@p0", "A" + (int.Parse(Run) % 90 + 10)).Rows[0][0].ToString();
 
