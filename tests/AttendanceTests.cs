@@ -28,17 +28,13 @@ public class AttendanceTests
         lock (setupLock)
         {
             if (orgCompany != 0) return;
-            orgCompany = Id(site.Sql("INSERT INTO Mst_company (CompanyName) VALUES ('Att Co'); SELECT SCOPE_IDENTITY()"));
-            orgBranch = Id(site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES ('Att Branch', @p0); SELECT SCOPE_IDENTITY()", orgCompany));
-            orgDept = Id(site.Sql("INSERT INTO Mst_Department (Dept_Name) VALUES ('Att Dept'); SELECT SCOPE_IDENTITY()"));
-            orgDesig = Id(site.Sql("INSERT INTO Mst_Designation (Desig_Name) VALUES ('Att Desig'); SELECT SCOPE_IDENTITY()"));
+            (orgCompany, orgBranch, orgDept, orgDesig) = site.Organisation("Att");
             shiftGen = Id(site.Sql("INSERT INTO Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration, Break1Begun, Break1End, Break1Duration, Break2Begun, Break2End, Break2Duration, MinPresentForWO) " +
                                    "VALUES ('GEN', 'General', 9.00, 18.00, 9.00, 13.00, 13.30, 0.30, 0, 0, 0, 1); SELECT SCOPE_IDENTITY()"));
             shiftNgt = Id(site.Sql("INSERT INTO Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration, Break1Begun, Break1End, Break1Duration, Break2Begun, Break2End, Break2Duration, MinPresentForWO) " +
                                    "VALUES ('LAT', 'Late', 11.00, 20.00, 9.00, 15.00, 15.30, 0.30, 0, 0, 0, 1); SELECT SCOPE_IDENTITY()"));
             policy = Id(site.Sql("INSERT INTO Mst_EmpOfficeTime (OfficeTimePolicyName, LateHour, EarlyHour, DayMaxworkHour, PresentDuration, HalfDayWorkHour, HalfDayAbsentHour, OTRate, RequiredPunch, SinglePunchValue) " +
                                  "VALUES ('Att Policy', 0, 0, 16, 4, 4, 2, 0, 2, 0); SELECT SCOPE_IDENTITY()"));
-            site.Sql("UPDATE Mst_user SET Company_per = Company_per + ',' + @p0, Branch_per = Branch_per + ',' + @p1", orgCompany.ToString(), orgBranch.ToString());
         }
     }
 

@@ -128,16 +128,12 @@ public class MastersTests(SiteFixture site)
         AddEditDelete("ActivityList.aspx", "BtnAdd", "BtnDel", "ActivityMaster.aspx", "txtdept", "Activity " + Run, "Activity " + Run + " B",
             new() { ["txtdeptdesc"] = "Site visit" }, refusesDuplicate: false);
 
-    /// <summary>An employee in a company, branch, department and designation of their own, which the admin is given to see
-    /// (the pages list only the employees of the organisation the admin sees).</summary>
+    /// <summary>An employee of an organisation of his own that the admin sees.</summary>
     private void AddEmployee(string name, string code)
     {
-        int org(string sql) => Convert.ToInt32(site.Sql(sql + "; select SCOPE_IDENTITY()", code).Rows[0][0]);
-        int company = org("insert into Mst_company (CompanyName) values (@p0)"), branch = org("insert into Mst_Branch (Branch_Name, CompanyId) values (@p0, " + company + ")");
-        int dept = org("insert into Mst_Department (Dept_Name) values (@p0)"), desig = org("insert into Mst_Designation (Desig_Name) values (@p0)");
-        site.Sql("update Mst_user set Company_per = Company_per + ',' + @p0, Branch_per = Branch_per + ',' + @p1", company.ToString(), branch.ToString());
+        var org = site.Organisation(code);
         site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, @p2, @p3, @p4, @p5, 1, '')",
-                 name, code, company, branch, dept, desig);
+                 name, code, org.Company, org.Branch, org.Dept, org.Desig);
     }
 
     [Fact]

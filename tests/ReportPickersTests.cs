@@ -25,15 +25,11 @@ public class ReportPickersTests
         lock (setupLock)
         {
             if (company != 0) return;
-            company = Id(site.Sql("INSERT INTO Mst_company (CompanyName) VALUES ('Rpt Co'); SELECT SCOPE_IDENTITY()"));
-            branch = Id(site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES ('Rpt Branch', @p0); SELECT SCOPE_IDENTITY()", company));
-            dept = Id(site.Sql("INSERT INTO Mst_Department (Dept_Name) VALUES ('Rpt Dept'); SELECT SCOPE_IDENTITY()"));
-            desig = Id(site.Sql("INSERT INTO Mst_Designation (Desig_Name) VALUES ('Rpt Desig'); SELECT SCOPE_IDENTITY()"));
+            (company, branch, dept, desig) = site.Organisation("Rpt");
             shift = Id(site.Sql("INSERT INTO Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration, Break1Begun, Break1End, Break1Duration, Break2Begun, Break2End, Break2Duration) " +
                                 "VALUES ('RPT', 'Report', 9.00, 18.00, 9.00, 13.00, 13.30, 0.30, 0, 0, 0); SELECT SCOPE_IDENTITY()"));
             policy = Id(site.Sql("INSERT INTO Mst_EmpOfficeTime (OfficeTimePolicyName, LateHour, EarlyHour, DayMaxworkHour, PresentDuration, HalfDayWorkHour, HalfDayAbsentHour, OTRate, RequiredPunch, SinglePunchValue) " +
                                  "VALUES ('Rpt Policy', 0, 0, 16, 4, 4, 2, 0, 2, 0); SELECT SCOPE_IDENTITY()"));
-            site.Sql("UPDATE Mst_user SET Company_per = Company_per + ',' + @p0, Branch_per = Branch_per + ',' + @p1", company.ToString(), branch.ToString());
         }
     }
 

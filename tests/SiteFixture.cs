@@ -110,6 +110,19 @@ public sealed class SiteFixture : IDisposable
     /// <summary>Runs SQL on the company database with @p0, @p1 ... parameters and returns its first result set.</summary>
     public DataTable Sql(string sql, params object[] values) => SqlOn(null, sql, values);
 
+    /// <summary>A company, branch, department and designation ("<paramref name="name"/> Co", " Branch", " Dept", " Desig") in the
+    /// run's company, which the admin is given to see (the pages list only the employees of the organisation the admin sees).</summary>
+    public (int Company, int Branch, int Dept, int Desig) Organisation(string name)
+    {
+        int Id(string sql, params object[] values) => Convert.ToInt32(Sql(sql + "; SELECT SCOPE_IDENTITY()", values).Rows[0][0]);
+        int company = Id("INSERT INTO Mst_company (CompanyName) VALUES (@p0)", name + " Co");
+        int branch = Id("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", name + " Branch", company);
+        int dept = Id("INSERT INTO Mst_Department (Dept_Name) VALUES (@p0)", name + " Dept");
+        int desig = Id("INSERT INTO Mst_Designation (Desig_Name) VALUES (@p0)", name + " Desig");
+        Sql("UPDATE Mst_user SET Company_per = Company_per + ',' + @p0, Branch_per = Branch_per + ',' + @p1", company.ToString(), branch.ToString());
+        return (company, branch, dept, desig);
+    }
+
     public DataTable SqlOn(string database, string sql, params object[] values)
     {
         using var connection = new SqlConnection(ConnectionString(database));
