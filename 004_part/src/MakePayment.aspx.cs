@@ -33,7 +33,7 @@ public partial class MakePayment : System.Web.UI.Page
             return;
         }
         // the price asked must be the listed one of that package and period (a yearly package costs ten months)
-        DataTable prices = Query(master, "select Amount" + package + " from Mst_PriceCollectionManage");
+        DataTable prices = Database.ExecuteTextDataTable(master, "select Amount" + package + " from Mst_PriceCollectionManage");
         decimal.TryParse(prices.Rows.Count > 0 ? prices.Rows[0][0].ToString() : "", out listed);
         if (listed <= 0 || price != listed * (months == 12 ? 10 : 1))
         {
@@ -56,7 +56,7 @@ public partial class MakePayment : System.Web.UI.Page
             conn.Open();
             cmd.ExecuteNonQuery();
         }
-        DataTable company = Query(master, "select CompanyEmail from user_info where Domain=@Domain", new SqlParameter("@Domain", Session["DbName"].ToString()));
+        DataTable company = Database.ExecuteTextDataTable(master, "select CompanyEmail from user_info where Domain=@Domain", new SqlParameter("@Domain", Session["DbName"].ToString()));
         string back = Request.Url.GetLeftPart(UriPartial.Authority) + ResolveUrl("~/Thanks.aspx");
         Response.Redirect(Gateway() + "pay?txnid=" + txnid + "&amount=" + HttpUtility.UrlEncode(total.ToString())
             + "&productinfo=" + HttpUtility.UrlEncode(Product())
@@ -70,7 +70,7 @@ public partial class MakePayment : System.Web.UI.Page
     /// </summary>
     public static string GatewayStatus(string txnid)
     {
-        DataTable order = Query(ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString,
+        DataTable order = Database.ExecuteTextDataTable(ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString,
             "select Transactionid from Onlinesupportpayment where Transactionid=@Transactionid and PaymentStatus='Pending' and MachineModel=@MachineModel",
             new SqlParameter("@Transactionid", txnid ?? ""), new SqlParameter("@MachineModel", Product()));
         if (order.Rows.Count == 0)
@@ -101,17 +101,5 @@ public partial class MakePayment : System.Web.UI.Page
     private static string Gateway()
     {
         return ConfigurationManager.ConnectionStrings["PaymentGatewayUrl"].ConnectionString;
-    }
-
-    private static DataTable Query(string con, string sql, params SqlParameter[] parameters)
-    {
-        DataTable table = new DataTable();
-        using (SqlConnection connection = new SqlConnection(con))
-        using (SqlCommand command = new SqlCommand(sql, connection))
-        {
-            command.Parameters.AddRange(parameters);
-            new SqlDataAdapter(command).Fill(table);
-        }
-        return table;
     }
 }

@@ -26,7 +26,7 @@ public partial class SignIn : System.Web.UI.Page
     protected void btnLogin_Click(object sender, EventArgs e)
     {
         string master = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-        DataTable company = Query(master, "select * from user_info where domain=@domain", new SqlParameter("@domain", txtloginname.Text.Trim()));
+        DataTable company = Database.ExecuteTextDataTable(master, "select * from user_info where domain=@domain", new SqlParameter("@domain", txtloginname.Text.Trim()));
         if (company.Rows.Count == 0)
         {
             lblmsg.Text = "Wrong company login name, user name or password.";
@@ -44,7 +44,7 @@ public partial class SignIn : System.Web.UI.Page
         string username = txtusername.Text.Trim();
         string password = txtpassword.Text.Trim();
 
-        DataTable user = Query(con, "select * from Mst_user where User_Login_Id=@login and User_Password=@password",
+        DataTable user = Database.ExecuteTextDataTable(con, "select * from Mst_user where User_Login_Id=@login and User_Password=@password",
             new SqlParameter("@login", username), new SqlParameter("@password", password));
         DataTable employee = null;
         if (user.Rows.Count == 0)
@@ -118,7 +118,7 @@ public partial class SignIn : System.Web.UI.Page
         int months;
         int.TryParse(Convert.ToString(info["freesub_month"]).Trim(), out months);
         DateTime until = Convert.ToDateTime(info["on_date"]).AddMonths(months);
-        DataTable paid = Query(master, "select Paymentdate, noofmonth from Payment_TRan where Domain=@domain", new SqlParameter("@domain", info["domain"].ToString()));
+        DataTable paid = Database.ExecuteTextDataTable(master, "select Paymentdate, noofmonth from Payment_TRan where Domain=@domain", new SqlParameter("@domain", info["domain"].ToString()));
         foreach (DataRow row in paid.Rows)
         {
             int paidMonths;
@@ -138,17 +138,5 @@ public partial class SignIn : System.Web.UI.Page
             return fallback;
         }
         return row[name].ToString().Trim();
-    }
-
-    private static DataTable Query(string con, string sql, params SqlParameter[] parameters)
-    {
-        DataTable table = new DataTable();
-        using (SqlConnection connection = new SqlConnection(con))
-        using (SqlCommand command = new SqlCommand(sql, connection))
-        {
-            command.Parameters.AddRange(parameters);
-            new SqlDataAdapter(command).Fill(table);
-        }
-        return table;
     }
 }

@@ -12,18 +12,7 @@ public sealed class LicenceServer(int port)
 {
     public async Task RunAsync(CancellationToken stop)
     {
-        var listener = new TcpListener(IPAddress.Loopback, port);
-        listener.Start();
-        using (stop.Register(listener.Stop))
-        {
-            while (!stop.IsCancellationRequested)
-            {
-                TcpClient client;
-                try { client = await listener.AcceptTcpClientAsync(stop); }
-                catch (Exception) when (stop.IsCancellationRequested) { break; }
-                _ = Task.Run(() => Serve(client));
-            }
-        }
+        await Program.Listen(port, client => Task.Run(() => Serve(client)), stop);
     }
 
     private static void Serve(TcpClient client)

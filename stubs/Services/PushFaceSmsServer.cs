@@ -21,18 +21,7 @@ public sealed class PushFaceSmsServer(int port, string data)
     {
         Directory.CreateDirectory(Path.Combine(data, "push"));
         Directory.CreateDirectory(Path.Combine(data, "sms"));
-        var listener = new TcpListener(IPAddress.Loopback, port);
-        listener.Start();
-        using (stop.Register(listener.Stop))
-        {
-            while (!stop.IsCancellationRequested)
-            {
-                TcpClient client;
-                try { client = await listener.AcceptTcpClientAsync(stop); }
-                catch (Exception) when (stop.IsCancellationRequested) { break; }
-                _ = Task.Run(() => Serve(client));
-            }
-        }
+        await Program.Listen(port, Serve, stop);
     }
 
     private async Task Serve(TcpClient client)

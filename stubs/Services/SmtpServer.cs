@@ -15,18 +15,7 @@ public sealed class SmtpServer(int port, string mailbox)
     public async Task RunAsync(CancellationToken stop)
     {
         Directory.CreateDirectory(mailbox);
-        var listener = new TcpListener(IPAddress.Loopback, port);
-        listener.Start();
-        using (stop.Register(listener.Stop))
-        {
-            while (!stop.IsCancellationRequested)
-            {
-                TcpClient client;
-                try { client = await listener.AcceptTcpClientAsync(stop); }
-                catch (Exception) when (stop.IsCancellationRequested) { break; }
-                _ = Task.Run(() => Serve(client));
-            }
-        }
+        await Program.Listen(port, Serve, stop);
     }
 
     private async Task Serve(TcpClient client)

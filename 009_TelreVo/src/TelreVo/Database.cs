@@ -38,6 +38,12 @@ public class Database
         return Fill(connectionString, sqlText, CommandType.Text, null);
     }
 
+    /// <summary>Runs a text command with parameters and returns its first result set.</summary>
+    public static DataTable ExecuteTextDataTable(string connectionString, string sqlText, params SqlParameter[] parameters)
+    {
+        return Fill(connectionString, sqlText, CommandType.Text, parameters);
+    }
+
     /// <summary>Runs a text command and returns the rows it affected.</summary>
     public static int ExecuteText(string connectionString, string sqlText)
     {
