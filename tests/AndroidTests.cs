@@ -183,6 +183,20 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
+    public void I4_EmployeeSeesHisDailyAttendance()
+    {
+        var (code, name) = Employee();
+        var day = Day.AddDays(-7);
+        Assert.Equal("Attendance Mark Successfully", Strings("MarkManualAttendance", Login, Admin, ("Empname", code + " : " + name),
+            ("punchdate", Dmy(day)), ("intime", "8:45"), ("OutTime", "17:00"))[0]);
+
+        var row = Assert.Single(Rows("DailyAttendanceForEmployee", Login, ("Empcode", code), ("Date1", Dmy(day))));
+        Assert.Equal(name, row["EmployeeName"]);
+        Assert.Equal("08:45", row["In1"]);
+        Assert.Equal("17:00", row["Out1"]);
+    }
+
+    [Fact]
     public void I5_DepartmentAddedFromTheAppIsListed()
     {
         string dept = "App Dept " + Run;
@@ -193,4 +207,5 @@ public class AndroidTests(SiteFixture site)
         Assert.Contains(dept, all);
         Assert.Equal(all.Count - 1, int.Parse(all[0]));
     }
+
 }

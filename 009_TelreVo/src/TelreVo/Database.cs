@@ -123,7 +123,8 @@ public class Database
         using (SqlConnection connection = new SqlConnection(connectionString))
         using (SqlCommand command = MakeCommand(connection, commandText, type, parameters))
         {
-            DataTable table = new DataTable();
+            // Named as a DataSet fill names its table, so that a web method can answer it (XML needs the name).
+            DataTable table = new DataTable("Table");
             try
             {
                 new SqlDataAdapter(command).Fill(table);
