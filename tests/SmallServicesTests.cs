@@ -111,4 +111,15 @@ public class SmallServicesTests(SiteFixture site)
         xml = Call(client, "WebService.asmx", "BindCompany", ("knownCategoryValues", ""), ("category", "Company"));
         Assert.Contains("Cascade Co " + s, xml);
     }
+
+    [Fact]
+    public void SignedInCallerGetsTheCompanyList()
+    {
+        string company = "Listed Co " + Run;
+        site.Sql("insert into Mst_Company (CompanyName) values (@p0)", company);
+        var client = site.SignIn();
+        string xml = Call(client, "WebService.asmx", "SelectCompanyList", ("knownCategoryValues", ""), ("category", "Company"));
+        Assert.True(client.Status == HttpStatusCode.OK, xml);
+        Assert.Contains("<name>" + company + "</name>", xml);
+    }
 }

@@ -45,10 +45,10 @@ public class WebService : System.Web.Services.WebService
     }
 
     /// <summary>
-    /// Unlike BindCompany, this list is not filtered by Session["Company_per"] and needs no
-    /// session.
+    /// Unlike BindCompany, this list is not filtered by Session["Company_per"], but it needs the
+    /// session: BusinessObject reads the connection string from Session["con"].
     /// </summary>
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectCompanyList(string knownCategoryValues, string category)
     {
         {
@@ -68,8 +68,8 @@ public class WebService : System.Web.Services.WebService
     }
 
     /// <summary>
-    /// EnableSession is required here because the method reads Session; the plain [WebMethod] lists
-    /// in this class never touch Session.
+    /// EnableSession is required here because the method reads Session, as it is on the lists of
+    /// this class, whose BusinessObject methods read Session["con"].
     /// </summary>
     [System.Web.Services.WebMethod(Description = "Per session Hit Counter", EnableSession = true)]
     public CascadingDropDownNameValue[] BindCompany(string knownCategoryValues, string category)
@@ -139,7 +139,7 @@ public class WebService : System.Web.Services.WebService
     }
 
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectDepartmentList(string knownCategoryValues, string category)
     {
         {
@@ -155,7 +155,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectBranchList(string knownCategoryValues, string category)
     {
         {
@@ -173,7 +173,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectBankList(string knownCategoryValues, string category)
     {
         {
@@ -189,7 +189,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectGradeList(string knownCategoryValues, string category)
     {
         {
@@ -205,7 +205,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectEmploymentTypeList(string knownCategoryValues, string category)
     {
         {
@@ -221,7 +221,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectDesigntionList(string knownCategoryValues, string category)
     {
         {
@@ -237,7 +237,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectHolidayList(string knownCategoryValues, string category)
     {
         {
@@ -255,7 +255,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectShiftDetailList(string knownCategoryValues, string category)
     {
         {
@@ -271,7 +271,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectSectionList(string knownCategoryValues, string category)
     {
         {
@@ -287,7 +287,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectLeaveTYpeList(string knownCategoryValues, string category)
     {
         {
@@ -302,7 +302,7 @@ public class WebService : System.Web.Services.WebService
             return retleaveType.ToArray();
         }
     }
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectShiftTypeList(string knownCategoryValues, string category)
     {
         {
@@ -337,7 +337,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectweekdayNamesList(string knownCategoryValues, string category)
     {
         {
@@ -353,7 +353,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectIIWOtypeList(string knownCategoryValues, string category)
     {
         {
@@ -369,7 +369,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectMst_EmpOfficeTimeList(string knownCategoryValues, string category)
     {
         {
@@ -386,7 +386,7 @@ public class WebService : System.Web.Services.WebService
     }
 
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectMst_MachineTypeList(string knownCategoryValues, string category)
     {
         {
@@ -402,7 +402,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectMst_Shift_List1(string knownCategoryValues, string category)
     {
         {
@@ -422,7 +422,7 @@ public class WebService : System.Web.Services.WebService
 
 
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectMst_UserList(string knownCategoryValues, string category)
     {
         {
@@ -462,7 +462,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectMst_ShiftDetails_ForEmpHday(string knownCategoryValues, string category)
     {
         {
@@ -480,7 +480,7 @@ public class WebService : System.Web.Services.WebService
         }
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public CascadingDropDownNameValue[] SelectMst_Leave_Name(string knownCategoryValues, string category)
     {
         {
