@@ -208,4 +208,12 @@ public class AndroidTests(SiteFixture site)
         Assert.Equal(all.Count - 1, int.Parse(all[0]));
     }
 
+    [Fact]
+    public void I5_BranchAddedFromTheAppKeepsItsCoordinates()
+    {
+        // Employee() adds the employee's branch through Insert_Branch at 12.97, 77.59 with an area of 100;
+        // the app reads them back with the employee's photo
+        var (code, _) = Employee();
+        Assert.Equal(new[] { "12.97", "77.59", "100" }, Strings("GetEmpPhoto", Login, ("Empcode", code)).Skip(2));
+    }
 }

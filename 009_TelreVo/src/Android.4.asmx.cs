@@ -533,7 +533,7 @@ public partial class Android : System.Web.Services.WebService
             DataTable dt1 = Database.ExecuteTextDataTable(constr,"select isnull(max(BranchId),0) as branchid from dbo.mst_Branch");
             if (dt1.Rows.Count > 0)
             {
-                if(ret == 1)
+                if(ret == 0)
                 {
                     try 
                     {
