@@ -1195,6 +1195,21 @@ BEGIN
     ORDER BY User_Login_Id
 END
 GO
+CREATE PROCEDURE dbo.Select_Mst_User_List
+AS
+BEGIN
+    SET NOCOUNT ON
+    SELECT User_Id, User_Name FROM dbo.Mst_user ORDER BY User_Name
+END
+GO
+-- The company's terminals (mst_machineType1, the only table of machine types) with their model.
+CREATE PROCEDURE dbo.Select_Mst_MachineType_List
+AS
+BEGIN
+    SET NOCOUNT ON
+    SELECT MachineId, MachineType FROM dbo.mst_machineType1 ORDER BY MachineType
+END
+GO
 
 -- ---------------------------------------------------------------- masters (issue 6): organisation, shifts, policies, leave types, holidays
 -- The save procedures answer @STATUS as the pages test it: 0 saved, 1 already exists (same name/code), 9 error.
@@ -1546,6 +1561,20 @@ BEGIN
     SELECT DesigId, Desig_Name FROM dbo.Mst_Designation ORDER BY Desig_Name
 END
 GO
+CREATE PROCEDURE dbo.Select_Mst_Section_List
+AS
+BEGIN
+    SET NOCOUNT ON
+    SELECT SectionId, Section_Name FROM dbo.Mst_Section ORDER BY Section_Name
+END
+GO
+CREATE PROCEDURE dbo.Select_Mst_Bank_List
+AS
+BEGIN
+    SET NOCOUNT ON
+    SELECT BankID, Bank_Name FROM dbo.Mst_Bank ORDER BY Bank_Name
+END
+GO
 CREATE PROCEDURE dbo.Select_Mst_Designation_Print
 AS
 BEGIN
@@ -1676,6 +1705,31 @@ BEGIN
     SELECT 1 AS WOTypeId, 'None' AS WOType
     UNION ALL SELECT 2, 'Half'
     UNION ALL SELECT 3, 'Full'
+END
+GO
+-- Employee.aspx's shift types (it saves the text; AttendanceCalculation tests 'Fixed' and 'Rotational').
+CREATE PROCEDURE dbo.Select_ShifttypeList
+AS
+BEGIN
+    SET NOCOUNT ON
+    SELECT 1 AS ShiftTypeId, 'Fixed' AS ShiftType
+    UNION ALL SELECT 2, 'Ignore'
+    UNION ALL SELECT 3, 'Rotational'
+END
+GO
+-- The weekly off days as Employee.aspx and SiftDetails.aspx list them (they save the name).
+CREATE PROCEDURE dbo.Select_weekdayNamesList
+AS
+BEGIN
+    SET NOCOUNT ON
+    SELECT 1 AS DayId, 'Sunday' AS DayName
+    UNION ALL SELECT 2, 'Monday'
+    UNION ALL SELECT 3, 'Tuesday'
+    UNION ALL SELECT 4, 'Wednesday'
+    UNION ALL SELECT 5, 'Thursday'
+    UNION ALL SELECT 6, 'Friday'
+    UNION ALL SELECT 7, 'Saturday'
+    UNION ALL SELECT 8, 'None'
 END
 GO
 CREATE PROCEDURE dbo.Update_Mst_CorpPolicy
@@ -2333,11 +2387,25 @@ BEGIN
     SELECT GradeId, Grade_Nme, Grade_Description FROM dbo.Mst_Grade ORDER BY Grade_Nme
 END
 GO
+CREATE PROCEDURE dbo.Select_Mst_Grade_List
+AS
+BEGIN
+    SET NOCOUNT ON
+    SELECT GradeId, Grade_Nme FROM dbo.Mst_Grade ORDER BY Grade_Nme
+END
+GO
 CREATE PROCEDURE dbo.Select_Mst_EmploymentType_Print
 AS
 BEGIN
     SET NOCOUNT ON
     SELECT EmploymentTypeId, EmploymentTypeName, EmploymentTypeDesc FROM dbo.Mst_EmploymentType ORDER BY EmploymentTypeName
+END
+GO
+CREATE PROCEDURE dbo.Select_Mst_EmploymentType_List
+AS
+BEGIN
+    SET NOCOUNT ON
+    SELECT EmploymentTypeId, EmploymentTypeName FROM dbo.Mst_EmploymentType ORDER BY EmploymentTypeName
 END
 GO
 -- One day's attendance of the chosen employees.
