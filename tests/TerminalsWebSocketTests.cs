@@ -108,7 +108,24 @@ public class TerminalsWebSocketTests
         Assert.StartsWith("P", day.Rows[0]["Status"].ToString());
     }
 
-    [Fact] // H3: cards uploaded from the pages appear in the terminal's store, and its users come back to the pages
+    [Fact] // H3: "Download all logs" on Download52 asks the terminal for its log and shows the punches in the grid (the company's raw punches)
+    public void DownloadedLogShowsInTheGrid()
+    {
+        DoorPage(Serial);   // online
+        var c = site.SignUpWithMasters("ws" + Environment.ProcessId, "secret23", "Log Works", "Log Gate", "Stores", "Keeper");
+        c.Get("MachineManagement.aspx?RowId=0");
+        c.Post(c.Name("cmdsave"), new() { [c.Name("cbomachinetype")] = "T52", [c.Name("txtmachineip")] = Serial, [c.Name("txtpwd")] = "Gate" });
+        int enroll = Random.Shared.Next(100000, 9999999);
+        File.AppendAllText(Path.Combine(Folder, "log.txt"), enroll + ",2024-04-02 08:55:00\n");
+        c.Get("Download52.aspx");
+        c.Post(null, new() { [c.Name("Device_List")] = Serial }, eventTarget: c.Name("Device_List"));
+        c.Post(c.Name("Button1"));
+        Assert.Contains("Device Connected Successfully", c.Html);
+        c.Post(c.Name("Button3"), new() { [c.Name("txtdate")] = "02/04/2024", [c.Name("txttodate")] = "02/04/2024" });
+        Assert.Contains(enroll.ToString("00000000"), c.Html);
+    }
+
+    [Fact] // H3: cards uploaded from the pages (uploadCard_52 through UserManager_52's link) appear in the terminal's store, and its users come back to the pages
     public void UploadedCardsReachTheTerminalAndItsUsersComeBack()
     {
         Register(Serial);
@@ -116,7 +133,8 @@ public class TerminalsWebSocketTests
         int a = Random.Shared.Next(1000, 9999) * 10, b = a + 1;
         int cardA = Random.Shared.Next(1000000, 9999999), cardB = cardA + 1;
         var c = site.SignIn();
-        c.Get("uploadCard_52.aspx?srno=" + Serial);
+        c.Get("UserManager_52.aspx?srno=" + Serial);
+        Follow(c, "Upload cards from a file");
         c.PostFile(c.Name("UploadExl"), c.Name("FileUpload1"), "cards" + a + ".csv", "EnrollNo,CardNo\n" + a + "," + cardA + "\n" + b + "," + cardB + "\n");
         Assert.Contains(cardB.ToString(), c.Html);
         c.Post(c.Name("cmdsave"));
@@ -180,12 +198,21 @@ public class TerminalsWebSocketTests
         return null;
     }
 
-    [Fact] // H3: employees' names sent from UploadUserName_52 reach the terminal's store
+    /// <summary>Follows the page's link with the text.</summary>
+    private static void Follow(WebFormsClient c, string text)
+    {
+        string href = Regex.Match(c.Html, "<a href=\"([^\"]*)\">" + Regex.Escape(text) + "</a>").Groups[1].Value;
+        Assert.True(href != "", "no link " + text);
+        c.Get(WebUtility.HtmlDecode(href));
+    }
+
+    [Fact] // H3: employees' names sent from UploadUserName_52 (through UserManager_52's link) reach the terminal's store
     public void NamesReachTheTerminal()
     {
         var e = DoorEmployee();
         var c = site.SignIn();
-        c.Get("UploadUserName_52.aspx?srno=" + Serial);
+        c.Get("UserManager_52.aspx?srno=" + Serial);
+        Follow(c, "Upload employees' names");
         string box = RowBox(c, e.code);
         Assert.True(box != null, "the employee is not listed");
         c.Post(c.Name("btnsetusername"), new() { [box] = "on" });

@@ -32,6 +32,8 @@
         <asp:Button ID="Button8" runat="server" Text="Show employees' cards" CssClass="btn btn-default" OnClick="Button8_Click" />
         <asp:Button ID="Button11" runat="server" Text="Upload cards" CssClass="btn btn-primary" OnClick="Button11_Click" />
       </asp:Panel>
+      <p><a href="UploadUserName_52.aspx?srno=<%= Server.UrlEncode(Request.QueryString["srno"]) %>">Upload employees' names</a> &nbsp;
+         <a href="uploadCard_52.aspx?srno=<%= Server.UrlEncode(Request.QueryString["srno"]) %>">Upload cards from a file</a></p>
       <asp:Panel ID="Panel1" runat="server">
         <table class="table">
           <tr><td><asp:Label ID="Label2" runat="server" Text="Remote enrol" /></td>

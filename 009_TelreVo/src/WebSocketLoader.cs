@@ -1195,7 +1195,7 @@ public class WebSocketLoader
 
 											string strCon = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
 
-											string connstr = strCon;
+											string connstr = Database.tempconstr; // the company whose page asked (Download52 sets it): its pages read tran_machinerawpunch there
 
 											DataTable dt;
 

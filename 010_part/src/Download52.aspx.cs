@@ -406,6 +406,7 @@ public partial class Download52 : System.Web.UI.Page
             // After the 7-second pause, getalllog asks the device for every stored log.
             // Database.fromdate/todate are static, so they are shared across all requests.
             System.Threading.Thread.Sleep(7000);
+            Database.tempconstr = HttpContext.Current.Session["con"].ToString(); // getalllog's answer writes the punches there
             WebSocketLoader.getalllog(Device_List.SelectedValue.ToString());
 
             Database.fromdate = DateTime.Parse(fromdate);
