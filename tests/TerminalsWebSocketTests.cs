@@ -256,4 +256,14 @@ public class TerminalsWebSocketTests
     }
 
     private static int Id(DataTable t) => Convert.ToInt32(t.Rows[0][0]);
+
+    [Fact] // H3: "Check Online" on the old user manager shows the connected terminal green
+    public void OldUserManagerShowsTheTerminalOnline()
+    {
+        DoorPage(Serial);   // online
+        var c = site.SignIn();
+        c.Get("oldusermanager.aspx");
+        c.Post(c.Name("btnCheckOnline"), new() { [c.Name("Device_List")] = Serial });
+        Assert.Contains("greenon.png", c.Html);
+    }
 }

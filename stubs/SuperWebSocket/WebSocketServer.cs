@@ -61,6 +61,8 @@ namespace SuperWebSocket
     public class WebSocketServer : IWorkItem
     {
         readonly ConcurrentDictionary<string, WebSocketSession> sessions = new ConcurrentDictionary<string, WebSocketSession>();
+        /// <summary>The sessions every server of the process holds (SmackBio's DeviceLoginManager lists them).</summary>
+        internal static readonly ConcurrentDictionary<string, WebSocketSession> AllSessions = new ConcurrentDictionary<string, WebSocketSession>();
         ServerConfig config;
         TcpListener listener;
 
@@ -141,6 +143,7 @@ namespace SuperWebSocket
 
                 session = new WebSocketSession(client) { Connected = true };
                 sessions[session.SessionID] = session;
+                AllSessions[session.SessionID] = session;
                 Raise(() => NewSessionConnected?.Invoke(session));
 
                 MemoryStream message = null;
@@ -180,6 +183,7 @@ namespace SuperWebSocket
         {
             WebSocketSession removed;
             if (!sessions.TryRemove(session.SessionID, out removed)) return;
+            AllSessions.TryRemove(session.SessionID, out removed);
             session.Connected = false;
             if (sendClose) session.Close();
             else session.Abort();
