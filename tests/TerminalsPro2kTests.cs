@@ -5,24 +5,28 @@ using Xunit;
 namespace Tests;
 
 /// <summary>H4: the Pro2k face terminals. Each test makes a simulated terminal (stubs/DoNetDrive): a folder named by
-/// its SN under the run's data folder (pro2k/), which comes online within 10 seconds, and the company's device row.</summary>
+/// its SN under the run's data folder (pro2k/), which comes online within 10 seconds, registered for the company as the app does.</summary>
 [Collection("site")]
 public class TerminalsPro2kTests(SiteFixture site)
 {
     private static readonly string Run = Environment.ProcessId.ToString();
+    private static readonly object SetUpLock = new();
+    private static (int Company, int Branch, int Dept, int Desig) org;
     // an 8x8 JPEG: the photo a terminal took with a punch
     private const string Jpeg = "/9j/4AAQSkZJRgABAQAAAQABAAD/2wBDAAgGBgcGBQgHBwcJCQgKDBQNDAsLDBkSEw8UHRofHh0aHBwgJC4nICIsIxwcKDcpLDAxNDQ0Hyc5PTgyPC4zNDL/2wBDAQkJCQwLDBgNDRgyIRwhMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjL/wAARCAAIAAgDASIAAhEBAxEB/8QAHwAAAQUBAQEBAQEAAAAAAAAAAAECAwQFBgcICQoL/8QAtRAAAgEDAwIEAwUFBAQAAAF9AQIDAAQRBRIhMUEGE1FhByJxFDKBkaEII0KxwRVS0fAkM2JyggkKFhcYGRolJicoKSo0NTY3ODk6Q0RFRkdISUpTVFVWV1hZWmNkZWZnaGlqc3R1dnd4eXqDhIWGh4iJipKTlJWWl5iZmqKjpKWmp6ipqrKztLW2t7i5usLDxMXGx8jJytLT1NXW19jZ2uHi4+Tl5ufo6erx8vP09fb3+Pn6/8QAHwEAAwEBAQEBAQEBAQAAAAAAAAECAwQFBgcICQoL/8QAtREAAgECBAQDBAcFBAQAAQJ3AAECAxEEBSExBhJBUQdhcRMiMoEIFEKRobHBCSMzUvAVYnLRChYkNOEl8RcYGRomJygpKjU2Nzg5OkNERUZHSElKU1RVVldYWVpjZGVmZ2hpanN0dXZ3eHl6goOEhYaHiImKkpOUlZaXmJmaoqOkpaanqKmqsrO0tba3uLm6wsPExcbHyMnK0tPU1dbX2Nna4uPk5ebn6Onq8vP09fb3+Pn6/9oADAMBAAIRAxEAPwDHoooryTmP/9k=";
 
-    /// <summary>Makes the terminal's folder (with the files given) and the company's Pro2k device row for it.</summary>
+    /// <summary>Makes the terminal's folder (with the files given) and adds the terminal, of type Pro2k, in the branch "P2k Branch"
+    /// as the mobile app does (Android.asmx/AddDevice).</summary>
     private string Terminal(string sn, Dictionary<string, string> files)
     {
         string folder = Path.Combine(site.Data, "pro2k", sn);
         Directory.CreateDirectory(folder);
         foreach (var f in files) File.WriteAllText(Path.Combine(folder, f.Key), f.Value);
-        var branch = site.Sql("SELECT TOP 1 BranchId FROM Mst_Branch ORDER BY BranchId");
-        object branchId = branch.Rows.Count > 0 ? branch.Rows[0][0]
-            : site.Sql("INSERT INTO Mst_Branch (Branch_Name) VALUES ('Pro2k Branch'); SELECT SCOPE_IDENTITY()").Rows[0][0];
-        site.Sql("INSERT INTO mst_machineType1 (MachineNo, MachineType, MachineIp, pwd, BranchId) VALUES (@p0, 'Pro2k', @p1, 'FFFFFFFF', @p2)", sn, sn, branchId);
+        lock (SetUpLock) if (org.Branch == 0) org = site.Organisation("P2k");
+        Assert.Contains("Device Add Successfully", site.Client().PostForm("Android.asmx/AddDevice", new()
+        {
+            ["loginname"] = site.Company, ["username"] = SiteFixture.AdminUser, ["Deviceno"] = sn, ["srno"] = sn, ["ip"] = sn, ["machinetype"] = "Pro2k", ["branch"] = "P2k Branch",
+        }));
         return folder;
     }
 
@@ -54,14 +58,15 @@ public class TerminalsPro2kTests(SiteFixture site)
     public void DownloadPro2kSavesThePunchesOfTheDateRange()
     {
         string sn = "P2KD" + Run;
-        // the punch table is on the master database, which keeps an equal punch (card and time) only once: cards of this run
-        int card1 = 1000000 + Environment.ProcessId % 4000000, card2 = card1 + 4000000;
+        int card1 = 7301, card2 = 7302;
         string folder = Terminal(sn, new()
         {
             ["punches.txt"] = $"{card1}\t2023-03-05 09:00:00\t36.6\n{card2}\t2023-03-10 09:05:00\n{card1}\t2023-04-02 18:00:00\n",
         });
         Directory.CreateDirectory(Path.Combine(folder, "recordphotos"));
         File.WriteAllBytes(Path.Combine(folder, "recordphotos", "1.jpg"), Convert.FromBase64String(Jpeg));
+        site.Sql("INSERT INTO Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, DeptId, DesigId, BranchId, active) VALUES ('Tara Singh', 'P2K1', '00007301', @p0, @p1, @p2, @p3, 1)",
+            org.Company, org.Dept, org.Desig, org.Branch);
 
         var client = site.SignIn();
         client.Get("DownloadPro2k.aspx");
@@ -73,7 +78,7 @@ public class TerminalsPro2kTests(SiteFixture site)
         Assert.Contains(card2.ToString("00000000"), client.Html);
 
         // the punch of April lies outside the range and is not saved; the temperature is put on its punch
-        string Punches() => string.Join(";", site.SqlOn("selmeliowebuser",
+        string Punches() => string.Join(";", site.Sql(
             "SELECT CardNo, CONVERT(char(19), PunchDatetime, 120), temp FROM Tran_MachineRawPunch WHERE DeviceIp_SRNo = @p0 ORDER BY PunchDatetime", sn)
             .Rows.Cast<System.Data.DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2]));
         WaitFor(() => Punches().Contains("36.6 C"), "the temperature was not saved: " + Punches());
@@ -82,8 +87,15 @@ public class TerminalsPro2kTests(SiteFixture site)
         // the photo the terminal took with the punch that has a temperature
         client.Post(client.Name("Button6"));
         Assert.Contains("Photo Download Complete", client.Html);
-        WaitFor(() => site.SqlOn("selmeliowebuser", "SELECT COUNT(*) FROM Temprature_data t JOIN Tran_MachineRawPunch p ON p.Tran_MachineRawPunchId = t.tran_machinerawpunch WHERE p.DeviceIp_SRNo = @p0 AND len(t.Imagedata) > 100", sn).Rows[0][0].ToString() == "1",
+        WaitFor(() => site.Sql("SELECT COUNT(*) FROM Temprature_data t JOIN Tran_MachineRawPunch p ON p.Tran_MachineRawPunchId = t.tran_machinerawpunch WHERE p.DeviceIp_SRNo = @p0 AND len(t.Imagedata) > 100", sn).Rows[0][0].ToString() == "1",
             "the punch photo was not saved");
+
+        // the temperature report of that day shows the employee's temperature and photo
+        client.Get("Temprature_Report.aspx");
+        client.Post(null, new() { [client.Name("txtdate")] = "03/05/2023" }, eventTarget: client.Name("txtdate"));
+        string row = Regex.Match(client.Html, "<tr[^>]*>(?:(?!</tr>).)*Tara Singh.*?</tr>", RegexOptions.Singleline).Value;
+        Assert.Contains("36.6 C", row);
+        Assert.Contains("data:image/jpg;base64,", row);
     }
 
     [Fact]

@@ -1013,6 +1013,9 @@ public partial class DownloadPro2k : System.Web.UI.Page
             // Overrides the 600 timeout and 3 restarts set in GetCommandDetail. The temperature
             // read below uses the same values.
             commandDetail1.RestartCount = 20;
+            // The punches and temperatures go to the signed-in company's database. Its connection is
+            // read here, on the request, because the callbacks below run after the request.
+            string con = Session["con"].ToString();
             
             // Record type 1 matches TransactionTypeName[1], the certification (card) records.
             DoNetDrive.Protocol.Fingerprint.Transaction.ReadTransactionDatabase_Parameter ReadTransaction1 = new DoNetDrive.Protocol.Fingerprint.Transaction.ReadTransactionDatabase_Parameter(1, Quantity);
@@ -1060,7 +1063,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                         DateTime dtto = DateTime.Parse(dateto);
                         DateTime dtpunch = DateTime.Parse(Tr.TransactionDate.ToShortDateString());
                         if (dtpunch < df || dtpunch > dtto) continue;
-                        string constr = ConfigurationManager.ConnectionStrings["SqlConnCalsaVo"].ConnectionString;
+                        string constr = con;
 
                         // The device record serial number goes into the id column. The machine
                         // number is always 1 and the mark always "A" for these card records.
@@ -1116,7 +1119,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
 
                     foreach (DoNetDrive.Protocol.Transaction.AbstractTransaction tr in iRe11.TransactionList)
                     {
-                        string constr = ConfigurationManager.ConnectionStrings["SqlConnCalsaVo"].ConnectionString;
+                        string constr = con;
                         PrintTransactionList(tr, sLogs, 1, 1, constr, Device_List.SelectedValue.ToString());
                     }
                 };
@@ -1149,7 +1152,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
 
 
 
-            String connString = ConfigurationManager.ConnectionStrings["SqlConnCalsaVo"].ConnectionString;
+            String connString = con;
 
             // The grid lists every punch stored for this device in the range, not only the ones
             // downloaded by this click.
@@ -1211,7 +1214,8 @@ public partial class DownloadPro2k : System.Web.UI.Page
     private void DownRecordPhotos(int SerialNumber, DataMonitoring.Model.ConnectorModel connector)
     {
 
-        Database._WF_APPLICATION = ConfigurationManager.ConnectionStrings["SqlConnCalsaVo"].ConnectionString;
+        // The photos go to the signed-in company's database; the callback runs after the request.
+        string con = Session["con"].ToString();
         INCommandDetail commandDetail = GetCommandDetail(connector);
         ReadFile_Parameter par = new ReadFile_Parameter(SerialNumber, 3, 1);
         INCommand cmd = new ReadFile(commandDetail, par);
@@ -1241,7 +1245,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                     }
 
 
-                    DataTable dt = QueryTable(Database._WF_APPLICATION, "Select  top 1   Tran_MachineRawPunchId  from  Tran_MachineRawPunch Where id=@id   and   DeviceIp_Srno=  @deviceSrno  order by  punchdatetime desc",
+                    DataTable dt = QueryTable(con, "Select  top 1   Tran_MachineRawPunchId  from  Tran_MachineRawPunch Where id=@id   and   DeviceIp_Srno=  @deviceSrno  order by  punchdatetime desc",
                         new SqlParameter("@id", iResult.UserCode.ToString()),
                         new SqlParameter("@deviceSrno", Device_List.SelectedValue.ToString()));
 
@@ -1250,14 +1254,14 @@ public partial class DownloadPro2k : System.Web.UI.Page
                     {
                         string Tran_MachineRawPunchId = dt.Rows[0]["Tran_MachineRawPunchId"].ToString().Trim();
 
-                        DataTable dt1 = QueryTable(Database._WF_APPLICATION, "select tran_machinerawpunch from  Temprature_data where tran_machinerawpunch=@punchId",
+                        DataTable dt1 = QueryTable(con, "select tran_machinerawpunch from  Temprature_data where tran_machinerawpunch=@punchId",
                             new SqlParameter("@punchId", Tran_MachineRawPunchId));
 
                         if (dt1.Rows.Count > 0)
                         {
                             return;
                         }
-                        ExecuteCommand(Database._WF_APPLICATION, "insert into Temprature_data( Imagedata , tran_machinerawpunch) Values(@imagedata,@punchId)",
+                        ExecuteCommand(con, "insert into Temprature_data( Imagedata , tran_machinerawpunch) Values(@imagedata,@punchId)",
                             new SqlParameter("@imagedata", ff),
                             new SqlParameter("@punchId", Tran_MachineRawPunchId));
 
@@ -1281,7 +1285,8 @@ public partial class DownloadPro2k : System.Web.UI.Page
         string dateto = txttodate.Text.Substring(6, 4) + txttodate.Text.Substring(3, 2) + txttodate.Text.Substring(0, 2);
 
         lblsms.Text = "please Wait Downloading Photo data take some time";
-        string connString = ConfigurationManager.ConnectionStrings["SqlConnCalsaVo"].ConnectionString;
+        // The photos go to the signed-in company's database; the callbacks below run after the request.
+        string connString = Session["con"].ToString();
 
         // Only punches that already carry a temperature (len(temp)>1) and an id are candidates for
         // a photo. The date range uses the same yyyyMMdd comparison as the punch list.
@@ -1328,8 +1333,6 @@ public partial class DownloadPro2k : System.Web.UI.Page
                             sss.RemotePort = int.Parse(port1);
                             sss.SN = deviceip;
 
-                            Database._WF_APPLICATION = ConfigurationManager.ConnectionStrings["SqlConnCalsaVo"].ConnectionString;
-
                             INCommandDetail commandDetail = GetCommandDetail(sss);
 
                             // The punch's id, the device record serial number, selects the file.
@@ -1373,7 +1376,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                                     // The punch is found by the user code returned with the file
                                     // and by the selected device. The newest punch by time is
                                     // taken.
-                                    System.Data.DataTable dth = QueryTable(Database._WF_APPLICATION, "Select   Tran_MachineRawPunchId  from  Tran_MachineRawPunch Where id=@id   and   DeviceIp_Srno=  @deviceSrno  order by  punchdatetime desc",
+                                    System.Data.DataTable dth = QueryTable(connString, "Select   Tran_MachineRawPunchId  from  Tran_MachineRawPunch Where id=@id   and   DeviceIp_Srno=  @deviceSrno  order by  punchdatetime desc",
                                         new SqlParameter("@id", iResult.UserCode.ToString()),
                                         new SqlParameter("@deviceSrno", Device_List.SelectedValue.ToString()));
 
@@ -1382,7 +1385,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                                     {
                                         string Tran_MachineRawPunchId = dth.Rows[0]["Tran_MachineRawPunchId"].ToString().Trim();
 
-                                        System.Data.DataTable dt1 = QueryTable(Database._WF_APPLICATION, "select tran_machinerawpunch from  Temprature_data where tran_machinerawpunch=@punchId",
+                                        System.Data.DataTable dt1 = QueryTable(connString, "select tran_machinerawpunch from  Temprature_data where tran_machinerawpunch=@punchId",
                                             new SqlParameter("@punchId", Tran_MachineRawPunchId));
 
                                         // One photo per punch. An existing Temprature_data row
@@ -1392,7 +1395,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                                         {
                                             return;
                                         }
-                                        ExecuteCommand(Database._WF_APPLICATION, "insert into Temprature_data( Imagedata , tran_machinerawpunch) Values(@imagedata,@punchId)",
+                                        ExecuteCommand(connString, "insert into Temprature_data( Imagedata , tran_machinerawpunch) Values(@imagedata,@punchId)",
                                             new SqlParameter("@imagedata", ff),
                                             new SqlParameter("@punchId", Tran_MachineRawPunchId));
                                     }
