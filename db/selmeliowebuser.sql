@@ -683,7 +683,8 @@ CREATE TABLE dbo.tbl_realtime_enroll_data (
     update_time datetime NOT NULL,
     device_id nvarchar(24) NOT NULL,
     user_id nvarchar(24) NOT NULL,
-    user_data varbinary(max) NULL
+    user_data varbinary(max) NULL,
+    DeviceModel varchar(60) NULL DEFAULT 'Pafis'
 )
 GO
 

@@ -101,6 +101,14 @@ public class TerminalsFkTests
         Assert.Equal(1, stored.Rows.Count);
         Assert.Contains("Meena", System.Text.Encoding.UTF8.GetString((byte[])stored.Rows[0]["user_data"]));
 
+        // the stored user goes back to the terminal as an admin: show the stored users, tick hers, Set admin
+        admin.Post(admin.Name("Button2"));
+        string row = Regex.Match(admin.Html, "<tr[^>]*>(?:(?!</tr>).)*>7101<.*?</tr>", RegexOptions.Singleline).Value;
+        admin.Post(admin.Name("Button12"), new() { [Regex.Match(row, "name=\"([^\"]*cbRows)\"").Groups[1].Value] = "on" });
+        string Privilege() => (string)TerminalUsers().First(u => (string)u["user_id"] == "7101")["user_privilege"];
+        for (int i = 0; i < 10 && Privilege() != "MANAGER"; i++) Thread.Sleep(1000);
+        Assert.Equal("MANAGER", Privilege());
+
         // log: pick the terminal on the FK terminal list, ask for 05/03/2024 to 06/03/2024 and save it as punches
         admin.Get("DownloadFingerFromFace.aspx");
         admin.Post(admin.Name("RefreshBtn"));

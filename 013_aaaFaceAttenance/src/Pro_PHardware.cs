@@ -2425,7 +2425,8 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
 
     /// <summary>
-    /// Re-sends the checked users with privilege text "MANAGER".
+    /// Re-sends the checked users with privilege text "MANAGER". The query also filters on
+    /// DeviceModel in tbl_realtime_enroll_data.
     /// </summary>
     protected void Button12_Click(object sender, EventArgs e)
     {
@@ -2466,7 +2467,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     int ider = Convert.ToInt32(Grid1.DataKeys[row.RowIndex].Value.ToString());
 
                     SqlConnection conn = new SqlConnection(Session["con"].ToString());
-                    SqlDataAdapter adpter = new SqlDataAdapter("select user_Data,user_id as enrollnumber   from  tbl_realtime_enroll_data  where id=" + ider, conn);
+                    SqlDataAdapter adpter = new SqlDataAdapter("select user_Data,user_id as enrollnumber   from  tbl_realtime_enroll_data  where id=" + ider + " and   DeviceModel='Pafis'", conn);
                     DataSet ds = new DataSet();
                     adpter.Fill(ds, "s");
 

@@ -665,7 +665,7 @@ CREATE TABLE dbo.tbl_realtime_enroll_data (
     device_id nvarchar(24) NOT NULL,
     user_id nvarchar(24) NOT NULL,
     user_data varbinary(max) NULL,
-    DeviceModel varchar(60) NULL
+    DeviceModel varchar(60) NULL DEFAULT 'Pafis'
 )
 GO
 -- Users read from a face terminal (ProHardwareSetup).
