@@ -223,6 +223,21 @@ public class ReportPickersTests
         Assert.Contains(">Office</a>", c.Html);
     }
 
+    [Fact] // G5: the monthly GPS report's distance lists the day's pair of the punches the app sent
+    public void MonthlyGpsDistanceListsTheDaysPair()
+    {
+        var e = Employee("m");
+        foreach (var (time, lan, log, place) in new[] { ("09:00", "12.9716", "77.5946", "Office"), ("11:00", "12.9352", "77.6245", "Client site") })
+            site.Client().PostForm("Android.asmx/MarkGpsAttendance", new() { ["loginname"] = site.Company, ["username"] = e.Code, ["pwd"] = "03/12/2026 " + time, ["lan"] = lan, ["log"] = log, ["Address"] = place });
+        var c = site.SignIn();
+        c.Get("MonthlyGPSreport.aspx");
+        c.Post(c.Name("cmdShowReport"), new() { [c.Name("txtdate")] = "12/03/2026", [c.Name("txttodate")] = "12/03/2026" });
+        c.Get("ReportViewer.aspx");
+        Assert.Contains("GPSRoutingmonthly", c.Html);
+        var row = Regex.Match(c.Html, "<tr>((?:(?!</tr>).)*>" + e.Code + "<.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        Assert.Contains(">Office<", row); Assert.Contains(">Client site<", row); Assert.Contains(">02:00:00<", row);
+    }
+
     [Fact] // G6: the temperature lists show the day's readings of employees and visitors; the visitor report lists and exports the visits
     public void TemperatureAndVisitorReportsShowTheRows()
     {

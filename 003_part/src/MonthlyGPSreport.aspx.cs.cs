@@ -266,8 +266,8 @@ public class MonthlyGPSreport : System.Web.UI.Page
         if (rdDistance.Checked == true)
         {
             Session["ReportName"] = "rdmonthlyDistance";
-            Session["rptfrdt"] = str1;
-            Session["rpttodt"] = str2;
+            Session["rptfrdt"] = txtdate.Text.Substring(6, 4) + txtdate.Text.Substring(3, 2) + txtdate.Text.Substring(0, 2);
+            Session["rpttodt"] = txttodate.Text.Substring(6, 4) + txttodate.Text.Substring(3, 2) + txttodate.Text.Substring(0, 2);
 
             this.Page.RegisterStartupScript("vv", "<script>window.open('ReportViewer.aspx')</script>");
         }
