@@ -59,7 +59,8 @@ public class EmployeesTests
         Assert.Contains("Sales", row);
         Assert.Contains("Clerk", row);
         Assert.Contains("Head Office", row);
-        Assert.Contains("01/01/" + DateTime.Now.Year, row);
+        Assert.Contains("<td>Clerk</td><td>E101</td>", row);   // the password (the code), under its heading
+        Assert.Contains("<th scope=\"col\">Password</th>", admin.Html);
 
         admin.Get("LeaveEmployeeList.aspx");
         Assert.Contains("E101", Row(admin.Html, "Ravi Kumar"));
@@ -82,7 +83,7 @@ public class EmployeesTests
         Assert.Contains("Branch Not FoundMoon Base", admin.Html);
 
         admin.Get("EmployeeList.aspx");
-        Assert.Contains("01/02/2024", Row(admin.Html, "Asha Rao"));
+        Assert.Contains("<td>Clerk</td><td>201</td>", Row(admin.Html, "Asha Rao"));
         string vikram = Row(admin.Html, "Vikram Das");
         Assert.Contains("00000202", vikram);
         Assert.Contains("Stores", vikram);

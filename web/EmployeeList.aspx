@@ -22,7 +22,7 @@
           <asp:BoundField DataField="EmpCode" HeaderText="Employee Code" />
           <asp:BoundField DataField="Dept_Name" HeaderText="Department" />
           <asp:BoundField DataField="Desig_Name" HeaderText="Designation" />
-          <asp:BoundField DataField="DateofJoin" HeaderText="Date of Join" />
+          <asp:BoundField DataField="DateofJoin" HeaderText="Password" />
           <asp:BoundField DataField="Branch" HeaderText="Branch" />
           <asp:HyperLinkField Text="Edit" DataNavigateUrlFields="EmpId" DataNavigateUrlFormatString="Employee.aspx?RowId={0}" />
         </Columns>

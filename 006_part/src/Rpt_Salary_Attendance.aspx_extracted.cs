@@ -669,6 +669,7 @@ public partial class SalaryProcess : System.Web.UI.Page
         {
 
             Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "alter  table  MSt_employee Add TourAmt varchar(10)  ");
+            Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "update  MSt_employee set  TourAmt=0 ");
 
 
 
