@@ -183,7 +183,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
-    public void J5_VisitorRegisteredIsListedAndSignsOut()
+    public void J5_VisitorRegisteredWithPhotoIsListedAndSignsOut()
     {
         string n = Next();
         site.Sql("insert into Mst_Department (Dept_Name) values (@p0)", "Reception " + n);
@@ -198,6 +198,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
         {
             [c.Name("txtVisitorName")] = name, [c.Name("txtContactNumber")] = "555" + n, [c.Name("txtIdProof")] = "P" + n,
             [c.Name("visitper")] = "Meeting", [c.Name("txtVisitorCompany")] = "Acme " + n,
+            [c.Name("HiddenField1")] = "data:image/png;base64," + Photo, // the camera's picture, as the page's script puts it
         });
         Assert.Contains("id=\"ctl00_ContentPlaceHolder1_lblvisitorname\">" + name + "<", c.Html); // the gate pass
         int id = Convert.ToInt32(site.Sql("select id from Visitorinfo where VisitorName=@p0", name).Rows[0][0]);
@@ -210,7 +211,20 @@ public class SubscriptionAndPagesTests(SiteFixture site)
         var row = site.Sql("select Status, Outtime from Visitorinfo where id=@p0", id).Rows[0];
         Assert.Equal("Sign Out", row[0]);
         Assert.NotEqual(DBNull.Value, row[1]);
+
+        // the visitor report shows the photo
+        c.Get("Visitorreport.aspx");
+        string today = DateTime.Today.ToString("dd/MM/yyyy");
+        c.Post(c.Name("Submit1"), new() { [c.Name("txtfromdate")] = today, [c.Name("txttodate")] = today });
+        string src = Regex.Match(c.Html, "<img[^>]*src=\"([^\"]*/" + id + "\\.Jpg)\"").Groups[1].Value;
+        using var http = new HttpClient();
+        var image = http.GetAsync(new Uri(c.Url, src)).Result;
+        Assert.Equal(HttpStatusCode.OK, image.StatusCode);
+        Assert.Equal(Convert.FromBase64String(Photo)[..8], image.Content.ReadAsByteArrayAsync().Result[..8]); // a PNG image
     }
+
+    /// <summary>A 1x1 PNG picture, base64.</summary>
+    private const string Photo = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8DwHwAFBQIAX8jx0gAAAABJRU5ErkJggg==";
 
     [Fact]
     public void J5_PublicVisitorFormStoresTheDetails()

@@ -7,6 +7,16 @@
     var v = document.getElementById('<%= HiddenField1.ClientID %>').value;
     if (v.length > 10) { document.getElementById('gatepassimg').src = v; }
   }
+  // the camera shows live; on save its picture goes into HiddenField1, which the code-behind saves as the visitor's photo
+  window.addEventListener('load', function () {
+    navigator.mediaDevices.getUserMedia({ video: true }).then(function (stream) { document.getElementById('camera').srcObject = stream; });
+  });
+  function takephoto() {
+    var video = document.getElementById('camera'), canvas = document.getElementById('snapshot');
+    if (!video.srcObject) return;
+    canvas.getContext('2d').drawImage(video, 0, 0, canvas.width, canvas.height);
+    document.getElementById('<%= HiddenField1.ClientID %>').value = canvas.toDataURL('image/png');
+  }
 </script>
 <div class="container">
   <div class="box">
@@ -43,8 +53,9 @@
           </asp:DropDownList></td>
           <td>Remark</td><td><asp:TextBox ID="txtRemark" runat="server" /></td></tr>
     </table>
+    <p><video id="camera" width="240" height="180" autoplay></video><canvas id="snapshot" width="240" height="180" style="display: none;"></canvas></p>
     <asp:HiddenField ID="HiddenField1" runat="server" />
-    <p><asp:Button ID="BtnSave" runat="server" Text="Save" OnClick="BtnSave_Click" />
+    <p><asp:Button ID="BtnSave" runat="server" Text="Save" OnClick="BtnSave_Click" OnClientClick="takephoto();" />
        <asp:CheckBox ID="CheckBox1" runat="server" Text="Edit: a row's button loads the visitor into the form" /></p>
   </div>
   <div id="gatepass" class="box" style="display: none;">

@@ -304,6 +304,7 @@ public partial class Vtms : System.Web.UI.Page
                             SqlConnectionStringBuilder connBuilder = new SqlConnectionStringBuilder(Session["con"].ToString());
                             string dbname = connBuilder.InitialCatalog;
                             string uploadsDir = Server.MapPath("~/VisitorImage/" + dbname);
+                            Directory.CreateDirectory(uploadsDir);
                             myBitmap.Save(uploadsDir + "/" + id1 + ".Jpg");
                             HiddenField1.Value = "";
                         }
