@@ -24,7 +24,8 @@ public class TerminalsWebSocketTests
     private static readonly object setupLock = new();
     private static int branch;
 
-    /// <summary>The terminal (or another serial) in the company's terminal list, as a fingerprint terminal of a branch.</summary>
+    /// <summary>The terminal (or another serial) in the company's terminal list, as a fingerprint terminal of a branch, added as the
+    /// mobile app adds one (Android.asmx/AddDevice; MachineManagement.aspx offers no 'Fingerprint Attendance' type, which the door pages list).</summary>
     private void Register(string serial)
     {
         lock (setupLock)
@@ -35,7 +36,10 @@ public class TerminalsWebSocketTests
                 branch = Id(site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES ('Door Branch', @p0); SELECT SCOPE_IDENTITY()", company));
             }
             if (site.Sql("SELECT * FROM mst_machineType1 WHERE MachineIp = @p0", serial).Rows.Count == 0)
-                site.Sql("INSERT INTO mst_machineType1 (MachineNo, MachineType, MachineIp, Port, pwd, BranchId) VALUES ('5', 'Fingerprint Attendance', @p0, '7788', 'Front door', @p1)", serial, branch);
+                Assert.Contains("Device Add Successfully", site.Client().PostForm("Android.asmx/AddDevice", new()
+                {
+                    ["loginname"] = site.Company, ["username"] = SiteFixture.AdminUser, ["Deviceno"] = "5", ["srno"] = serial, ["ip"] = serial, ["machinetype"] = "Fingerprint Attendance", ["branch"] = "Door Branch",
+                }));
         }
     }
 
@@ -123,6 +127,26 @@ public class TerminalsWebSocketTests
         Assert.Contains("Device Connected Successfully", c.Html);
         c.Post(c.Name("Button3"), new() { [c.Name("txtdate")] = "02/04/2024", [c.Name("txttodate")] = "02/04/2024" });
         Assert.Contains(enroll.ToString("00000000"), c.Html);
+        File.AppendAllText(Path.Combine(Folder, "log.txt"), enroll + 1 + ",2024-04-02 17:05:00\n");
+        c.Post(c.Name("Button4"));   // "Download new logs"
+        Assert.Contains((enroll + 1).ToString("00000000"), c.Html);
+    }
+
+    [Fact] // H3: the app's DownloadLogfromT52 asks the terminal for its log and answers the company's punches
+    public void AppDownloadsTheTerminalsLog()
+    {
+        DoorPage(Serial);   // online
+        string name = "wa" + Environment.ProcessId;
+        site.SignUpWithMasters(name, "secret23", "App Works", "App Gate", "Stores", "Keeper");
+        var app = site.Client();
+        Assert.Contains("Device Add Successfully", app.PostForm("Android.asmx/AddDevice", new()
+        {
+            ["loginname"] = name, ["username"] = "admin", ["Deviceno"] = "7", ["srno"] = Serial, ["ip"] = Serial, ["machinetype"] = "T52", ["branch"] = "App Gate",
+        }));
+        int enroll = Random.Shared.Next(100000, 9999999);
+        File.AppendAllText(Path.Combine(Folder, "log.txt"), enroll + ",2024-04-03 08:40:00\n");
+        string answer = app.PostForm("Android.asmx/DownloadLogfromT52", new() { ["loginname"] = name, ["username"] = "admin", ["FromDate"] = "03/04/2024", ["toDate"] = "03/04/2024", ["srno"] = Serial });
+        Assert.Contains(enroll.ToString("00000000"), answer);
     }
 
     [Fact] // H3: cards uploaded from the pages (uploadCard_52 through UserManager_52's link) appear in the terminal's store, and its users come back to the pages

@@ -45,6 +45,7 @@ public partial class Android : System.Web.Services.WebService {
             characters = ReplaceConnectionValue(characters, "selmeliowebuser", loginname.Trim());
         }
 
+        Database.tempconstr = characters; // getalllog's answer writes the punches there
         WebSocketLoader.getalllog(srno);
 
         System.Threading.Thread.Sleep(30000);

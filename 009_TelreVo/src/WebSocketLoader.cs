@@ -1038,7 +1038,7 @@ public class WebSocketLoader
 
 											string strCon = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
 
-											string connstr = strCon;
+											string connstr = Database.tempconstr; // the company whose page asked (Download52 sets it): its pages read tran_machinerawpunch there
 
 											DataTable dt;
 
@@ -1195,7 +1195,7 @@ public class WebSocketLoader
 
 											string strCon = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
 
-											string connstr = Database.tempconstr; // the company whose page asked (Download52 sets it): its pages read tran_machinerawpunch there
+											string connstr = Database.tempconstr; // the company whose page asked (Download52 or the app's DownloadLogfromT52 sets it): its pages read tran_machinerawpunch there
 
 											DataTable dt;
 

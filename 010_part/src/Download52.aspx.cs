@@ -462,6 +462,7 @@ public partial class Download52 : System.Web.UI.Page
 
             // getnewlog fetches only the logs the device has not yet sent; the rest mirrors
             // Button3's flow.
+            Database.tempconstr = HttpContext.Current.Session["con"].ToString(); // getnewlog's answer writes the punches there
             WebSocketLoader.getnewlog(Device_List.SelectedValue.ToString());
             Database.fromdate = DateTime.Parse(fromdate);
             Database.todate = DateTime.Parse(todate);
