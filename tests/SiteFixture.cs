@@ -91,6 +91,13 @@ public sealed class SiteFixture : IDisposable
         return admin;
     }
 
+    /// <summary>Adds a terminal (its serial also as its address) to a company's branch as the mobile app does (Android.asmx/AddDevice).</summary>
+    public void AddDevice(string loginName, string user, string deviceNo, string serial, string type, string branch) =>
+        Assert.Contains("Device Add Successfully", Client().PostForm("Android.asmx/AddDevice", new()
+        {
+            ["loginname"] = loginName, ["username"] = user, ["Deviceno"] = deviceNo, ["srno"] = serial, ["ip"] = serial, ["machinetype"] = type, ["branch"] = branch,
+        }));
+
     /// <summary>A client signed in through Default.aspx (the admin unless told otherwise); it stands on the page the sign-in led to.</summary>
     public WebFormsClient SignIn(string user = AdminUser, string password = AdminPassword, string company = null)
     {

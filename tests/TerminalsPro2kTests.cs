@@ -23,10 +23,7 @@ public class TerminalsPro2kTests(SiteFixture site)
         Directory.CreateDirectory(folder);
         foreach (var f in files) File.WriteAllText(Path.Combine(folder, f.Key), f.Value);
         lock (SetUpLock) if (org.Branch == 0) org = site.Organisation("P2k");
-        Assert.Contains("Device Add Successfully", site.Client().PostForm("Android.asmx/AddDevice", new()
-        {
-            ["loginname"] = site.Company, ["username"] = SiteFixture.AdminUser, ["Deviceno"] = sn, ["srno"] = sn, ["ip"] = sn, ["machinetype"] = "Pro2k", ["branch"] = "P2k Branch",
-        }));
+        site.AddDevice(site.Company, SiteFixture.AdminUser, sn, sn, "Pro2k", "P2k Branch");
         return folder;
     }
 

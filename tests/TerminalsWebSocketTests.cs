@@ -36,10 +36,7 @@ public class TerminalsWebSocketTests
                 branch = Id(site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES ('Door Branch', @p0); SELECT SCOPE_IDENTITY()", company));
             }
             if (site.Sql("SELECT * FROM mst_machineType1 WHERE MachineIp = @p0", serial).Rows.Count == 0)
-                Assert.Contains("Device Add Successfully", site.Client().PostForm("Android.asmx/AddDevice", new()
-                {
-                    ["loginname"] = site.Company, ["username"] = SiteFixture.AdminUser, ["Deviceno"] = "5", ["srno"] = serial, ["ip"] = serial, ["machinetype"] = "Fingerprint Attendance", ["branch"] = "Door Branch",
-                }));
+                site.AddDevice(site.Company, SiteFixture.AdminUser, "5", serial, "Fingerprint Attendance", "Door Branch");
         }
     }
 
@@ -138,14 +135,10 @@ public class TerminalsWebSocketTests
         DoorPage(Serial);   // online
         string name = "wa" + Environment.ProcessId;
         site.SignUpWithMasters(name, "secret23", "App Works", "App Gate", "Stores", "Keeper");
-        var app = site.Client();
-        Assert.Contains("Device Add Successfully", app.PostForm("Android.asmx/AddDevice", new()
-        {
-            ["loginname"] = name, ["username"] = "admin", ["Deviceno"] = "7", ["srno"] = Serial, ["ip"] = Serial, ["machinetype"] = "T52", ["branch"] = "App Gate",
-        }));
+        site.AddDevice(name, "admin", "7", Serial, "T52", "App Gate");
         int enroll = Random.Shared.Next(100000, 9999999);
         File.AppendAllText(Path.Combine(Folder, "log.txt"), enroll + ",2024-04-03 08:40:00\n");
-        string answer = app.PostForm("Android.asmx/DownloadLogfromT52", new() { ["loginname"] = name, ["username"] = "admin", ["FromDate"] = "03/04/2024", ["toDate"] = "03/04/2024", ["srno"] = Serial });
+        string answer = site.Client().PostForm("Android.asmx/DownloadLogfromT52", new() { ["loginname"] = name, ["username"] = "admin", ["FromDate"] = "03/04/2024", ["toDate"] = "03/04/2024", ["srno"] = Serial });
         Assert.Contains(enroll.ToString("00000000"), answer);
     }
 
