@@ -188,6 +188,10 @@ public partial class Company : System.Web.UI.Page
         {
             try
             {
+                if (txtppf.Text.Length <= 0)
+                {
+                    txtppf.Text = "0.0";
+                }
                 System.Data.DataTable tbl = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select isnull(Max(companyId),0)as companyId from dbo.mst_company");
                 Success = TelreVo.BusinessObject.InsertMst_Company(txtComname.Text.Trim(),
                     txtComDesc.Text, txtComaddress.Text.Trim(), txtComPhone.Text, txtComEmail.Text,
@@ -222,6 +226,7 @@ public partial class Company : System.Web.UI.Page
             {
                 string sScriptFs = "<script> alert('Message: Please check your input')</script>";
                 this.Page.RegisterStartupScript("vv", sScriptFs.ToString());
+                return;
             }
         }
         else
@@ -247,6 +252,7 @@ public partial class Company : System.Web.UI.Page
             {
                 string sScriptFs = "<script> alert('Message: Please check your input')</script>";
                 this.Page.RegisterStartupScript("vv", sScriptFs.ToString());
+                return;
             }
         }
         if (Success == 1)
