@@ -504,7 +504,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                     parameter.Dispose();
                     if (ms.Length <= ImageSizeMax)
                     {
-                        newImageBuf = ms.GetBuffer();
+                        newImageBuf = ms.ToArray();
                         break;
                     }
                     ms.Close();
@@ -659,7 +659,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
 
 
-                if (cmd != null)
+                if (Nd != null)
                 {
 
                     frmMain.mAllocator.AddCommand(Nd);
@@ -805,7 +805,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
 
 
-                if (cmd != null)
+                if (Nd != null)
                 {
 
                     frmMain.mAllocator.AddCommand(Nd);
@@ -1079,7 +1079,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                 }
                 catch (Exception ex)
                 { 
-                    string error_msg1 = "<script> alert('Message: " +ex.ToString()+ "')</script>";
+                    string error_msg1 = "<script> alert('Message: " + HttpUtility.JavaScriptStringEncode(ex.Message) + "')</script>";
                      this.Page.RegisterStartupScript("vv", error_msg1.ToString());
                      return; }
                 Thread.Sleep(2000);
