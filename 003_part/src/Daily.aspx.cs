@@ -13,7 +13,7 @@ using System.Xml;
 public partial class Daily : System.Web.UI.Page
 {
 
-    public static string qry1, qry2, qry3, qry4 = "";
+    public string qry1, qry2, qry3, qry4 = "";
     private string Encryptdata(string password)
     {
         string strmsg = string.Empty;
@@ -145,7 +145,7 @@ public partial class Daily : System.Web.UI.Page
                 }
             }
 
-            if (Session["language"] == "Persian")
+            if (Convert.ToString(Session["language"]) == "Persian")
             {
                 txtdate.Visible = false;
                 Panel6.Visible = true;
@@ -376,6 +376,7 @@ public partial class Daily : System.Web.UI.Page
     {
         DataTable dt_user;
         string Str_User_RigthId = "";
+        bool Rights_Given = false;
         try
         {
             if (Session["uid"].ToString() != "emp")
@@ -389,7 +390,6 @@ public partial class Daily : System.Web.UI.Page
             }
             string s = "";
             int com_id = 42;
-            bool Rights_Given = false;
             foreach (char ch in Str_User_RigthId)
             {
                 if (ch.ToString() == ",")
@@ -406,13 +406,13 @@ public partial class Daily : System.Web.UI.Page
                     s = s + ch.ToString().Trim();
                 }
             }
-            if (Rights_Given == false)
-            {
-                Response.Redirect("welcome.aspx");
-            }
         }
         catch (Exception ex)
         { }
+        if (Rights_Given == false)
+        {
+            Response.Redirect("welcome.aspx");
+        }
     }
     private void fillemployeeDesig()
     {
@@ -532,7 +532,7 @@ public partial class Daily : System.Web.UI.Page
                     else { Session["Branch_per"] = "0"; }
 
                     DataTable dt0;
-                    dt0 = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')' as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                    dt0 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')' as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", Branchid));
                         
                     if (dt0.Rows.Count > 0)
                     {
@@ -653,7 +653,7 @@ public partial class Daily : System.Web.UI.Page
                             dt = null;
                             if (RadioButton2.Checked == true)
                             {
-                                dt = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'  as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                                dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'  as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", Branchid));
                             }
                             else
                             {
@@ -675,7 +675,7 @@ public partial class Daily : System.Web.UI.Page
                                 }
                                 shiftlist = shiftlist.Remove(shiftlist.Length - 1);
                                 shiftlist = shiftlist + ")";
-                                dt = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'  as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " and empid in(" + shiftlist + ") Order By Empname");
+                                dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'  as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " and empid in(" + shiftlist + ") and branchid in (select Item from dbo.SplitString(@per, ',')) Order By Empname", new System.Data.SqlClient.SqlParameter("@per", Branchid));
                             }
                             if (dt.Rows.Count > 0)
                             {
@@ -787,7 +787,7 @@ public partial class Daily : System.Web.UI.Page
             string Empid = "";
             try
             {
-                if (Session["language"] == "Persian")
+                if (Convert.ToString(Session["language"]) == "Persian")
                 {
                    txtdate.Text = Database.getEnglishDate(txtdate1.Text.Substring(0, 4), txtdate1.Text.Substring(5, 2), txtdate1.Text.Substring(8, 2), "dd/MM/yyyy");
                     
@@ -835,7 +835,7 @@ public partial class Daily : System.Web.UI.Page
             catch(Exception ex)
             {}
             fromdt = txtdate.Text.Substring(6, 4) + "/" + txtdate.Text.Substring(3, 2) + "/" + txtdate.Text.Substring(0, 2);
-            todt = txtdate.Text.Substring(6, 4) + "/" + txtdate.Text.Substring(3, 2) + "/"+Day;
+            todt = DateTime.ParseExact(txtdate.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1).ToString("yyyy/MM/d", CultureInfo.InvariantCulture);
             if (optFewEmployee.Checked == true)
             {
                 string emp = "";
@@ -1127,7 +1127,7 @@ public partial class Daily : System.Web.UI.Page
                 Response.End();
                 return;
             }
-            if (Session["language"] == "English")
+            if (Convert.ToString(Session["language"]) == "English")
             {  if (chknewwindow.Checked == true)
                 {
                     String csname2 = "<script>window.open('ReportViewer.aspx')</script>";
@@ -1138,7 +1138,7 @@ public partial class Daily : System.Web.UI.Page
                     Response.Redirect("ReportViewer.aspx");
                 }
             }
-            else if (Session["language"] == "Swedish")
+            else if (Convert.ToString(Session["language"]) == "Swedish")
             {
                 if (chknewwindow.Checked == true)
                 {
@@ -1151,7 +1151,7 @@ public partial class Daily : System.Web.UI.Page
                 }
 
             }
-            else if (Session["language"] == "Spanish")
+            else if (Convert.ToString(Session["language"]) == "Spanish")
             {
                 if (chknewwindow.Checked == true)
                 {
@@ -1164,7 +1164,7 @@ public partial class Daily : System.Web.UI.Page
                 }
 
             }
-            else if (Session["language"] == "Norwegian")
+            else if (Convert.ToString(Session["language"]) == "Norwegian")
             {
                 if (chknewwindow.Checked == true)
                 {
@@ -1177,7 +1177,7 @@ public partial class Daily : System.Web.UI.Page
                 }
 
             }
-            else if (Session["language"] == "Danish")
+            else if (Convert.ToString(Session["language"]) == "Danish")
             {
                 if (chknewwindow.Checked == true)
                 {
@@ -1191,7 +1191,7 @@ public partial class Daily : System.Web.UI.Page
                 }
 
             }
-            else if (Session["language"] == "Thai")
+            else if (Convert.ToString(Session["language"]) == "Thai")
             {
                 if (chknewwindow.Checked == true)
                 {
@@ -1204,7 +1204,7 @@ public partial class Daily : System.Web.UI.Page
                 }
 
             }
-            else if (Session["language"] == "Persian")
+            else if (Convert.ToString(Session["language"]) == "Persian")
             {
                 if (chknewwindow.Checked == true)
                 {
@@ -1217,7 +1217,7 @@ public partial class Daily : System.Web.UI.Page
                 }
 
             }
-            else if (Session["language"] == "Arabic")
+            else if (Convert.ToString(Session["language"]) == "Arabic")
             {
                 if (chknewwindow.Checked == true)
                 {
@@ -1230,7 +1230,7 @@ public partial class Daily : System.Web.UI.Page
                 }
 
             }
-            else if (Session["language"] == "Turkish")
+            else if (Convert.ToString(Session["language"]) == "Turkish")
             {
                 if (chknewwindow.Checked == true)
                 {
@@ -1243,7 +1243,7 @@ public partial class Daily : System.Web.UI.Page
                 }
 
             }
-            else if (Session["language"] == "Chiness")
+            else if (Convert.ToString(Session["language"]) == "Chiness")
             {
                 if (chknewwindow.Checked == true)
                 {
@@ -1256,7 +1256,7 @@ public partial class Daily : System.Web.UI.Page
                 }
 
             }
-            else if (Session["language"] == "vietnamese")
+            else if (Convert.ToString(Session["language"]) == "vietnamese")
             {
                 if (chknewwindow.Checked == true)
                 {
@@ -1268,7 +1268,7 @@ public partial class Daily : System.Web.UI.Page
                     Response.Redirect("ReportViewer_vietnamese.aspx");
                 }
             }
-            else if (Session["language"] == "Macedonian")
+            else if (Convert.ToString(Session["language"]) == "Macedonian")
             {
                 if (chknewwindow.Checked == true)
                 {
@@ -1305,7 +1305,7 @@ public partial class Daily : System.Web.UI.Page
         DataTable dt;
         if (SelectAllCommany.Checked == true)
         {
-             dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+             dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new System.Data.SqlClient.SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
              Chkshiftlist.DataSource = dt;
              Chkshiftlist.DataTextField = dt.Columns[1].ToString();
              Chkshiftlist.DataValueField = dt.Columns[0].ToString();
