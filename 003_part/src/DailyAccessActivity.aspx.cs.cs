@@ -125,7 +125,7 @@ public class DailyAccessActivity : System.Web.UI.Page
 
         try
         {
-            Database.dtpublic = null;
+            Session["DailyAccessData"] = null;
             DataTable dt = new DataTable();
             dt.TableName = "dt1";
             dt.Columns.Add(new DataColumn("Empname", System.Type.GetType("System.String")));
@@ -221,6 +221,9 @@ public class DailyAccessActivity : System.Web.UI.Page
                                         }
                                         else if (DtEmp.Rows[k]["machineip"].ToString().Trim() == "Out")
                                         {
+                                            dr["out"] = DtEmp.Rows[k]["punchTime"].ToString();
+                                            dr["punchdate"] = DtEmp.Rows[k]["punchdate"].ToString();
+                                            dr["OutGateName"] = DtEmp.Rows[k]["pwd"].ToString();
                                             try
                                             {
 
@@ -236,9 +239,6 @@ public class DailyAccessActivity : System.Web.UI.Page
                                             {
                                             }
 
-                                            dr["out"] = DtEmp.Rows[k]["punchTime"].ToString();
-                                            dr["punchdate"] = DtEmp.Rows[k]["punchdate"].ToString();
-                                            dr["OutGateName"] = DtEmp.Rows[k]["pwd"].ToString();
                                         }
 
                                     else if (DtEmp.Rows[k]["machineip"].ToString().Trim() == "In/Out")
@@ -289,7 +289,7 @@ public class DailyAccessActivity : System.Web.UI.Page
 
                     if (dt.Rows.Count > 0)
                     {
-                        Database.dtpublic = dt;
+                        Session["DailyAccessData"] = dt;
                         GridView1.DataSource = dt;
                         GridView1.DataBind();
                         if (GridView1.Rows.Count > 0)
@@ -341,7 +341,8 @@ public class DailyAccessActivity : System.Web.UI.Page
     }
     protected void BtnDel_Click(object sender, EventArgs e)
     {
-        if (Database.dtpublic != null && Database.dtpublic.Rows.Count > 0 )
+        DataTable dtExport = Session["DailyAccessData"] as DataTable;
+        if (dtExport != null && dtExport.Rows.Count > 0 )
         {
             Response.Clear();
             Response.Buffer = true;
