@@ -7,14 +7,15 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
+using System.Globalization;
 using TelreVo;
 
 public partial class Emp_Daily : System.Web.UI.Page
 {
-    public static string qry1;
-    public static string qry2;
-    public static string qry3;
-    public static string qry4 = "";
+    public string qry1;
+    public string qry2;
+    public string qry3;
+    public string qry4 = "";
     protected void Page_Load(object sender, EventArgs e)
     {
         Response.Cache.SetCacheability(HttpCacheability.NoCache);
@@ -596,7 +597,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                 tr = Session["Branch_per"].ToString(); if (tr.Length == 0) { tr = "0"; }
             }
             else { Session["Branch_per"] = "0"; }
-            DataTable Dt = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            DataTable Dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", tr));
             if (Dt.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = Dt;
@@ -696,7 +697,7 @@ public partial class Emp_Daily : System.Web.UI.Page
             }
             else { Session["Branch_per"] = "0"; }
             DataTable Filldt;
-            { Filldt = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname"); }
+            { Filldt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", tr)); }
             if (Filldt.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = Filldt;
@@ -800,7 +801,7 @@ public partial class Emp_Daily : System.Web.UI.Page
             int date1 = Convert.ToInt32(txtdate.Text.Substring(0, 2));
             date1 = date1 + 1;
             rptfdate = txtdate.Text.Substring(6, 4) + "/" + txtdate.Text.Substring(3, 2) + "/" + txtdate.Text.Substring(0, 2);
-            rpttdate = txtdate.Text.Substring(6, 4) + "/" + txtdate.Text.Substring(3, 2) + "/" + date1;
+            rpttdate = DateTime.ParseExact(txtdate.Text.Substring(0, 10), "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1).ToString("yyyy/MM/d", CultureInfo.InvariantCulture);
             if (optFewEmployee.Checked)
             {
 
@@ -1097,7 +1098,7 @@ public partial class Emp_Daily : System.Web.UI.Page
         }
         if (SelectAllCommany.Checked)
         {
-            DataTable Dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable Dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = Dt;
             Chkshiftlist.DataTextField = Dt.Columns[1].ToString();
             Chkshiftlist.DataValueField = Dt.Columns[0].ToString();
