@@ -289,6 +289,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
                     strSQL = "UPDATE tbl_fkdevice_status SET connected='" + 0 + "'" + " where device_id='" + mDevId.Replace("'", "''") + "'";
                     FKWebTools.ExecuteSimpleCmd(myConn, strSQL);
                     FKWebTools.CheckDeviceLives(myConn, StatusImg, UpdateTimeTxt, mDevId);
+                    myConn.Close();
                     return;
                 }
             }
@@ -560,6 +561,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
                     StatusTxt.Text = ex.ToString();
                 }
             }
+            msqlConn.Close();
         }
         if (LDev_ID.Text.Trim() == "Pro2k")
         {
@@ -653,7 +655,10 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
         {
             mTransId = (string)Session["trans_id"];
             if ((string)Session["trans_id"] == null)
+            {
+                msqlConn.Close();
                 return;
+            }
         }
         string strSQL = "select status from tbl_fkcmd_trans where trans_id=@trans_id";
         SqlCommand myCmd = new SqlCommand(strSQL, msqlConn);
@@ -691,6 +696,11 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
         {
             StatusTxt.Text = StatusTxt.Text + ex.ToString();
             myReader.Close();
+        }
+        finally
+        {
+            myReader.Close();
+            msqlConn.Close();
         }
 
     }
@@ -808,6 +818,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
             catch (Exception ex)
             {
             }
+            msqlConn.Close();
         }
     }
 }
