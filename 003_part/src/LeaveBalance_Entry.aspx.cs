@@ -11,15 +11,15 @@ using System.Xml.Linq;
 
 public partial class LeaveBalance_Entry : System.Web.UI.Page
 {
-    public static string qry1;
-    public static string qry2;
-    public static string qry3;
-    public static string qry4 = "";
-    public static string qry5;
-    public static string qry6;
+    public string qry1;
+    public string qry2;
+    public string qry3;
+    public string qry4 = "";
+    public string qry5;
+    public string qry6;
 
-    public static string shiftcode;
-    public static string empid;
+    public string shiftcode;
+    public string empid;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -424,8 +424,8 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                         Session["Branch_per"] = "0";
                     }
 
-                    string query = "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
-                    System.Data.DataTable dt1 = TelreVo.BusinessObject.Select_GetQuery(query);
+                    string query = "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
+                    System.Data.DataTable dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), query, new System.Data.SqlClient.SqlParameter("@per", branchper));
                     if (dt1.Rows.Count > 0)
                     {
                         chkemployeelist.DataSource = dt1;
@@ -573,8 +573,8 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                         Session["Branch_per"] = "0";
                     }
 
-                    string query = "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
-                    System.Data.DataTable dt1 = TelreVo.BusinessObject.Select_GetQuery(query);
+                    string query = "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
+                    System.Data.DataTable dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), query, new System.Data.SqlClient.SqlParameter("@per", branchper));
                     if (dt1.Rows.Count > 0)
                     {
                         chkemployeelist.DataSource = dt1;
@@ -952,7 +952,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
     {
         if (SelectAllCommany.Checked == true)
         {
-            System.Data.DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            System.Data.DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new System.Data.SqlClient.SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dt;
             Chkshiftlist.DataTextField = dt.Columns[1].ToString();
             Chkshiftlist.DataValueField = dt.Columns[0].ToString();
