@@ -106,6 +106,7 @@ public partial class LeaveType : System.Web.UI.Page
             {
                 string script1 = "<script> alert('Message: Please check your input')</script>";
                 this.Page.RegisterStartupScript("vv", script1.ToString());
+                return;
             }
         }
         else
