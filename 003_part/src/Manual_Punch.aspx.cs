@@ -16,7 +16,7 @@ using System.Drawing.Design;
 
 public partial class Manual_Punch : System.Web.UI.Page
 {
-    public static string qry4 = "";
+    public string qry4 = "";
     protected void Page_Load(object sender, EventArgs e)
     {
         Response.Cache.SetCacheability(HttpCacheability.NoCache);
@@ -593,8 +593,8 @@ public partial class Manual_Punch : System.Web.UI.Page
             {
                 Session["Branch_per"] = "0";
             }
-            DataTable ds = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname " +
-                 "  from dbo.mst_employee where active=1  and len(ReginDate)<6     and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            DataTable ds = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname " +
+                 "  from dbo.mst_employee where active=1  and len(ReginDate)<6     and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", strBranch));
             if (ds.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = ds;
@@ -737,8 +737,8 @@ public partial class Manual_Punch : System.Web.UI.Page
                 {
                     Session["Branch_per"] = "0";
                 }
-                DataTable ds = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'  as Empname " +
-                  " from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                DataTable ds = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'  as Empname " +
+                  " from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", strBranch));
 
                 if (ds.Rows.Count > 0)
                 {
@@ -817,13 +817,13 @@ public partial class Manual_Punch : System.Web.UI.Page
         DataTable dts;
         if (ChkManualPunch.Checked)
         {
-            string strdate1 = txtfromdate.Text.Substring(3, 2) + "/" + txtfromdate.Text.Substring(0, 2) + "/" + txtfromdate.Text.Substring(6, 4);
-            string strdate2 = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
+            string strdate1 = txtfromdate.Text.Substring(6, 4) + txtfromdate.Text.Substring(3, 2) + txtfromdate.Text.Substring(0, 2);
+            string strdate2 = txttodate.Text.Substring(6, 4) + txttodate.Text.Substring(3, 2) + txttodate.Text.Substring(0, 2);
             strQry = "Select Tran_MachineRawPunchId as Rwid,Empname,Dept_Name,t1.Cardno,"
                        + "CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  "
                       + "dbo.Mst_Employee e, dbo.Temp_empid t ,dbo.Mst_department d ,dbo.Tran_MachineRawPunch t1 where e.empid=t.empid And e.Deptid=d.DeptId "
                       + " and e.CardNo=t1.cardno  and "
-                      + " convert(char(10),punchdatetime,101) between '" + strdate1.Replace("'", "''") + "' and  '" + strdate2.Replace("'", "''") + "' and  Ismanual='Y' order by PunchDateTime ";
+                      + " convert(char(8),punchdatetime,112) between '" + strdate1.Replace("'", "''") + "' and  '" + strdate2.Replace("'", "''") + "' and  Ismanual='Y' order by PunchDateTime ";
             dts = Database.ExecuteTextDataTable(Session["con"].ToString(), strQry);
             Grid1.DataSource = dts;
             Grid1.EmptyDataText = "No Data Found";
@@ -831,13 +831,13 @@ public partial class Manual_Punch : System.Web.UI.Page
         }
         else
         {
-            string strdate1 = txtfromdate.Text.Substring(3, 2) + "/" + txtfromdate.Text.Substring(0, 2) + "/" + txtfromdate.Text.Substring(6, 4);
-            string strdate2 = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
+            string strdate1 = txtfromdate.Text.Substring(6, 4) + txtfromdate.Text.Substring(3, 2) + txtfromdate.Text.Substring(0, 2);
+            string strdate2 = txttodate.Text.Substring(6, 4) + txttodate.Text.Substring(3, 2) + txttodate.Text.Substring(0, 2);
 
             string strQry1 = "Select Tran_MachineRawPunchId as Rwid,Empname,Dept_Name,t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  "
                         + "dbo.Mst_Employee e, dbo.Temp_empid t ,dbo.Mst_department d ,dbo.Tran_MachineRawPunch t1 where e.empid=t.empid And e.Deptid=d.DeptId "
                         + " and e.CardNo=t1.cardno  and "
-                        + " convert(char(10),punchdatetime,101) between '" + strdate1.Replace("'", "''") + "' and  '" + strdate2.Replace("'", "''") + "' order by PunchDateTime ";
+                        + " convert(char(8),punchdatetime,112) between '" + strdate1.Replace("'", "''") + "' and  '" + strdate2.Replace("'", "''") + "' order by PunchDateTime ";
             DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), strQry1);
             Grid1.DataSource = dt;
             Grid1.EmptyDataText = "No Data Found";
@@ -962,6 +962,7 @@ public partial class Manual_Punch : System.Web.UI.Page
             string strPunchDateTime;
             int intCntr;
             string strCode;
+            bool blnFailed = false;
             {
                 if (dtemp.Rows.Count > 0)
                 {
@@ -999,15 +1000,16 @@ public partial class Manual_Punch : System.Web.UI.Page
                                 dtdateTime, Session["con"].ToString(), dtShift, dts, 0);
 
 
-                            BindData();
                         }
                         catch (Exception ex)
                         {
+                            blnFailed = true;
                         }
                     }
                     txttime.Text = "";
                     TxtOutTime.Text = "";
-                    Label3.Text = "Punch Insert Sucessfully ";
+                    Label3.Text = blnFailed ? "Punch Insert Failed for some employees " : "Punch Insert Sucessfully ";
+                    BindData();
                 }
                 else
                 {
@@ -1207,7 +1209,7 @@ public partial class Manual_Punch : System.Web.UI.Page
         }
         if (SelectAllCommany.Checked)
         {
-            DataTable ds = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable ds = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new System.Data.SqlClient.SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
 
             Chkshiftlist.DataSource = ds;
             Chkshiftlist.DataTextField = ds.Columns[1].ToString();
@@ -1276,7 +1278,7 @@ public partial class Manual_Punch : System.Web.UI.Page
     }
     protected void ChkDesignationList_SelectedIndexChanged(object sender, EventArgs e)
     {
-        fillemployee();
+        fillemployeeDesig();
     }
     protected void optFewEmployee_CheckedChanged(object sender, EventArgs e)
     {
@@ -1393,5 +1395,5 @@ public partial class Manual_Punch : System.Web.UI.Page
     }
     public static TimeSpan totaltime;
     public static TimeSpan totaltime1;
-    public static string qry1, qry2, qry3;
+    public string qry1, qry2, qry3;
 }
