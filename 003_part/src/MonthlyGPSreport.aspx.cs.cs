@@ -187,7 +187,7 @@ public class MonthlyGPSreport : System.Web.UI.Page
         string str2 = "";
         long SecondsDiff;
         str1 = txtdate.Text.Substring(3, 2) + "/" + txtdate.Text.Substring(0, 2) + "/" + txtdate.Text.Substring(6, 4);
-        str2 = txttodate.Text.Substring(6, 4) + "/" + txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2);
+        str2 = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
         if (RdOther.Checked == false)
         {
            
