@@ -266,15 +266,15 @@ public partial class Persian_Emp_ReportViewer : System.Web.UI.Page
             if (Session["ReportName"] == "MNytShiftReportWithDate")
             {
                 // Same query as the daily night-shift report, but over a range. Dates are shown in
-                // style 120 (yyyy-mm-dd), and the office date is compared as style 101 text
+                // style 120 (yyyy-mm-dd), and the office date is compared as a style 101 date
                 // (mm/dd/yyyy) with BETWEEN. So rptfrdt and rpttodt must be written in mm/dd/yyyy
                 // form.
                 string nytshift =
                  "select  Distinct Empname,e.cardno,e.empcode,d.dept_name,CompanyNAme,Branch_name,"
                  + "  convert(char(10),IN1,120)as Datein,convert(char(5),IN1,108)as Timein,convert(char(10),OUT2,120)as DateOut,convert(char(5),OUT2,108) as TimeOut,'t' as temp1, 't' as temp2, 't' as temp3, 't' as temp4, 't' as temp5,'t' as temp6 from tran_Attendance t,mst_employee E,mst_department d, Temp_empid t1,Mst_company c, Mst_Branch B1 "
                  + "Where d.deptid=e.deptid ANd  e.empid=t.empid And e.empid=t1.empid  ANd e.companyid=c.companyId And  e.Branchid=b1.BranchId "
-                     + "And convert(varchar(10),t.dateoffice,101)  Between  '" + SqlText(Session["rptfrdt"].ToString()) + "'"
-                     + "  And  '" + SqlText(Session["rpttodt"].ToString()) + "'order by e.empcode,e.cardno   ";
+                     + "And convert(datetime,convert(varchar(10),t.dateoffice,101),101)  Between  convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',101)"
+                     + "  And  convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101) order by e.empcode,e.cardno   ";
 
                 DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), nytshift);
                 DataSet ds = new DataSet();
@@ -295,8 +295,8 @@ public partial class Persian_Emp_ReportViewer : System.Web.UI.Page
                   "select  Distinct ROW_NUMBER() Over (Order by empcode) As [S.N.],e.empcode  'Emp ID',e.Empname as ' First Name' ,'' as 'Middle Name' ,'' as 'Last Name', convert(char(10),IN1,120) as 'Date Of Month',convert(char(5),IN1,108)as 'Arrival Time',convert(char(5),OUT2,108) as 'Departure Time',  dbo.convertTime(t.HOURSWORKED) AS 'Total working Hrs in a day' from tran_Attendance t,mst_employee E,mst_department d, Temp_empid t1,Mst_company c, Mst_Branch B1 "
                   + "Where d.deptid=e.deptid ANd  e.empid=t.empid And e.empid=t1.empid  ANd e.companyid=c.companyId And  e.Branchid=b1.BranchId "
 
-                        + "And convert(varchar(10),t.dateoffice,101)  Between  '" + SqlText(Session["rptfrdt"].ToString()) + "'"
-                        + "  And  '" + SqlText(Session["rpttodt"].ToString()) + "'order by e.empcode   ";
+                        + "And convert(datetime,convert(varchar(10),t.dateoffice,101),101)  Between  convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',101)"
+                        + "  And  convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101) order by e.empcode   ";
 
                 DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), nytshift);
                 DataSet ds = new DataSet();
@@ -371,7 +371,7 @@ public partial class Persian_Emp_ReportViewer : System.Web.UI.Page
                    // the joined value is NULL under default concatenation settings. The rows are
                    // ordered by pay code, then date, so each employee's days come out together.
                    string str = "SELECT      me.EmpCode AS PayCode, me.CardNo, me.EmpName AS [EmployeeName],Ta.SHIFTATTENDED AS Shift,Right(CONVERT(VARCHAR(5),Ta.SHIFTSTARTTIME,108),7)  AS [ShiftStartTime], Right(CONVERT(VARCHAR(5),Ta.IN1,108),7) AS [InTime], Ta.OUT1 AS [LunchOut], Ta.IN2 AS [LunchIn],Right(CONVERT(VARCHAR(7),Ta.OUT2,108),7)   AS [OutTime], dbo.convertTime(Ta.HOURSWORKED) AS [HoursWorks], Ta.STATUS AS Status, dbo.convertTime(Ta.EARLYARRIVAL) AS [EarlyArrival], dbo.convertTime(Ta.LATEARRIVAL) AS [LateArrival], dbo.convertTime(Ta.EARLYDEPARTURE) AS [EarlyDeparture],  dbo.convertTime(Ta.EXCLUNCHHOURS) AS [ExcessLuncHour],dbo.convertTime(Ta.OTDURATION) AS [OTDuration], Ta.OTAMOUNT AS [OTAmount], dbo.convertTime(Ta.OSDURATION) AS [OverStay], Ta.IN1MANNUAL + ',' + Ta.IN2MANNUAL + ',' + Ta.OUT1MANNUAL + ',' + Ta.OUT2MANNUAL AS Manual, dbo.Mst_Department.Dept_Name  as Department, convert(varchar,ta.dateoffice,103) as PerformanceDate,Ta.LEAVECODE as Leave , Ta.TOTALLOSSHRS,dbo.convertTime(datediff(mi,out1,in2)) as AccessLunch,(Select  CompanyName from  Dbo.Mst_Company Where CompanyId=me.CompanyId) as CompanyName,dbo.convertTime((datediff(mi,out1,in2))-(datediff(mi,LUNCHSTARTTIME,LUNCHENDTIME))) as timeloss, (Select  Branch_Name  from  Dbo.Mst_Branch Where BranchId=me.BranchId) as Branch_Name, Ta.LUNCHLATEARRIVAL,ta.earlyarrival,ta.earlydeparture,ta.latearrival,ta.ShiftEndTime [ShiftEndTime],ta.Remark,ta.LEAVEVALUE,ta.PRESENTVALUE,ta.ABSENTVALUE,ta.HOLIDAY_VALUE,ta.WO_VALUE,Ta.OTDURATION,ta.HOURSWORKED, des.Desig_name,Right(CONVERT(VARCHAR(5),Ta.punch1,108),7)    as temp1,Right(CONVERT(VARCHAR(5),Ta.punch2,108),7)    as temp2, Right(CONVERT(VARCHAR(5),Ta.punch3,108),7)    as temp3,Right(CONVERT(VARCHAR(5),Ta.punch4,108),7)    as temp4,'temp1' as temp5 FROM dbo.Tran_Attendance AS Ta ,dbo.Mst_Employee AS me, dbo.Mst_Department,dbo.Mst_Designation des,dbo.Temp_EmpId e "
-+ "where  me.EmpId = Ta.EmpId  and me.DeptId = dbo.Mst_Department.DeptId and Ta.EmpId = e.EmpId and des.desigid=me.desigid and convert(varchar(10),ta.dateoffice,101)  Between '" + SqlText(Session["rptfrdt"].ToString()) + "' And   '" + SqlText(Session["rpttodt"].ToString()) + "' order BY Paycode,DateOffice";
++ "where  me.EmpId = Ta.EmpId  and me.DeptId = dbo.Mst_Department.DeptId and Ta.EmpId = e.EmpId and des.desigid=me.desigid and convert(datetime,convert(varchar(10),ta.dateoffice,101),101)  Between convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',101) And   convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101) order BY Paycode,DateOffice";
                   DataTable dt = Database.ExecuteTextDataTable(conn, str);
                   DataSet ds = new DataSet();
                   ds.Tables.Add(dt);
@@ -553,13 +553,13 @@ public partial class Persian_Emp_ReportViewer : System.Web.UI.Page
                 // Same reordering for the end date, which must have the same yyyy?mm?dd layout.
                 string to1 = Session["rpttodt"].ToString().Substring(5, 2) + "/" + Session["rpttodt"].ToString().Substring(8, 2) + "/" + Session["rpttodt"].ToString().Substring(0, 4);
                 string connn = HttpContext.Current.Session["con"].ToString();
-                // The rearranged dates are compared as style 101 text with BETWEEN. The year
+                // The rearranged dates are compared as style 101 dates with BETWEEN. The year
                 // filter takes the first four characters of rpttodt; SqlNumberList turns anything
                 // non-numeric there into 0. TotalEmp counts the rows of Temp_EmpId, so each row
                 // carries the size of the selected employee set. temp1 and temp2 carry the period
                 // bounds into the report, and temp3 is the three-letter weekday name.
                 string Str = "SELECT     me.EmpCode AS PayCode,me.Empname, dept.Dept_name, ta.presentvalue,Ta.OTDuration as OverTime, ta.absentvalue,ta.leaveValue as Leave,Ta.SHIFTATTENDED AS Shift,ta.HoursWorked as Hours_Worked,Holiday_Value as Holiday, Wo_Value as WO,Right(CONVERT(VARCHAR(20),Ta.SHIFTSTARTTIME,100),7) AS [ShiftStartTime],  Ta.IN1 AS [InTime], Ta.OUT2 AS [OutTime], dbo.convertTime(Ta.HOURSWORKED) AS [HoursWorks],BSalary,Ta.STATUS AS Status,  dbo.convertTime(Ta.LATEARRIVAL) AS [LateArrival],Ta.LATEARRIVAL as [Clatearrival], dbo.convertTime(Ta.OTDURATION) AS [OTDuration1],ta.otduration as [cotduration],Ta.OUT1 AS [LunchOut], Ta.IN2 AS [LunchIn],dbo.convertTime(Ta.EARLYARRIVAL) AS [EarlyArrival],Ta.EARLYARRIVAL  as [earlyarrival1],dbo.convertTime(Ta.EARLYDEPARTURE) AS [EarlyDeparture], ta.earlydeparture as [cearlydeparture],dbo.convertTime(Ta.EXCLUNCHHOURS) AS [ExcessLunchHour],dbo.convertTime(Ta.OTDURATION) AS [OTDuration], Ta.OTAMOUNT AS [OTAmount], dbo.convertTime(Ta.OSDURATION) AS [OverStay],  ta.dateoffice  as PerformanceDate, Ta.LEAVECODE as Leave1 , Ta.TOTALLOSSHRS,dbo.convertTime(datediff(mi,out1,in2)) as AccessLunch,dbo.convertTime(datediff(mi,LUNCHSTARTTIME,LUNCHENDTIME)) as BreakTime,dbo.convertTime((datediff(mi,out1,in2))-(datediff(mi,LUNCHSTARTTIME,LUNCHENDTIME))) as timeloss, Ta.LUNCHEARLYDEPARTURE, Ta.LUNCHLATEARRIVAL ,ta.LEAVEVALUE as Cleave,ta.ABSENTVALUE as CAbsent,ta.presentvalue as Cpresent,(select count(*) from  Temp_EmpId) as TotalEmp , Day(dateoffice) as Days,isnull(Right(CONVERT(VARCHAR(5),Ta.IN1,108),7),'') AS [InTime1] , Ta.OUT2 AS OutTime1,Branch_Name ,c.CompanyNAme,c.address as CompanyAddress,convert(char(10),'" + SqlText(from) + "',103) as temp1,convert(char(10),'" + SqlText(to1) + "',103) as temp2,left(DATENAME(dw,dateoffice),3)  as temp3,'t1' as temp4,'t1' as temp5,'t1' as temp6 FROM dbo.Tran_Attendance AS Ta , dbo.Mst_Employee AS me, dbo.Mst_Department DEPT,Temp_EmpId as e, Mst_Branch as  b,Mst_Company as c"
-                    + " WHERE me.empid =ta.empid and  me.empid =e.empid and me.deptid =dept.deptid and  convert(varchar,ta.dateoffice,101) between convert(varchar,'" + SqlText(from) + "',101) and  convert(varchar,'" + SqlText(to1) + "',101)"
+                    + " WHERE me.empid =ta.empid and  me.empid =e.empid and me.deptid =dept.deptid and  convert(datetime,convert(varchar,ta.dateoffice,101),101) between convert(datetime,'" + SqlText(from) + "',101) and  convert(datetime,'" + SqlText(to1) + "',101)"
                     + "  And  me.Branchid=b.branchID And me.CompanyId=c.CompanyID  and  year(dateoffice)=" + SqlNumberList(Session["rpttodt"].ToString().Substring(0, 4)) + " order By me.empid,ta.dateoffice  ";
                 DataTable dt = Database.ExecuteTextDataTable(connn, Str);
                 Microsoft.Reporting.WebForms.ReportDataSource rds = new Microsoft.Reporting.WebForms.ReportDataSource("MonthlyPerformanceReportDataSet", dt);
@@ -721,8 +721,8 @@ public partial class Persian_Emp_ReportViewer : System.Web.UI.Page
             {
                 string conn = HttpContext.Current.Session["con"].ToString();
                 // Punches are matched to employees by card number, not employee id, and limited to
-                // the ids in Temp_EmpId. The bounds are compared as style 103 text with BETWEEN.
-                string str = "Select ta.Tran_MachineRawPunchId,b.EmpName,b.CardNo,convert(varchar,ta.punchdatetime,103) as [PunchDate],convert(varchar(5),ta.punchdatetime,108)  as P_Day ,  ta.isManual,b.EmpCode as Paycode,ta.MachineNo  From Tran_MachineRawPunch ta ,Mst_Employee b where  b.empid in(select empid from Temp_EmpId) and  b.cardno=ta.cardno  and convert(varchar,ta.punchdatetime,103)  between convert(varchar,'" + SqlText(Session["rptfrdt"].ToString()) + "',103)and convert(varchar,'" + SqlText(Session["rpttodt"].ToString()) + "',103)   Order By  ta.punchdatetime  ";
+                // the ids in Temp_EmpId. The bounds are compared as style 103 dates with BETWEEN.
+                string str = "Select ta.Tran_MachineRawPunchId,b.EmpName,b.CardNo,convert(varchar,ta.punchdatetime,103) as [PunchDate],convert(varchar(5),ta.punchdatetime,108)  as P_Day ,  ta.isManual,b.EmpCode as Paycode,ta.MachineNo  From Tran_MachineRawPunch ta ,Mst_Employee b where  b.empid in(select empid from Temp_EmpId) and  b.cardno=ta.cardno  and convert(datetime,convert(varchar(10),ta.punchdatetime,103),103)  between convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',103)and convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',103)   Order By  ta.punchdatetime  ";
                 DataTable dt = Database.ExecuteTextDataTable(conn, str);
                 Microsoft.Reporting.WebForms.ReportDataSource rds = new Microsoft.Reporting.WebForms.ReportDataSource("MonthlyMachinePunchDs", dt);
                 this.ReportViewer1.LocalReport.ReportPath = "Persian_Report/MonthlyMachinePunchReport.rdlc";
@@ -913,7 +913,7 @@ public partial class Persian_Emp_ReportViewer : System.Web.UI.Page
                 // GPS rows are matched to employees by card number and filtered on the style 101
                 // text of Punchdatetime1. So rptfrdt must be in mm/dd/yyyy form here, unlike the
                 // dd/mm/yyyy form used by the night-shift report.
-                DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()," select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101)='" + SqlText(Session["rptfrdt"].ToString()) + "'  order by G.cardno");
+                DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()," select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101)='" + SqlText(Session["rptfrdt"].ToString()) + "'  order by G.cardno");
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
                 Microsoft.Reporting.WebForms.ReportDataSource rds = new Microsoft.Reporting.WebForms.ReportDataSource("GpsDataSet", ds.Tables[0]);
@@ -929,7 +929,7 @@ public partial class Persian_Emp_ReportViewer : System.Web.UI.Page
             {
                 // Same source rows as the distance report. t1 and t2 carry the first and second
                 // punch times for the duration layout.
-                DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()," select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101)='" + SqlText(Session["rptfrdt"].ToString()) + "'  order by G.cardno");
+                DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()," select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101)='" + SqlText(Session["rptfrdt"].ToString()) + "'  order by G.cardno");
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
                 Microsoft.Reporting.WebForms.ReportDataSource rds = new Microsoft.Reporting.WebForms.ReportDataSource("GpsDataSet", ds.Tables[0]);
@@ -956,9 +956,9 @@ public partial class Persian_Emp_ReportViewer : System.Web.UI.Page
             if (Session["ReportName"] == "rdmonthlyDistance")
             {
                 string connn = HttpContext.Current.Session["con"].ToString();
-                // Monthly GPS routing over a style 101 text range. Rows are ordered by punch time
+                // Monthly GPS routing over a style 101 date range. Rows are ordered by punch time
                 // first, then card number.
-                string str = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101) between  '" + SqlText(Session["rptfrdt"].ToString()) + "'  and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime1,G.cardno";
+                string str = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And convert(datetime,Convert(char(10),Punchdatetime1,101),101) between  convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',101)  and convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101)  order by Punchdatetime1,G.cardno";
                 DataTable dt = Database.ExecuteTextDataTable(connn, str);
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
@@ -972,7 +972,7 @@ public partial class Persian_Emp_ReportViewer : System.Web.UI.Page
             if (Session["ReportName"] == "RdmonthlyWorkinghrs")
             {
                 string connn = HttpContext.Current.Session["con"].ToString();
-                string str = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101) between '" + SqlText(Session["rptfrdt"].ToString()) + "' and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime1,G.cardno";
+                string str = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And convert(datetime,Convert(char(10),Punchdatetime1,101),101) between convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',101) and convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101)  order by Punchdatetime1,G.cardno";
                 DataTable dt = Database.ExecuteTextDataTable(connn, str);
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
@@ -986,9 +986,9 @@ public partial class Persian_Emp_ReportViewer : System.Web.UI.Page
             if (Session["ReportName"] == "RdmonthlyOtherReport")
             {
                 string connn = HttpContext.Current.Session["con"].ToString();
-                // Monthly photo-punch list over the same kind of text range, ordered by punch
+                // Monthly photo-punch list over the same kind of date range, ordered by punch
                 // time, then card.
-                string str = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(10),G.Punchdatetime,103) +' '+ convert(char(5),G.Punchdatetime,108) as t1,convert(char(8),G.Punchdatetime,108) as t2,'t3' as t3,convert(char(10),g.punchdatetime,108) as t4,g.location  as t5 from Tran_ManualPunch_loc  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID  And ImageData is not null  And Convert(char(10),Punchdatetime,101) between '" + SqlText(Session["rptfrdt"].ToString()) + "' and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime,G.cardno";
+                string str = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(10),G.Punchdatetime,103) +' '+ convert(char(5),G.Punchdatetime,108) as t1,convert(char(8),G.Punchdatetime,108) as t2,'t3' as t3,convert(char(10),g.punchdatetime,108) as t4,g.location  as t5 from Tran_ManualPunch_loc  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID  And ImageData is not null  And convert(datetime,Convert(char(10),Punchdatetime,101),101) between convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',101) and convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101)  order by Punchdatetime,G.cardno";
                 DataTable dt = Database.ExecuteTextDataTable(connn, str);
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
