@@ -160,7 +160,7 @@ public partial class Welcome : System.Web.UI.Page
 
             try
             {
-                Database.ExecuteText(Session["con"].ToString(), " alter table  tran_attendance  add in_temp  Nvarchar(20),in_temp  Nvarchar(20),out_temp Nvarchar(20)");
+                Database.ExecuteText(Session["con"].ToString(), " alter table  tran_attendance  add in_temp  Nvarchar(20),out_temp Nvarchar(20)");
 
             }
             catch (Exception ex)
@@ -424,7 +424,7 @@ public partial class Welcome : System.Web.UI.Page
 
                 // Cell 4 must parse as a DateTime. A parse failure throws into the outer catch and
                 // skips the second grid entirely.
-                if (Session["language"]=="Persian")
+                if (Convert.ToString(Session["language"])=="Persian")
                 {
 
                     for (int i = 0; i <= Grid1.Rows.Count - 1; i++)
@@ -462,7 +462,7 @@ public partial class Welcome : System.Web.UI.Page
                 GridView1.ShowHeaderWhenEmpty = true;
                 GridView1.EmptyDataText = "No Record Found";
                 GridView1.DataBind();
-                if (Session["language"] == "Persian")
+                if (Convert.ToString(Session["language"]) == "Persian")
                 {
                     for (int i = 0; i <= GridView1.Rows.Count - 1; i++)
                     {
