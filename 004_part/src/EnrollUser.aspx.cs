@@ -40,8 +40,9 @@ public class EnrollUser : System.Web.UI.Page
         {
             try
             {
-                FileUpload1.SaveAs(Server.MapPath("/UploadedFiles") + @"\" + FileUpload1.FileName);
-                byte[] imgByteArr = ConvertImageToByteArray(Server.MapPath("/UploadedFiles") + @"\" + FileUpload1.FileName);
+                string savePath = Path.Combine(Server.MapPath("/UploadedFiles"), Guid.NewGuid().ToString("N") + ".upload");
+                FileUpload1.SaveAs(savePath);
+                byte[] imgByteArr = ConvertImageToByteArray(savePath);
 
                 string strBase64 = Convert.ToBase64String(imgByteArr, 0, imgByteArr.Length);
 
