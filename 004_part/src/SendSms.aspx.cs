@@ -34,6 +34,7 @@ public class SendSmsPage : System.Web.UI.Page
 
     private void FillDataInTemp()
     {
+        bool failed = false;
 
         for (int i = 0; i <= this.GridView1.Rows.Count - 1; i++)
         {
@@ -52,13 +53,14 @@ public class SendSmsPage : System.Web.UI.Page
                         System.Net.WebRequest req = System.Net.WebRequest.Create(SendUrl);
                         System.Net.WebResponse resp = req.GetResponse();
                         resp.Close();
-                        msg.Text = "Sms Send";
+                        if (!failed)
+                            msg.Text = "Sms Send";
                     }
                 }
                 catch (Exception ex)
                 {
-
-                    
+                    failed = true;
+                    msg.Text = "Sms Send Failed for " + this.GridView1.Rows[i].Cells[0].Text + ": " + ex.Message;
                 }
             }
 
@@ -129,7 +131,8 @@ public class SendSmsPage : System.Web.UI.Page
     private void LoadDataIntoGridView(string filename)
     {
         string path1 = Server.MapPath("~/Databasebackup").ToString() + "/" + filename.Trim();
-        StreamReader sr = new StreamReader(path1);
+        using (StreamReader sr = new StreamReader(path1))
+        {
         string line = sr.ReadLine();
         string[] value = line.Split(',');
         DataTable dt = new DataTable();
@@ -149,6 +152,7 @@ public class SendSmsPage : System.Web.UI.Page
         }
         GridView1.DataSource = dt;
         GridView1.DataBind();
+        }
     }
 
 
@@ -172,6 +176,12 @@ public class SendSmsPage : System.Web.UI.Page
         if (FileUpload1.HasFile)
         {
             string fileName = Path.GetFileName(FileUpload1.PostedFile.FileName);
+            string ext = Path.GetExtension(fileName).ToLowerInvariant();
+            if (ext != ".xls" && ext != ".xlsx" && ext != ".csv" && ext != ".txt")
+            {
+                msg.Text = "Only Excel or CSV files are allowed";
+                return;
+            }
             string subPath = "Databasebackup";
             path1 = Path.Combine(Request.PhysicalApplicationPath, subPath);
             path = Path.Combine(path1, Path.GetFileName(FileUpload1.PostedFile.FileName));
