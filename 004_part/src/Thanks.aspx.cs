@@ -119,7 +119,8 @@ public class Thanks : System.Web.UI.Page
                 }
                 catch (Exception ex)
                 {
-
+                    System.Diagnostics.Trace.TraceError(ex.ToString());
+                    ORDERID.Text = "failure";
                 }
 
                 if (ORDERID.Text.Trim() == "success")
@@ -155,7 +156,8 @@ public class Thanks : System.Web.UI.Page
                         }
                         catch (Exception ex)
                         {
-
+                            System.Diagnostics.Trace.TraceError(ex.ToString());
+                            return;
                         }
                         Session["Tranid"] ="";
                         Session["ProductID"] = "";
