@@ -13,10 +13,10 @@ using Aspose.Excel;
 public partial class ManualProcess : System.Web.UI.Page
 {
        
-    public static TimeSpan totaltime=TimeSpan.Parse("00:00:00");
-    public static TimeSpan totaltime1 = TimeSpan.Parse("00:00:00");
-    public static string qry4 = "";
-    public static string qry1, qry2, qry3;
+    public TimeSpan totaltime=TimeSpan.Parse("00:00:00");
+    public TimeSpan totaltime1 = TimeSpan.Parse("00:00:00");
+    public string qry4 = "";
+    public string qry1, qry2, qry3;
     private void CheckRights()
     {
         DataTable MyDataTable;
@@ -1086,7 +1086,7 @@ public partial class ManualProcess : System.Web.UI.Page
                         Session["Branch_per"] = "0";
                     }
                 
-                    DataTable MyDataTable4 = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   "+qry1+qry2+qry3+qry4+" Order By Empname");
+                    DataTable MyDataTable4 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) "+qry1+qry2+qry3+qry4+" Order By Empname", new System.Data.SqlClient.SqlParameter("@per", comp1));
                     
                     if (MyDataTable4.Rows.Count > 0)
                     {
@@ -1219,7 +1219,7 @@ public partial class ManualProcess : System.Web.UI.Page
                         Session["Branch_per"] = "0";
                     }
 
-                    DataTable MyDataTable4 = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                    DataTable MyDataTable4 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", comp1));
 
                     if (MyDataTable4.Rows.Count > 0)
                     {
@@ -1367,7 +1367,7 @@ public partial class ManualProcess : System.Web.UI.Page
         DataTable dtOut;
         if (SelectAllCommany.Checked == true)
         {
-            dtOut = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            dtOut = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in (select Item from dbo.SplitString(@per, ',')) order by CompanyID", new System.Data.SqlClient.SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dtOut;
             Chkshiftlist.DataTextField = dtOut.Columns[1].ToString();
             Chkshiftlist.DataValueField = dtOut.Columns[0].ToString();
@@ -1565,7 +1565,7 @@ public partial class ManualProcess : System.Web.UI.Page
                         a = Int32.Parse(MyDataTable11.Rows[0]["otvalue"].ToString());
                          b = a / duration1;
                        
-                        Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "update  dbo.Tran_Attendance  set OTamount=" + b + "  Where  Empid=" + Empid + "  And   day(DateOffice) =15, month(DateOffice)   =" + Month + " and   year(DateOffice)= " + year + " and OTDURATION>" + duration1 + " ");
+                        Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "update  dbo.Tran_Attendance  set OTamount=" + b + "  Where  Empid=" + Empid + "  And   day(DateOffice) =15 and month(DateOffice)   =" + Month + " and   year(DateOffice)= " + year + " and OTDURATION>" + duration1 + " ");
 
                      }
                     catch (Exception ex1)
@@ -1618,7 +1618,7 @@ public partial class ManualProcess : System.Web.UI.Page
                                         t1 = t1 + 1;
                                         if (t1 == nooflatepermonth)
                                         {
-                                            if (MyDataTable1.Rows[i]["ShiftAttended"].ToString().Trim() != "OFF" || MyDataTable1.Rows[i]["Remark"].ToString().Trim() != "Due to Miss Punch")
+                                            if (MyDataTable1.Rows[i]["ShiftAttended"].ToString().Trim() != "OFF" && MyDataTable1.Rows[i]["Remark"].ToString().Trim() != "Due to Miss Punch")
                                             {
                                                 if (MyDataTable.Rows[0]["MarkIfLate"].ToString().Trim() == "A")
                                                 {
