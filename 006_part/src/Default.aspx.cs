@@ -35,7 +35,7 @@ public partial class DailyPresentEmployee : System.Web.UI.Page
 
             // The English block stands alone, and the other languages form one else-if chain
             // starting at "Chiness". Any language not listed keeps the headers set in the markup.
-            if (Session["language"] == "English")
+            if ((Session["language"] as string) == "English")
             {
                 lblDayofPresent.Text = "Day of Present";
                 BtnImportFromExcel.Text = "Export Excel";
@@ -47,7 +47,7 @@ public partial class DailyPresentEmployee : System.Web.UI.Page
                 Grid1.Columns[4].HeaderText = "Status";
             }
 
-            if (Session["language"] == "Chiness")
+            if ((Session["language"] as string) == "Chiness")
             {
                 lblDayofPresent.Text = "出勤天数";
                 BtnImportFromExcel.Text = "输出EXCEL";
@@ -58,7 +58,7 @@ public partial class DailyPresentEmployee : System.Web.UI.Page
                 Grid1.Columns[3].HeaderText = "迟到时间";
                 Grid1.Columns[4].HeaderText = "状态";
             }
-            else if (Session["language"] == "Thai")
+            else if ((Session["language"] as string) == "Thai")
             {
                 lblDayofPresent.Text = "วันปัจจุบัน";
                 BtnImportFromExcel.Text = "ส่งออก Excel";
@@ -69,7 +69,7 @@ public partial class DailyPresentEmployee : System.Web.UI.Page
                 Grid1.Columns[3].HeaderText = "นอกเวลา";
                 Grid1.Columns[4].HeaderText = "สถานะ";
             }
-            else if (Session["language"] == "Persian")
+            else if ((Session["language"] as string) == "Persian")
             {
                 lblDayofPresent.Text = "اطلاعات روزانه";
                 BtnImportFromExcel.Text = "صادرات اکسل";
@@ -80,7 +80,7 @@ public partial class DailyPresentEmployee : System.Web.UI.Page
                 Grid1.Columns[3].HeaderText = "خروج";
                 Grid1.Columns[4].HeaderText = "وضعیت";
             }
-            else if (Session["language"] == "Arabic")
+            else if ((Session["language"] as string) == "Arabic")
             {
                 lblDayofPresent.Text = "يوم من الحاضر";
                 BtnImportFromExcel.Text = "تصدير إكسيل";
@@ -91,7 +91,7 @@ public partial class DailyPresentEmployee : System.Web.UI.Page
                 Grid1.Columns[3].HeaderText = "وقت خروج";
                 Grid1.Columns[4].HeaderText = "الحالة";
             }
-            else if (Session["language"] == "Turkish")
+            else if ((Session["language"] as string) == "Turkish")
             {
                 lblDayofPresent.Text = "Günün Günü";
                 BtnImportFromExcel.Text = "İhracat Excel";
