@@ -147,6 +147,11 @@ public partial class DesignationList : System.Web.UI.Page
 
     protected void BtnDel_Click(object sender, System.EventArgs e)
     {
+        if (Session["uid"] == null)
+        {
+            Response.Redirect("Default.aspx");
+        }
+        CheckRights();
         // Rows and DataKeys share the same index, so the key for each ticked row is read by its
         // RowIndex.
         foreach (System.Web.UI.WebControls.GridViewRow r in Grid1.Rows)
