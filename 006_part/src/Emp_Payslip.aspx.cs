@@ -13,10 +13,10 @@ using AjaxControlToolkit;
 
 public partial class Emp_Payslip : System.Web.UI.Page
 {
-    public static string qry1;
-    public static string qry2;
-    public static string qry3;
-    public static string qry4 = "";
+    public string qry1;
+    public string qry2;
+    public string qry3;
+    public string qry4 = "";
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -589,8 +589,8 @@ public partial class Emp_Payslip : System.Web.UI.Page
             {
                 Session["Branch_per"] = "0";
             }
-            DataTable ds = TelreVo.BusinessObject.Select_GetQuery( "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   "
-                +  qry1  +  qry2  +  qry3  +  qry4  +  " Order By Empname");
+            DataTable ds = TelreVo.Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) "
+                +  qry1  +  qry2  +  qry3  +  qry4  +  " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", man));
             if (ds.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = ds;
@@ -698,8 +698,8 @@ public partial class Emp_Payslip : System.Web.UI.Page
             {
                 Session["Branch_per"] = "0";
             }
-            DataTable ds = TelreVo.BusinessObject.Select_GetQuery( "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1
-                     + qry2 + qry3 + qry4 + " Order By Empname");
+            DataTable ds = TelreVo.Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1
+                     + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", man));
             if (ds.Rows.Count > 0)
             {
                 this.chkemployeelist.DataSource = ds;
@@ -1027,7 +1027,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
         DataTable ds;
         if (this.SelectAllCommany.Checked == true)
         {
-            ds = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            ds = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in (select Item from dbo.SplitString(@per, ',')) order by CompanyID", new System.Data.SqlClient.SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = ds;
             Chkshiftlist.DataTextField = ds.Columns[1].ToString();
             Chkshiftlist.DataValueField = ds.Columns[0].ToString();
