@@ -79,10 +79,10 @@ public partial class GenrateErrorSift : System.Web.UI.Page
 
         DataTable tbl;
 
-        string query1 = "Select distinct    t.empid,count(t.empid) as count ,Empcode,EmpName,convert(char(10),shiftstartdate,103) as ShiftStartDate  from tran_attendance  t, mst_employee e where year(dateoffice)="+System.DateTime.Now.Year+"  and month(dateoffice)="+ System.DateTime.Now.Month+" and  e.empid=t.empid  and  len(regindate)<8 group by t.empid,Empcode,EmpName,shiftstartdate  HAVING COUNT(t.empid) <28 ";
+        string query1 = "Select distinct    t.empid,count(t.empid) as count ,Empcode,EmpName,convert(char(10),shiftstartdate,103) as ShiftStartDate  from tran_attendance  t, mst_employee e where year(dateoffice)="+System.DateTime.Now.Year+"  and month(dateoffice)="+ System.DateTime.Now.Month+" and  e.empid=t.empid  and  len(regindate)<8 and branchid in (select Item from dbo.SplitString(@per, ',')) group by t.empid,Empcode,EmpName,shiftstartdate  HAVING COUNT(t.empid) <28 ";
 
 
-        tbl = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), query1);
+        tbl = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), query1, new SqlParameter("@per", Branch_per));
 
        
 
@@ -117,7 +117,7 @@ public partial class GenrateErrorSift : System.Web.UI.Page
                 }
                 catch(Exception e98)
                 {
-
+                    ClientScript.RegisterStartupScript(this.GetType(), "AttendanceError" + empid, "alert('" + HttpUtility.JavaScriptStringEncode("Attendance recalculation failed for employee " + empid + ": " + e98.Message) + "');", true);
                 }
             }
         }
