@@ -19,7 +19,7 @@ public partial class LeaveReport : System.Web.UI.Page
     
     #region Declaration
 
-    public static string qry1, qry2, qry3, qry4 = "";
+    public string qry1, qry2, qry3, qry4 = "";
     public static TimeSpan totaltime, totaltime1;
     
     #endregion
@@ -572,7 +572,7 @@ public partial class LeaveReport : System.Web.UI.Page
             #endregion
 
 
-            DataTable employee = BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            DataTable employee = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", sd));
             if (employee.Rows.Count > 0)
             {
                 
@@ -706,7 +706,7 @@ public partial class LeaveReport : System.Web.UI.Page
 
 
            
-            DataTable employee = BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            DataTable employee = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", sd));
             if (employee.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = employee;
@@ -969,6 +969,9 @@ public partial class LeaveReport : System.Web.UI.Page
             }
             catch (Exception e2)
             {
+                string message = "<script> alert('Message: Unable to prepare employee list')</script>";
+                this.Page.RegisterStartupScript("vv", message.ToString());
+                return;
             }
 
         }
@@ -997,7 +1000,7 @@ public partial class LeaveReport : System.Web.UI.Page
             sd = txtdate.Text.Substring(3, 2) + "/" + txtdate.Text.Substring(0, 2) + "/" + txtdate.Text.Substring(6, 4);
             tod = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
 
-            DataTable DtMaxID = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select ROW_NUMBER() Over (Order by EmpCode) As SNo  ,EmpCode 'Employee Code' ,empname as 'Employee Name' ,'" + txttodate.Text.Trim() + "' as PayDate ,sum(AbsentValue) as LWP ,'' as Remarks  from  tran_Attendance t,mst_employee e where AbsentValue>0  and t.empid=e.empid  And  convert(char(10),dateoffice,101)  between '" + sd + "' and '" + tod + "'    and year(dateoffice)=" + txttodate.Text.Substring(6, 4) + "    and  LEN(ReginDate)<3 group by EmpCode,empname order by EmpCode ");
+            DataTable DtMaxID = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select ROW_NUMBER() Over (Order by EmpCode) As SNo  ,EmpCode 'Employee Code' ,empname as 'Employee Name' ,'" + txttodate.Text.Trim() + "' as PayDate ,sum(AbsentValue) as LWP ,'' as Remarks  from  tran_Attendance t,mst_employee e where AbsentValue>0  and t.empid=e.empid  And  dateoffice >= @from and dateoffice < @to    and e.empid in (select empid from temp_empid)    and  LEN(ReginDate)<3 group by EmpCode,empname order by EmpCode ", new System.Data.SqlClient.SqlParameter("@from", fromDate), new System.Data.SqlClient.SqlParameter("@to", toDate.AddDays(1)));
 
             if (DtMaxID.Rows.Count > 0)
             {
@@ -1025,7 +1028,7 @@ public partial class LeaveReport : System.Web.UI.Page
             sd = txtdate.Text.Substring(3, 2) + "/" + txtdate.Text.Substring(0, 2) + "/" + txtdate.Text.Substring(6, 4);
             tod = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
 
-            DataTable DtMaxID = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select ROW_NUMBER() Over (Order by EmpCode) As SNo  ,EmpCode 'Employee Code' ,empname as 'Employee Name' ,'" + txttodate.Text.Trim() + "' as PayDate ,sum(AbsentValue) as LWP ,'' as Remarks  from  tran_Attendance t,mst_employee e where AbsentValue>0  and t.empid=e.empid  And  convert(char(10),dateoffice,101)  between '" + sd + "' and '" + tod + "'    and year(dateoffice)=" + txttodate.Text.Substring(6, 4) + "    and  LEN(ReginDate)<3 group by EmpCode,empname order by EmpCode ");
+            DataTable DtMaxID = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select ROW_NUMBER() Over (Order by EmpCode) As SNo  ,EmpCode 'Employee Code' ,empname as 'Employee Name' ,'" + txttodate.Text.Trim() + "' as PayDate ,sum(AbsentValue) as LWP ,'' as Remarks  from  tran_Attendance t,mst_employee e where AbsentValue>0  and t.empid=e.empid  And  dateoffice >= @from and dateoffice < @to    and e.empid in (select empid from temp_empid)    and  LEN(ReginDate)<3 group by EmpCode,empname order by EmpCode ", new System.Data.SqlClient.SqlParameter("@from", fromDate), new System.Data.SqlClient.SqlParameter("@to", toDate.AddDays(1)));
 
             if (DtMaxID.Rows.Count > 0)
             {
@@ -1275,7 +1278,7 @@ public partial class LeaveReport : System.Web.UI.Page
         if (SelectAllCommany.Checked == true)
         {
 
-            DataTable dept1 = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable dept1 = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Mst_Branch where BranchId in (select Item from dbo.SplitString(@per, ',')) order by CompanyID", new System.Data.SqlClient.SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dept1;
             Chkshiftlist.DataTextField = dept1.Columns[1].ToString();
             Chkshiftlist.DataValueField = dept1.Columns[0].ToString();
