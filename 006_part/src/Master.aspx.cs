@@ -145,43 +145,43 @@ public partial class Master : System.Web.UI.Page
 
 
 
-        if (Session["language"] == "English")
+        if (Convert.ToString(Session["language"]) == "English")
         {
             Response.Redirect("ReportViewer.aspx");
         }
-        else if (Session["language"] == "Danish")
+        else if (Convert.ToString(Session["language"]) == "Danish")
         {
             Response.Redirect("Danish_ReportViewer.aspx");
         }
-        else if (Session["language"] == "Swedish")
+        else if (Convert.ToString(Session["language"]) == "Swedish")
         {
             Response.Redirect("Swedish_ReportViewer.aspx");
         }
-        else if (Session["language"] == "Thai")
+        else if (Convert.ToString(Session["language"]) == "Thai")
         {
             Response.Redirect("Thai_ReportViewer.aspx");
         }
-        else if (Session["language"] == "Persian")
+        else if (Convert.ToString(Session["language"]) == "Persian")
         {
             Response.Redirect("Persian_ReportViewer.aspx");
         }
-        else if (Session["language"] == "Arabic")
+        else if (Convert.ToString(Session["language"]) == "Arabic")
         {
             Response.Redirect("Arabic_ReportViewer.aspx");
         }
-        else if (Session["language"] == "Turkish")
+        else if (Convert.ToString(Session["language"]) == "Turkish")
         {
             Response.Redirect("Turkish_ReportViewer.aspx");
         }
-        else if (Session["language"] == "vietnamese")
+        else if (Convert.ToString(Session["language"]) == "vietnamese")
         {
             Response.Redirect("ReportViewer_vietnamese.aspx");
         }
-        else if (Session["language"] == "Norwegian")
+        else if (Convert.ToString(Session["language"]) == "Norwegian")
         {
             Response.Redirect("Norwegian_ReportViewer.aspx");
         }
-        else if (Session["language"] == "Spanish")
+        else if (Convert.ToString(Session["language"]) == "Spanish")
         {
             Response.Redirect("ReportViewer_Spanish.aspx");
         }
