@@ -17,16 +17,16 @@ using System.Xml;
 
 public partial class Roaster_Shift : System.Web.UI.Page
 {
-     public static string qry4 = "";
+     public string qry4 = "";
     #region [Place your local declaration here:]
 
    public static TimeSpan totaltime;
    public static TimeSpan totaltime1;
     #endregion
     #region [ This Method Is used To check Access Right :]
-    public static string qry1;
-    public static string qry2;
-    public static string qry3;
+    public string qry1;
+    public string qry2;
+    public string qry3;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -87,7 +87,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
                     this.btnClose.Text = d.Tables["Roaster_Shift"].Rows[0]["cmdclose"].ToString();
                 }
             }
-            if (Session["language"] == "Persian")
+            if (Convert.ToString(Session["language"]) == "Persian")
             {
                 TxtDate.Visible = false;
                 Panel6.Visible = true;
@@ -337,6 +337,10 @@ public partial class Roaster_Shift : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            if (!(ex is System.Threading.ThreadAbortException) && Session["uid"] != null)
+            {
+                Response.Redirect("welcome.aspx");
+            }
         }
     }
     #endregion
@@ -494,7 +498,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
                 {
                     Session["Branch_per"] = "0";
                 }
-                DataTable dt = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", Branch_Query));
                 if (dt.Rows.Count > 0)
                 {
                     chkemployeelist.DataSource = dt;
@@ -607,7 +611,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
                 {
                     Session["Branch_per"] = "0";
                 }
-                DataTable dt = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", Branch_Query));
                 if (dt.Rows.Count > 0)
                 {
                     chkemployeelist.DataSource = dt;
@@ -693,6 +697,10 @@ public partial class Roaster_Shift : System.Web.UI.Page
                         MyShiftChar = shiftorder.Substring(0, 3);
                         shiftorder = shiftorder.Replace(MyShiftChar + ",", "");
                         shiftorder = shiftorder.Replace(MyShiftChar, "");
+                        if (shiftorder.Length < 1)
+                        {
+                            shiftorder = lblshiftorder.Text.Trim();
+                        }
                         MyShiftChar = shiftorder.Substring(0, 3);
                     }
                     if (dt2.Rows[j]["Shift"].ToString().Trim() != "OFF")
@@ -733,6 +741,10 @@ public partial class Roaster_Shift : System.Web.UI.Page
                         MyShiftChar = shiftorder.Substring(0, 3);
                         shiftorder = shiftorder.Replace(MyShiftChar + ",", "");
                         shiftorder = shiftorder.Replace(MyShiftChar, "");
+                        if (shiftorder.Length < 1)
+                        {
+                            shiftorder = lblshiftorder.Text.Trim();
+                        }
                         MyShiftChar = shiftorder.Substring(0, 3);
                     }
                     if (dt2.Rows[j]["Shift"].ToString().Trim() != "OFF")
@@ -849,7 +861,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
         }
         if (SelectAllCommany.Checked)
         {
-            DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in (select Item from dbo.SplitString(@per, ',')) order by CompanyID", new SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dt;
             Chkshiftlist.DataTextField = dt.Columns[1].ToString();
             Chkshiftlist.DataValueField = dt.Columns[0].ToString();
@@ -1080,6 +1092,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
                 {
                     string ErrorMessage = "<script> alert('Message: Please select company name')</script>";
                     this.Page.RegisterStartupScript("vv", ErrorMessage.ToString());
+                    return;
                 }
             }
             if (optfewDesignation.Checked)
@@ -1096,6 +1109,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
                 {
                     string ErrorMessage = "<script> alert('Message: Please select department name')</script>";
                     this.Page.RegisterStartupScript("vv", ErrorMessage.ToString());
+                    return;
                 }
             }
             if (optFewEmployee.Checked)
@@ -1112,6 +1126,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
                 {
                     string ErrorMessage = "<script> alert('Message: Please select employee name')</script>";
                     this.Page.RegisterStartupScript("vv", ErrorMessage.ToString());
+                    return;
                 }
             }
             else 
@@ -1129,7 +1144,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
             }
             else
             {
-                if (Session["language"] == "Persian")
+                if (Convert.ToString(Session["language"]) == "Persian")
                 {
                     try
                     {
@@ -1163,6 +1178,8 @@ public partial class Roaster_Shift : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            string ErrorMessage = "<script> alert('Message: Roster could not be generated')</script>";
+            this.Page.RegisterStartupScript("vv", ErrorMessage.ToString());
         }
     }   
   
