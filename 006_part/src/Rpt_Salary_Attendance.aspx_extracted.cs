@@ -14,10 +14,17 @@ using System.Data.OleDb;
 
 public partial class SalaryProcess : System.Web.UI.Page
 {
-    public static string inqry = "", qry4 = "";
-    public static TimeSpan totaltime;
-    public static TimeSpan totaltime1;
-    public static string qry1 = "", qry2 = "", qry3 = "";
+    public string inqry = "", qry4 = "";
+    public TimeSpan totaltime;
+    public TimeSpan totaltime1;
+    public string qry1 = "", qry2 = "", qry3 = "";
+
+    private string BranchPermission()
+    {
+        if (Session["Branch_per"] == null || Session["Branch_per"].ToString().Length == 0)
+        { return "0"; }
+        return Session["Branch_per"].ToString();
+    }
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -473,7 +480,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                 }
 
 
-                DataTable FillEmp = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname)   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                DataTable FillEmp = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname)   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", inqry));
                 if (FillEmp.Rows.Count > 0)
                 {
                     chkemployeelist.DataSource = FillEmp;
@@ -588,7 +595,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                 }
 
 
-                DataTable FillEmp = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select e.empid,LOWER(empname)   as Empname   from dbo.mst_employee  e ,dbo.Mst_SalaryDetail s where active=1  and e.empid=s.empid and len(ReginDate)<1 and branchid in(" + inqry + ") and " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                DataTable FillEmp = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select e.empid,LOWER(empname)   as Empname   from dbo.mst_employee  e ,dbo.Mst_SalaryDetail s where active=1  and e.empid=s.empid and len(ReginDate)<1 and branchid in(" + inqry + ") " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
                 if (FillEmp.Rows.Count > 0)
                 {
                     chkemployeelist.DataSource = FillEmp;
@@ -713,6 +720,14 @@ public partial class SalaryProcess : System.Web.UI.Page
 
 
 
+        if (rdmonthly.Checked == false && txtfromdates.Text.Length < 8)
+        {
+            Page.RegisterStartupScript("vv", "<script>alert('Message: Please select from Date')</script>"); return;
+        }
+        if (rdmonthly.Checked == false && txttodates.Text.Length < 8)
+        {
+            Page.RegisterStartupScript("vv", "<script>alert('Message: Please select to Date')</script>"); return;
+        }
         string sql = System.Web.HttpContext.Current.Session["con"].ToString();
         Database.ExecuteText(sql, "Delete  from [Tran_PaidSalaryDetail] Where Empid in(Select Empid from [Temp_EmpId]) And Monthno=" + Convert.ToInt32(fromdt) + " ANd YEarno=" + Convert.ToInt32(todt) + "");
 
@@ -897,7 +912,10 @@ public partial class SalaryProcess : System.Web.UI.Page
                     Fed9 = decimal.Parse(dtbemployee1.Rows[abc]["FDed4"].ToString());
                     if (dtb2.Rows.Count > 0)
                     {
-                        Fed10 = decimal.Parse(dtb2.Rows[0]["Amount"].ToString());
+                        foreach (DataRow lr in dtb2.Rows)
+                        {
+                            Fed10 += decimal.Parse(lr["Amount"].ToString());
+                        }
                         int.Parse(dtb2.Rows[0]["loan_type"].ToString());
                         lname = dtb2.Rows[0]["loan_Name"].ToString();
                     }
@@ -1331,7 +1349,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                         try
                         {
 
-                            Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "update   Loan_Transaction Set IsPaid='1'  Where Empid=" + dtbemployee1.Rows[abc]["empid"].ToString() + " And Month(On_Date)=" + fromdt);
+                            Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "update   Loan_Transaction Set IsPaid='1'  Where Empid=" + dtbemployee1.Rows[abc]["empid"].ToString() + " And Month(On_Date)=" + fromdt + " And Year(On_Date)=" + todt);
                         }
                         catch (Exception ex)
                         { }
@@ -1466,7 +1484,7 @@ public partial class SalaryProcess : System.Web.UI.Page
         if (SelectAllCommany.Checked == true)
         {
 
-            dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dt;
             Chkshiftlist.DataTextField = dt.Columns[1].ToString();
             Chkshiftlist.DataValueField = dt.Columns[0].ToString();
@@ -1530,6 +1548,7 @@ public partial class SalaryProcess : System.Web.UI.Page
     protected void optAllemployee_CheckedChanged(object sender, EventArgs e)
     {
         qry1 = ""; qry2 = ""; qry3 = "";
+        inqry = BranchPermission();
 
         if (optFewEmployee.Checked == true)
         {
@@ -1595,7 +1614,7 @@ public partial class SalaryProcess : System.Web.UI.Page
             qry3 = "";
         }
         qry4 = "";
-        if (qry1.Length == 0 && qry2.Length == 0 && qry3.Length == 0)
+        if (qry1.Length == 0)
         {
             qry4 = "e.empid=e.empid  ";
         }
@@ -1603,7 +1622,7 @@ public partial class SalaryProcess : System.Web.UI.Page
             try
             {
 
-                DataTable FillEmp = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select e.empid,LOWER(empname)   as Empname   from dbo.mst_employee  e ,dbo.Mst_SalaryDetail s where active=1  and e.empid=s.empid and len(ReginDate)<1 and branchid in(" + inqry + ") and " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                DataTable FillEmp = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select e.empid,LOWER(empname)   as Empname   from dbo.mst_employee  e ,dbo.Mst_SalaryDetail s where active=1  and e.empid=s.empid and len(ReginDate)<1 and branchid in(" + inqry + ") and " + qry1 + qry4 + qry2 + qry3 + " Order By Empname");
 
                 chkemployeelist.DataSource = FillEmp;
                 chkemployeelist.DataTextField = FillEmp.Columns[1].ToString();
@@ -1621,7 +1640,7 @@ public partial class SalaryProcess : System.Web.UI.Page
     }
     protected void ChkDesignationList_SelectedIndexChanged(object sender, EventArgs e)
     {
-
+        fillemployeeDesig();
     }
     protected void optFewEmployee_CheckedChanged(object sender, EventArgs e)
     {
@@ -1736,12 +1755,13 @@ public partial class SalaryProcess : System.Web.UI.Page
     {
         if (rdmonthly.Checked == true)
         {
-            Label1.Visible = true;
-            txttodates.Visible = true;
-            lblForMonth.Visible = false;
-            txtdate.Visible = false;
+            Label1.Visible = false;
+            txttodates.Visible = false;
+            lblForMonth.Visible = true;
+            txtdate.Visible = true;
             Label3.Visible = false;
             txtfromdates.Visible = false;
+            txtfromdates.Text = "";
 
         }
 
