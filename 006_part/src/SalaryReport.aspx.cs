@@ -21,13 +21,13 @@ using System.Xml;
 
 public partial class SalaryReport : System.Web.UI.Page
 {
-    public static string qry4 = "";
-    public static TimeSpan totaltime = new TimeSpan();
-    public static TimeSpan totaltime1 = new TimeSpan();
-    public static string qry1 = "";
+    public string qry4 = "";
+    public TimeSpan totaltime = new TimeSpan();
+    public TimeSpan totaltime1 = new TimeSpan();
+    public string qry1 = "";
   
-    public static string qry2 = "";
-    public static string qry3 = "";
+    public string qry2 = "";
+    public string qry3 = "";
    
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -527,7 +527,7 @@ public partial class SalaryReport : System.Web.UI.Page
                 Session["Branch_per"] = "0";
             }
 
-            DataTable ds = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            DataTable ds = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", BranchID));
 
             if (ds.Rows.Count > 0)
             {
@@ -831,52 +831,52 @@ public partial class SalaryReport : System.Web.UI.Page
             Session["rpttodt"] = Todate;
         }
 
-        if (Session["language"] == "English")
+        if (Convert.ToString(Session["language"]) == "English")
         {
             Response.Redirect("ReportViewer.aspx");
             return;
         }
-        if (Session["language"] == "Norwegian")
+        if (Convert.ToString(Session["language"]) == "Norwegian")
         {
             Response.Redirect("Norwegian_ReportViewer.aspx");
             return;
         }
-        if (Session["language"] == "Swedish")
+        if (Convert.ToString(Session["language"]) == "Swedish")
         {
             Response.Redirect("Swedish_ReportViewer.aspx");
             return;
         }
-        if (Session["language"] == "Danish")
+        if (Convert.ToString(Session["language"]) == "Danish")
         {
             Response.Redirect("Danish_ReportViewer.aspx");
             return;
         }
-        if (Session["language"] == "Thai")
+        if (Convert.ToString(Session["language"]) == "Thai")
         {
             Response.Redirect("Thai_ReportViewer.aspx");
             return;
         }
-        if (Session["language"] == "Persian")
+        if (Convert.ToString(Session["language"]) == "Persian")
         {
             Response.Redirect("Persian_ReportViewer.aspx");
             return;
         }
-        if (Session["language"] == "Arabic")
+        if (Convert.ToString(Session["language"]) == "Arabic")
         {
             Response.Redirect("Arabic_ReportViewer.aspx");
             return;
         }
-        if (Session["language"] == "Turkish")
+        if (Convert.ToString(Session["language"]) == "Turkish")
         {
             Response.Redirect("Turkish_ReportViewer.aspx");
             return;
         }
-        if (Session["language"] == "Chiness")
+        if (Convert.ToString(Session["language"]) == "Chiness")
         {
             Response.Redirect("ReportViewer_Chinese.aspx");
             return;
         }
-        if (Session["language"] == "vietnamese")
+        if (Convert.ToString(Session["language"]) == "vietnamese")
         {
             Response.Redirect("ReportViewer_vietnamese.aspx");
             return;
@@ -902,7 +902,7 @@ public partial class SalaryReport : System.Web.UI.Page
         }
         if (SelectAllCommany.Checked)
         {
-            DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dt;
             Chkshiftlist.DataTextField = dt.Columns[1].ToString();
             Chkshiftlist.DataValueField = dt.Columns[0].ToString();
@@ -1037,7 +1037,7 @@ public partial class SalaryReport : System.Web.UI.Page
             qry3 = "";
         }
         qry4 = "";
-        if (qry1.Length == 0 && qry2.Length == 0 && qry3.Length == 0)
+        if (qry1.Length == 0)
         {
             qry4 = "e.empid=s.empid  ";
         }
@@ -1045,7 +1045,7 @@ public partial class SalaryReport : System.Web.UI.Page
         {
             try
             {
-                DataTable ds = TelreVo.BusinessObject.Select_GetQuery("Select Distinct e.empid,LOWER(empname) +'('+Empcode +')'   as Empname    from dbo.mst_employee e ,dbo.Mst_SalaryDetail s where " + qry1 + qry2 + qry3 + qry4 + " And e.empid=s.empid");
+                DataTable ds = TelreVo.BusinessObject.Select_GetQuery("Select Distinct e.empid,LOWER(empname) +'('+Empcode +')'   as Empname    from dbo.mst_employee e ,dbo.Mst_SalaryDetail s where " + qry4 + qry1 + qry2 + qry3 + " And e.empid=s.empid");
                 chkemployeelist.DataSource = ds;
                 chkemployeelist.DataTextField = ds.Columns[1].ToString();
                 chkemployeelist.DataValueField = ds.Columns[0].ToString();
@@ -1061,7 +1061,7 @@ public partial class SalaryReport : System.Web.UI.Page
     }
     protected void ChkDesignationList_SelectedIndexChanged(object sender, EventArgs e)
     {
-        fillemployee();
+        fillemployeeDesig();
     }
     protected void optFewEmployee_CheckedChanged(object sender, EventArgs e)
     {
