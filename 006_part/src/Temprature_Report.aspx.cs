@@ -60,7 +60,7 @@ public partial class Temprature_Report : System.Web.UI.Page
             {
                 Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "ALTER TABLE tran_machinerawpunch ALTER COLUMN punchdatetime Datetime");
                 Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "CREATE TABLE [dbo].[Temprature_data]( [id][bigint] IDENTITY(1, 1) NOT NULL,[Imagedata][nvarchar](max) NULL, [tran_machinerawpunch][bigint] NULL) ON[PRIMARY] TEXTIMAGE_ON[PRIMARY]");
-                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), " alter table  tran_attendance  add in_temp  Nvarchar(20),in_temp  Nvarchar(20),out_temp Nvarchar(20)");
+                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), " alter table  tran_attendance  add in_temp  Nvarchar(20),out_temp Nvarchar(20)");
                 Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), " alter table  tran_machinerawpunch add temp  Nvarchar(30)");
 
             }
@@ -175,7 +175,7 @@ public partial class Temprature_Report : System.Web.UI.Page
 
     public void Binddata(string date1)
     {
-        if (date1.Length > 5)
+        if (date1.Length > 9)
         {
             try
             {
@@ -315,7 +315,7 @@ public partial class Temprature_Report : System.Web.UI.Page
         {
             try
             {
-                txtdate.Text = Database.getEnglishDate(txtdate.Text.Substring(0, 4), txtdate.Text.Substring(5, 2), txtdate.Text.Substring(8, 2), "MM/dd/yyyy");
+                txtdate.Text = Database.getEnglishDate(txtdate1.Text.Substring(0, 4), txtdate1.Text.Substring(5, 2), txtdate1.Text.Substring(8, 2), "MM/dd/yyyy");
             }
             catch (Exception et) { }
 
