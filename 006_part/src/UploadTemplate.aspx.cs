@@ -70,6 +70,7 @@ public partial class UploadTemplate : System.Web.UI.Page
                 }
                 catch (Exception EXxcept)
                 {
+                    msg.Text += " Row " + (i + 1) + " not saved: " + HttpUtility.HtmlEncode(EXxcept.Message);
                 }
 
             }
@@ -158,7 +159,7 @@ public partial class UploadTemplate : System.Web.UI.Page
     private void LoadDataIntoGridView(string filename)
     {
         int j = 0;
-        string FilePath = Server.MapPath("~/Databasebackup").ToString() + "/" + filename.Trim();
+        string FilePath = Server.MapPath("~/Databasebackup").ToString() + "/" + Path.GetFileName(filename.Trim());
         StreamReader SR = new StreamReader(FilePath);
         string headerLine = SR.ReadLine();
         string[] headers;
@@ -207,20 +208,27 @@ public partial class UploadTemplate : System.Web.UI.Page
             }
             else
             {
+                msg.Text += " Line " + (j + 1) + " skipped: field count differs from header.";
+                if (SR.EndOfStream)
+                    break;
+                j = j + 1;
                 if (delimiter == ",")
                 {
                     rows = SR.ReadLine().Split(',');
-                    rows[0] = rows[2].ToString();
+                    if (rows.Length > 2)
+                        rows[0] = rows[2].ToString();
                 }
                 else if (delimiter == ";")
                 {
                     rows = SR.ReadLine().Split(';');
-                    rows[0] = rows[2].ToString();
+                    if (rows.Length > 2)
+                        rows[0] = rows[2].ToString();
                 }
                 else
                 {
                     rows = SR.ReadLine().Split('\t');
-                    rows[0] = rows[2].ToString();
+                    if (rows.Length > 2)
+                        rows[0] = rows[2].ToString();
                 }
                 if (rows.Length == dt.Columns.Count)
                 {
@@ -230,6 +238,10 @@ public partial class UploadTemplate : System.Web.UI.Page
                         dr.ItemArray = rows;
                         dt.Rows.Add(dr);
                     }
+                }
+                else
+                {
+                    msg.Text += " Line " + (j + 1) + " skipped: field count differs from header.";
                 }
             }
         }
@@ -315,6 +327,8 @@ public partial class UploadTemplate : System.Web.UI.Page
         int branchid = 0;
         int compid = 0;
         int OTimePolice = 0;
+        int failedCount = 0;
+        List<string> insertedCards = new List<string>();
         cmd = null;
         if (dr.HasRows)
         {
@@ -439,7 +453,14 @@ public partial class UploadTemplate : System.Web.UI.Page
                         {
                             string sts = "<script> alert('Message: Please check Shift')</script>";
                             Page.RegisterStartupScript("vv", sts.ToString());
-                            Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Delete From dbo.mst_employee where Cardno in(select CardNo from dbo.Temp_template)");
+                            foreach (string insertedCard in insertedCards)
+                            {
+                                using (SqlCommand delCmd = new SqlCommand("Delete From dbo.mst_employee where Cardno=@Cardno", con))
+                                {
+                                    delCmd.Parameters.AddWithValue("@Cardno", insertedCard);
+                                    delCmd.ExecuteNonQuery();
+                                }
+                            }
                             return;
 
                         }
@@ -536,6 +557,7 @@ public partial class UploadTemplate : System.Web.UI.Page
                                 cmd.Parameters.AddWithValue("@cardno1", dr["cardno1"].ToString().Replace("&nbsp;", ""));
 
                                 cmd.ExecuteReader();
+                                insertedCards.Add(sReplicate(dr["CardNo"].ToString(), 8).Replace("&nbsp;", ""));
 
                                 try
                                 {
@@ -585,7 +607,8 @@ public partial class UploadTemplate : System.Web.UI.Page
                             }
                             catch (Exception Excp)
                             {
-
+                                failedCount++;
+                                msg.Text += " Employee " + HttpUtility.HtmlEncode(dr["PayCode"].ToString()) + " not created: " + HttpUtility.HtmlEncode(Excp.Message);
                             }
                         }
                     }
@@ -597,7 +620,7 @@ public partial class UploadTemplate : System.Web.UI.Page
                 }
             }
             con.Close();
-            string str = "<script> alert('Message: Master Created')</script>";
+            string str = failedCount > 0 ? "<script> alert('Message: " + failedCount + " employee(s) not created')</script>" : "<script> alert('Message: Master Created')</script>";
             Page.RegisterStartupScript("vv", str.ToString());
         }
     }
