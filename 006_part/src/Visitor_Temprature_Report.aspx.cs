@@ -72,7 +72,7 @@ public class Visitor_Temprature_Report : System.Web.UI.Page
             
             try
             {
-                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), " alter table  tran_attendance  add in_temp  Nvarchar(20),in_temp  Nvarchar(20),out_temp Nvarchar(20)");
+                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), " alter table  tran_attendance  add in_temp  Nvarchar(20),out_temp Nvarchar(20)");
             }
             catch (Exception ex)
             {
@@ -178,7 +178,7 @@ public class Visitor_Temprature_Report : System.Web.UI.Page
 
     public void Binddata(string date1)
     {
-        if (date1.Length > 5)
+        if (date1.Length > 9)
         {
             try
             {
@@ -323,7 +323,7 @@ public class Visitor_Temprature_Report : System.Web.UI.Page
         {
             try
             {
-                txtdate.Text = Database.getEnglishDate(txtdate.Text.Substring(0, 4), txtdate.Text.Substring(5, 2), txtdate.Text.Substring(8, 2), "MM/dd/yyyy");
+                txtdate.Text = Database.getEnglishDate(txtdate1.Text.Substring(0, 4), txtdate1.Text.Substring(5, 2), txtdate1.Text.Substring(8, 2), "MM/dd/yyyy");
             }
             catch (Exception es)
             {
