@@ -500,8 +500,8 @@ public partial class DownloadPro2k : System.Web.UI.Page
             TransactionTypeName[4] = "体温记录 Temperature records";
             TransactionTypeName[0xa0] = "连接测试 Remote connection test";
             TransactionTypeName[0x22] = "保活包 Keep alive package";
-            // mAllocator is static, so each non-postback load adds another set of handlers bound
-            // to that page instance. Postbacks add none.
+            // mAllocator is static, so each non-postback load adds a set of handlers bound to
+            // that page instance, removed again when the page unloads. Postbacks add none.
             mAllocator = ConnectorAllocator.GetAllocator();
             mObserver = new ConnectorObserverHandler();
             mAllocator.CommandCompleteEvent += new INCommandEvent.CommandCompleteEventEventHandler(this.mAllocator_CommandCompleteEvent);
@@ -518,6 +518,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
 
             mObserver.DisposeRequestEvent += new ConnectorObserverHandler.DisposeRequestEventEventHandler(this.MObserver_DisposeRequestEvent);
             mObserver.DisposeResponseEvent += new ConnectorObserverHandler.DisposeResponseEventEventHandler(this.MObserver_DisposeResponseEvent);
+            this.Unload += new EventHandler(this.ReleaseAllocatorHandlers);
             // "H" gives the full-width container. Any other menu type gets the fixed-width one.
             if (Database.menutype == "H")
             {
@@ -590,6 +591,20 @@ public partial class DownloadPro2k : System.Web.UI.Page
     }
 
 
+
+    private void ReleaseAllocatorHandlers(object sender, EventArgs e)
+    {
+        mAllocator.CommandCompleteEvent -= new INCommandEvent.CommandCompleteEventEventHandler(this.mAllocator_CommandCompleteEvent);
+        mAllocator.CommandErrorEvent -= new INCommandEvent.CommandErrorEventEventHandler(this.mAllocator_CommandErrorEvent);
+        mAllocator.CommandProcessEvent -= new INCommandEvent.CommandProcessEventEventHandler(this.mAllocator_CommandProcessEvent);
+        mAllocator.CommandTimeout -= new INCommandEvent.CommandTimeoutEventHandler(this.mAllocator_CommandTimeout);
+        mAllocator.AuthenticationErrorEvent -= new INCommandEvent.AuthenticationErrorEventEventHandler(this.MAllocator_AuthenticationErrorEvent);
+        mAllocator.ConnectorConnectedEvent -= new INConnectorEvent.ConnectorConnectedEventEventHandler(this.mAllocator_ConnectorConnectedEvent);
+        mAllocator.ConnectorClosedEvent -= new INConnectorEvent.ConnectorClosedEventEventHandler(this.mAllocator_ConnectorClosedEvent);
+        mAllocator.ConnectorErrorEvent -= new INConnectorEvent.ConnectorErrorEventEventHandler(this.mAllocator_ConnectorErrorEvent);
+        mAllocator.ClientOnline -= new INConnectorEvent.ClientOnlineEventHandler(this.MAllocator_ClientOnline);
+        mAllocator.ClientOffline -= new INConnectorEvent.ClientOfflineEventHandler(this.MAllocator_ClientOffline);
+    }
 
     void mAllocator_CommandProcessEvent(object sender, DoNetDrive.Core.Command.CommandEventArgs e)
     {
@@ -972,6 +987,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
     {
         #region 代码 下载记录
         int resu = 0;
+        ManualResetEvent cardRecordsDone = new ManualResetEvent(false);
         string value1 = "";
         // Nothing is downloaded when the selected device is not in the registered-device map, and
         // no message is shown in that case.
@@ -1076,6 +1092,8 @@ public partial class DownloadPro2k : System.Web.UI.Page
 
 
 
+                cardRecordsDone.Set();
+
                 // This runs inside the card-record callback. The temperature records (type 4) are
                 // requested only after every card record (type 1) above has been saved, because
                 // the temperature update looks up those punch rows by serial number.
@@ -1128,10 +1146,10 @@ public partial class DownloadPro2k : System.Web.UI.Page
 
 
 
-            // resu is set only inside the completion callback. After this 2 s wait it is still 0
-            // unless that callback has started, and the page then reports no new records and does
-            // not fill the grid.
-            System.Threading.Thread.Sleep(2000);
+            // resu is set only inside the completion callback. The page waits until that callback
+            // has saved the card records, at most for the command's own timeout and restarts; if
+            // resu is still 0 the page reports no new records and does not fill the grid.
+            cardRecordsDone.WaitOne(commandDetail1.Timeout * (commandDetail1.RestartCount + 1));
 
             if (resu == 0)
             {
