@@ -14,10 +14,10 @@ using System.Data.SqlClient;
 public partial class ChangeShift : System.Web.UI.Page
 {
   
-    public static string qry4 = "";
+    public string qry4 = "";
     public static TimeSpan totaltime;
     public static TimeSpan totaltime1;   
-    public static String qry1,qry2,qry3;
+    public String qry1,qry2,qry3;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -68,7 +68,7 @@ public partial class ChangeShift : System.Web.UI.Page
                     btnClose.Text = ds.Tables["Changeshift"].Rows[0]["btnClose"].ToString();
                   }
             }
-            if (Session["language"] == "Persian")
+            if (Convert.ToString(Session["language"]) == "Persian")
             {
                 txtdate.Visible = false;
                 Panel53.Visible = true;
@@ -346,6 +346,10 @@ public partial class ChangeShift : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            if (!(ex is System.Threading.ThreadAbortException) && Session["uid"] != null)
+            {
+                Response.Redirect("welcome.aspx");
+            }
         }
 
     }
@@ -406,7 +410,7 @@ public partial class ChangeShift : System.Web.UI.Page
                 if (item.Selected)
                 { qry1 = qry1 + item.Value + ","; }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -414,7 +418,7 @@ public partial class ChangeShift : System.Web.UI.Page
             qry1 = " And companyid in(";
             foreach (ListItem item in chkcompanylist.Items)
             { qry1 = qry1 + item.Value + ","; }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
 
@@ -492,8 +496,8 @@ public partial class ChangeShift : System.Web.UI.Page
             {
                 Session["Branch_per"] = "0";
             }
-            string com = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   " + qry1 + "" + qry2 + "" + qry3 + "" + qry4 + " Order By Empname";
-            System.Data.DataTable dtemp2 = TelreVo.BusinessObject.Select_GetQuery(com);
+            string com = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + "" + qry2 + "" + qry3 + "" + qry4 + " Order By Empname";
+            System.Data.DataTable dtemp2 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), com, new SqlParameter("@per", com1));
             if (dtemp2.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = dtemp2;
@@ -525,7 +529,7 @@ public partial class ChangeShift : System.Web.UI.Page
                 if (item.Selected)
                 { qry1 = qry1 + item.Value + ","; }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -533,7 +537,7 @@ public partial class ChangeShift : System.Web.UI.Page
             qry1 = "And companyid in(";
             foreach (ListItem item in chkcompanylist.Items)
             { qry1 = qry1 + item.Value + ","; }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
 
@@ -601,9 +605,9 @@ public partial class ChangeShift : System.Web.UI.Page
                 Session["Branch_per"] = "0";
             }
 
-            string com = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   " + qry1 + "" + qry2 + "" + qry3 + "" + qry4 + " Order By Empname";
+            string com = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + "" + qry2 + "" + qry3 + "" + qry4 + " Order By Empname";
 
-            DataTable dtemp2 = TelreVo.BusinessObject.Select_GetQuery(com);
+            DataTable dtemp2 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), com, new SqlParameter("@per", com1));
             if (dtemp2.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = dtemp2;
@@ -677,7 +681,7 @@ public partial class ChangeShift : System.Web.UI.Page
             ConnectMachine Check = new ConnectMachine();
 
 
-            if (Session["language"] == "Persian")
+            if (Convert.ToString(Session["language"]) == "Persian")
             {
                 txtdate.Text = Database.getEnglishDate(txtdate1.Text.Substring(0, 4), txtdate1.Text.Substring(5, 2), txtdate1.Text.Substring(8, 2), "dd/MM/yyyy");
                 txttodate.Text = Database.getEnglishDate(txttodate1.Text.Substring(0, 4), txttodate1.Text.Substring(5, 2), txttodate1.Text.Substring(8, 2), "dd/MM/yyyy");
@@ -710,7 +714,10 @@ public partial class ChangeShift : System.Web.UI.Page
             this.Page.RegisterStartupScript("vv", com.ToString());
         
         }
-        catch { }
+        catch (Exception ex)
+        {
+            this.Page.RegisterStartupScript("vv", "<script> alert('Message: Shift Change Failed.')</script>");
+        }
     }
 
     protected void btnClose_Click(object sender, EventArgs e)
@@ -738,7 +745,7 @@ public partial class ChangeShift : System.Web.UI.Page
         }
         if (SelectAllCommany.Checked)
         {
-            DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dt;
             Chkshiftlist.DataTextField = dt.Columns[1].ToString();
             Chkshiftlist.DataValueField = dt.Columns[0].ToString();
@@ -986,7 +993,7 @@ public partial class ChangeShift : System.Web.UI.Page
 
 
         string strCommand1;
-        strCommand1 = "Select empid,empname, Date1, Date2, Date3,Date4,Date5,Date6,Date7,Date8,Date9,Date10,Date11, Date12, Date13,Date14,Date15,Date16,Date17,Date18,Date19,Date20,Date21, Date22, Date23,Date24,Date25,Date26,Date27,Date28,Date29,Date30,Date31 From(  Select ta.empid,m.empname, ta.SHIFTATTENDED,    'Date'+      cast(row_number() over(partition by ta.empid order by ta.empid,ta.dateoffice)      as varchar(10)) ColumnSequence  from tran_attendance ta,mst_employee m where  m.empid=ta.empid  and   ta.empid in (Select Empid  from  dbo.Temp_empid) and convert(varchar,ta.dateoffice,112) between '"+fromdate+"' and '"+todate+"' ) Temp pivot(  max(SHIFTATTENDED)  for ColumnSequence in (Date1, Date2, Date3,Date4,Date5,Date6,Date7,Date8,Date9,Date10,Date11, Date12, Date13,Date14,Date15,Date16,Date17,Date18,Date19,Date20,Date21, Date22, Date23,Date24,Date25,Date26,Date27,Date28,Date29,Date30,Date31)) Piv";
+        strCommand1 = "Select empid,empname, Date1, Date2, Date3,Date4,Date5,Date6,Date7,Date8,Date9,Date10,Date11, Date12, Date13,Date14,Date15,Date16,Date17,Date18,Date19,Date20,Date21, Date22, Date23,Date24,Date25,Date26,Date27,Date28,Date29,Date30,Date31 From(  Select ta.empid,m.empname, ta.SHIFTATTENDED,    'Date'+      cast(day(ta.dateoffice)      as varchar(10)) ColumnSequence  from tran_attendance ta,mst_employee m where  m.empid=ta.empid  and   ta.empid in (Select Empid  from  dbo.Temp_empid) and convert(varchar,ta.dateoffice,112) between '"+fromdate+"' and '"+todate+"' ) Temp pivot(  max(SHIFTATTENDED)  for ColumnSequence in (Date1, Date2, Date3,Date4,Date5,Date6,Date7,Date8,Date9,Date10,Date11, Date12, Date13,Date14,Date15,Date16,Date17,Date18,Date19,Date20,Date21, Date22, Date23,Date24,Date25,Date26,Date27,Date28,Date29,Date30,Date31)) Piv";
         
     
         System.Data.DataTable dtmisspunch = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), strCommand1);
