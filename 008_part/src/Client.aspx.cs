@@ -44,6 +44,8 @@ public partial class Client : System.Web.UI.Page
             {
                 strMessage = "<script> alert('Message: Please check your input')</script>";
                 this.Page.RegisterStartupScript("vv", strMessage.ToString());
+                txtdept.Focus();
+                return;
             }
         }
         else
@@ -57,6 +59,8 @@ public partial class Client : System.Web.UI.Page
             {
                 strMessage = "<script> alert('Message: Please check your input')</script>";
                 this.Page.RegisterStartupScript("vv", strMessage.ToString());
+                txtdept.Focus();
+                return;
             }
         }
         if (flag == 1)
