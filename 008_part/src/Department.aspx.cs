@@ -87,6 +87,7 @@ public partial class Department : System.Web.UI.Page
             {
                 string strMessagebox1 = "<script> alert('Message: Please check your input')</script>";
                 this.Page.RegisterStartupScript("vv", Convert.ToString(strMessagebox1));
+                return;
 
             }
         }
@@ -101,6 +102,7 @@ public partial class Department : System.Web.UI.Page
             {
                 string strMessagebox1 = "<script> alert('Message: Please check your input')</script>";
                 this.Page.RegisterStartupScript("vv", Convert.ToString(strMessagebox1));
+                return;
             }
         }
 
