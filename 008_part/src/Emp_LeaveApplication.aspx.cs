@@ -13,8 +13,8 @@ using TelreVo;
 
 public partial class Emp_LeaveApplication : System.Web.UI.Page
 {
-    public static double empid;
-    public static int Superiorid = 0;
+    public double empid { get { return ViewState["empid"] == null ? 0 : (double)ViewState["empid"]; } set { ViewState["empid"] = value; } }
+    public int Superiorid { get { return ViewState["Superiorid"] == null ? 0 : (int)ViewState["Superiorid"]; } set { ViewState["Superiorid"] = value; } }
     #region Page_Load
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -241,6 +241,11 @@ public partial class Emp_LeaveApplication : System.Web.UI.Page
         #region File Request Date formate
         string strFromDatetoSave;
         string strToDatetoSave;
+        if (txtfromdate.Text.Length < 10 || txtdateto.Text.Length < 10)
+        {
+            this.Page.RegisterStartupScript("vv", "<script> alert('Message: Please check your input')</script>");
+            return;
+        }
         strFromDatetoSave = txtfromdate.Text.ToString().Substring(6, 4) + @"/" + txtfromdate.Text.ToString().Substring(3, 2) + @"/" + txtfromdate.Text.ToString().Substring(0, 2);
         strToDatetoSave = txtdateto.Text.Substring(6, 4) + @"/" + txtdateto.Text.Substring(3, 2) + @"/" + txtdateto.Text.Substring(0, 2);
 
