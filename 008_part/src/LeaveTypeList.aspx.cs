@@ -127,6 +127,8 @@ public partial class LeaveTypeList : System.Web.UI.Page
     }
     protected void BtnCancel_Click(object sender, EventArgs e)
     {
+        if (Session["uid"] == null) { Response.Redirect("Default.aspx"); return; }
+        CheckRights();
         foreach (GridViewRow dr in Grid1.Rows)
         {
             CheckBox showCheckBox = (CheckBox)dr.FindControl("cbRows");
