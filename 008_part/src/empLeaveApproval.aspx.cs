@@ -10,8 +10,8 @@ using System.Data.SqlClient;
 
 public partial class empLeaveApproval : System.Web.UI.Page
 {
-    public static double empid;
-    public static string emailaddress, cname;
+    public double empid;
+    public string emailaddress, cname;
     protected void Page_Load(object sender, EventArgs e)
     {
         Response.Cache.SetCacheability(HttpCacheability.NoCache);
@@ -110,7 +110,7 @@ public partial class empLeaveApproval : System.Web.UI.Page
                     + "<b>Leave Name:</b> " + cboleavename.SelectedItem.Text.ToString() + "<br>"
                     + "Status :" + cboStatus.Text + " <br><br>"
                     + "<b>Remark:</b> " + Txtremark.Text + "<br><br>"
-                    + "<br><br><br><b>Thanks,</b><br><br><br>"+cname ;
+                    + "<br><br><br><b>Thanks,</b><br><br><br>"+txtcompnay.Text ;
                 link = link.Replace("The Realtime Biometric Co.Limited", "");
                 link = link.Replace("Codehere", result);
                 SendEmail sendmail = new SendEmail();
