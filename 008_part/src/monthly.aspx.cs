@@ -305,7 +305,7 @@ public partial class Monthly : System.Web.UI.Page
     }
 
 
-    public static string qry1, qry2, qry3, qry4 = "";
+    public string qry1, qry2, qry3, qry4 = "";
 
 
     protected void Page_Load(object sender, EventArgs e)
@@ -1057,7 +1057,7 @@ public partial class Monthly : System.Web.UI.Page
             string OUTPUT = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
 
 
-            string sql = " select Cast([cardno] as INT) as 'Emp ID',replace(convert(char(10),punchdatetime,103),'/','-')+ ' ' +convert(char(5),punchdatetime,108) as Date ,machineno as 'Device No.'  from  Tran_MachineRawPunch  Where   CONVERT(char(10),punchdatetime,101) between  '" + INPUT.Replace("'", "''") + "'  and  '" + OUTPUT.Replace("'", "''") + "'    Order by MachineNo,punchdatetime";
+            string sql = " select Cast([cardno] as INT) as 'Emp ID',replace(convert(char(10),punchdatetime,103),'/','-')+ ' ' +convert(char(5),punchdatetime,108) as Date ,machineno as 'Device No.'  from  Tran_MachineRawPunch  Where   convert(datetime,CONVERT(char(10),punchdatetime,101),101) between  convert(datetime,'" + INPUT.Replace("'", "''") + "',101)  and  convert(datetime,'" + OUTPUT.Replace("'", "''") + "',101)    Order by MachineNo,punchdatetime";
 
             DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), sql);
             string str = string.Empty;
@@ -1917,7 +1917,7 @@ public partial class Monthly : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -1928,7 +1928,7 @@ public partial class Monthly : System.Web.UI.Page
             {
                 qry1 = qry1 + item.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         //============== Shift ==============
@@ -2029,8 +2029,8 @@ public partial class Monthly : System.Web.UI.Page
             {
                 Session["Branch_per"] = "0";
             }
-            sql = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
-            DataTable dt1 = TelreVo.BusinessObject.Select_GetQuery(sql);
+            sql = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
+            DataTable dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), sql, new SqlParameter("@per", strbranchids));
 
             if (dt1.Rows.Count > 0)
             {
@@ -2069,7 +2069,7 @@ public partial class Monthly : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -2080,7 +2080,7 @@ public partial class Monthly : System.Web.UI.Page
             {
                 qry1 = qry1 + item.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         //============== Shift ==============
@@ -2157,8 +2157,8 @@ public partial class Monthly : System.Web.UI.Page
             {
                 Session["Branch_per"] = "0";
             }
-            sql = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
-            DataTable dt1 = TelreVo.BusinessObject.Select_GetQuery(sql);
+            sql = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
+            DataTable dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), sql, new SqlParameter("@per", strbranchids));
 
             if (dt1.Rows.Count > 0)
             {
@@ -2302,7 +2302,7 @@ public partial class Monthly : System.Web.UI.Page
 
         if (SelectAllCommany.Checked)
         {
-            DataTable dt2 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable dt2 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dt2;
             Chkshiftlist.DataTextField = dt2.Columns[1].ToString();
             Chkshiftlist.DataValueField = dt2.Columns[0].ToString();
