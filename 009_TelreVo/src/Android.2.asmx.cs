@@ -32,7 +32,8 @@ public partial class Android : System.Web.Services.WebService {
             var str = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             var builder = new SqlConnectionStringBuilder(str);
             var defaultSchema = builder.InitialCatalog;
-            var newStr = str.Replace(defaultSchema, loginname.Trim());
+            builder.InitialCatalog = loginname.Trim();
+            var newStr = builder.ConnectionString;
             conwebsis = newStr;
         }
         DataTable dtcompanydb1 = ExecuteParameterizedDataTable(conwebsis, "Select * from Mst_User Where user_Login_Id=@UserName", new SqlParameter("@UserName", username ?? ""));
@@ -103,7 +104,8 @@ public partial class Android : System.Web.Services.WebService {
             var str = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             var builder = new SqlConnectionStringBuilder(str);
             var defaultSchema = builder.InitialCatalog;
-            var newStr = str.Replace(defaultSchema, loginname.Trim());
+            builder.InitialCatalog = loginname.Trim();
+            var newStr = builder.ConnectionString;
             conwebsis = newStr;
         }
         DataTable dtcompanydb1 = ExecuteParameterizedDataTable(conwebsis, "Select * from Mst_User Where user_Login_Id=@UserName", new SqlParameter("@UserName", username ?? ""));
@@ -182,7 +184,8 @@ public partial class Android : System.Web.Services.WebService {
             var str = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             var builder = new SqlConnectionStringBuilder(str);
             var defaultSchema = builder.InitialCatalog;
-            var newStr = str.Replace(defaultSchema, loginname.Trim());
+            builder.InitialCatalog = loginname.Trim();
+            var newStr = builder.ConnectionString;
             conwebsis = newStr;
         }
         DataTable dtcompanydb1 = ExecuteParameterizedDataTable(conwebsis, "Select * from Mst_User Where user_Login_Id=@UserName", new SqlParameter("@UserName", username ?? ""));
@@ -262,7 +265,8 @@ public partial class Android : System.Web.Services.WebService {
             var str = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             var builder = new SqlConnectionStringBuilder(str);
             var defaultSchema = builder.InitialCatalog;
-            var newStr = str.Replace(defaultSchema, loginname.Trim());
+            builder.InitialCatalog = loginname.Trim();
+            var newStr = builder.ConnectionString;
             conwebsis = newStr;
         }
         DataTable dtcompanydb1 = ExecuteParameterizedDataTable(conwebsis, "Select * from Mst_User Where user_Login_Id=@UserName", new SqlParameter("@UserName", username ?? ""));
@@ -323,7 +327,8 @@ public partial class Android : System.Web.Services.WebService {
             var str = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             var builder = new SqlConnectionStringBuilder(str);
             var defaultSchema = builder.InitialCatalog;
-            var newStr = str.Replace(defaultSchema, loginname.Trim());
+            builder.InitialCatalog = loginname.Trim();
+            var newStr = builder.ConnectionString;
             conwebsis = newStr;
         }
         if (type == "0")
@@ -410,7 +415,8 @@ public partial class Android : System.Web.Services.WebService {
             {
             }
             var defaultconnwebsis = newconnwebiss.InitialCatalog;
-            var newconwebiss = strconnwebsis.Replace(defaultconnwebsis, loginname.Trim());
+            newconnwebiss.InitialCatalog = loginname.Trim();
+            var newconwebiss = newconnwebiss.ConnectionString;
             conwebsis = newconwebiss;
 
         }
