@@ -19,7 +19,7 @@ public partial class Android : System.Web.Services.WebService
         {
             string xmldoc = "";
 
-            DataTable dt=null;
+            DataTable dt=new DataTable();
             string branche_id = "";
 
             string constr = "";
@@ -34,7 +34,8 @@ public partial class Android : System.Web.Services.WebService
                 string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
                 SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
                 string databaseNamer1 = builder1.InitialCatalog;
-                constr = fullconu1.Replace(databaseNamer1, loginname.Trim());
+                builder1.InitialCatalog = loginname.Trim();
+                constr = builder1.ConnectionString;
             }
 
             DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -103,7 +104,8 @@ public partial class Android : System.Web.Services.WebService
                 string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
                 SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
                 string databaseNamer1 = builder1.InitialCatalog;
-                constr = fullconu1.Replace(databaseNamer1, loginname.Trim());
+                builder1.InitialCatalog = loginname.Trim();
+                constr = builder1.ConnectionString;
             }
             try
             {
@@ -138,7 +140,8 @@ public partial class Android : System.Web.Services.WebService
                 string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
                 SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
                 string databaseNamer1 = builder1.InitialCatalog;
-                constr = fullconu1.Replace(databaseNamer1, loginname.Trim());
+                builder1.InitialCatalog = loginname.Trim();
+                constr = builder1.ConnectionString;
             }
 
             try
@@ -177,7 +180,8 @@ public partial class Android : System.Web.Services.WebService
             string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
             string databaseNamer1 = builder1.InitialCatalog;
-            constr = fullconu1.Replace(databaseNamer1, loginname.Trim());
+            builder1.InitialCatalog = loginname.Trim();
+            constr = builder1.ConnectionString;
         }
 
         string Date2s = Date1;
@@ -233,7 +237,8 @@ public partial class Android : System.Web.Services.WebService
                 string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
                 SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
                 string databaseNamer1 = builder1.InitialCatalog;
-                constr = fullconu1.Replace(databaseNamer1, loginname.Trim());
+                builder1.InitialCatalog = loginname.Trim();
+                constr = builder1.ConnectionString;
             }
 
             DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -314,7 +319,8 @@ public partial class Android : System.Web.Services.WebService
                 string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
                 SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
                 string databaseNamer1 = builder1.InitialCatalog;
-                constr = fullconu1.Replace(databaseNamer1, loginname.Trim());
+                builder1.InitialCatalog = loginname.Trim();
+                constr = builder1.ConnectionString;
             }
 
             DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -341,8 +347,8 @@ public partial class Android : System.Web.Services.WebService
 
                  dt = Database.ExecuteTextDataTable(constr, "Select e.EmpCode,(Select   Empname  from mst_employee  Where Empcode=e.empcode ) as EmployeeName ,ROUND(sum(PRESENTVALUE),1) as In1," +
                 "ROUND(SUM(absentvalue),1) as Out1,convert(varchar,sum(LEAVEVALUE))+'-'+convert(varchar,SUm(WO_VALUE))+'-'+convert(varchar,sum(Holiday_value)) as Status " +
-                ",sum(LEAVEVALUE)+SUm(WO_VALUE)+sum(PRESENTVALUE)+sum(Holiday_value) as HoursWorks from Tran_Attendance t,Mst_Employee e,mst_department d Where t.EmpId=e.Empid and e.deptid=d.deptid and convert(char(10),dateoffice,101)  between  '"+SqlText(fromdate.Trim())+"' and '" +
-                SqlText(todate) + "' And e.BranchId in(" + branche_id + ")  And e.Active=1  group by  EmpCode  ");
+                ",sum(LEAVEVALUE)+SUm(WO_VALUE)+sum(PRESENTVALUE)+sum(Holiday_value) as HoursWorks from Tran_Attendance t,Mst_Employee e,mst_department d Where t.EmpId=e.Empid and e.deptid=d.deptid and convert(char(8),dateoffice,112)  between  convert(char(8),convert(datetime,'"+SqlText(fromdate.Trim())+"',101),112) and convert(char(8),convert(datetime,'" +
+                SqlText(todate) + "',101),112) And e.BranchId in(" + branche_id + ")  And e.Active=1  group by  EmpCode  ");
 
             }
             else
@@ -395,7 +401,8 @@ public partial class Android : System.Web.Services.WebService
                 string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
                 SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
                 string databaseNamer1 = builder1.InitialCatalog;
-                constr = fullconu1.Replace(databaseNamer1, loginname.Trim());
+                builder1.InitialCatalog = loginname.Trim();
+                constr = builder1.ConnectionString;
             }
 
             DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -421,7 +428,7 @@ public partial class Android : System.Web.Services.WebService
                 Date2s = Date2s.Substring(3, 2) + "/" + Date2s.Substring(0, 2) + "/" + Date2s.Substring(6, 4);
 
 
-                dt = Database.ExecuteTextDataTable(constr, "  SELECT empcode,a.empname,[Present] as In1,[Absent] as Out1, ''+CONVERT(varchar(10),[WeeklyOff])+','+CONVERT(varchar(10),[Holidays])  +','+CONVERT(varchar(10),[PaidLeave]) as Status ,[NetPay]  as HoursWorks   FROM dbo.Mst_Employee a,dbo.Tran_PaidSalaryDetail b,dbo.Mst_Designation c,dbo.Mst_Department d,dbo.Mst_SalaryDetail e ,dbo.Mst_company f ,dbo.temp_empid  te  WHERE   a.desigid=c.desigid and a.deptid=d.deptid  and a.empid=b.empid and a.empid=e.empid and a.companyid=f.companyid  and a.empid=  te.empid      and [MonthNo] = " + int.Parse(Date2s.Substring(0, 2)) + " And [YearNo] = " + int.Parse(Date2s.Substring(6, 4)) + " order by a.empcode");
+                dt = Database.ExecuteTextDataTable(constr, "  SELECT empcode,a.empname,[Present] as In1,[Absent] as Out1, ''+CONVERT(varchar(10),[WeeklyOff])+','+CONVERT(varchar(10),[Holidays])  +','+CONVERT(varchar(10),[PaidLeave]) as Status ,[NetPay]  as HoursWorks   FROM dbo.Mst_Employee a,dbo.Tran_PaidSalaryDetail b,dbo.Mst_Designation c,dbo.Mst_Department d,dbo.Mst_SalaryDetail e ,dbo.Mst_company f ,dbo.temp_empid  te  WHERE   a.desigid=c.desigid and a.deptid=d.deptid  and a.empid=b.empid and a.empid=e.empid and a.companyid=f.companyid  and a.empid=  te.empid      and [MonthNo] = " + int.Parse(Date2s.Substring(0, 2)) + " And [YearNo] = " + int.Parse(Date2s.Substring(6, 4)) + " And a.BranchId in(" + branche_id + ") order by a.empcode");
 
             }
             else
@@ -478,7 +485,8 @@ public partial class Android : System.Web.Services.WebService
             string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
             string databaseNamer1 = builder1.InitialCatalog;
-            constr = fullconu1.Replace(databaseNamer1, loginname.Trim());
+            builder1.InitialCatalog = loginname.Trim();
+            constr = builder1.ConnectionString;
         }
 
         DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -562,7 +570,8 @@ public partial class Android : System.Web.Services.WebService
             string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
             string databaseNamer1 = builder1.InitialCatalog;
-            constr = fullconu1.Replace(databaseNamer1, loginname.Trim());
+            builder1.InitialCatalog = loginname.Trim();
+            constr = builder1.ConnectionString;
         }
 
         DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -636,7 +645,8 @@ public partial class Android : System.Web.Services.WebService
                 string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
                 SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
                 string databaseNamer1 = builder1.InitialCatalog;
-                constr = fullconu1.Replace(databaseNamer1, loginname.Trim());
+                builder1.InitialCatalog = loginname.Trim();
+                constr = builder1.ConnectionString;
             }
             string[] ar= null;
             string mydate = Date1;
@@ -672,7 +682,8 @@ public partial class Android : System.Web.Services.WebService
             string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
             string databaseNamer1 = builder1.InitialCatalog;
-            constr = fullconu1.Replace(databaseNamer1, loginname.Trim());
+            builder1.InitialCatalog = loginname.Trim();
+            constr = builder1.ConnectionString;
         }
 
         string[] ar= null;
