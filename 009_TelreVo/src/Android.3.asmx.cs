@@ -60,7 +60,8 @@ public partial class Android : System.Web.Services.WebService
             //Geting  Database Name form database connection
             string fullDbName = conn1.InitialCatalog;
             //Replacing Database Name With Domain Name
-            realconstring = constring.Replace(fullDbName, loginname.Trim());
+            conn1.InitialCatalog = loginname.Trim();
+            realconstring = conn1.ConnectionString;
         }
         //Creating  New  User Wise Image Directory
         try
@@ -223,7 +224,8 @@ public partial class Android : System.Web.Services.WebService
             //Geting  Database Name form database connection
             string fullDbName = conn1.InitialCatalog;
             //Replacing Database Name With Domain Name
-            realconstring = constring.Replace(fullDbName, loginname.Trim());
+            conn1.InitialCatalog = loginname.Trim();
+            realconstring = conn1.ConnectionString;
         }
 
         location = temp1;
@@ -356,7 +358,8 @@ public partial class Android : System.Web.Services.WebService
             //Geting  Database Name form database connection
             string fullDbName = conn1.InitialCatalog;
             //Replacing Database Name With Domain Name
-            realconstring = constring.Replace(fullDbName, loginname.Trim());
+            conn1.InitialCatalog = loginname.Trim();
+            realconstring = conn1.ConnectionString;
         }
         SqlConnectionStringBuilder conn2 = new SqlConnectionStringBuilder(realconstring);
         String dataBaseNAme = conn2.InitialCatalog;
@@ -472,7 +475,8 @@ public partial class Android : System.Web.Services.WebService
             //Geting  Database Name form database connection
             string fullDbName = conn1.InitialCatalog;
             //Replacing Database Name With Domain Name
-            realconstring = constring.Replace(fullDbName, loginname.Trim());
+            conn1.InitialCatalog = loginname.Trim();
+            realconstring = conn1.ConnectionString;
         }
 
 
@@ -538,7 +542,8 @@ public partial class Android : System.Web.Services.WebService
             //Geting  Database Name form database connection
             string fullDbName = conn1.InitialCatalog;
             //Replacing Database Name With Domain Name
-            realconstring = constring.Replace(fullDbName, loginname.Trim());
+            conn1.InitialCatalog = loginname.Trim();
+            realconstring = conn1.ConnectionString;
         }
 
         DataTable dt_user = Database.ExecuteTextDataTable(realconstring, "Select * from Mst_User Where user_Login_Id='" + username.Replace("'", "''") + "'");
@@ -607,7 +612,8 @@ public partial class Android : System.Web.Services.WebService
             //Geting  Database Name form database connection
             string fullDbName = conn1.InitialCatalog;
             //Replacing Database Name With Domain Name
-            realconstring = constring.Replace(fullDbName, loginname.Trim());
+            conn1.InitialCatalog = loginname.Trim();
+            realconstring = conn1.ConnectionString;
         }
         //Creating  New  User Wise Image Directory
         try
@@ -635,7 +641,7 @@ public partial class Android : System.Web.Services.WebService
                 string str_DatabaseName1 = conn2.InitialCatalog;
 
                 String path = Server.MapPath("~/UserPhoto/" + str_DatabaseName1 + "/" + EmpCode.Trim() + ".Jpg");
-                if (!IsInsideFolder(path, Server.MapPath("~/UserPhoto/")))
+                if (!IsInsideFolder(path, Server.MapPath("~/UserPhoto/" + str_DatabaseName1 + "/")))
                 {
                     return output;
                 }
@@ -682,7 +688,8 @@ public partial class Android : System.Web.Services.WebService
             //Geting  Database Name form database connection
             string fullDbName = conn1.InitialCatalog;
             //Replacing Database Name With Domain Name
-            realconstring = constring.Replace(fullDbName, loginname.Trim());
+            conn1.InitialCatalog = loginname.Trim();
+            realconstring = conn1.ConnectionString;
         }
         //Creating  New  User Wise Image Directory
         try
@@ -711,7 +718,7 @@ public partial class Android : System.Web.Services.WebService
 
 
                 String path = Server.MapPath("~/UserPhoto/" + str_DatabaseName1 + "/" + EmpCode.Trim() + "_1.Jpg");
-                if (!IsInsideFolder(path, Server.MapPath("~/UserPhoto/")))
+                if (!IsInsideFolder(path, Server.MapPath("~/UserPhoto/" + str_DatabaseName1 + "/")))
                 {
                     return output;
                 }
