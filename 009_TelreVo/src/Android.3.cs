@@ -30,7 +30,8 @@ public partial class Android : System.Web.Services.WebService
             ConnectionStringSettings connectionStringSet = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"];
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder(connectionStringSet.ConnectionString);
             String dbName = connectionString.InitialCatalog;
-            str = connectionStringSet.ConnectionString.Replace(dbName, loginname.Trim());
+            connectionString.InitialCatalog = loginname.Trim();
+            str = connectionString.ConnectionString;
         }
 
 
@@ -55,7 +56,8 @@ public partial class Android : System.Web.Services.WebService
             ConnectionStringSettings connectionStringSet = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"];
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder(connectionStringSet.ConnectionString);
             String dbName = connectionString.InitialCatalog;
-            str = connectionStringSet.ConnectionString.Replace(dbName, loginname.Trim());
+            connectionString.InitialCatalog = loginname.Trim();
+            str = connectionString.ConnectionString;
         }
 
 
@@ -146,20 +148,33 @@ public partial class Android : System.Web.Services.WebService
             ConnectionStringSettings connectionStringSet = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"];
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder(connectionStringSet.ConnectionString);
             String dbName = connectionString.InitialCatalog;
-            str = connectionStringSet.ConnectionString.Replace(dbName, loginname.Trim());
+            connectionString.InitialCatalog = loginname.Trim();
+            str = connectionString.ConnectionString;
         }
 
         if (logintype.Trim() == "admin" || logintype.Trim() == "Admin")
         {
-            Database.ExecuteTextDataTable(str, "Update  mst_user Set user_password='" + EscapeSqlLiteral(newpwd) + "' where user_login_id ='" + EscapeSqlLiteral(username.Trim()) + "'  ");
-            strarray[0] = "Your Password Successfully Changed";
+            DataTable chk = Database.ExecuteTextDataTable(str, "Select * from mst_user where user_login_id =@UserName and user_password=@OldPwd", new SqlParameter("@UserName", username.Trim()), new SqlParameter("@OldPwd", oldpwd ?? ""));
+            if (chk.Rows.Count > 0)
+            {
+                Database.ExecuteTextDataTable(str, "Update  mst_user Set user_password='" + EscapeSqlLiteral(newpwd) + "' where user_login_id ='" + EscapeSqlLiteral(username.Trim()) + "'  ");
+                strarray[0] = "Your Password Successfully Changed";
+            }
+            else
+            { strarray[0] = "Old Password Is Incorrect"; }
         }
         else
         {
             try
             {
-                Database.ExecuteTextDataTable(str, "Update  mst_employee Set pwd='" + EscapeSqlLiteral(newpwd) + "' where empcode ='" + EscapeSqlLiteral(username.Trim()) + "'  ");
-                strarray[0] = "Your Password Successfully Changed";
+                DataTable chk = Database.ExecuteTextDataTable(str, "Select * from mst_employee where empcode =@UserName and pwd=@OldPwd", new SqlParameter("@UserName", username.Trim()), new SqlParameter("@OldPwd", oldpwd ?? ""));
+                if (chk.Rows.Count > 0)
+                {
+                    Database.ExecuteTextDataTable(str, "Update  mst_employee Set pwd='" + EscapeSqlLiteral(newpwd) + "' where empcode ='" + EscapeSqlLiteral(username.Trim()) + "'  ");
+                    strarray[0] = "Your Password Successfully Changed";
+                }
+                else
+                { strarray[0] = "Old Password Is Incorrect"; }
             }
             catch (Exception ex) { }
         }
@@ -220,7 +235,8 @@ public partial class Android : System.Web.Services.WebService
             ConnectionStringSettings connectionStringSet = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"];
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder(connectionStringSet.ConnectionString);
             String dbName = connectionString.InitialCatalog;
-            str = connectionStringSet.ConnectionString.Replace(dbName, loginname.Trim());
+            connectionString.InitialCatalog = loginname.Trim();
+            str = connectionString.ConnectionString;
         }
         dat = Database.ExecuteTextDataTable(str, "Select * from Mst_User Where user_Login_Id='" + EscapeSqlLiteral(username) + "'");
 
@@ -279,7 +295,8 @@ public partial class Android : System.Web.Services.WebService
             ConnectionStringSettings connectionStringSet = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"];
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder(connectionStringSet.ConnectionString);
             String dbName = connectionString.InitialCatalog;
-            str = connectionStringSet.ConnectionString.Replace(dbName, loginname.Trim());
+            connectionString.InitialCatalog = loginname.Trim();
+            str = connectionString.ConnectionString;
         }
 
 
@@ -314,7 +331,8 @@ public partial class Android : System.Web.Services.WebService
             ConnectionStringSettings connectionStringSet = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"];
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder(connectionStringSet.ConnectionString);
             String dbName = connectionString.InitialCatalog;
-            str = connectionStringSet.ConnectionString.Replace(dbName, loginname.Trim());
+            connectionString.InitialCatalog = loginname.Trim();
+            str = connectionString.ConnectionString;
         }
 
         DataTable dat = null;
@@ -385,7 +403,8 @@ public partial class Android : System.Web.Services.WebService
             ConnectionStringSettings connectionStringSet = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"];
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder(connectionStringSet.ConnectionString);
             String dbName = connectionString.InitialCatalog;
-            str = connectionStringSet.ConnectionString.Replace(dbName, loginname.Trim());
+            connectionString.InitialCatalog = loginname.Trim();
+            str = connectionString.ConnectionString;
         }
 
 
@@ -448,7 +467,8 @@ public partial class Android : System.Web.Services.WebService
             ConnectionStringSettings connectionStringSet = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"];
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder(connectionStringSet.ConnectionString);
             String dbName = connectionString.InitialCatalog;
-            str = connectionStringSet.ConnectionString.Replace(dbName, loginname.Trim());
+            connectionString.InitialCatalog = loginname.Trim();
+            str = connectionString.ConnectionString;
         }
 
 
@@ -503,7 +523,8 @@ public partial class Android : System.Web.Services.WebService
             ConnectionStringSettings connectionStringSet = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"];
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder(connectionStringSet.ConnectionString);
             String dbName = connectionString.InitialCatalog;
-            str = connectionStringSet.ConnectionString.Replace(dbName, loginname.Trim());
+            connectionString.InitialCatalog = loginname.Trim();
+            str = connectionString.ConnectionString;
         }
         DataTable emp = null;
 
@@ -571,7 +592,8 @@ public partial class Android : System.Web.Services.WebService
             ConnectionStringSettings connectionStringSet = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"];
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder(connectionStringSet.ConnectionString);
             String dbName = connectionString.InitialCatalog;
-            str = connectionStringSet.ConnectionString.Replace(dbName, loginname.Trim());
+            connectionString.InitialCatalog = loginname.Trim();
+            str = connectionString.ConnectionString;
         }
         DataTable dt = default(DataTable);
 
