@@ -397,7 +397,7 @@ public partial class Android : System.Web.Services.WebService
                                 }
                                 try
                                 {
-                                    if (dt_Gaterawpunchdata.Rows[i]["machineip"].ToString().Trim() == "In" && dt_Gaterawpunchdata.Rows[i + 1]["machineip"].ToString().Trim() == "In")
+                                    if (!(dt_Gaterawpunchdata.Rows[i]["Cardno"].ToString() == dt_Gaterawpunchdata.Rows[i + 1]["Cardno"].ToString() && dt_Gaterawpunchdata.Rows[i + 1]["machineip"].ToString().Trim() == "Out"))
                                     {
                                         i = (i - 1);
                                     }
@@ -407,6 +407,9 @@ public partial class Android : System.Web.Services.WebService
                             }
                             else if (dt_Gaterawpunchdata.Rows[i]["machineip"].ToString().Trim() == "Out")
                             {
+                                dr_In_OutPunch1["out"] = dt_Gaterawpunchdata.Rows[i]["punchTime"].ToString();
+                                dr_In_OutPunch1["punchdate"] = dt_Gaterawpunchdata.Rows[i]["punchdate"].ToString();
+                                dr_In_OutPunch1["OutGateName"] = dt_Gaterawpunchdata.Rows[i]["pwd"].ToString();
                                 try
                                 {
 
@@ -416,9 +419,10 @@ public partial class Android : System.Web.Services.WebService
                                     }
                                 }
                                 catch (Exception ex2) { }
-                                dr_In_OutPunch1["out"] = dt_Gaterawpunchdata.Rows[i]["punchTime"].ToString();
-                                dr_In_OutPunch1["punchdate"] = dt_Gaterawpunchdata.Rows[i]["punchdate"].ToString();
-                                dr_In_OutPunch1["OutGateName"] = dt_Gaterawpunchdata.Rows[i]["pwd"].ToString();
+                                if (i + 1 < dt_Gaterawpunchdata.Rows.Count && dt_Gaterawpunchdata.Rows[i + 1]["machineip"].ToString().Trim() != "Out")
+                                {
+                                    i = (i - 1);
+                                }
 
                             }
                             else if (dt_Gaterawpunchdata.Rows[i]["machineip"].ToString().Trim() == "In/Out")
