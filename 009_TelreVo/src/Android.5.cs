@@ -30,7 +30,7 @@ public partial class Android : System.Web.Services.WebService {
         else
         {
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
         }
 
 
@@ -236,7 +236,7 @@ public partial class Android : System.Web.Services.WebService {
         string strResult = "";
         string BranchPer = "";
         string strConnectionString = "";
-        DataTable dt = null;
+        DataTable dt = new DataTable();
 
         if (loginname == "5550100100")
         {
@@ -246,7 +246,7 @@ public partial class Android : System.Web.Services.WebService {
         {
 
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
         }
 
 
@@ -315,7 +315,7 @@ public partial class Android : System.Web.Services.WebService {
         else
         {
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
         }
 
 
@@ -335,7 +335,8 @@ public partial class Android : System.Web.Services.WebService {
         }
         catch (Exception ex)
         {
-
+            strMessage[0] = "Upload in Device Not Done";
+            return strMessage;
         }
 
         DataTable dtr = Database.ExecuteTextDataTable(strConnectionString, "Select cardno, CONVERT(char(10),Validitystart,126) as Validitystart, CONVERT(char(10),Validityend,126) as Validityend,WeekTimeZone,weektimeZone2,weektimeZone3,weektimeZone4 from  mst_employee  WHere len(Validitystart)>7 and len(Validityend)>7 and empid= " + EmployeeID);
@@ -398,7 +399,7 @@ public partial class Android : System.Web.Services.WebService {
         else
         {
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
         }
 
 
@@ -440,7 +441,7 @@ public partial class Android : System.Web.Services.WebService {
         string strResult = "";
         string BranchPer = "";
         string strConnectionString = "";
-        DataTable dt = null;
+        DataTable dt = new DataTable();
 
         if (loginname == "5550100100")
         {
@@ -449,7 +450,7 @@ public partial class Android : System.Web.Services.WebService {
         else
         {
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
         }
 
 
@@ -513,7 +514,7 @@ public partial class Android : System.Web.Services.WebService {
         string strResult = "";
         string BranchPer = "";
         string strConnectionString = "";
-        DataTable dt = null;
+        DataTable dt = new DataTable();
 
         if (loginname == "5550100100")
         {
@@ -522,7 +523,7 @@ public partial class Android : System.Web.Services.WebService {
         else
         {
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
 
         }
         try
@@ -581,7 +582,7 @@ public partial class Android : System.Web.Services.WebService {
         string strResult = "";
         string BranchPer = "";
         string strConnectionString = "";
-        DataTable dt = null;
+        DataTable dt = new DataTable();
 
         if (loginname == "5550100100")
         {
@@ -590,7 +591,7 @@ public partial class Android : System.Web.Services.WebService {
         else
         {
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
 
         }
 
@@ -648,7 +649,7 @@ public partial class Android : System.Web.Services.WebService {
         {
 
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
         }
 
         try
@@ -760,7 +761,7 @@ public partial class Android : System.Web.Services.WebService {
         {
 
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
         }
         Database.ExecuteTextDataTable(strConnectionString, "Delete from tblEnroll");
 
@@ -815,7 +816,6 @@ public partial class Android : System.Web.Services.WebService {
     public string DeleteEnrollT52(string loginname, string username, string srno, string enrollno, int backupno) {
         string strResult = "";
         string srno1 = srno;
-        WebSocketLoader.cleanlog(srno1);
         WebSocketLoader.deleteuser(srno1, int.Parse(enrollno), backupno);
         System.Threading.Thread.Sleep(2500);
         
@@ -837,7 +837,7 @@ public partial class Android : System.Web.Services.WebService {
         else
         {
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
 
         }
 
@@ -875,7 +875,7 @@ public partial class Android : System.Web.Services.WebService {
         else
         {
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
 
         }
 
@@ -908,7 +908,7 @@ public partial class Android : System.Web.Services.WebService {
         else
         {
             strConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConnectionString = strConnectionString.Replace("selmeliowebuser", loginname.Trim());
+            strConnectionString = WithLoginName(strConnectionString, loginname.Trim());
         }
 
         string srno1 = srno;
