@@ -51,10 +51,10 @@ public partial class Android : System.Web.Services.WebService {
         System.Threading.Thread.Sleep(30000);
 
 
-        fromdate = char1.Substring(3, 2) + "/" + char1.Substring(0, 2) + "/" + char1.Substring(6, 4);
-        todate = char2.Substring(3, 2) + "/" + char2.Substring(0, 2) + "/" + char2.Substring(6, 4);
+        fromdate = char1.Substring(6, 4) + char1.Substring(3, 2) + char1.Substring(0, 2);
+        todate = char2.Substring(6, 4) + char2.Substring(3, 2) + char2.Substring(0, 2);
 
-        strSQL = "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from " + " dbo.Tran_MachineRawPunch t1 where " + "  " + "  convert(char(10),PunchDateTime,101)  between '" + fromdate.Trim().Replace("'", "''") + "' and '" + todate.Trim().Replace("'", "''") + "'  order by  convert(char(10),PunchDateTime,101)";
+        strSQL = "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from " + " dbo.Tran_MachineRawPunch t1 where " + "  " + "  convert(char(8),PunchDateTime,112)  between '" + fromdate.Trim().Replace("'", "''") + "' and '" + todate.Trim().Replace("'", "''") + "'  order by  t1.PunchDateTime";
        
 
 
