@@ -145,7 +145,9 @@ public partial class Android : System.Web.Services.WebService
         {
 
             strConn = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            strConn = strConn.Replace("selmeliowebuser", loginname.Trim());
+            SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder(strConn);
+            sb.InitialCatalog = loginname.Trim();
+            strConn = sb.ConnectionString;
             strLicExpireDate = loginname.Trim();
         }
         try
@@ -246,7 +248,8 @@ public partial class Android : System.Web.Services.WebService
             strConn = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder(strConn);
             string strDatabase = sb.InitialCatalog;
-            strConn2 = strConn.Replace(strDatabase, loginname.Trim());
+            sb.InitialCatalog = loginname.Trim();
+            strConn2 = sb.ConnectionString;
 
             strConn = strConn2;
         }
@@ -277,7 +280,8 @@ public partial class Android : System.Web.Services.WebService
             strConn = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder(strConn);
             string strDatabase = sb.InitialCatalog;
-            strConn2 = strConn.Replace(strDatabase, loginname.Trim());
+            sb.InitialCatalog = loginname.Trim();
+            strConn2 = sb.ConnectionString;
 
             strConn = strConn2;
         }
@@ -366,7 +370,7 @@ public partial class Android : System.Web.Services.WebService
                 string strConn = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
                 SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder(strConn);
                 string strDatabase = sb.InitialCatalog;
-                string strConn2 = strConn.Replace(strDatabase, loginname.Trim());
+                string strConn2 = strConn.Replace(strDatabase, dt.Rows[0]["domain"].ToString().Trim());
                 DataTable dtuser = Database.ExecuteTextDataTable(strConn2, "Select  * from mst_user  Order by user_id");
                 if (dtuser.Rows.Count > 0)
                 {
@@ -424,7 +428,8 @@ public partial class Android : System.Web.Services.WebService
             SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder(strconn);
             string strDatabase = sb.InitialCatalog;
 
-            strConn = strconn.Replace(strDatabase, loginname.Trim());
+            sb.InitialCatalog = loginname.Trim();
+            strConn = sb.ConnectionString;
         }
         try
         {
@@ -491,7 +496,8 @@ public partial class Android : System.Web.Services.WebService
             SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder(strconn);
             string strDatabase = sb.InitialCatalog;
 
-            strConn = strconn.Replace(strDatabase, loginname.Trim());
+            sb.InitialCatalog = loginname.Trim();
+            strConn = sb.ConnectionString;
         }
 
         if (lastid == 0)
@@ -538,7 +544,8 @@ public partial class Android : System.Web.Services.WebService
 
             }
             string strDatabase = sb.InitialCatalog;
-            strConn = strconn.Replace(strDatabase, loginname.Trim());
+            sb.InitialCatalog = loginname.Trim();
+            strConn = sb.ConnectionString;
         }
         try
         {
@@ -635,7 +642,8 @@ public partial class Android : System.Web.Services.WebService
 
             }
             string strDatabase = sb.InitialCatalog;
-            strConn = strconn.Replace(strDatabase, loginname.Trim());
+            sb.InitialCatalog = loginname.Trim();
+            strConn = sb.ConnectionString;
         }
         try
         {
