@@ -150,11 +150,10 @@ public static partial class AttendanceCalculation
                                 {
                                     try
                                     {
-                                        // This reads at PatternID, not PatternID - 1, so it starts
-                                        // one character later than the normal-day read; when that
-                                        // runs past the end, tempShift keeps the previous day's
-                                        // value.
-                                        tempShift = TempShiftID.Substring(PatternID, 3);
+                                        // This reads the same slot as the normal-day read; when
+                                        // that runs past the end, tempShift keeps the previous
+                                        // day's value.
+                                        tempShift = TempShiftID.Substring(PatternID - 1, 3);
                                     }
                                     catch (Exception)
                                     {
