@@ -734,7 +734,7 @@ public static partial class AttendanceCalculation
 
                                         out1v = out1v.AddMinutes(-mins);
 
-                                        In1 = out1v.ToString();
+                                        In1 = out1v.ToString("yyyy-MM-dd HH:mm:ss");
                                     }
 
                                     if (Out2 != "null" && DateTime.Parse(Out2) > DateTime.Parse(OShiftEndTime))
@@ -763,7 +763,7 @@ public static partial class AttendanceCalculation
 
                                         out1v = out1v.AddMinutes(mins);
 
-                                        Out2 = out1v.ToString();
+                                        Out2 = out1v.ToString("yyyy-MM-dd HH:mm:ss");
                                     }
                                 }
                                 else if (dt.Rows[i]["Requiredpunch"].ToString().Trim().Equals("2") && Out2 != "null" && DateTime.Parse(Out2) > DateTime.Parse(OShiftEndTime))
@@ -792,7 +792,7 @@ public static partial class AttendanceCalculation
 
                                     out1v = out1v.AddMinutes(mins);
 
-                                    Out2 = out1v.ToString();
+                                    Out2 = out1v.ToString("yyyy-MM-dd HH:mm:ss");
                                 }
 
                                 // Day classification for non-OFF shifts starts from the in punch.
@@ -1734,7 +1734,7 @@ public static partial class AttendanceCalculation
                                                         SendSms.Present_OutSms(smsUrl, "", dt3.Rows[0]["RowId"].ToString(), con, smsText);
                                                     }
                                                 }
-                                                else if (dt3.Rows[0]["Sms2"].ToString() == "0" && dtSms.Rows[0]["OutStat"].ToString() == "1" || dt3.Rows[0]["Sms3"].ToString() == "0")
+                                                else if (dt3.Rows[0]["Sms2"].ToString() == "0" && dtSms.Rows[0]["OutStat"].ToString() == "1" && dt3.Rows[0]["Sms3"].ToString() == "0")
                                                 {
                                                     string smsUrl = dtSms.Rows[0]["S_Api"].ToString().Trim();
                                                     smsUrl = smsUrl.Replace("SID", dtSms.Rows[0]["SenderID"].ToString().Trim());
@@ -1879,7 +1879,7 @@ public static partial class AttendanceCalculation
                                     else
                                     {
                                         LeaveCode = "Due to Max Absent in this Week";
-                                        absent_val = 0;
+                                        absent_val = 1;
                                         present_val = 0;
                                         wo_val = 0;
                                         status = "A";
