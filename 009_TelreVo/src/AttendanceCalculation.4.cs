@@ -121,9 +121,9 @@ public static partial class AttendanceCalculation
                     BCDays = 0;
                     secondoffday = 0;
                     //Generate Attandace as per One month and 7 days Off and 3 time Duty 
-                    while (cDate.Month == lDate.Month && cDate.Year == lDate.Year)
+                    while (cDate.Month == mNDate.Month && cDate.Year == mNDate.Year)
                     {
-                        while (mdays > 0 && cDate.Month == lDate.Month && cDate.Year == lDate.Year)
+                        while (mdays > 0 && cDate.Month == mNDate.Month && cDate.Year == mNDate.Year)
                         {
                             // The second-off counter restarts on the 1st, so the nth occurrence is
                             // per calendar month.
@@ -177,16 +177,15 @@ public static partial class AttendanceCalculation
                                             }
                                             else
                                             {
-                                                str2 = "OFF";
+                                                str2 = bShift.Substring(Loc1 - 1, 3);
                                             }
                                         }
                                         else
                                         {
-                                            // This reads from Loc1 rather than Loc1 - 1, so it
-                                            // starts one character later than the ordinary-day
-                                            // read; any exception is swallowed and str2 keeps its
-                                            // previous day's value.
-                                            str2 = bShift.Substring(Loc1, 3);
+                                            // This reads from Loc1 - 1, the same start as the
+                                            // ordinary-day read; any exception is swallowed and
+                                            // str2 keeps its previous day's value.
+                                            str2 = bShift.Substring(Loc1 - 1, 3);
                                         }
                                     }
                                     catch (Exception)
