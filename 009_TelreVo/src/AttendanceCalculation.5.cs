@@ -696,41 +696,41 @@ public static partial class AttendanceCalculation
 
                                         int last1 = last.Hours * 60 + last.Minutes;
 
-                                        if ((last1 - start1) < dupMin && (last1 - start1) > 0)
+                                        if ((last1 - start1) < dupMin && (last1 - start1) > 0 && j + 2 < dt1.Rows.Count)
                                         {
                                             rh = rh + Microsoft.VisualBasic.DateAndTime.DateDiff(Microsoft.VisualBasic.DateInterval.Minute, DateTime.Parse(DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss")), DateTime.Parse(DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss")), Microsoft.VisualBasic.FirstDayOfWeek.System, Microsoft.VisualBasic.FirstWeekOfYear.System);
 
                                             if (j == 0)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch1='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch2='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch1='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch2='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 2)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch3='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch4='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch3='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch4='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 4)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch5='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch6='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch5='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch6='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 6)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch7='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch8='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch7='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch8='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 8)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch9='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch10='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch9='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch10='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 10)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch11='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch12='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch11='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch12='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 12)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch13='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch14='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch13='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch14='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 14)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch15='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch16='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch15='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch16='" + DateTime.Parse(dt1.Rows[j + 2]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             j++;
                                         }
@@ -740,42 +740,42 @@ public static partial class AttendanceCalculation
 
                                             if (j == 0)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch1='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch2='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch1='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch2='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 2)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch3='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch4='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch3='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch4='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 4)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch5='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch6='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch5='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch6='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 6)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch7='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch8='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch7='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch8='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 8)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch9='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch10='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch9='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch10='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 10)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch11='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch12='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch11='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch12='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 12)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch13='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch14='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch13='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch14='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                             if (j == 14)
                                             {
-                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch15='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch16='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                                Database.ExecuteText(con, "Update Tran_Attendance Set Punch15='" + DateTime.Parse(dt1.Rows[j]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "', Punch16='" + DateTime.Parse(dt1.Rows[j + 1]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                             }
                                         }
                                     }
                                 }
                                 if (dt1.Rows.Count == 1)
                                 {
-                                    Database.ExecuteText(con, "Update Tran_Attendance Set Punch1='" + DateTime.Parse(dt1.Rows[0]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[0]["RowId"]);
+                                    Database.ExecuteText(con, "Update Tran_Attendance Set Punch1='" + DateTime.Parse(dt1.Rows[0]["punchdatetime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss") + "' where   RowId=" + attt.Rows[i]["RowId"]);
                                 }
                             }
 
@@ -1726,7 +1726,7 @@ public static partial class AttendanceCalculation
                                                 SendSms.Present_OutSms(zx, "", attt.Rows[0]["RowId"].ToString(), con, zx1);
                                             }
                                         }
-                                        else if (attt.Rows[0]["Sms2"].ToString() == "0" && dtcheckapi.Rows[0]["OutStat"].ToString() == "1" || attt.Rows[0]["Sms3"].ToString() == "0")
+                                        else if (attt.Rows[0]["Sms2"].ToString() == "0" && dtcheckapi.Rows[0]["OutStat"].ToString() == "1" && attt.Rows[0]["Sms3"].ToString() == "0")
                                         {
                                             pclastrow = dtcheckapi.Rows[0]["S_Api"].ToString().Trim();
                                             pclastrow = pclastrow.Replace("SID", dtcheckapi.Rows[0]["SenderID"].ToString().Trim());
@@ -1826,7 +1826,7 @@ public static partial class AttendanceCalculation
                             else
                             {
                                 mispunch1 = "Due to Max Absent in this Week";
-                                absentamnt = 0;
+                                absentamnt = 1;
                                 cexpresentamnt = 0;
                                 Wo = 0;
                                 status = "A";
@@ -1966,6 +1966,7 @@ public static partial class AttendanceCalculation
                             if (OTHour <= IgnoOtMin)
                             {
                                 OTHour = 0;
+                                OTAmt = 0;
                                 OSHour = 0;
                             }
                         }
