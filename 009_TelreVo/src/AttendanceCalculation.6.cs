@@ -11,8 +11,8 @@ public static partial class AttendanceCalculation
     /// <summary>
     /// Recalculates every Tran_Attendance row of one employee between mNDate and MxDate, both ends
     /// inclusive, from raw punches in Tran_MachineRawPunch. process == 1 also sends in, out and
-    /// late alerts. Any exception that reaches the outer catch ends the run silently, and no queued
-    /// day update is written.
+    /// late alerts. Any exception that reaches the outer catch ends the run silently, and days
+    /// already calculated stay written.
     /// </summary>
     public static void CalculateAttendanceFast(double  eEmpId, DateTime mNDate, DateTime MxDate, string con, DataTable dtShift,DataTable  dtcheckapi, int process)
     {
@@ -73,10 +73,6 @@ public static partial class AttendanceCalculation
         string shiftstartdate = "";
         string mRemark = "";
         string Qu1 = "";
-        // Each day's main UPDATE is queued here and executed only after the loop. So when a later
-        // day in the range reads the previous day's Out2, it sees the value stored before this
-        // run, not the one just computed.
-        List<Tuple<string, SqlParameter[]>> pendingUpdates = new List<Tuple<string, SqlParameter[]>>();
 
         dtGET = mNDate;
         string slqst = "";
@@ -1393,6 +1389,7 @@ public static partial class AttendanceCalculation
 
                             if (mOTDur <= intIgnoreOTSetting) {
                                 mOTDur = 0;
+                                mOTAmt = 0;
                                 mOsDur = 0;
                             }
                         } catch (Exception ex) {
@@ -1885,11 +1882,10 @@ public static partial class AttendanceCalculation
                                         mPVal = double.Parse("." + presentPct.ToString());
                                         mAVal = 1 - mPVal;
                                         // The status suffix follows the remaining presence: above
-                                        // .5, between 0 and .5, or none. Exactly .5 falls to the
-                                        // last branch.
+                                        // .5, above 0 up to .5, or none.
                                         if (mPVal > 0.5) {
                                             mSts = "P-LT";
-                                        } else if (mPVal < 0.5 && mPVal > 0) {
+                                        } else if (mPVal <= 0.5 && mPVal > 0) {
                                             mSts = "P/2-LT";
                                         } else {
                                             mSts = "A-LT";
@@ -1916,7 +1912,7 @@ public static partial class AttendanceCalculation
                                         mAVal = 1 - mPVal;
                                         if (mPVal > 0.5) {
                                             mSts = "P-EG";
-                                        } else if (mPVal < 0.5 && mPVal > 0) {
+                                        } else if (mPVal <= 0.5 && mPVal > 0) {
                                             mSts = "P/2-EG";
                                         } else {
                                             mSts = "A-EG";
@@ -1944,7 +1940,7 @@ public static partial class AttendanceCalculation
                     SqlParameter[] updateParameters = { VarCharParameter("@in_temp", mTemp), VarCharParameter("@out_temp", mOutTemp), VarCharParameter("@status", mSts), VarCharParameter("@shiftattended", mShiftcode), VarCharParameter("@remark", mRemark) };
 
                     if (updateSql.Length > 0) {
-                        pendingUpdates.Add(Tuple.Create(updateSql, updateParameters));
+                        ExecuteParameterized(con, updateSql, updateParameters);
                     }
 
                     Qu1 = "";
@@ -1961,12 +1957,6 @@ public static partial class AttendanceCalculation
                     mTemp = "";
                     mOutTemp = "";
                 }
-
-                // All queued day updates are written only after every day has been calculated.
-                foreach (Tuple<string, SqlParameter[]> update in pendingUpdates) {
-                    ExecuteParameterized(con, update.Item1, update.Item2);
-                }
-                pendingUpdates.Clear();
             }
         } catch (Exception ex) {
 
