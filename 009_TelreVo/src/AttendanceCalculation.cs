@@ -98,7 +98,7 @@ public static partial class AttendanceCalculation
 
         // The whole year is skipped if the employee already has any row dated mNDate. Only that
         // single day is checked, not the range up to MxDate.
-        var querychk = "Select * from  Tran_Attendance Where  convert(char(10),DateOffice,101) between  '" + mNDate + "' And  '" + mNDate + "' and empid='"+ eEmpId + "'";
+        var querychk = "Select * from  Tran_Attendance Where  convert(char(10),DateOffice,112) between  '" + mNDate.ToString("yyyyMMdd") + "' And  '" + mNDate.ToString("yyyyMMdd") + "' and empid='"+ eEmpId + "'";
         var dtblchk = DalrevoDatabase.ExecuteTextDataTable(con, querychk);
         if (dtblchk.Rows.Count > 0)
             return;
@@ -204,10 +204,10 @@ public static partial class AttendanceCalculation
                                     try
                                     {
 
-                                        // This index is nStart rather than nStart - 1, unlike the
-                                        // plain-day branch. An out-of-range substring is
-                                        // swallowed, and nDateNow keeps the previous day's value.
-                                        nDateNow = nShifts.Substring(nStart, 3);
+                                        // This index matches the plain-day branch. An
+                                        // out-of-range substring is swallowed, and nDateNow
+                                        // keeps the previous day's value.
+                                        nDateNow = nShifts.Substring(nStart - 1, 3);
                                     }
                                     catch (Exception es)
                                     {
@@ -374,9 +374,9 @@ public static partial class AttendanceCalculation
                                 {
                                     try
                                     {
-                                        // This index is nStart rather than nStart - 1. If it
+                                        // This index matches the plain-day branch. If it
                                         // fails, the previous nDateNow is reused.
-                                        nDateNow = nShifts.Substring(nStart, 3);
+                                        nDateNow = nShifts.Substring(nStart - 1, 3);
                                     }
                                     catch (Exception es)
                                     {
@@ -661,12 +661,14 @@ public static partial class AttendanceCalculation
                                             if (dtblEmployee.Rows[i]["ShiftType"].ToString() == "Rotational" && !nDateNow.Contains(","))
                                             {
                                                 query = "select a.empid,a.ShiftId,a.active,a.DateofJoin,null as DateofConfirm,null as DateofLeaving,a.EmpCode,a.CardNo,a.CompanyId,a.DeptId, a.DesigId,a.BranchId,a.OTimePoliceId,a.ShiftId,a.ShiftType,a.ShiftPatternId,a.IsAutoShift,a.Auto_Shifts,s1.FirstOffDay,s1.SecondOffDayType,s1.SecondOffDay,s1.HalfDayShiftId,s1.SecondWeekOffDays,a.ShiftRemaindays,a.CDays,ShiftStartDate,b.LateHour,EarlyHour,b.DayMaxworkHour,b.PresentDuration,b.HalfDayWorkHour,b.HalfDayAbsentHour,b.RoundClock,b.TimeLoss,b.HalfDay,b.ShortLeave,b.OverStay,b.OverTime,b.OTRate,b.RequiredPunch,b.SinglePunchValue,s1.DuplidatePunchMin,s1.MaxEarlyComming,s1.MaxLateGoing,s1.MinPresentForWO,AWAasAAA,a.ShiftCode,a.HalfDayShiftCode from dbo.mst_employee a,mst_shift s1,Mst_EmpOfficeTime b where a.OTimePoliceId =b.OTimePoliceId and a.[Active]=1     and s1.ShiftCode='" + nDateNow.Replace("'", "''") + "' and a.Empid =" + eEmpId + "";
-                                                // This replaces dtblEmployee itself. From here on,
+                                                // When it returns rows, this replaces dtblEmployee itself. From here on,
                                                 // off-day fields are read from the new shift's
                                                 // record. The reload only filters on the shift code
                                                 // and employee, so it returns one row per matching
                                                 // Mst_Shift row.
-                                                dtblEmployee = Database.ExecuteTextDataTable(con, query);
+                                                DataTable dtShiftRow = Database.ExecuteTextDataTable(con, query);
+                                                if (dtShiftRow.Rows.Count > 0)
+                                                    dtblEmployee = dtShiftRow;
                                                 // Clearing mLDayshift stops the next day from
                                                 // reloading again straight away.
                                                 mLDayshift = "";
