@@ -181,7 +181,7 @@ public class BioServcie : System.Web.Services.WebService, INMain
                 escp.Dispose();
                 if (ms.Length <= ImageSizeMax)
                 {
-                    buffer = ms.GetBuffer();
+                    buffer = ms.ToArray();
                     isCompleted = true;
                 }
                 ms.Close();
