@@ -110,7 +110,7 @@ string msg = "{\"to\":\"/" + deviceId + "\"," +
                   "\"is_background\":\"/" + false + "\"," +
                    "\"message\":\"/" + message + "\"," +
                     "\"user_id\":\"/" + user_id + "\"," +
-                    "\"image\":\"/" +
+                    "\"image\":\"/" + EscapeJsonText(imageurl) +
                     "\",\"location\":\"/" + location +
                   "\"}," +
 
@@ -136,6 +136,12 @@ string msg = "{\"to\":\"/" + deviceId + "\"," +
     }
     return result1;
   }
+
+  private static string EscapeJsonText(string value)
+  {
+    string quoted = JsonConvert.ToString(value ?? "");
+    return quoted.Substring(1, quoted.Length - 2);
+  }
  
 
 
@@ -156,7 +162,7 @@ string msg = "{\"to\":\"/" + deviceId + "\"," +
         System.Web.HttpContext.Current.Session["IMAGEDATA"] = imagedata;
         System.IO.MemoryStream ms = new System.IO.MemoryStream(imagedata);
         ms.Position = 0;
-        loBMP = (System.Drawing.Bitmap)System.Drawing.Image.FromStream(ms);
+        loBMP = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(ms));
         ms.Close();
         ms = null;
         imagedata = null;
@@ -207,9 +213,8 @@ string msg = "{\"to\":\"/" + deviceId + "\"," +
     }
     catch
     {
-        // On any failure this returns the string stored in the session by an earlier call; if none
-        // was stored, ToString throws out of this method.
-        return System.Web.HttpContext.Current.Session["base64String"].ToString();
+        // On any failure the original exception is passed on to the caller.
+        throw;
     }
 
 
@@ -859,9 +864,9 @@ public static string retWord(decimal Num)
     {
         string[] tet = null;
         tet = str.Split('.');
-        // Unlike FmtTime, the part after '.' is not right-padded: "9.5" gives 545 minutes here
+        // Like FmtTime, the part after '.' is right-padded: "9.5" gives 590 minutes here
         // while FmtTime shows "09:50".
-        return Convert.ToInt64(tet[0]) * 60 + Convert.ToInt64(tet[1]);
+        return Convert.ToInt64(tet[0]) * 60 + Convert.ToInt64(tet[1].PadRight(2, '0'));
     }
 
     public static string HourMinute(string intime, string outtime)
