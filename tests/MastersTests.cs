@@ -79,6 +79,16 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
+    public void B1_CompanyWithEmptyPpfIsSaved()
+    {
+        var client = site.SignIn();
+        client.Get("Company.aspx?RowId=0");
+        client.Post(client.Name("cmdsave"), new() { [client.Name("txtComname")] = "Ppf " + Run, [client.Name("txtppf")] = "" });
+        Assert.EndsWith("/CompanyList.aspx", client.Url.AbsolutePath);
+        Assert.Equal(1, site.Sql("select count(*) from Mst_company where CompanyName=@p0", "Ppf " + Run).Rows[0][0]);
+    }
+
+    [Fact]
     public void B2_Branches()
     {
         var client = site.SignIn();
