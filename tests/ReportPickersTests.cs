@@ -121,6 +121,21 @@ public class ReportPickersTests
         Assert.Contains(e.Name, c.Html);
     }
 
+    [Fact] // G1: an employee's daily picker lists only his own branch, also after choosing "All companies"
+    public void EmployeeDailyPickerListsOnlyHisBranch()
+    {
+        var e = Employee("b");
+        string other = "Other branch " + e.Code;
+        site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", other, company);
+        var c = site.SignIn(e.Code, "pw1");
+        c.Get("Emp_Daily.aspx");
+        c.Post(null, Radio(c, "FewCompany"));
+        string target = Regex.Match(c.Html, "id=\"([^\"]*SelectAllCommany)\"").Groups[1].Value.Replace('_', '$');
+        c.Post(null, Radio(c, "SelectAllCommany"), target);
+        Assert.Contains("Rpt Branch", c.Html);
+        Assert.DoesNotContain(other, c.Html);
+    }
+
     [Fact] // G2: the monthly picker opens the viewer on the period; its summary comes as an Excel workbook with the employee's row
     public void MonthlyPickerOpensTheViewerAndGivesTheSummaryWorkbook()
     {
