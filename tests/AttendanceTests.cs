@@ -161,6 +161,51 @@ public class AttendanceTests
         Assert.Empty(site.Sql("SELECT * FROM Tran_MachineRawPunch WHERE CardNo = @p0", e.Card).Rows);
     }
 
+    [Fact] // D4: a punch with a time that is no time is not saved, and the page does not say it was
+    public void ManualPunchWithABadTimeIsNotReportedSaved()
+    {
+        var e = Employee("f");
+        var c = site.SignIn();
+        c.Get("Manual_Punch.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("TxtPunchDate")] = Day; v[c.Name("txttime")] = "9 o'clock";
+        c.Post(c.Name("cmdsave"), v);
+        Assert.DoesNotContain("Punch Insert Sucessfully", c.Html);
+        Assert.Contains("Punch Insert Failed", c.Html);
+    }
+
+    [Fact] // D4: the punches viewed on Manual_Punch are those of the chosen dates, not the same days of another year
+    public void ManualPunchViewListsOnlyTheChosenDates()
+    {
+        var e = Employee("y");
+        AddRawPunch(e, "2024-03-05 09:00");
+        AddRawPunch(e, "2023-03-05 09:00");
+        var c = site.SignIn();
+        c.Get("Manual_Punch.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("txtfromdate")] = "01/03/2024"; v[c.Name("txttodate")] = "31/03/2024";
+        c.Post(c.Name("Button1"), v);
+        Assert.Contains("Mar  5 2024", c.Html);
+        Assert.DoesNotContain("Mar  5 2023", c.Html);
+    }
+
+    [Fact] // D4: ticking a designation on Manual_Punch lists only that designation's employees
+    public void ManualPunchDesignationFiltersTheEmployees()
+    {
+        var e = Employee("d");
+        var other = Employee("o");
+        string desigName = "Att Desig " + other.Code;
+        int otherDesig = Id(site.Sql("INSERT INTO Mst_Designation (Desig_Name) VALUES (@p0); SELECT SCOPE_IDENTITY()", desigName));
+        site.Sql("UPDATE Mst_Employee SET DesigId = @p0 WHERE EmpId = @p1", otherDesig, other.Id);
+        var c = site.SignIn();
+        c.Get("Manual_Punch.aspx");
+        string tag = Regex.Match(c.Html, "<input[^>]*value=\"optFewEmployee0\"[^>]*>").Value;
+        var box = CheckBoxFor(c, desigName);
+        c.Post(null, new() { [Regex.Match(tag, "name=\"([^\"]+)\"").Groups[1].Value] = "optFewEmployee0", [box.Name] = box.Value }, box.Name);
+        Assert.NotNull(CheckBoxFor(c, other.Code).Name);
+        Assert.Null(CheckBoxFor(c, e.Code).Name);
+    }
+
     [Fact] // D4: an uploaded CSV of punches (a row without date is skipped, the rest saved) becomes attendance
     public void UploadedCsvBecomesAttendance()
     {

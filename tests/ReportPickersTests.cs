@@ -253,6 +253,24 @@ public class ReportPickersTests
         Assert.Contains(">Office<", row); Assert.Contains(">Client site<", row); Assert.Contains(">02:00:00<", row);
     }
 
+    [Fact] // G5: the monthly GPS working hours list the pairs of the chosen month only
+    public void MonthlyGpsWorkingHoursListOnlyTheChosenMonth()
+    {
+        var e = Employee("w");
+        site.Sql("INSERT INTO GprReportRowData (Cardno, PunchdateTIme1, PunchdateTIme2, Location1, Location2, Lan1, Log1, Lan2, Log2, dur, Distance) " +
+                 "VALUES (@p0, @p1, @p2, 'March site', 'Office', 0, 0, 0, 0, '02:00:00', 0), (@p0, @p3, @p4, 'April site', 'Office', 0, 0, 0, 0, '02:00:00', 0)",
+                 e.Card, new DateTime(2025, 3, 10, 9, 0, 0), new DateTime(2025, 3, 10, 11, 0, 0), new DateTime(2025, 4, 10, 9, 0, 0), new DateTime(2025, 4, 10, 11, 0, 0));
+        var c = site.SignIn();
+        c.Get("MonthlyGPSreport.aspx");
+        var v = Radio(c, "RdWorkinghrs");
+        v[c.Name("txtdate")] = "01/03/2025"; v[c.Name("txttodate")] = "31/03/2025";
+        c.Post(c.Name("cmdShowReport"), v);
+        c.Get("ReportViewer.aspx");
+        Assert.Contains("GPSDurationMonthlyReport", c.Html);
+        Assert.Contains(">March site<", c.Html);
+        Assert.DoesNotContain(">April site<", c.Html);
+    }
+
     [Fact] // G6: the temperature lists show the day's readings of employees and visitors; the visitor report lists and exports the visits
     public void TemperatureAndVisitorReportsShowTheRows()
     {
