@@ -219,4 +219,24 @@ public class LeaveTests(SiteFixture site)
         Assert.StartsWith("%PDF", pdf.Html);
         Assert.EndsWith("%%EOF", pdf.Html.TrimEnd());
     }
+
+    [Fact]
+    public void LwpReportSpansTheYearEndAndKeepsToTheTickedEmployee()
+    {
+        var emp = Employee("Year End Person");
+        var other = Employee("Other Absent Person");
+        foreach (int id in new[] { emp.id, other.id })
+            foreach (var day in new[] { new DateTime(year - 1, 12, 20), new DateTime(year, 1, 10) })
+                site.Sql("INSERT INTO Tran_Attendance (EmpId, DateOffice, Status, PresentValue, AbsentValue) VALUES (@p0, @p1, 'A', 0, 1)", id, day);
+        var c = site.SignIn();
+        c.Get("LeaveReport.aspx");
+        c.Post(null, new() { [P + "emp"] = "optFewEmployee" }, P + "optFewEmployee");
+        c.Post(P + "cmdShowReport", new()
+        {
+            [P + "txtdate"] = $"15/12/{year - 1}", [P + "txttodate"] = $"15/01/{year}", [P + "report"] = "Rdlwp",
+            [Item(c, "chkemployeelist", emp.id)] = emp.id.ToString(),
+        });
+        Assert.Matches("<td>Year End Person</td><td>[^<]*</td><td>2(\\.0+)?</td>", c.Html);
+        Assert.DoesNotContain("Other Absent Person", c.Html);
+    }
 }
