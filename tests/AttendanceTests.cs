@@ -414,4 +414,19 @@ public class AttendanceTests
         Assert.Contains("LAT", shifts);
         Assert.Contains("GEN", shifts);
     }
+
+    [Fact] // D3: a monthly roster of a single shift writes that shift over the month
+    public void MonthlyRosterOfOneShift()
+    {
+        var e = Employee("q");
+        var c = site.SignIn();
+        Process(c, e, "01/03/2024", "31/03/2024");
+        c.Get("Monthly_Attendance_Register.aspx");
+        c.Post(c.Name("btnadd"), new() { [c.Name("cboAddpatern")] = shiftNgt.ToString() });
+        var v = FewEmployee(c, e);
+        v[c.Name("rot")] = "RdMonthly";
+        v[c.Name("TxtDate")] = "01/03/2024";
+        c.Post(c.Name("cmdShowReport"), v);
+        Assert.Equal("LAT", Attendance(e, DayDate)["ShiftAttended"].ToString().Trim());
+    }
 }
