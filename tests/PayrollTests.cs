@@ -183,6 +183,46 @@ public class PayrollTests
     }
 
     [Fact]
+    public void F2_EveryLoanInstalmentOfTheMonthIsDeductedAndOnlyTheMonthsArePaid()
+    {
+        var admin = Admin();
+        var e = Employee("L");
+        SetUpSalary(admin, e, "30000", "6000");
+        June(e, present: 22, tour: 0, weekOff: 8);
+        int advance = Id(Sql("INSERT INTO mst_loan (loan_Name, loan_type) VALUES ('Advance', 1); SELECT SCOPE_IDENTITY()"));
+        int vehicle = Id(Sql("INSERT INTO mst_loan (loan_Name, loan_type) VALUES ('Vehicle', 1); SELECT SCOPE_IDENTITY()"));
+        const string Instalment = "INSERT INTO Loan_Transaction (Empid, LoanId, On_Date, Amount, IsPaid) VALUES (@p0, @p1, @p2, @p3, 0); SELECT SCOPE_IDENTITY()";
+        Sql(Instalment, e.Id, advance, new DateTime(2024, 6, 5), 1000m);
+        Sql(Instalment, e.Id, vehicle, new DateTime(2024, 6, 10), 500m);
+        int nextYear = Id(Sql(Instalment, e.Id, advance, new DateTime(2025, 6, 5), 1000m));
+
+        RunJune(admin);
+
+        var paid = Sql("SELECT FDed5 FROM Tran_PaidSalaryDetail WHERE EmpId = @p0 AND MonthNo = 6 AND YearNo = 2024", e.Id);
+        Assert.Equal(1500m, Convert.ToDecimal(paid.Rows[0]["FDed5"]));
+        Assert.Equal(2, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Loan_Transaction WHERE Empid = @p0 AND IsPaid = 1", e.Id).Rows[0][0]));
+        Assert.Equal(0, Convert.ToInt32(Sql("SELECT IsPaid FROM Loan_Transaction WHERE TranID = @p0", nextYear).Rows[0][0]));
+    }
+
+    [Fact]
+    public void F2_APeriodicRunWithoutDatesKeepsTheMonthsPay()
+    {
+        var admin = Admin();
+        var e = Employee("K");
+        SetUpSalary(admin, e, "30000", "6000");
+        June(e, present: 22, tour: 0, weekOff: 8);
+        RunJune(admin);
+
+        admin.Get("Rpt_Salary_Attendance.aspx");
+        admin.Post(null, new() { [P + "txtdate"] = "01/06/2024", [P + "period"] = "rdPerodic" }, P + "rdPerodic");
+        Assert.Contains(P + "txtfromdates", admin.Html);
+        admin.Post(admin.Name("cmdShowReport"));
+
+        Assert.Contains("Please select from Date", admin.Html);
+        Assert.Single(Sql("SELECT * FROM Tran_PaidSalaryDetail WHERE EmpId = @p0 AND MonthNo = 6 AND YearNo = 2024", e.Id).Rows);
+    }
+
+    [Fact]
     public void F3_TheSalaryReportAndTheEmployeesOwnPayslipShowThePay()
     {
         var admin = Admin();
