@@ -92,6 +92,27 @@ public class EmployeesTests
     }
 
     [Fact]
+    public void C2_AFileWithAnUnknownShiftLeavesTheEmployeesAlreadyThere()
+    {
+        var admin = Admin();
+        string head = "EmployeeName,FatherName,Paycode,CardNo,CardPassword,Email,Phone,Department,Designation,Branch,OfficeTimePolicy,DateofBirth,DateofJoin,ShiftStartDate,ShiftCode,WeeklyOff,Company\r\n";
+        string kiran = "Kiran Rao,Mohan Rao,211,211,,kiran@example.com,9000000211,Sales,Clerk,Head Office,Standard,1990-05-01,2024-02-01,2024-02-01,GEN,Sunday,Acme Works\r\n";
+        admin.Get("UploadTemplate.aspx");
+        admin.PostFile(admin.Name("UploadExl"), P + "FileUpload1", "first.csv", head + kiran);
+        admin.Post(admin.Name("cmdsave"));
+
+        admin.Get("UploadTemplate.aspx");     // the next file holds him again and a new employee of an unknown shift
+        admin.PostFile(admin.Name("UploadExl"), P + "FileUpload1", "second.csv", head + kiran
+            + "Lata Sen,Amit Sen,212,212,,lata@example.com,9000000212,Sales,Clerk,Head Office,Standard,1993-08-04,2024-05-01,2024-05-01,NIGHT,Sunday,Acme Works\r\n");
+        admin.Post(admin.Name("cmdsave"));
+        Assert.Contains("Please check Shift", admin.Html);
+
+        admin.Get("EmployeeList.aspx");
+        Assert.Contains("00000211", Row(admin.Html, "Kiran Rao"));
+        Assert.DoesNotContain("Lata Sen", admin.Html);
+    }
+
+    [Fact]
     public void C3_AnEmployeeSignsInAndSeesHisOwnProfile()
     {
         AddEmployee(Admin(), "Meena Iyer", "E301", "00000301");
