@@ -113,6 +113,23 @@ public class LeaveTests(SiteFixture site)
         Assert.Single(site.Sql("SELECT RwId FROM Mst_LeaveApplication WHERE Empid = @p0", emp.id).Rows.Cast<DataRow>());
     }
 
+    [Fact] // E2: with another employee's page open, an employee's application is saved under him
+    public void EmployeesApplicationIsHisOwnWhileAnotherHasThePageOpen()
+    {
+        var first = Employee("First Opener");
+        var second = Employee("Second Opener");
+        var me = site.SignIn(first.code, first.code);
+        me.Get("Emp_LeaveApplication.aspx");
+        site.SignIn(second.code, second.code).Get("Emp_LeaveApplication.aspx");
+        me.Post(P + "cmdsave", new()
+        {
+            [P + "txtfromdate"] = D(6, 3), [P + "txtdateto"] = D(6, 4), [P + "cboleavename"] = leaveTypeId.ToString(), [P + "txtreason"] = "Moving",
+        });
+        Assert.Contains("Leave Application Send Successfully", me.Html);
+        Assert.Single(site.Sql("SELECT RwId FROM Mst_LeaveApplication WHERE Empid = @p0", first.id).Rows.Cast<DataRow>());
+        Assert.Empty(site.Sql("SELECT RwId FROM Mst_LeaveApplication WHERE Empid = @p0", second.id).Rows);
+    }
+
     /// <summary>An application for two days whose attendance rows exist (absent); returns its RwId.</summary>
     private int Application((int id, string code, string mail) emp, int month, int day)
     {
