@@ -343,6 +343,22 @@ public class AttendanceTests
         Assert.Matches("GEN(.|\\n)*GEN(.|\\n)*OFF", row);   // Fri, Sat, Sunday off
     }
 
+    [Fact] // D3: the shift grid shows each shift under its day of the month, also for a range that starts after the 1st
+    public void ShiftGridShowsEachShiftUnderItsDay()
+    {
+        var e = Employee("d");
+        var c = site.SignIn();
+        Process(c, e, "04/03/2024", "05/03/2024");
+        c.Get("ChangeShift.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("txtdate11")] = "04/03/2024"; v[c.Name("txttodate11")] = "05/03/2024";
+        c.Post(c.Name("cmdShowReport11"), v);
+        string grid = c.Html.Substring(c.Html.IndexOf("GridView1\"", StringComparison.Ordinal));
+        var row = Regex.Match(grid, "<tr[^>]*>(?:(?!</tr>).)*?" + Regex.Escape(e.Name) + "(.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        var days = Regex.Matches(row, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline).Select(m => m.Groups[1].Value.Trim()).ToList();
+        Assert.Equal(new[] { "", "", "", "GEN", "GEN", "" }, days.Take(6));   // Monday 4th and Tuesday 5th
+    }
+
     [Fact] // D2: the roster of a month is generated on GenrateShift
     public void GenerateShiftWritesTheMonthsRoster()
     {
