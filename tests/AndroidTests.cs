@@ -91,6 +91,14 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
+    public void I1_ForgottenPasswordIsMailedByTheCompanyEmail()
+    {
+        // the app's recovery by e-mail address (mode 2) sends no login name
+        Assert.Equal("Your Login Details send your email Please check your email",
+            Call("forgetpassword", ("loginname", ""), ("emailid", site.CompanyEmail), ("mode", "2")).Value);
+    }
+
+    [Fact]
     public void I2_GpsAttendanceWithPhotoIsApprovedIntoTheDay()
     {
         var (code, name) = Employee();
