@@ -99,6 +99,18 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
+    public void I1_ChangePasswordAsksTheOldPassword()
+    {
+        var (code, _) = Employee();
+        Assert.Equal("Old Password Is Incorrect", Strings("ChangePassword", Login, ("username", code), ("pwd", code), ("oldpwd", "not-" + code),
+            ("newpwd", "new" + code), ("logintype", "employee"))[0]);
+        Assert.Equal(code, site.Sql("SELECT pwd FROM Mst_Employee WHERE EmpCode = @p0", code).Rows[0][0].ToString());
+        Assert.Equal("Your Password Successfully Changed", Strings("ChangePassword", Login, ("username", code), ("pwd", code), ("oldpwd", code),
+            ("newpwd", "new" + code), ("logintype", "employee"))[0]);
+        Assert.Equal("new" + code, site.Sql("SELECT pwd FROM Mst_Employee WHERE EmpCode = @p0", code).Rows[0][0].ToString());
+    }
+
+    [Fact]
     public void I2_GpsAttendanceWithPhotoIsApprovedIntoTheDay()
     {
         var (code, name) = Employee();
