@@ -203,6 +203,20 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
+    public void I4_MonthlyAttendanceOverTheNewYear()
+    {
+        var (code, name) = Employee();
+        var day = Day.AddDays(-7);
+        Assert.Equal("Attendance Mark Successfully", Strings("MarkManualAttendance", Login, Admin, ("Empname", code + " : " + name),
+            ("punchdate", Dmy(day)), ("intime", "9:00"), ("OutTime", "17:00"))[0]);
+
+        // from the last day of last year to the day (the app sends this range month first)
+        var row = Rows("MonthlyAttendance1", Login, Admin, ("Date1", Dmy(day)), ("fromdate", "12/31/" + (day.Year - 1)),
+            ("todate", day.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture))).Single(r => r["EmpCode"] == code);
+        Assert.Equal("1.00", row["In1"]);
+    }
+
+    [Fact]
     public void I4_EmployeeSeesHisDailyAttendance()
     {
         var (code, name) = Employee();
