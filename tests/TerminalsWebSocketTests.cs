@@ -142,6 +142,21 @@ public class TerminalsWebSocketTests
         Assert.Contains(enroll.ToString("00000000"), answer);
     }
 
+    [Fact] // I6: the app's DeleteEnrollT52 deletes one user from the terminal and leaves the terminal's punch log
+    public void AppDeletesOneUserAndKeepsTheLog()
+    {
+        DoorPage(Serial);   // online
+        int enroll = Random.Shared.Next(100000, 9999999);
+        var users = JsonNode.Parse(File.ReadAllText(Path.Combine(Folder, "users.json"))).AsArray();
+        users.Add(new JsonObject { ["enrollid"] = enroll, ["name"] = "leaver " + enroll, ["admin"] = 0, ["enabled"] = 1 });
+        File.WriteAllText(Path.Combine(Folder, "users.json"), users.ToJsonString());
+        File.AppendAllText(Path.Combine(Folder, "log.txt"), enroll + ",2024-04-04 08:30:00\n");
+        string answer = site.Client().PostForm("Android.asmx/DeleteEnrollT52", new() { ["loginname"] = site.Company, ["username"] = SiteFixture.AdminUser, ["srno"] = Serial, ["enrollno"] = enroll.ToString(), ["backupno"] = "13" });
+        Assert.Contains("Enroll Delete", answer);
+        Assert.DoesNotContain(JsonNode.Parse(File.ReadAllText(Path.Combine(Folder, "users.json"))).AsArray().OfType<JsonObject>(), u => (int)u["enrollid"] == enroll);
+        Assert.Contains(enroll + ",2024-04-04 08:30:00", File.ReadAllText(Path.Combine(Folder, "log.txt")));
+    }
+
     [Fact] // H3: cards uploaded from the pages (uploadCard_52 through UserManager_52's link) appear in the terminal's store, and its users come back to the pages
     public void UploadedCardsReachTheTerminalAndItsUsersComeBack()
     {
