@@ -117,6 +117,18 @@ public class AttendanceTests
         Assert.Equal("WO", Attendance(e, new DateTime(2024, 3, 10))["Status"].ToString().Trim());
     }
 
+    [Fact] // D1: a week processed in one run: the Sunday sees the Tuesday just calculated
+    public void ProcessingAWeekOnceKeepsItsSundayOff()
+    {
+        var e = Employee("w");
+        AddRawPunch(e, "2024-03-05 09:00");
+        AddRawPunch(e, "2024-03-05 18:00");
+        var c = site.SignIn();
+        Process(c, e, "04/03/2024", "10/03/2024");
+        Assert.Equal("P", Attendance(e, DayDate)["Status"].ToString().Trim());
+        Assert.Equal("WO", Attendance(e, new DateTime(2024, 3, 10))["Status"].ToString().Trim());
+    }
+
     [Fact] // D1: a bad input: no employee ticked
     public void ProcessAsksForAnEmployee()
     {
