@@ -129,6 +129,18 @@ public class AttendanceTests
         Assert.Equal("WO", Attendance(e, new DateTime(2024, 3, 10))["Status"].ToString().Trim());
     }
 
+    [Fact] // D1: a shift that starts next month: processing this month twice writes no day twice
+    public void ProcessingBeforeTheShiftStartWritesNoDayTwice()
+    {
+        var e = Employee("f");
+        site.Sql("UPDATE Mst_Employee SET ShiftStartDate = '2024-04-01' WHERE EmpId = @p0", e.Id);
+        var c = site.SignIn();
+        Process(c, e);
+        Process(c, e);
+        var days = site.Sql("SELECT DateOffice FROM Tran_Attendance WHERE EmpId = @p0", e.Id).Rows.Cast<DataRow>().Select(r => (DateTime)r["DateOffice"]).ToList();
+        Assert.Equal(days.Distinct().Count(), days.Count);
+    }
+
     [Fact] // D1: a bad input: no employee ticked
     public void ProcessAsksForAnEmployee()
     {
