@@ -141,6 +141,17 @@ public class AttendanceTests
         Assert.Equal(days.Distinct().Count(), days.Count);
     }
 
+    [Fact] // D1: a half second-off Saturday off only in weeks 2 and 4: the other Saturdays are working days
+    public void SaturdaysOutsideTheHalfOffWeeksAreWorkingDays()
+    {
+        var e = Employee("h");
+        site.Sql("UPDATE Mst_Employee SET SecondOffDay = 'Saturday', SecondOffDayType = 'Half', SecondWeekOffDays = '2,4,', HalfDayShiftCode = 'LAT' WHERE EmpId = @p0", e.Id);
+        var c = site.SignIn();
+        Process(c, e, "01/03/2024", "09/03/2024");
+        Assert.Equal("GEN", Attendance(e, new DateTime(2024, 3, 2))["ShiftAttended"].ToString().Trim());   // 1st Saturday
+        Assert.Equal("LAT", Attendance(e, new DateTime(2024, 3, 9))["ShiftAttended"].ToString().Trim());   // 2nd Saturday: the half-day shift
+    }
+
     [Fact] // D1: a bad input: no employee ticked
     public void ProcessAsksForAnEmployee()
     {
