@@ -47,7 +47,7 @@ public partial class Android : System.Web.Services.WebService
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
             string Con1 = mybuilder.InitialCatalog;
-            con = Convs.Replace(Con1, loginname.Trim());
+            con = WithLoginName(Convs, loginname.Trim());
         }
         try
         {
@@ -241,7 +241,7 @@ public partial class Android : System.Web.Services.WebService
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
             string Con1 = mybuilder.InitialCatalog;
-            con = Convs.Replace(Con1, loginname.Trim());
+            con = WithLoginName(Convs, loginname.Trim());
         }
         try
         {
@@ -445,7 +445,7 @@ public partial class Android : System.Web.Services.WebService
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
             string Con1 = mybuilder.InitialCatalog;
-            con = Convs.Replace(Con1, loginname.Trim());
+            con = WithLoginName(Convs, loginname.Trim());
         }
         try
         {
@@ -531,7 +531,7 @@ public partial class Android : System.Web.Services.WebService
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
             string Con1 = mybuilder.InitialCatalog;
-            constr = Convs.Replace(Con1, loginname.Trim());
+            constr = WithLoginName(Convs, loginname.Trim());
         }
 
         DataTable dtUsr = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + EscapeSql(username) + "'");
@@ -608,7 +608,7 @@ public partial class Android : System.Web.Services.WebService
             {
             }
             string Con1 = mybuilder.InitialCatalog;
-            constr = Convs.Replace(Con1, loginname.Trim());
+            constr = WithLoginName(Convs, loginname.Trim());
         }
 
         DataTable dtUsr = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + EscapeSql(username) + "'");
@@ -679,7 +679,7 @@ public partial class Android : System.Web.Services.WebService
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
             string Con1 = mybuilder.InitialCatalog;
-            constr = Convs.Replace(Con1, loginname.Trim());
+            constr = WithLoginName(Convs, loginname.Trim());
         }
         dt = Database.ExecuteTextDataTable(constr,
             "select empcode,empname, lan,long ,CONVERT(char(10),punchdatetime,103) as Date1 ,CONVERT(char(5),punchdatetime,108) as time from Tran_ManualPunch_loc t, Mst_employee  e where convert(char(10),punchdatetime,103)='" + EscapeSql(Date1) + "' and e.cardno=t.cardno and empcode='" + EscapeSql(Empcode) + "'");
@@ -718,7 +718,7 @@ public partial class Android : System.Web.Services.WebService
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
             string Con1 = mybuilder.InitialCatalog;
-            constr = Convs.Replace(Con1, loginname.Trim());
+            constr = WithLoginName(Convs, loginname.Trim());
         }
 
         if (type.Trim() == "ALL")
@@ -780,7 +780,7 @@ public partial class Android : System.Web.Services.WebService
             {
             }
             string Con1 = mybuilder.InitialCatalog;
-            constr = Convs.Replace(Con1, loginname.Trim());
+            constr = WithLoginName(Convs, loginname.Trim());
         }
 
         DataTable dtUsr = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + EscapeSql(username) + "'");
