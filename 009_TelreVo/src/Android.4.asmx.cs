@@ -36,7 +36,7 @@ public partial class Android : System.Web.Services.WebService
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(wf);
             string InitialCatalog = builder.InitialCatalog;
 
-            constr = wf.Replace(InitialCatalog, loginname.Trim());
+            constr = WithLoginName(wf, loginname.Trim());
         }
         DataTable dt = ExecuteParamDataTable(constr, "select * from mst_user   Where  user_login_id=@user_login_id", new SqlParameter("@user_login_id", username.Trim()));
         if (dt.Rows.Count > 0)
@@ -107,7 +107,7 @@ public partial class Android : System.Web.Services.WebService
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(wf);
             string InitialCatalog = builder.InitialCatalog;
 
-            constr = wf.Replace(InitialCatalog, loginname.Trim());
+            constr = WithLoginName(wf, loginname.Trim());
         }
         DataTable dt = ExecuteParamDataTable(constr, "select * from mst_user   Where  user_login_id=@user_login_id", new SqlParameter("@user_login_id", username.Trim()));
         if (dt.Rows.Count > 0)
@@ -148,7 +148,7 @@ public partial class Android : System.Web.Services.WebService
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(wf);
             string InitialCatalog = builder.InitialCatalog;
 
-            constr = wf.Replace(InitialCatalog, loginname.Trim());
+            constr = WithLoginName(wf, loginname.Trim());
 
         }
 
@@ -244,7 +244,7 @@ public partial class Android : System.Web.Services.WebService
                     {
                         conn.Open();
                         comm.ExecuteNonQuery();
-                        SqlConn1 = Database._WF_APPLICATION1.Replace("selmeliowebuser", str);
+                        SqlConn1 = WithLoginName(Database._WF_APPLICATION1, str);
 
                         string sqlfilepath =File.ReadAllText(Server.MapPath("~/App_Data/DbScript.sql"));
                         ExecuteSqlScript(sqlfilepath, SqlConn1);
@@ -300,7 +300,7 @@ public partial class Android : System.Web.Services.WebService
                         {
 
                             System.Threading.Thread.Sleep(200);
-                            Session["con"] = Database._WF_APPLICATION1.Replace("selmeliowebuser", str);
+                            Session["con"] = WithLoginName(Database._WF_APPLICATION1, str);
                             Session["language"] = "English";
 
                         }
@@ -406,7 +406,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             constr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            constr = constr.Replace("selmeliowebuser", loginname.Trim());
+            constr = WithLoginName(constr, loginname.Trim());
         }
         int ret1 = 0;
 
@@ -459,7 +459,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             constr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            constr = constr.Replace("selmeliowebuser", loginname.Trim());
+            constr = WithLoginName(constr, loginname.Trim());
         }
         string compper = "";
 
@@ -515,7 +515,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             constr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            constr = constr.Replace("selmeliowebuser", loginname.Trim());
+            constr = WithLoginName(constr, loginname.Trim());
         }
 
 
@@ -580,7 +580,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             constr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            constr = constr.Replace("selmeliowebuser", loginname.Trim());
+            constr = WithLoginName(constr, loginname.Trim());
         }
 
 
@@ -642,7 +642,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             constr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            constr = constr.Replace("selmeliowebuser", loginname.Trim());
+            constr = WithLoginName(constr, loginname.Trim());
         }
         int ret = 0;
         if (ret == 0)
@@ -680,7 +680,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             constr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            constr = constr.Replace("selmeliowebuser", loginname.Trim());
+            constr = WithLoginName(constr, loginname.Trim());
         }
 
         string sqlString = "Insert into dbo.Mst_EmpOfficeTime(OfficeTimePolicyName,LateHour,EarlyHour,DayMaxworkHour,PresentDuration,HalfDayWorkHour,HalfDayAbsentHour,RoundClock,TimeLoss,HalfDay,ShortLeave,OverStay,OverTime,OTRate,RequiredPunch,SinglePunchValue,By_User,LateSettingEnable,NoOfLateInAMonth,MarkifLate,LateTime,EnableShowLunchAsOt,ShowLunchAsOtTime,LateArrival,Showforlate,EarlyDept,Showforealry ) ";
@@ -731,7 +731,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             constr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            constr = constr.Replace("selmeliowebuser", loginname.Trim());
+            constr = WithLoginName(constr, loginname.Trim());
         }
         SqlConnection con = new SqlConnection(constr);
             con.Open();
