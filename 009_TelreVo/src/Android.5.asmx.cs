@@ -39,7 +39,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
         DataTable result_chk = Database.ExecuteTextDataTable(connstr, "select 1 from dbo.mst_employee  Where (empcode='" + EscapeSqlText(Empcode) + "' or  cardno='" + EscapeSqlText(sReplicate(Cardno, 8)) + "') and empid !='" + EscapeSqlText(empid) + "'");
@@ -170,7 +170,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
         DataTable result = Database.ExecuteTextDataTable(connstr, "Select * from  Mst_Branch");
@@ -197,7 +197,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
         DataTable result = Database.ExecuteTextDataTable(connstr, "Select * from  Mst_department");
@@ -223,7 +223,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
         DataTable result = Database.ExecuteTextDataTable(connstr, "Select Desig_name from  Mst_Designation");
@@ -250,7 +250,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
         DataTable result = Database.ExecuteTextDataTable(connstr, "Select * from  Mst_shift");
@@ -277,7 +277,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
         DataTable result = Database.ExecuteTextDataTable(connstr, "Select * from  Mst_EmpOfficeTime");
@@ -310,7 +310,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
@@ -359,7 +359,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
@@ -405,7 +405,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
@@ -451,7 +451,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
@@ -496,7 +496,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
@@ -530,7 +530,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
@@ -563,7 +563,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
@@ -597,7 +597,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
@@ -634,7 +634,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
@@ -670,7 +670,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
@@ -721,7 +721,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
 
             try
             {
@@ -791,7 +791,7 @@ public partial class Android : System.Web.Services.WebService
 
             Database.ExecuteText(mstrcon, "Insert Into MachineDetails(Domain,srno) Values('" + EscapeSqlText(connstr.Replace("selmeliowebuser", loginname.Trim())) +"','"+ EscapeSqlText(Deviceno) +"')");
 
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
             DataTable dataTablebr = Database.ExecuteTextDataTable(connstr, "Select * from  Mst_Branch where Branch_name='" + EscapeSqlText(branch.Trim()) + "' ");
 
             branchid = dataTablebr.Rows[0]["Branchid"].ToString();
@@ -834,7 +834,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
@@ -868,7 +868,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
         TelreVo.BusinessObject.InsertMst_LeaveTypeandroid(leavecode, leavename,false, false, false, "", 0.0m, 0.0m, 0.0m, 0.0m, 0.0m, false, 1, connstr);
@@ -890,7 +890,7 @@ public partial class Android : System.Web.Services.WebService
         else
         {
             connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            connstr = connstr.Replace("selmeliowebuser", loginname.Trim());
+            connstr = WithLoginName(connstr, loginname.Trim());
         }
 
 
