@@ -40,7 +40,7 @@ public partial class SignIn : System.Web.UI.Page
         }
 
         string dbName = Convert.ToString(info["Sqlcon"]).Trim();
-        string con = master.Replace("selmeliowebuser", dbName);
+        string con = new SqlConnectionStringBuilder(master) { InitialCatalog = dbName }.ConnectionString;
         string username = txtusername.Text.Trim();
         string password = txtpassword.Text.Trim();
 

@@ -73,7 +73,7 @@ public partial class forgetpsd : System.Web.UI.Page
             {
 
 
-                string Database1 = Database._WF_APPLICATION.Replace("selmeliowebuser", dt1.Rows[0]["domain"].ToString().ToString());
+                string Database1 = new System.Data.SqlClient.SqlConnectionStringBuilder(Database._WF_APPLICATION) { InitialCatalog = dt1.Rows[0]["domain"].ToString().ToString() }.ConnectionString;
 
 
                 DataTable dtfg = Database.ExecuteTextDataTable(Database1, "Select  * from mst_user  Order by user_id");
