@@ -177,6 +177,21 @@ public class ReportViewerTests(SiteFixture site)
     }
 
     [Fact]
+    public void LeaveTransactionsShowOnlyTheChosenMonth()
+    {
+        var emp = PutEmployee();
+        string code = "K" + Guid.NewGuid().ToString("N")[..4];
+        site.Sql("INSERT INTO Mst_LeaveType (LTypeCode, LTypeName) VALUES (@p0, 'Casual leave')", code);
+        PutDay(emp.Id, "2024-02-06", code, 0, code);
+        PutDay(emp.Id, "2024-03-06", code, 0, code);
+
+        var client = ShowThroughPicker("LeaveReport.aspx", "OptLeaveTran", emp.Code, new() { ["txtdate"] = "01/03/2024", ["txttodate"] = "31/03/2024" });
+
+        var row = Rows(client.Html, "Monthly_Leave_TransactionDataSet").Single(r => r[1] == emp.Code);
+        Assert.Equal("06/03/2024", row[0]);
+    }
+
+    [Fact]
     public void MonthlySalaryStatementShowsThePay()
     {
         var emp = PutEmployee();
