@@ -9,10 +9,10 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
 {
     public static TimeSpan totaltime;
     public static TimeSpan totaltime1;
-    public static string qry1;
-    public static string qry2;
-    public static string qry3;
-    public static string qry4 = "";
+    public string qry1;
+    public string qry2;
+    public string qry3;
+    public string qry4 = "";
 
     private static string SafeIdList(string ids)
     {
@@ -563,7 +563,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
             {
                 Session["Branch_per"] = "0";
             }
-            DataTable dtEmployee = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            DataTable dtEmployee = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", branchPer));
             if (dtEmployee.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = dtEmployee;
@@ -677,7 +677,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
             {
                 Session["Branch_per"] = "0";
             }
-            DataTable dtEmployee = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            DataTable dtEmployee = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", branchPer));
             if (dtEmployee.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = dtEmployee;
@@ -948,7 +948,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
         }
         if (SelectAllCommany.Checked)
         {
-            DataTable dtBranch = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable dtBranch = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new System.Data.SqlClient.SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dtBranch;
             Chkshiftlist.DataTextField = dtBranch.Columns[1].ToString();
             Chkshiftlist.DataValueField = dtBranch.Columns[0].ToString();
