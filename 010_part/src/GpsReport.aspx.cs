@@ -14,10 +14,10 @@ using System.Data.SqlClient;
 using System.Xml;
 
 public partial class GpsReport : System.Web.UI.Page
-{    public static string qry1;
-     public static string qry2;
-     public static string qry3;
-     public static string qry4 = "";
+{    public string qry1;
+     public string qry2;
+     public string qry3;
+     public string qry4 = "";
      private string Encryptdata(string password)
      {
          string strmsg = string.Empty;
@@ -623,7 +623,7 @@ public partial class GpsReport : System.Web.UI.Page
                 Session["Branch_per"] = "0";
 
             }
-            DataTable dt = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')' as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')' as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", branch1));
             if (dt.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = dt;
@@ -747,7 +747,7 @@ public partial class GpsReport : System.Web.UI.Page
                 Session["Branch_per"] = "0";
 
             }
-            DataTable dt = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'  as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'  as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", branch1));
             if (dt.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = dt;
@@ -1384,7 +1384,7 @@ public partial class GpsReport : System.Web.UI.Page
 
         if (SelectAllCommany.Checked == true)
         {
-            DataTable dt2 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable dt2 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dt2;
             Chkshiftlist.DataTextField = dt2.Columns[1].ToString();
             Chkshiftlist.DataValueField = dt2.Columns[0].ToString();
