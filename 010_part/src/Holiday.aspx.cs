@@ -14,9 +14,9 @@ using System.Web.UI.WebControls.Adapters;
 
 public partial class Holiday : System.Web.UI.Page
 {
-    public static string qry1;
-    public static string qry2;
-    public static string qry3;
+    public string qry1;
+    public string qry2;
+    public string qry3;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -508,9 +508,9 @@ public partial class Holiday : System.Web.UI.Page
                 Session["Branch_per"] = "0";
 
             }
-            System.Data.DataTable dtU = TelreVo.BusinessObject.Select_GetQuery
-                ("Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   "
-                + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            System.Data.DataTable dtU = Database.ExecuteTextDataTable
+                (HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) "
+                + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", branchavalible));
 
 
             if (dtU.Rows.Count > 0)
@@ -932,9 +932,9 @@ public partial class Holiday : System.Web.UI.Page
                 Session["Branch_per"] = "0";
 
             }
-            System.Data.DataTable dtU = TelreVo.BusinessObject.Select_GetQuery
-                ("Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   "
-                + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            System.Data.DataTable dtU = Database.ExecuteTextDataTable
+                (HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) "
+                + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new System.Data.SqlClient.SqlParameter("@per", branchavalible));
 
 
             if (dtU.Rows.Count > 0)
@@ -1009,7 +1009,7 @@ public partial class Holiday : System.Web.UI.Page
     {
         if (SelectAllCommany.Checked == true)
         {
-            System.Data.DataTable dtU = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            System.Data.DataTable dtU = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new System.Data.SqlClient.SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dtU;
             Chkshiftlist.DataTextField = dtU.Columns[1].ToString();
             Chkshiftlist.DataValueField = dtU.Columns[0].ToString();
@@ -1038,5 +1038,5 @@ public partial class Holiday : System.Web.UI.Page
         Console.WriteLine(strm1);
     }
 
-    public static string qry4 = "";
+    public string qry4 = "";
 }
