@@ -15,10 +15,10 @@ public partial class Emp_Monthly : System.Web.UI.Page
     public static TimeSpan totaltime = TimeSpan.Parse("00:00:00");
     public static TimeSpan totaltime1 = TimeSpan.Parse("00:00:00");
 
-    public static string qry1;
-    public static string qry2;
-    public static string qry3;
-    public static string qry4 = "";
+    public string qry1;
+    public string qry2;
+    public string qry3;
+    public string qry4 = "";
 
     private void CheckRights()
     {
@@ -1457,7 +1457,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     Session["Branch_per"] = "0";
                 }
 
-                DataTable dtt = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                DataTable dtt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", brqry));
                 if (dtt.Rows.Count > 0)
                 {
                     chkemployeelist.DataSource = dtt;
@@ -1570,7 +1570,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     Session["Branch_per"] = "0";
                 }
 
-                DataTable dtt = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                DataTable dtt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,cardno+' : ' +empname as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", brqry));
                 if (dtt.Rows.Count > 0)
                 {
                     chkemployeelist.DataSource = dtt;
@@ -1704,7 +1704,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
         }
         if (SelectAllCommany.Checked == true)
         {
-            DataTable dtt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable dtt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dtt;
             Chkshiftlist.DataTextField = dtt.Columns[1].ToString();
             Chkshiftlist.DataValueField = dtt.Columns[0].ToString();
