@@ -368,7 +368,7 @@ public partial class Download52 : System.Web.UI.Page
                 string fromdate1 = txtdate.Text.Substring(3, 2) + "/" + txtdate.Text.Substring(0, 2) + "/" + txtdate.Text.Substring(6, 4);
                 string todate1 = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
                 DataTable dtstu = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
-                    "   convert(char(10),PunchDateTime,101)  between '" + (SqlQuote(fromdate1.Trim()) + "' and '" + SqlQuote(todate1.Trim())) + "' and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "')" +
+                    "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate1.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate1.Trim())) + "',101) and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "')" +
                     "  order by  convert(char(10),PunchDateTime,101)");
 
                 Grid1.DataSource = dtstu;
@@ -412,7 +412,7 @@ public partial class Download52 : System.Web.UI.Page
             Database.fromdate = DateTime.Parse(fromdate);
             Database.todate = DateTime.Parse(todate);
             DataTable dtstu = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
-                "   convert(char(10),PunchDateTime,101)  between '" + (SqlQuote(fromdate.Trim()) + "' and '" + SqlQuote(todate.Trim())) + "'  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  convert(char(10),PunchDateTime,101)");
+                "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) + "',101)  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  convert(char(10),PunchDateTime,101)");
 
             Grid1.DataSource = dtstu;
             Grid1.EmptyDataText = "No Data Found";
@@ -421,7 +421,7 @@ public partial class Download52 : System.Web.UI.Page
             // that arrived in the meantime.
             System.Threading.Thread.Sleep(12000);
             DataTable dtstu1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
-                "   convert(char(10),PunchDateTime,101)  between '" + (SqlQuote(fromdate.Trim()) + "' and '" + SqlQuote(todate.Trim())) + "' and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "')" +
+                "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) + "',101) and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "')" +
                 "  order by  convert(char(10),PunchDateTime,101)");
 
             Grid1.DataSource = dtstu1;
@@ -468,8 +468,8 @@ public partial class Download52 : System.Web.UI.Page
             Database.todate = DateTime.Parse(todate);
             DataTable dtstu4 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()
                 , "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
-                    "   convert(char(10),PunchDateTime,101)  between '" + (SqlQuote(fromdate.Trim()) + "' and '" + SqlQuote(todate.Trim())) +
-                    "'  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  convert(char(10),PunchDateTime,101)");
+                    "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) +
+                    "',101)  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  convert(char(10),PunchDateTime,101)");
 
             Grid1.DataSource = dtstu4;
             Grid1.EmptyDataText = "No Data Found";
@@ -477,8 +477,8 @@ public partial class Download52 : System.Web.UI.Page
             System.Threading.Thread.Sleep(12000);
             DataTable dtstu1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()
                 , "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
-                "   convert(char(10),PunchDateTime,101)  between '" + (SqlQuote(fromdate.Trim()) + "' and '" + SqlQuote(todate.Trim()))
-                + "'   and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  convert(char(10),PunchDateTime,101)");
+                "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim()))
+                + "',101)   and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  convert(char(10),PunchDateTime,101)");
 
             Grid1.DataSource = dtstu1;
             Grid1.EmptyDataText = "No Data Found";
