@@ -151,8 +151,8 @@ public partial class Temprature_Reportold : System.Web.UI.Page
     public void Binddata(string date1)
     {
 
-        // Any date shorter than six characters shows nothing and leaves the grid as it was.
-        if (date1.Length > 5)
+        // Any date shorter than ten characters shows nothing and leaves the grid as it was.
+        if (date1.Length > 9)
         {
             try
             {
@@ -282,7 +282,7 @@ public partial class Temprature_Reportold : System.Web.UI.Page
         {
             try
             {
-                txtdate.Text = Database.getEnglishDate(txtdate.Text.Substring(0, 4), txtdate.Text.Substring(5, 2), txtdate.Text.Substring(8, 2), "MM/dd/yyyy"); 
+                txtdate.Text = Database.getEnglishDate(txtdate1.Text.Substring(0, 4), txtdate1.Text.Substring(5, 2), txtdate1.Text.Substring(8, 2), "MM/dd/yyyy"); 
             }
             catch (Exception) { }
         }
