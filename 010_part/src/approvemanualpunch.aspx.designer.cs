@@ -55,4 +55,9 @@ public partial class ApproveManualPunch {
     /// txtdate control.
     /// </summary>
     protected global::System.Web.UI.WebControls.TextBox txtdate;
+
+    /// <summary>
+    /// txtdate1 control.
+    /// </summary>
+    protected global::System.Web.UI.WebControls.TextBox txtdate1;
 }
