@@ -136,6 +136,21 @@ public class ReportPickersTests
         Assert.DoesNotContain(other, c.Html);
     }
 
+    [Fact] // G2: an employee's monthly picker lists only his own branch, also after choosing "All companies"
+    public void EmployeeMonthlyPickerListsOnlyHisBranch()
+    {
+        var e = Employee("n");
+        string other = "Other branch " + e.Code;
+        site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", other, company);
+        var c = site.SignIn(e.Code, "pw1");
+        c.Get("Emp_Monthly.aspx");
+        c.Post(null, Radio(c, "FewCompany"));
+        string target = Regex.Match(c.Html, "id=\"([^\"]*SelectAllCommany)\"").Groups[1].Value.Replace('_', '$');
+        c.Post(null, Radio(c, "SelectAllCommany"), target);
+        Assert.Contains("Rpt Branch", c.Html);
+        Assert.DoesNotContain(other, c.Html);
+    }
+
     [Fact] // G2: the monthly picker opens the viewer on the period; its summary comes as an Excel workbook with the employee's row
     public void MonthlyPickerOpensTheViewerAndGivesTheSummaryWorkbook()
     {
