@@ -18,12 +18,12 @@ using System.Data.SqlClient;
 
 public partial class AccessReport : System.Web.UI.Page
 {
-    public static TimeSpan totaltime;
-    public static TimeSpan totaltime1;
-    public static string qry1;
-    public static string qry2;
-    public static string qry3;
-    public static string qry4 = "";
+    public TimeSpan totaltime;
+    public TimeSpan totaltime1;
+    public string qry1;
+    public string qry2;
+    public string qry3;
+    public string qry4 = "";
 
     private void CheckRights()
     {
@@ -1724,7 +1724,7 @@ public partial class AccessReport : System.Web.UI.Page
             {
                 {
                     DataTable dt;
-                    dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+                    dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
                     Chkshiftlist.DataSource = dt;
                     Chkshiftlist.DataTextField = dt.Columns[1].ToString();
                     Chkshiftlist.DataValueField = dt.Columns[0].ToString();
