@@ -8,12 +8,12 @@ namespace MiS {
 
     public partial class NewsMaster : System.Web.UI.Page {
 
-        public static TimeSpan totaltime;
-        public static TimeSpan totaltime1;
-        public static string qry1;
-        public static string qry2;
-        public static string qry3;
-        public static string qry4 = "";
+        public TimeSpan totaltime;
+        public TimeSpan totaltime1;
+        public string qry1;
+        public string qry2;
+        public string qry3;
+        public string qry4 = "";
 
         private void CheckRights() {
             DataTable userTable;
@@ -413,9 +413,9 @@ namespace MiS {
                 } else {
                     Session["Branch_per"] = "0";
                 }
-                string query = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   "
+                string query = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) "
                     + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
-                DataTable employeeTable = TelreVo.BusinessObject.Select_GetQuery(query);
+                DataTable employeeTable = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), query, new System.Data.SqlClient.SqlParameter("@per", branchPer));
                 if (employeeTable.Rows.Count > 0) {
                     chkemployeelist.DataSource = employeeTable;
                     chkemployeelist.DataTextField = employeeTable.Columns[1].ToString();
@@ -473,9 +473,9 @@ namespace MiS {
                 } else {
                     Session["Branch_per"] = "0";
                 }
-                string query = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   "
+                string query = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) "
                     + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
-                DataTable employeeTable = TelreVo.BusinessObject.Select_GetQuery(query);
+                DataTable employeeTable = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), query, new System.Data.SqlClient.SqlParameter("@per", branchPer));
                 if (employeeTable.Rows.Count > 0) {
                     chkemployeelist.DataSource = employeeTable;
                     chkemployeelist.DataTextField = employeeTable.Columns[1].ToString();
@@ -575,7 +575,7 @@ namespace MiS {
                 }
             }
             if (SelectAllCommany.Checked) {
-                DataTable branchTable = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+                DataTable branchTable = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new System.Data.SqlClient.SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
                 Chkshiftlist.DataSource = branchTable;
                 Chkshiftlist.DataTextField = branchTable.Columns[1].ToString();
                 Chkshiftlist.DataValueField = branchTable.Columns[0].ToString();
