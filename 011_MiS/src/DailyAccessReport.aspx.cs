@@ -112,7 +112,7 @@ public partial class DailyAccessReport : System.Web.UI.Page
         {
             // Cleared first so that a date with no rows leaves nothing for the export button to
             // send from an earlier search.
-            Database.dtpublic = null;
+            Session["DailyAccessReportData"] = null;
             DataTable dt = new DataTable();
             dt.TableName = "dt1";
             dt.Columns.Add(new DataColumn("Empname", System.Type.GetType("System.String")));
@@ -319,7 +319,7 @@ public partial class DailyAccessReport : System.Web.UI.Page
                                 {
                                     // The same table is kept for the export, which runs on a later
                                     // postback.
-                                    Database.dtpublic = dt;
+                                    Session["DailyAccessReportData"] = dt;
                                     GridView1.DataSource = dt;
                                     GridView1.DataBind();
 
@@ -388,7 +388,8 @@ public partial class DailyAccessReport : System.Web.UI.Page
     protected void BtnDel_Click(object sender, EventArgs e)
     {
             // Exports only what the last BindData stored. Nothing is sent when there are no rows.
-            if (Database.dtpublic != null && Database.dtpublic.Rows.Count > 0)
+            DataTable dtExport = Session["DailyAccessReportData"] as DataTable;
+            if (dtExport != null && dtExport.Rows.Count > 0)
             {
                 Response.Clear();
                 Response.Buffer = true;
