@@ -224,6 +224,21 @@ public class ReportPickersTests
         Assert.Contains(e.Code, sheet); Assert.Contains("08:55", sheet); Assert.Contains("Rpt Branch", sheet);
     }
 
+    [Fact] // G4: an employee's access report lists only his own branch, also after choosing "All companies"
+    public void EmployeeAccessReportListsOnlyHisBranch()
+    {
+        var e = Employee("a");
+        string other = "Other branch " + e.Code;
+        site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", other, company);
+        var c = site.SignIn(e.Code, "pw1");
+        c.Get("AccessReport.aspx");
+        c.Post(null, Radio(c, "FewCompany"));
+        string target = Regex.Match(c.Html, "id=\"([^\"]*SelectAllCommany)\"").Groups[1].Value.Replace('_', '$');
+        c.Post(null, Radio(c, "SelectAllCommany"), target);
+        Assert.Contains("Rpt Branch", c.Html);
+        Assert.DoesNotContain(other, c.Html);
+    }
+
     [Fact] // G5: the GPS picker pairs the day's mobile punches into distances and opens the viewer; the map lists the punches
     public void GpsPickerOpensTheViewerAndTheMap()
     {
