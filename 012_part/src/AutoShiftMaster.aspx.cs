@@ -23,12 +23,12 @@ using System.Data.SqlClient;
 
 public partial class AutoShiftMaster : System.Web.UI.Page
 {
-    public static TimeSpan totaltime = TimeSpan.Parse("00:00:00");
-    public static TimeSpan totaltime1 = TimeSpan.Parse("00:00:00");
-    public static string qry1;
-    public static string qry2;
-    public static string qry4 = "";
-    public static string qry3;
+    public TimeSpan totaltime = TimeSpan.Parse("00:00:00");
+    public TimeSpan totaltime1 = TimeSpan.Parse("00:00:00");
+    public string qry1;
+    public string qry2;
+    public string qry4 = "";
+    public string qry3;
     protected void Page_Load(object sender, EventArgs e)
     {
 
@@ -758,7 +758,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
             DataTable dS;
 
-            dS = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            dS = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", strBranch));
             if (dS.Rows.Count > 0)
             {
                 this.chkemployeelist.DataSource = dS;
@@ -902,7 +902,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
             DataTable dS;
 
-            dS = TelreVo.BusinessObject.Select_GetQuery("Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+            dS = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<6    and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname", new SqlParameter("@per", strBranch));
             if (dS.Rows.Count > 0)
             {
                 this.chkemployeelist.DataSource = dS;
@@ -977,7 +977,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
         if (this.SelectAllCommany.Checked)
         {
-            DataTable dS = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable dS = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             this.Chkshiftlist.DataSource = dS;
             this.Chkshiftlist.DataTextField = dS.Columns[1].ToString();
             this.Chkshiftlist.DataValueField = dS.Columns[0].ToString();
