@@ -37,8 +37,7 @@ public partial class Map : System.Web.UI.Page
             try
             {
                 // The FOR XML PATH cross apply turns the binary ImageData into base64 text for the
-                // markers. The date filter compares MM/dd/yyyy strings, not dates, so ranges
-                // spanning a year boundary order by month first.
+                // markers. The date filter compares the MM/dd/yyyy values as dates.
                 DataTable data = GetData("  select " +
  " baze64 as ImageData," +
  " convert(char(10), punchdatetime,103) as date1," +
@@ -51,7 +50,7 @@ public partial class Map : System.Web.UI.Page
  " cross apply (select ImageData as '*' for xml path('')) T (baze64), " +
   " mst_employee e,temp_empid s " +
  "  where  e.empid=s.empid and " +
- " convert(char(10), punchdatetime,101) between @frdt and @todt " +
+ " convert(datetime,convert(char(10), punchdatetime,101),101) between convert(datetime,@frdt,101) and convert(datetime,@todt,101) " +
  "  and e.cardno=l.cardno " +
  " and len(ImageData)>5 and " +
   " lan is not NULL and " +
@@ -162,7 +161,7 @@ public partial class Map : System.Web.UI.Page
   " cross apply (select ImageData as '*' for xml path('')) T (baze64), " +
    " mst_employee e,temp_empid s " +
   "  where  e.empid=s.empid and " +
-  " convert(char(10), punchdatetime,101) between @frdt and @todt " +
+  " convert(datetime,convert(char(10), punchdatetime,101),101) between convert(datetime,@frdt,101) and convert(datetime,@todt,101) " +
   "  and e.cardno=l.cardno " +
   " and len(ImageData)>5  and " +
    " lan is not NULL and " +
@@ -186,7 +185,7 @@ public partial class Map : System.Web.UI.Page
 " cross apply (select ImageData as '*' for xml path('')) T (baze64), " +
  " mst_employee e,temp_empid s " +
  "  where  e.empid=s.empid and " +
-" convert(char(10), punchdatetime,101) between @frdt and @todt " +
+" convert(datetime,convert(char(10), punchdatetime,101),101) between convert(datetime,@frdt,101) and convert(datetime,@todt,101) " +
  "  and e.cardno=l.cardno " +
  " and len(ImageData)>5 and e.empid=@empid and " +
   " lan is not NULL and " +
