@@ -22,12 +22,12 @@ using DoNetTool.Common;
 public partial class GenrateShift : System.Web.UI.Page
 {   
     #region Variable
-    public static TimeSpan totaltime;
-    public static TimeSpan totaltime1;
-    public static string qry1;
-    public static string qry2;
-    public static string qry3;
-    public static string qry4 = "";
+    public TimeSpan totaltime;
+    public TimeSpan totaltime1;
+    public string qry1;
+    public string qry2;
+    public string qry3;
+    public string qry4 = "";
     #endregion
 
     protected void Page_Load(object sender, EventArgs e)
@@ -550,9 +550,9 @@ public partial class GenrateShift : System.Web.UI.Page
                 Session["Branch_per"] = "0";
             }
 
-            string st = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
+            string st = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
 
-            DataTable dblTagEmployee = BusinessObject.Select_GetQuery(st);
+            DataTable dblTagEmployee = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), st, new SqlParameter("@per", brid));
             if (dblTagEmployee.Rows.Count > 0)
             {
                 chkemployeelist.DataSource = dblTagEmployee;
@@ -680,8 +680,8 @@ public partial class GenrateShift : System.Web.UI.Page
             {
                 Session["Branch_per"] = "0";
             }
-            string st = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
-            DataTable dblTagEmployee = BusinessObject.Select_GetQuery(st);
+            string st = "Select Distinct empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   and branchid in (select Item from dbo.SplitString(@per, ',')) " + qry1 + qry2 + qry3 + qry4 + " Order By Empname";
+            DataTable dblTagEmployee = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), st, new SqlParameter("@per", brid));
 
             if (dblTagEmployee.Rows.Count > 0)
             {
@@ -927,7 +927,7 @@ public partial class GenrateShift : System.Web.UI.Page
 
         if (SelectAllCommany.Checked == true)
         {
-            DataTable dbl = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch order by CompanyID");
+            DataTable dbl = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch where BranchId in(select Item from dbo.SplitString(@per, ',')) order by CompanyID", new SqlParameter("@per", Convert.ToString(Session["Branch_per"])));
             Chkshiftlist.DataSource = dbl;
             Chkshiftlist.DataTextField = dbl.Columns[1].ToString();
             Chkshiftlist.DataValueField = dbl.Columns[0].ToString();
