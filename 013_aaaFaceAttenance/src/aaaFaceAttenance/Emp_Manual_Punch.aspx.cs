@@ -11,12 +11,12 @@ namespace aaaFaceAttenance
 
 	public partial class Emp_Manual_Punch : System.Web.UI.Page
 	{
-		public static TimeSpan totaltime;
-		public static TimeSpan totaltime1;
-		public static string qry1;
-		public static string qry2;
-		public static string qry3;
-		public static string qry4 = @"";
+		public TimeSpan totaltime;
+		public TimeSpan totaltime1;
+		public string qry1;
+		public string qry2;
+		public string qry3;
+		public string qry4 = @"";
 
 		protected void Page_Load(object sender, EventArgs e)
 		{
