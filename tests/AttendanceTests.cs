@@ -411,6 +411,23 @@ public class AttendanceTests
         Assert.Contains("Select Month First", c.Html);
     }
 
+    [Fact] // D2: choosing "All companies" on GenrateShift lists only the branches the user may see
+    public void GenerateShiftAllCompaniesListsOnlyTheUsersBranches()
+    {
+        Organisation();
+        string other = "Other branch " + Environment.TickCount;
+        site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", other, orgCompany);
+        var c = site.SignIn();
+        c.Get("GenrateShift.aspx");
+        foreach (string id in new[] { "FewCompany", "SelectAllCommany" })
+        {
+            string tag = Regex.Match(c.Html, "<input[^>]*value=\"" + id + "\"[^>]*>").Value;
+            c.Post(null, new() { [Regex.Match(tag, "name=\"([^\"]+)\"").Groups[1].Value] = id }, Regex.Match(tag, "id=\"([^\"]+)\"").Groups[1].Value.Replace('_', '$'));
+        }
+        Assert.Contains("Att Branch", c.Html);
+        Assert.DoesNotContain(other, c.Html);
+    }
+
     [Fact] // D2: employees without this month's roster are listed on SiftNotGenrate and generated there
     public void ShiftNotGeneratedListGeneratesTheMonth()
     {
