@@ -117,6 +117,22 @@ public class AttendanceTests
         Assert.Equal("WO", Attendance(e, new DateTime(2024, 3, 10))["Status"].ToString().Trim());
     }
 
+    [Fact] // D1: a half-day late deduction chosen on the policy page leaves the late day half present
+    public void HalfDayLateDeductionLeavesTheDayHalfPresent()
+    {
+        var e = Employee("h");
+        var c = site.SignIn();
+        c.Get("EmployeePolicy.aspx?RowId=0");
+        c.Post(c.Name("cmdsave"), new() { [c.Name("txtpolicyname")] = "Half late " + e.Code, [c.Name("chkativelate")] = "on", [c.Name("txtlate1")] = "00:10", [c.Name("cbolateded1")] = "50" });
+        site.Sql("UPDATE Mst_Employee SET OTimePoliceId = (SELECT OTimePoliceId FROM Mst_EmpOfficeTime WHERE OfficeTimePolicyName = @p0) WHERE EmpId = @p1", "Half late " + e.Code, e.Id);
+        AddRawPunch(e, "2024-03-05 09:40");
+        AddRawPunch(e, "2024-03-05 18:00");
+        Process(c, e);
+        var a = Attendance(e, DayDate);
+        Assert.Equal("P/2-LT", a["Status"].ToString().Trim());
+        Assert.Equal(0.5, Convert.ToDouble(a["PresentValue"]));
+    }
+
     [Fact] // D1: a week processed in one run: the Sunday sees the Tuesday just calculated
     public void ProcessingAWeekOnceKeepsItsSundayOff()
     {
