@@ -23,7 +23,6 @@ public class Database
     public static decimal tax;
     public static TimeSpan tcp;
     public static byte[] Picdata;
-    public static DataTable dtpublic;
     public static string FingerDevicePort;
     public static string FaceDevicePort;
     public static int temp_Alert;
