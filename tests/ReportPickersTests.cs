@@ -121,6 +121,24 @@ public class ReportPickersTests
         Assert.Contains(e.Name, c.Html);
     }
 
+    [Fact] // G1: a user given one branch sees only that branch's employees on the daily picker after ticking the company
+    public void DailyPickerListsOnlyTheUsersBranchEmployees()
+    {
+        var mine = Employee("u"); var e = Employee("o");
+        int other = Id(site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1); SELECT SCOPE_IDENTITY()", "Other branch " + Random.Shared.Next(10000, 99999), company));
+        site.Sql("UPDATE Mst_Employee SET BranchId = @p0 WHERE EmpId = @p1", other, e.Id);
+        string login = "one" + mine.Code;
+        site.Sql("INSERT INTO Mst_user (User_Login_Id, User_Name, User_Password, Parent_User_Id, User_Enabled, per, Branch_per, Company_per, dept_per, AllowAccess, leaveaccess) " +
+                 "SELECT @p0, @p0, 'pw1', 1, 1, per, @p1, Company_per, '1', '1', '1' FROM Mst_user WHERE User_Login_Id = @p2", login, branch.ToString(), SiteFixture.AdminUser);
+        var c = site.SignIn(login, "pw1");
+        c.Get("Daily.aspx");
+        c.Post(null, Radio(c, "FewCompany"));
+        string box = CheckBoxFor(c, "Rpt Co");
+        c.Post(null, new() { [box] = Regex.Match(c.Html, "name=\"" + Regex.Escape(box) + "\"[^>]*value=\"([^\"]*)\"").Groups[1].Value }, box);
+        Assert.Contains(mine.Code, c.Html);
+        Assert.DoesNotContain(e.Code, c.Html);
+    }
+
     [Fact] // G1: an employee's daily picker lists only his own branch, also after choosing "All companies"
     public void EmployeeDailyPickerListsOnlyHisBranch()
     {
