@@ -108,7 +108,7 @@ public partial class SiftNotGenrate : System.Web.UI.Page
         string B = Session["Branch_per"].ToString();
         DataTable dt;
         dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select   distinct    empid,count(empid) as count ,Empcode,EmpName,convert(char(10),shiftstartdate,103) as ShiftStartDate from mst_employee where len(regindate)<8 and " +
-                            " empid not in (select distinct  empid from tran_attendance where year(dateoffice)=" + System.DateTime.Now.Year + "   and month(dateoffice)=" + System.DateTime.Now.Month + "  ) group by empid,empcode,EmpName,ShiftStartDate ");
+                            " empid not in (select distinct  empid from tran_attendance where year(dateoffice)=" + System.DateTime.Now.Year + "   and month(dateoffice)=" + System.DateTime.Now.Month + "  ) and branchid in (select Item from dbo.SplitString(@per, ',')) group by empid,empcode,EmpName,ShiftStartDate ", new SqlParameter("@per", B));
         Grid1.DataSource = dt;
         Grid1.EmptyDataText = "No Data Found";
         Grid1.ShowHeaderWhenEmpty = true;
