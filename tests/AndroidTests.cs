@@ -91,6 +91,26 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
+    public void I1_ForgottenPasswordIsMailedByTheCompanyEmail()
+    {
+        // the app's recovery by e-mail address (mode 2) sends no login name
+        Assert.Equal("Your Login Details send your email Please check your email",
+            Call("forgetpassword", ("loginname", ""), ("emailid", site.CompanyEmail), ("mode", "2")).Value);
+    }
+
+    [Fact]
+    public void I1_ChangePasswordAsksTheOldPassword()
+    {
+        var (code, _) = Employee();
+        Assert.Equal("Old Password Is Incorrect", Strings("ChangePassword", Login, ("username", code), ("pwd", code), ("oldpwd", "not-" + code),
+            ("newpwd", "new" + code), ("logintype", "employee"))[0]);
+        Assert.Equal(code, site.Sql("SELECT pwd FROM Mst_Employee WHERE EmpCode = @p0", code).Rows[0][0].ToString());
+        Assert.Equal("Your Password Successfully Changed", Strings("ChangePassword", Login, ("username", code), ("pwd", code), ("oldpwd", code),
+            ("newpwd", "new" + code), ("logintype", "employee"))[0]);
+        Assert.Equal("new" + code, site.Sql("SELECT pwd FROM Mst_Employee WHERE EmpCode = @p0", code).Rows[0][0].ToString());
+    }
+
+    [Fact]
     public void I2_GpsAttendanceWithPhotoIsApprovedIntoTheDay()
     {
         var (code, name) = Employee();
@@ -180,6 +200,20 @@ public class AndroidTests(SiteFixture site)
         var monthly = Rows("MonthlyAttendance", Login, Admin, ("Date1", Dmy(day))).Single(r => r["EmpCode"] == code);
         Assert.Equal(name, monthly["EmployeeName"]);
         Assert.Equal("1.00", monthly["In1"]);
+    }
+
+    [Fact]
+    public void I4_MonthlyAttendanceOverTheNewYear()
+    {
+        var (code, name) = Employee();
+        var day = Day.AddDays(-7);
+        Assert.Equal("Attendance Mark Successfully", Strings("MarkManualAttendance", Login, Admin, ("Empname", code + " : " + name),
+            ("punchdate", Dmy(day)), ("intime", "9:00"), ("OutTime", "17:00"))[0]);
+
+        // from the last day of last year to the day (the app sends this range month first)
+        var row = Rows("MonthlyAttendance1", Login, Admin, ("Date1", Dmy(day)), ("fromdate", "12/31/" + (day.Year - 1)),
+            ("todate", day.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture))).Single(r => r["EmpCode"] == code);
+        Assert.Equal("1.00", row["In1"]);
     }
 
     [Fact]

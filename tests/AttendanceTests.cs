@@ -117,6 +117,57 @@ public class AttendanceTests
         Assert.Equal("WO", Attendance(e, new DateTime(2024, 3, 10))["Status"].ToString().Trim());
     }
 
+    [Fact] // D1: a half-day late deduction chosen on the policy page leaves the late day half present
+    public void HalfDayLateDeductionLeavesTheDayHalfPresent()
+    {
+        var e = Employee("h");
+        var c = site.SignIn();
+        c.Get("EmployeePolicy.aspx?RowId=0");
+        c.Post(c.Name("cmdsave"), new() { [c.Name("txtpolicyname")] = "Half late " + e.Code, [c.Name("chkativelate")] = "on", [c.Name("txtlate1")] = "00:10", [c.Name("cbolateded1")] = "50" });
+        site.Sql("UPDATE Mst_Employee SET OTimePoliceId = (SELECT OTimePoliceId FROM Mst_EmpOfficeTime WHERE OfficeTimePolicyName = @p0) WHERE EmpId = @p1", "Half late " + e.Code, e.Id);
+        AddRawPunch(e, "2024-03-05 09:40");
+        AddRawPunch(e, "2024-03-05 18:00");
+        Process(c, e);
+        var a = Attendance(e, DayDate);
+        Assert.Equal("P/2-LT", a["Status"].ToString().Trim());
+        Assert.Equal(0.5, Convert.ToDouble(a["PresentValue"]));
+    }
+
+    [Fact] // D1: a week processed in one run: the Sunday sees the Tuesday just calculated
+    public void ProcessingAWeekOnceKeepsItsSundayOff()
+    {
+        var e = Employee("w");
+        AddRawPunch(e, "2024-03-05 09:00");
+        AddRawPunch(e, "2024-03-05 18:00");
+        var c = site.SignIn();
+        Process(c, e, "04/03/2024", "10/03/2024");
+        Assert.Equal("P", Attendance(e, DayDate)["Status"].ToString().Trim());
+        Assert.Equal("WO", Attendance(e, new DateTime(2024, 3, 10))["Status"].ToString().Trim());
+    }
+
+    [Fact] // D1: a shift that starts next month: processing this month twice writes no day twice
+    public void ProcessingBeforeTheShiftStartWritesNoDayTwice()
+    {
+        var e = Employee("f");
+        site.Sql("UPDATE Mst_Employee SET ShiftStartDate = '2024-04-01' WHERE EmpId = @p0", e.Id);
+        var c = site.SignIn();
+        Process(c, e);
+        Process(c, e);
+        var days = site.Sql("SELECT DateOffice FROM Tran_Attendance WHERE EmpId = @p0", e.Id).Rows.Cast<DataRow>().Select(r => (DateTime)r["DateOffice"]).ToList();
+        Assert.Equal(days.Distinct().Count(), days.Count);
+    }
+
+    [Fact] // D1: a half second-off Saturday off only in weeks 2 and 4: the other Saturdays are working days
+    public void SaturdaysOutsideTheHalfOffWeeksAreWorkingDays()
+    {
+        var e = Employee("h");
+        site.Sql("UPDATE Mst_Employee SET SecondOffDay = 'Saturday', SecondOffDayType = 'Half', SecondWeekOffDays = '2,4,', HalfDayShiftCode = 'LAT' WHERE EmpId = @p0", e.Id);
+        var c = site.SignIn();
+        Process(c, e, "01/03/2024", "09/03/2024");
+        Assert.Equal("GEN", Attendance(e, new DateTime(2024, 3, 2))["ShiftAttended"].ToString().Trim());   // 1st Saturday
+        Assert.Equal("LAT", Attendance(e, new DateTime(2024, 3, 9))["ShiftAttended"].ToString().Trim());   // 2nd Saturday: the half-day shift
+    }
+
     [Fact] // D1: a bad input: no employee ticked
     public void ProcessAsksForAnEmployee()
     {
@@ -159,6 +210,51 @@ public class AttendanceTests
         c.Post(c.Name("cmdsave"), v);
         Assert.Contains("Please Input a valid Time", c.Html);
         Assert.Empty(site.Sql("SELECT * FROM Tran_MachineRawPunch WHERE CardNo = @p0", e.Card).Rows);
+    }
+
+    [Fact] // D4: a punch with a time that is no time is not saved, and the page does not say it was
+    public void ManualPunchWithABadTimeIsNotReportedSaved()
+    {
+        var e = Employee("f");
+        var c = site.SignIn();
+        c.Get("Manual_Punch.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("TxtPunchDate")] = Day; v[c.Name("txttime")] = "9 o'clock";
+        c.Post(c.Name("cmdsave"), v);
+        Assert.DoesNotContain("Punch Insert Sucessfully", c.Html);
+        Assert.Contains("Punch Insert Failed", c.Html);
+    }
+
+    [Fact] // D4: the punches viewed on Manual_Punch are those of the chosen dates, not the same days of another year
+    public void ManualPunchViewListsOnlyTheChosenDates()
+    {
+        var e = Employee("y");
+        AddRawPunch(e, "2024-03-05 09:00");
+        AddRawPunch(e, "2023-03-05 09:00");
+        var c = site.SignIn();
+        c.Get("Manual_Punch.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("txtfromdate")] = "01/03/2024"; v[c.Name("txttodate")] = "31/03/2024";
+        c.Post(c.Name("Button1"), v);
+        Assert.Contains("Mar  5 2024", c.Html);
+        Assert.DoesNotContain("Mar  5 2023", c.Html);
+    }
+
+    [Fact] // D4: ticking a designation on Manual_Punch lists only that designation's employees
+    public void ManualPunchDesignationFiltersTheEmployees()
+    {
+        var e = Employee("d");
+        var other = Employee("o");
+        string desigName = "Att Desig " + other.Code;
+        int otherDesig = Id(site.Sql("INSERT INTO Mst_Designation (Desig_Name) VALUES (@p0); SELECT SCOPE_IDENTITY()", desigName));
+        site.Sql("UPDATE Mst_Employee SET DesigId = @p0 WHERE EmpId = @p1", otherDesig, other.Id);
+        var c = site.SignIn();
+        c.Get("Manual_Punch.aspx");
+        string tag = Regex.Match(c.Html, "<input[^>]*value=\"optFewEmployee0\"[^>]*>").Value;
+        var box = CheckBoxFor(c, desigName);
+        c.Post(null, new() { [Regex.Match(tag, "name=\"([^\"]+)\"").Groups[1].Value] = "optFewEmployee0", [box.Name] = box.Value }, box.Name);
+        Assert.NotNull(CheckBoxFor(c, other.Code).Name);
+        Assert.Null(CheckBoxFor(c, e.Code).Name);
     }
 
     [Fact] // D4: an uploaded CSV of punches (a row without date is skipped, the rest saved) becomes attendance
@@ -298,6 +394,22 @@ public class AttendanceTests
         Assert.Matches("GEN(.|\\n)*GEN(.|\\n)*OFF", row);   // Fri, Sat, Sunday off
     }
 
+    [Fact] // D3: the shift grid shows each shift under its day of the month, also for a range that starts after the 1st
+    public void ShiftGridShowsEachShiftUnderItsDay()
+    {
+        var e = Employee("d");
+        var c = site.SignIn();
+        Process(c, e, "04/03/2024", "05/03/2024");
+        c.Get("ChangeShift.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("txtdate11")] = "04/03/2024"; v[c.Name("txttodate11")] = "05/03/2024";
+        c.Post(c.Name("cmdShowReport11"), v);
+        string grid = c.Html.Substring(c.Html.IndexOf("GridView1\"", StringComparison.Ordinal));
+        var row = Regex.Match(grid, "<tr[^>]*>(?:(?!</tr>).)*?" + Regex.Escape(e.Name) + "(.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        var days = Regex.Matches(row, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline).Select(m => m.Groups[1].Value.Trim()).ToList();
+        Assert.Equal(new[] { "", "", "", "GEN", "GEN", "" }, days.Take(6));   // Monday 4th and Tuesday 5th
+    }
+
     [Fact] // D2: the roster of a month is generated on GenrateShift
     public void GenerateShiftWritesTheMonthsRoster()
     {
@@ -313,6 +425,23 @@ public class AttendanceTests
         // a bad input: no month
         c.Post(c.Name("cmdsave"), new() { [c.Name("TxtfromDate")] = "" });
         Assert.Contains("Select Month First", c.Html);
+    }
+
+    [Fact] // D2: choosing "All companies" on GenrateShift lists only the branches the user may see
+    public void GenerateShiftAllCompaniesListsOnlyTheUsersBranches()
+    {
+        Organisation();
+        string other = "Other branch " + Environment.TickCount;
+        site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", other, orgCompany);
+        var c = site.SignIn();
+        c.Get("GenrateShift.aspx");
+        foreach (string id in new[] { "FewCompany", "SelectAllCommany" })
+        {
+            string tag = Regex.Match(c.Html, "<input[^>]*value=\"" + id + "\"[^>]*>").Value;
+            c.Post(null, new() { [Regex.Match(tag, "name=\"([^\"]+)\"").Groups[1].Value] = id }, Regex.Match(tag, "id=\"([^\"]+)\"").Groups[1].Value.Replace('_', '$'));
+        }
+        Assert.Contains("Att Branch", c.Html);
+        Assert.DoesNotContain(other, c.Html);
     }
 
     [Fact] // D2: employees without this month's roster are listed on SiftNotGenrate and generated there
@@ -368,5 +497,20 @@ public class AttendanceTests
         var shifts = rows.Rows.Cast<DataRow>().Select(r => r["ShiftAttended"].ToString().Trim()).Distinct().ToList();
         Assert.Contains("LAT", shifts);
         Assert.Contains("GEN", shifts);
+    }
+
+    [Fact] // D3: a monthly roster of a single shift writes that shift over the month
+    public void MonthlyRosterOfOneShift()
+    {
+        var e = Employee("q");
+        var c = site.SignIn();
+        Process(c, e, "01/03/2024", "31/03/2024");
+        c.Get("Monthly_Attendance_Register.aspx");
+        c.Post(c.Name("btnadd"), new() { [c.Name("cboAddpatern")] = shiftNgt.ToString() });
+        var v = FewEmployee(c, e);
+        v[c.Name("rot")] = "RdMonthly";
+        v[c.Name("TxtDate")] = "01/03/2024";
+        c.Post(c.Name("cmdShowReport"), v);
+        Assert.Equal("LAT", Attendance(e, DayDate)["ShiftAttended"].ToString().Trim());
     }
 }

@@ -113,6 +113,23 @@ public class LeaveTests(SiteFixture site)
         Assert.Single(site.Sql("SELECT RwId FROM Mst_LeaveApplication WHERE Empid = @p0", emp.id).Rows.Cast<DataRow>());
     }
 
+    [Fact] // E2: with another employee's page open, an employee's application is saved under him
+    public void EmployeesApplicationIsHisOwnWhileAnotherHasThePageOpen()
+    {
+        var first = Employee("First Opener");
+        var second = Employee("Second Opener");
+        var me = site.SignIn(first.code, first.code);
+        me.Get("Emp_LeaveApplication.aspx");
+        site.SignIn(second.code, second.code).Get("Emp_LeaveApplication.aspx");
+        me.Post(P + "cmdsave", new()
+        {
+            [P + "txtfromdate"] = D(6, 3), [P + "txtdateto"] = D(6, 4), [P + "cboleavename"] = leaveTypeId.ToString(), [P + "txtreason"] = "Moving",
+        });
+        Assert.Contains("Leave Application Send Successfully", me.Html);
+        Assert.Single(site.Sql("SELECT RwId FROM Mst_LeaveApplication WHERE Empid = @p0", first.id).Rows.Cast<DataRow>());
+        Assert.Empty(site.Sql("SELECT RwId FROM Mst_LeaveApplication WHERE Empid = @p0", second.id).Rows);
+    }
+
     /// <summary>An application for two days whose attendance rows exist (absent); returns its RwId.</summary>
     private int Application((int id, string code, string mail) emp, int month, int day)
     {
@@ -218,5 +235,25 @@ public class LeaveTests(SiteFixture site)
         var pdf = Report("RadioButton2");
         Assert.StartsWith("%PDF", pdf.Html);
         Assert.EndsWith("%%EOF", pdf.Html.TrimEnd());
+    }
+
+    [Fact]
+    public void LwpReportSpansTheYearEndAndKeepsToTheTickedEmployee()
+    {
+        var emp = Employee("Year End Person");
+        var other = Employee("Other Absent Person");
+        foreach (int id in new[] { emp.id, other.id })
+            foreach (var day in new[] { new DateTime(year - 1, 12, 20), new DateTime(year, 1, 10) })
+                site.Sql("INSERT INTO Tran_Attendance (EmpId, DateOffice, Status, PresentValue, AbsentValue) VALUES (@p0, @p1, 'A', 0, 1)", id, day);
+        var c = site.SignIn();
+        c.Get("LeaveReport.aspx");
+        c.Post(null, new() { [P + "emp"] = "optFewEmployee" }, P + "optFewEmployee");
+        c.Post(P + "cmdShowReport", new()
+        {
+            [P + "txtdate"] = $"15/12/{year - 1}", [P + "txttodate"] = $"15/01/{year}", [P + "report"] = "Rdlwp",
+            [Item(c, "chkemployeelist", emp.id)] = emp.id.ToString(),
+        });
+        Assert.Matches("<td>Year End Person</td><td>[^<]*</td><td>2(\\.0+)?</td>", c.Html);
+        Assert.DoesNotContain("Other Absent Person", c.Html);
     }
 }

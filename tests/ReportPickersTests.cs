@@ -121,6 +121,54 @@ public class ReportPickersTests
         Assert.Contains(e.Name, c.Html);
     }
 
+    [Fact] // G1: a user given one branch sees only that branch's employees on the daily picker after ticking the company
+    public void DailyPickerListsOnlyTheUsersBranchEmployees()
+    {
+        var mine = Employee("u"); var e = Employee("o");
+        int other = Id(site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1); SELECT SCOPE_IDENTITY()", "Other branch " + Random.Shared.Next(10000, 99999), company));
+        site.Sql("UPDATE Mst_Employee SET BranchId = @p0 WHERE EmpId = @p1", other, e.Id);
+        string login = "one" + mine.Code;
+        site.Sql("INSERT INTO Mst_user (User_Login_Id, User_Name, User_Password, Parent_User_Id, User_Enabled, per, Branch_per, Company_per, dept_per, AllowAccess, leaveaccess) " +
+                 "SELECT @p0, @p0, 'pw1', 1, 1, per, @p1, Company_per, '1', '1', '1' FROM Mst_user WHERE User_Login_Id = @p2", login, branch.ToString(), SiteFixture.AdminUser);
+        var c = site.SignIn(login, "pw1");
+        c.Get("Daily.aspx");
+        c.Post(null, Radio(c, "FewCompany"));
+        string box = CheckBoxFor(c, "Rpt Co");
+        c.Post(null, new() { [box] = Regex.Match(c.Html, "name=\"" + Regex.Escape(box) + "\"[^>]*value=\"([^\"]*)\"").Groups[1].Value }, box);
+        Assert.Contains(mine.Code, c.Html);
+        Assert.DoesNotContain(e.Code, c.Html);
+    }
+
+    [Fact] // G1: an employee's daily picker lists only his own branch, also after choosing "All companies"
+    public void EmployeeDailyPickerListsOnlyHisBranch()
+    {
+        var e = Employee("b");
+        string other = "Other branch " + e.Code;
+        site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", other, company);
+        var c = site.SignIn(e.Code, "pw1");
+        c.Get("Emp_Daily.aspx");
+        c.Post(null, Radio(c, "FewCompany"));
+        string target = Regex.Match(c.Html, "id=\"([^\"]*SelectAllCommany)\"").Groups[1].Value.Replace('_', '$');
+        c.Post(null, Radio(c, "SelectAllCommany"), target);
+        Assert.Contains("Rpt Branch", c.Html);
+        Assert.DoesNotContain(other, c.Html);
+    }
+
+    [Fact] // G2: an employee's monthly picker lists only his own branch, also after choosing "All companies"
+    public void EmployeeMonthlyPickerListsOnlyHisBranch()
+    {
+        var e = Employee("n");
+        string other = "Other branch " + e.Code;
+        site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", other, company);
+        var c = site.SignIn(e.Code, "pw1");
+        c.Get("Emp_Monthly.aspx");
+        c.Post(null, Radio(c, "FewCompany"));
+        string target = Regex.Match(c.Html, "id=\"([^\"]*SelectAllCommany)\"").Groups[1].Value.Replace('_', '$');
+        c.Post(null, Radio(c, "SelectAllCommany"), target);
+        Assert.Contains("Rpt Branch", c.Html);
+        Assert.DoesNotContain(other, c.Html);
+    }
+
     [Fact] // G2: the monthly picker opens the viewer on the period; its summary comes as an Excel workbook with the employee's row
     public void MonthlyPickerOpensTheViewerAndGivesTheSummaryWorkbook()
     {
@@ -194,6 +242,21 @@ public class ReportPickersTests
         Assert.Contains(e.Code, sheet); Assert.Contains("08:55", sheet); Assert.Contains("Rpt Branch", sheet);
     }
 
+    [Fact] // G4: an employee's access report lists only his own branch, also after choosing "All companies"
+    public void EmployeeAccessReportListsOnlyHisBranch()
+    {
+        var e = Employee("a");
+        string other = "Other branch " + e.Code;
+        site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", other, company);
+        var c = site.SignIn(e.Code, "pw1");
+        c.Get("AccessReport.aspx");
+        c.Post(null, Radio(c, "FewCompany"));
+        string target = Regex.Match(c.Html, "id=\"([^\"]*SelectAllCommany)\"").Groups[1].Value.Replace('_', '$');
+        c.Post(null, Radio(c, "SelectAllCommany"), target);
+        Assert.Contains("Rpt Branch", c.Html);
+        Assert.DoesNotContain(other, c.Html);
+    }
+
     [Fact] // G5: the GPS picker pairs the day's mobile punches into distances and opens the viewer; the map lists the punches
     public void GpsPickerOpensTheViewerAndTheMap()
     {
@@ -236,6 +299,24 @@ public class ReportPickersTests
         Assert.Contains("GPSRoutingmonthly", c.Html);
         var row = Regex.Match(c.Html, "<tr>((?:(?!</tr>).)*>" + e.Code + "<.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
         Assert.Contains(">Office<", row); Assert.Contains(">Client site<", row); Assert.Contains(">02:00:00<", row);
+    }
+
+    [Fact] // G5: the monthly GPS working hours list the pairs of the chosen month only
+    public void MonthlyGpsWorkingHoursListOnlyTheChosenMonth()
+    {
+        var e = Employee("w");
+        site.Sql("INSERT INTO GprReportRowData (Cardno, PunchdateTIme1, PunchdateTIme2, Location1, Location2, Lan1, Log1, Lan2, Log2, dur, Distance) " +
+                 "VALUES (@p0, @p1, @p2, 'March site', 'Office', 0, 0, 0, 0, '02:00:00', 0), (@p0, @p3, @p4, 'April site', 'Office', 0, 0, 0, 0, '02:00:00', 0)",
+                 e.Card, new DateTime(2025, 3, 10, 9, 0, 0), new DateTime(2025, 3, 10, 11, 0, 0), new DateTime(2025, 4, 10, 9, 0, 0), new DateTime(2025, 4, 10, 11, 0, 0));
+        var c = site.SignIn();
+        c.Get("MonthlyGPSreport.aspx");
+        var v = Radio(c, "RdWorkinghrs");
+        v[c.Name("txtdate")] = "01/03/2025"; v[c.Name("txttodate")] = "31/03/2025";
+        c.Post(c.Name("cmdShowReport"), v);
+        c.Get("ReportViewer.aspx");
+        Assert.Contains("GPSDurationMonthlyReport", c.Html);
+        Assert.Contains(">March site<", c.Html);
+        Assert.DoesNotContain(">April site<", c.Html);
     }
 
     [Fact] // G6: the temperature lists show the day's readings of employees and visitors; the visitor report lists and exports the visits
