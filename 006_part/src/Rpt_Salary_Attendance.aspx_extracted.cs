@@ -19,13 +19,6 @@ public partial class SalaryProcess : System.Web.UI.Page
     public TimeSpan totaltime1;
     public string qry1 = "", qry2 = "", qry3 = "";
 
-    private string BranchPermission()
-    {
-        if (Session["Branch_per"] == null || Session["Branch_per"].ToString().Length == 0)
-        { return "0"; }
-        return Session["Branch_per"].ToString();
-    }
-
     protected void Page_Load(object sender, EventArgs e)
     {
         Response.Cache.SetCacheability(HttpCacheability.NoCache);
@@ -1548,7 +1541,8 @@ public partial class SalaryProcess : System.Web.UI.Page
     protected void optAllemployee_CheckedChanged(object sender, EventArgs e)
     {
         qry1 = ""; qry2 = ""; qry3 = "";
-        inqry = BranchPermission();
+        inqry = Convert.ToString(Session["Branch_per"]);
+        if (inqry.Length == 0) { inqry = "0"; }
 
         if (optFewEmployee.Checked == true)
         {

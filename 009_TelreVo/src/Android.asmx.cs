@@ -145,9 +145,7 @@ public partial class Android : System.Web.Services.WebService
         {
 
             strConn = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder(strConn);
-            sb.InitialCatalog = loginname.Trim();
-            strConn = sb.ConnectionString;
+            strConn = WithLoginName(strConn, loginname.Trim());
             strLicExpireDate = loginname.Trim();
         }
         try

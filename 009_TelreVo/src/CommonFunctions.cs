@@ -110,7 +110,7 @@ string msg = "{\"to\":\"/" + deviceId + "\"," +
                   "\"is_background\":\"/" + false + "\"," +
                    "\"message\":\"/" + message + "\"," +
                     "\"user_id\":\"/" + user_id + "\"," +
-                    "\"image\":\"/" + EscapeJsonText(imageurl) +
+                    "\"image\":\"/" + HttpUtility.JavaScriptStringEncode(imageurl) +
                     "\",\"location\":\"/" + location +
                   "\"}," +
 
@@ -135,12 +135,6 @@ string msg = "{\"to\":\"/" + deviceId + "\"," +
     {
     }
     return result1;
-  }
-
-  private static string EscapeJsonText(string value)
-  {
-    string quoted = JsonConvert.ToString(value ?? "");
-    return quoted.Substring(1, quoted.Length - 2);
   }
  
 
