@@ -199,7 +199,7 @@ public class AttendanceTests
         Assert.Equal("P", a["Status"].ToString().Trim());
     }
 
-    [Fact] // D4: a bad input: a time that is no time
+    [Fact] // D4: a bad input: a time that is no time is not saved, and the page does not say it was
     public void ManualPunchRefusesABadTime()
     {
         var e = Employee("b");
@@ -210,17 +210,6 @@ public class AttendanceTests
         c.Post(c.Name("cmdsave"), v);
         Assert.Contains("Please Input a valid Time", c.Html);
         Assert.Empty(site.Sql("SELECT * FROM Tran_MachineRawPunch WHERE CardNo = @p0", e.Card).Rows);
-    }
-
-    [Fact] // D4: a punch with a time that is no time is not saved, and the page does not say it was
-    public void ManualPunchWithABadTimeIsNotReportedSaved()
-    {
-        var e = Employee("f");
-        var c = site.SignIn();
-        c.Get("Manual_Punch.aspx");
-        var v = FewEmployee(c, e);
-        v[c.Name("TxtPunchDate")] = Day; v[c.Name("txttime")] = "9 o'clock";
-        c.Post(c.Name("cmdsave"), v);
         Assert.DoesNotContain("Punch Insert Sucessfully", c.Html);
         Assert.Contains("Punch Insert Failed", c.Html);
     }
@@ -379,33 +368,31 @@ public class AttendanceTests
         Assert.Equal(new DateTime(2024, 3, 5, 11, 0, 0), (DateTime)a["IN1"]);
     }
 
+    /// <summary>Processes a new employee over the range, shows ChangeShift's grid for it and gives the cells of his row.</summary>
+    private string ShiftGridRow(string tag, string from, string to)
+    {
+        var e = Employee(tag);
+        var c = site.SignIn();
+        Process(c, e, from, to);
+        c.Get("ChangeShift.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("txtdate11")] = from; v[c.Name("txttodate11")] = to;
+        c.Post(c.Name("cmdShowReport11"), v);
+        string grid = c.Html.Substring(c.Html.IndexOf("GridView1\"", StringComparison.Ordinal));
+        return Regex.Match(grid, "<tr[^>]*>(?:(?!</tr>).)*?" + Regex.Escape(e.Name) + "(.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+    }
+
     [Fact] // D3: the shift grid shows each day's shift (the PIVOT by date)
     public void ShiftGridShowsTheShiftsByDate()
     {
-        var e = Employee("v");
-        var c = site.SignIn();
-        Process(c, e, "01/03/2024", "03/03/2024");
-        c.Get("ChangeShift.aspx");
-        var v = FewEmployee(c, e);
-        v[c.Name("txtdate11")] = "01/03/2024"; v[c.Name("txttodate11")] = "03/03/2024";
-        c.Post(c.Name("cmdShowReport11"), v);
-        string grid = c.Html.Substring(c.Html.IndexOf("GridView1\"", StringComparison.Ordinal));
-        var row = Regex.Match(grid, "<tr[^>]*>(?:(?!</tr>).)*?" + Regex.Escape(e.Name) + "(.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        string row = ShiftGridRow("v", "01/03/2024", "03/03/2024");
         Assert.Matches("GEN(.|\\n)*GEN(.|\\n)*OFF", row);   // Fri, Sat, Sunday off
     }
 
     [Fact] // D3: the shift grid shows each shift under its day of the month, also for a range that starts after the 1st
     public void ShiftGridShowsEachShiftUnderItsDay()
     {
-        var e = Employee("d");
-        var c = site.SignIn();
-        Process(c, e, "04/03/2024", "05/03/2024");
-        c.Get("ChangeShift.aspx");
-        var v = FewEmployee(c, e);
-        v[c.Name("txtdate11")] = "04/03/2024"; v[c.Name("txttodate11")] = "05/03/2024";
-        c.Post(c.Name("cmdShowReport11"), v);
-        string grid = c.Html.Substring(c.Html.IndexOf("GridView1\"", StringComparison.Ordinal));
-        var row = Regex.Match(grid, "<tr[^>]*>(?:(?!</tr>).)*?" + Regex.Escape(e.Name) + "(.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        string row = ShiftGridRow("d", "04/03/2024", "05/03/2024");
         var days = Regex.Matches(row, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline).Select(m => m.Groups[1].Value.Trim()).ToList();
         Assert.Equal(new[] { "", "", "", "GEN", "GEN", "" }, days.Take(6));   // Monday 4th and Tuesday 5th
     }

@@ -139,14 +139,14 @@ public class ReportPickersTests
         Assert.DoesNotContain(e.Code, c.Html);
     }
 
-    [Fact] // G1: an employee's daily picker lists only his own branch, also after choosing "All companies"
-    public void EmployeeDailyPickerListsOnlyHisBranch()
+    /// <summary>An employee of Rpt Branch opens the picker, chooses "Few companies", then "All companies": his branch is listed, another of the company is not.</summary>
+    private void AllCompaniesListOnlyHisBranch(string page, string tag)
     {
-        var e = Employee("b");
+        var e = Employee(tag);
         string other = "Other branch " + e.Code;
         site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", other, company);
         var c = site.SignIn(e.Code, "pw1");
-        c.Get("Emp_Daily.aspx");
+        c.Get(page);
         c.Post(null, Radio(c, "FewCompany"));
         string target = Regex.Match(c.Html, "id=\"([^\"]*SelectAllCommany)\"").Groups[1].Value.Replace('_', '$');
         c.Post(null, Radio(c, "SelectAllCommany"), target);
@@ -154,19 +154,16 @@ public class ReportPickersTests
         Assert.DoesNotContain(other, c.Html);
     }
 
+    [Fact] // G1: an employee's daily picker lists only his own branch, also after choosing "All companies"
+    public void EmployeeDailyPickerListsOnlyHisBranch()
+    {
+        AllCompaniesListOnlyHisBranch("Emp_Daily.aspx", "b");
+    }
+
     [Fact] // G2: an employee's monthly picker lists only his own branch, also after choosing "All companies"
     public void EmployeeMonthlyPickerListsOnlyHisBranch()
     {
-        var e = Employee("n");
-        string other = "Other branch " + e.Code;
-        site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", other, company);
-        var c = site.SignIn(e.Code, "pw1");
-        c.Get("Emp_Monthly.aspx");
-        c.Post(null, Radio(c, "FewCompany"));
-        string target = Regex.Match(c.Html, "id=\"([^\"]*SelectAllCommany)\"").Groups[1].Value.Replace('_', '$');
-        c.Post(null, Radio(c, "SelectAllCommany"), target);
-        Assert.Contains("Rpt Branch", c.Html);
-        Assert.DoesNotContain(other, c.Html);
+        AllCompaniesListOnlyHisBranch("Emp_Monthly.aspx", "n");
     }
 
     [Fact] // G2: the monthly picker opens the viewer on the period; its summary comes as an Excel workbook with the employee's row
@@ -245,16 +242,7 @@ public class ReportPickersTests
     [Fact] // G4: an employee's access report lists only his own branch, also after choosing "All companies"
     public void EmployeeAccessReportListsOnlyHisBranch()
     {
-        var e = Employee("a");
-        string other = "Other branch " + e.Code;
-        site.Sql("INSERT INTO Mst_Branch (Branch_Name, CompanyId) VALUES (@p0, @p1)", other, company);
-        var c = site.SignIn(e.Code, "pw1");
-        c.Get("AccessReport.aspx");
-        c.Post(null, Radio(c, "FewCompany"));
-        string target = Regex.Match(c.Html, "id=\"([^\"]*SelectAllCommany)\"").Groups[1].Value.Replace('_', '$');
-        c.Post(null, Radio(c, "SelectAllCommany"), target);
-        Assert.Contains("Rpt Branch", c.Html);
-        Assert.DoesNotContain(other, c.Html);
+        AllCompaniesListOnlyHisBranch("AccessReport.aspx", "a");
     }
 
     [Fact] // G5: the GPS picker pairs the day's mobile punches into distances and opens the viewer; the map lists the punches
