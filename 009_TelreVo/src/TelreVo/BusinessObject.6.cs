@@ -18,7 +18,7 @@ namespace TelreVo
             // against that user's database. Without a live HttpContext or session, or if "con" was
             // never set, this line throws before any database call.
             string str = HttpContext.Current.Session["con"].ToString();
-            // The cache key is the proc name, and the same array is returned to every caller, so
+            // The cache key is the proc name, and every caller gets a copy of the same array, so
             // its parameter list must stay the same wherever that name is cached.
             SqlParameter[] sqlParameters = Database.GetCacheParameter("Select_DailyDeptSummaryReport");
 
@@ -897,9 +897,8 @@ namespace TelreVo
         public static int InsertTran_MachineSetup(int McTypeId, string TypeName, int PortNo, int MCNo, string IPAddress)
         {
             string str = HttpContext.Current.Session["con"].ToString();
-            // The cache key is the proc name, so a later call gets the same array back and the
-            // earlier call's values are overwritten in place. Two requests running this at once
-            // share those SqlParameter objects, so one may run with the other's values.
+            // The cache key is the proc name; each call gets its own copy of the cached array, so
+            // two requests running this at once do not share SqlParameter objects.
             SqlParameter[] sqlParameters = Database.GetCacheParameter("Insert_Tran_MachineSetup");
 
             if (sqlParameters == null)

@@ -73,7 +73,9 @@ public class Database
 
     public static SqlParameter[] GetCacheParameter(string cacheKey)
     {
-        return (SqlParameter[])parameterCache[cacheKey];
+        // each caller gets its own copy, so two requests never fill the same parameters
+        SqlParameter[] cached = (SqlParameter[])parameterCache[cacheKey];
+        return cached == null ? null : Array.ConvertAll(cached, p => (SqlParameter)((ICloneable)p).Clone());
     }
 
     public static void CacheParameters(string cacheKey, SqlParameter[] parameters)
