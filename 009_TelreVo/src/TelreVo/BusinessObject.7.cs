@@ -140,7 +140,7 @@ namespace TelreVo
                                         Database.MakeOutParameter("@STATUS",SqlDbType.Int,4)
                                        
                                    };
-                Database.CacheParameters("Insert_Mst_EmploymentType", cachedParameters);
+                Database.CacheParameters("Insert_Tran_MachineRawPunch", cachedParameters);
             }
 
             int status;
