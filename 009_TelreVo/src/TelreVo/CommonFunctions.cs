@@ -529,7 +529,7 @@ namespace TelreVo
         {
             string[] tk;
             tk = str.Split('.');
-            return ((long.Parse(tk[0].ToString()) * 60) + long.Parse(tk[1].ToString()));
+            return ((long.Parse(tk[0].ToString()) * 60) + long.Parse(tk[1].ToString().PadRight(2, '0')));
         }
 
         public static string HourMinute(string intime, string outtime)
