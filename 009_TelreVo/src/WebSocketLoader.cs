@@ -105,7 +105,7 @@ public class WebSocketLoader
 	public static string GetCountryTime(string country)
 	{
 		DateTime dt = new DateTime();
-		dt = DateTime.Now.AddMinutes(-396);
+		dt = DateTime.Now.AddMinutes(-330);
 		switch (country)
 		{
 			//GMT+5.5
@@ -459,6 +459,7 @@ public class WebSocketLoader
 						//发送记录
 
 						string time2 = "";
+						bool logsaved = true;
 						try
 						{
 
@@ -625,7 +626,7 @@ public class WebSocketLoader
 										}
 										catch (System.Exception ex)
 										{
-
+											logsaved = false;
 										}
 
 									}
@@ -640,11 +641,11 @@ public class WebSocketLoader
 						try
 						{
 							string logindex = jo.Value<string>("logindex");
-							sendmsg = "{\"ret\":\"sendlog\",\"result\":true,\"count\":" + time2.ToString() + ",\"logindex\":" + logindex.ToString() + "}";
+							sendmsg = "{\"ret\":\"sendlog\",\"result\":" + (logsaved ? "true" : "false") + ",\"count\":" + time2.ToString() + ",\"logindex\":" + logindex.ToString() + "}";
 						}
 						catch (System.Exception ex)
 						{
-							sendmsg = "{\"ret\":\"sendlog\",\"result\":true}";
+							sendmsg = "{\"ret\":\"sendlog\",\"result\":" + (logsaved ? "true" : "false") + "}";
 
 						}
 						DateTime NowTime1 = System.DateTime.Now;
@@ -704,7 +705,6 @@ public class WebSocketLoader
 						result = jo.Value<bool>("result");
 						if (result)
 						{
-							Database.ExecuteText(Database.tempconstr, "Truncate table  temp_enrollData ");
 
 
 							int count = jo.Value<int>("count");
@@ -1485,6 +1485,7 @@ public class WebSocketLoader
 		{
 			return;
 		}
+		Database.ExecuteText(Database.tempconstr, "Truncate table  temp_enrollData ");
 		string str1 = "{\"cmd\":\"getuserlist\",\"stn\":true}";
 		session.Send(str1);
 	}
