@@ -22,7 +22,7 @@ namespace Zaltezo._7
             strHTMLBuilder.Append("<table border=1><tr>");
             for (int j = 0; j < dt.Columns.Count; j++)
             {
-                strHTMLBuilder.Append("<td><strong>" + dt.Columns[j].ColumnName + "</strong></td>");
+                strHTMLBuilder.Append("<td><strong>" + WebUtility.HtmlEncode(dt.Columns[j].ColumnName) + "</strong></td>");
             }
             strHTMLBuilder.Append("</tr>");
             for(int i=0;i<dt.Rows.Count;i++)
@@ -31,7 +31,7 @@ namespace Zaltezo._7
                 for (int j = 0; j < dt.Columns.Count; j++)
                 {
                     // A DBNull value prints as an empty cell.
-                    strHTMLBuilder.Append("<td>" + dt.Rows[i][j].ToString() + "</td>");
+                    strHTMLBuilder.Append("<td>" + WebUtility.HtmlEncode(dt.Rows[i][j].ToString()) + "</td>");
                 }
                 strHTMLBuilder.Append("</tr>");
             }
