@@ -35,13 +35,15 @@ public class clsServices
     public string VisitorsIPAddr;
 
     //***Variables For Number To Words***
-    private String[] _lowNamesArray = new string[16] { "", "One ", "Two ", "Three ", "Four ", "Five ", "Six ", "Seven ", "Eight ", "Nine ", "Ten ", "Eleven ", "Twelve ", "Thirteen ", "Fourteen ", "Fifteen " };
+    private String[] _lowNamesArray = new string[20] { "", "One ", "Two ", "Three ", "Four ", "Five ", "Six ", "Seven ", "Eight ", "Nine ", "Ten ", "Eleven ", "Twelve ", "Thirteen ", "Fourteen ", "Fifteen ", "Sixteen ", "Seventeen ", "Eighteen ", "Nineteen " };
 
     /// <summary>
     /// Both word tables are indexed by digit value and each word ends with a space, so words join
     /// without separators and the final Trim drops the last space. Tens entries 0 and 1 are blank.
     /// </summary>
     private String[] _tensNamesArray = new string[10] { "", "", "Twenty ", "Thirty ", "Forty ", "Fifty ", "Sixty ", "Seventy ", "Eighty ", "Ninety " };
+
+    private String[] _groupNamesArray = new string[4] { "", "Thousand ", "Million ", "Billion " };
 
     public string StrCon_Report;
     
@@ -510,7 +512,7 @@ public class clsServices
                 }
                 else if (("AjaxControlToolkit.TabContainer") == ctrl.GetType().ToString())
                 {
-                    ((AjaxControlToolkit.TabContainer)ctrl).Enabled = !Status;
+                    ((AjaxControlToolkit.TabContainer)ctrl).Enabled = Status;
 
                 }
                 else if (("System.Web.UI.HtmlControls.HtmlTable") == ctrl.GetType().ToString())
@@ -548,7 +550,7 @@ public class clsServices
         String strWords;
         strWords = "";
 
-        int left, right;
+        int left, right, group = 0;
         // The number is split into the part above the thousands and the last three digits, e.g.
         // 12345 gives 12 and 345.
         left = Numbers / 1000;
@@ -557,29 +559,11 @@ public class clsServices
         {
             if (right > 0)
             {
-                if (right >= 100000)
-                {
-                    strWords = _copyOfSubArray(right, 100000) + strWords;
-                }
-
-                if (right >= 1000)
-                {
-                    strWords = _copyOfSubArray(right, 1000) + _copyOfSubArray(right, 100000) + strWords;
-                }
-                if (right >= 100)
-                {
-                    strWords = _copyOfSubArray(right, 100) + _copyOfSubArray(right, 1000) + _copyOfSubArray(right, 100000) + strWords;
-                }
-
-                if (right >= 10)
-                {
-                    strWords = _copyOfSubArray(right, 10) + _copyOfSubArray(right, 100) + _copyOfSubArray(right, 1000) + _copyOfSubArray(right, 100000) + strWords;
-                }
-
+                strWords = _copyOfSubArray(right, 100) + _copyOfSubArray(right, 10) + _groupNamesArray[group] + strWords;
             }
-            left = left / 1000;
             right = left % 1000;
-
+            left = left / 1000;
+            group++;
         }
         return strWords.Trim();
     }
@@ -593,39 +577,25 @@ public class clsServices
         strWords = "";
         
         
-        // Rounds Number down to a multiple of SubNumber and counts the multiples, e.g. 345 with
-        // 100 becomes 300, giving 3.
-        Number = Number - Number % SubNumber;
-        retVal = Number / SubNumber;
-        
-
-        if (retVal > 0)
+        // Words of one part of a three-digit group: SubNumber 100 gives its hundreds, e.g. 345
+        // gives "Three Hundred and ", SubNumber 10 its last two digits, e.g. 345 gives "Forty Five ".
+        if (SubNumber == 100)
         {
-
-            if (retVal >= 10)
+            retVal = Number / 100;
+            if (retVal > 0)
             {
-                int a = retVal / 10;
-                strWords = _tensNamesArray[retVal / 10] + _lowNamesArray[retVal % 10];
-                Number = Number - (a * 10);
-                retVal = Number / 10;
-                
-            }
-            
-                strWords = _lowNamesArray[retVal];
-                switch (SubNumber)
-                {
-                    case 1000:
-                        strWords = strWords + "Thousand ";
-                        break;
-                    case 100:
-                        strWords = strWords + "Hundred ";
-                        break;
-                    case 10:
-                        break;
-                }
-                if (Number > 0)
+                strWords = _lowNamesArray[retVal] + "Hundred ";
+                if (Number % 100 > 0)
                     strWords = strWords + "and ";
-           
+            }
+        }
+        else
+        {
+            retVal = Number % 100;
+            if (retVal >= 20)
+                strWords = _tensNamesArray[retVal / 10] + _lowNamesArray[retVal % 10];
+            else
+                strWords = _lowNamesArray[retVal];
         }
         return strWords;
     }
@@ -680,7 +650,14 @@ public class clsServices
         prmSqlType = objCommand.Parameters.Add("@Query", SqlDbType.VarChar, 1000);
         prmSqlType.Value = strQuery;
 
-        objAdapter.Fill(objDs);
+        try
+        {
+            objAdapter.Fill(objDs);
+        }
+        finally
+        {
+            objConnection.Close();
+        }
         return objDs;
     }
 
