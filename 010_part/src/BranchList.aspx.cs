@@ -103,6 +103,10 @@ public partial class BranchList : System.Web.UI.Page
         DataTable dtt;
         String Branch;
         Branch = Session["Branch_per"].ToString();
+        if (string.IsNullOrWhiteSpace(Branch))
+        {
+            Branch = "NULL";
+        }
         string sql = " SELECT [BranchId],[Branch_Name],[Address],[PhoneNo],[EmailId]  FROM dbo.Mst_Branch where BranchId in(" + Branch + ") Order by [Branch_Name] ";
         dtt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), sql);
         Grid1.DataSource = dtt;
