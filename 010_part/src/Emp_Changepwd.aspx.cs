@@ -67,6 +67,11 @@ using System.Web.UI.HtmlControls;
 
         protected void cmdsave_Click(object sender, EventArgs e)
         {
+            if (((Session["utype"]) == null))
+            {
+                Response.Redirect("Default.aspx");
+                return;
+            }
             if (Session["utype"].ToString() == "admin")
             {
                 try
