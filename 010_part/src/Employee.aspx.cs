@@ -209,7 +209,7 @@ public partial class Employee : System.Web.UI.Page
 
             }
 
-            if (Session["language"] == "Persian")
+            if (Convert.ToString(Session["language"]) == "Persian")
             {
                 Txtvalidityend.Visible = false;
                 Panel9.Visible = true;
@@ -678,7 +678,7 @@ public partial class Employee : System.Web.UI.Page
                     {
                         cboSWOff.SelectedValue = "4";
                     }
-                    if (dtuser.Rows[0]["SecondOffDay"].ToString().Trim() == "Thrusday")
+                    if (dtuser.Rows[0]["SecondOffDay"].ToString().Trim() == "Thursday")
                     {
                         cboSWOff.SelectedValue = "5";
                     }
@@ -706,7 +706,7 @@ public partial class Employee : System.Web.UI.Page
                     #endregion
                 }
                 string[] swdays = null;
-                if (!dtuser.Rows[0]["SecondWeekOffDays"].ToString().Trim().Equals(""))
+                if (dtuser.Rows.Count > 0 && !dtuser.Rows[0]["SecondWeekOffDays"].ToString().Trim().Equals(""))
                 {
                     string strswdays = dtuser.Rows[0]["SecondWeekOffDays"].ToString().Trim();
                     strswdays = strswdays.Trim();
@@ -743,7 +743,7 @@ public partial class Employee : System.Web.UI.Page
                         }
                     }
                 }
-                if (Convert.ToBoolean(dtuser.Rows[0]["IsAutoShift"]))
+                if (dtuser.Rows.Count > 0 && Convert.ToBoolean(dtuser.Rows[0]["IsAutoShift"]))
                 {
 
                 
@@ -1042,6 +1042,10 @@ public partial class Employee : System.Web.UI.Page
             Session["Imagename"] = null;
                 if (dtempid.Rows.Count > 0)
                 {
+                    if (q == 0)
+                    {
+                        EmpId = Int32.Parse(dtempid.Rows[0]["Empid"].ToString());
+                    }
 
                     try
                     {
@@ -1308,10 +1312,10 @@ public partial class Employee : System.Web.UI.Page
             
             catch (Exception ex)
             {
-                string csname12 = "<script> alert('Message: Your Record Successfully Saved')</script>";
+                string csname12 = "<script> alert('Message: Please check your input')</script>";
                 this.Page.RegisterStartupScript("vv", csname12.ToString());
                 System.Threading.Thread.Sleep(200);
-                Response.Redirect("Employee.aspx?RowId=0");
+                return;
             }
 
 
@@ -1441,7 +1445,7 @@ public partial class Employee : System.Web.UI.Page
                 {
                     cboSWOff.SelectedValue = "4";
                 }
-                if (dt1.Rows[0]["SecondOffDay"].ToString().Trim() == "Thrusday")
+                if (dt1.Rows[0]["SecondOffDay"].ToString().Trim() == "Thursday")
                 {
                     cboSWOff.SelectedValue = "5";
                 }
@@ -1824,6 +1828,7 @@ public partial class Employee : System.Web.UI.Page
                     updatecmd.Parameters.AddWithValue("@device_id", dev_id);
                     updatecmd.ExecuteNonQuery();
                     FKWebTools.CheckDeviceLives(Conn2, StatusImg, UpdateTimeTxt, dev_id);
+                    Conn2.Close();
                     return;
                 }
 
@@ -1912,6 +1917,11 @@ public partial class Employee : System.Web.UI.Page
             {
                 dr.Close();
             }
+            finally
+            {
+                dr.Close();
+                Conn2.Close();
+            }
 
 
             Conn2.Close();
@@ -1966,6 +1976,7 @@ public partial class Employee : System.Web.UI.Page
                 Conn.Open();
 
 
+                Conn.Close();
                 Conn = new SqlConnection(Database._WF_APPLICATION);
                 if (Conn.State == ConnectionState.Open)
                 {
@@ -1979,6 +1990,7 @@ public partial class Employee : System.Web.UI.Page
                 myinifilename = Device_List.SelectedValue.ToString();
 
                 string strCmdId = FKWebTools.MakeCmd(Conn, "ENABLE_USER", myinifilename, sendData);
+                Conn.Close();
 
                 Thread.Sleep(5000);
 
@@ -2138,6 +2150,7 @@ public partial class Employee : System.Web.UI.Page
                 Conn.Open();
 
 
+                Conn.Close();
                 Conn = new SqlConnection(Database._WF_APPLICATION);
                 if (Conn.State == ConnectionState.Open)
                 {
@@ -2151,6 +2164,7 @@ public partial class Employee : System.Web.UI.Page
                 myinifilename = Device_List.SelectedValue.ToString();
 
                 string strCmdId = FKWebTools.MakeCmd(Conn, "ENABLE_USER", myinifilename, sendData);
+                Conn.Close();
 
 
                 Thread.Sleep(5000);
@@ -2312,6 +2326,7 @@ public partial class Employee : System.Web.UI.Page
                 Conn.Open();
 
 
+                Conn.Close();
                 Conn = new SqlConnection(Database._WF_APPLICATION);
                 if (Conn.State == ConnectionState.Open)
                 {
@@ -2325,6 +2340,7 @@ public partial class Employee : System.Web.UI.Page
                 myinifilename = Device_List.SelectedValue.ToString();
 
                 string strCmdId = FKWebTools.MakeCmd(Conn, "DELETE_USER", myinifilename, sendData);
+                Conn.Close();
 
                
 
@@ -2412,6 +2428,7 @@ public partial class Employee : System.Web.UI.Page
                 Conn.Open();
 
 
+                Conn.Close();
                 Conn = new SqlConnection(Database._WF_APPLICATION);
                 if (Conn.State == ConnectionState.Open)
                 {
@@ -2425,6 +2442,7 @@ public partial class Employee : System.Web.UI.Page
                 myinifilename = Device_List.SelectedValue.ToString();
 
                 string strCmdId = FKWebTools.MakeCmd(Conn, "SET_USER_NAME", myinifilename, sendData);
+                Conn.Close();
 
 
 
