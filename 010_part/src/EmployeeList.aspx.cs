@@ -142,6 +142,7 @@ public partial class EmployeeList : System.Web.UI.Page
                         catch (Exception ex)
                         {
                          
+                            continue;
                         }
                       using (SqlConnection sqlcon = new SqlConnection(HttpContext.Current.Session["con"].ToString()))
                       using (SqlCommand cmd = new SqlCommand("update mst_employee  set  ProfilePic=null  where  empcode = @empcode", sqlcon))
