@@ -104,12 +104,12 @@ using TelreVo;
                     }
                 }
                 
-                CheckRights();
                 if (((Session["uid"]) == null))
                 {
                     Response.Redirect("Default.aspx");
                     return;
                 }
+                CheckRights();
                 Binddata();
             }
         }
