@@ -285,7 +285,7 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
                                 " convert(char(5),IN1,108)as Timein,convert(char(10),OUT2,120)as DateOut,convert(char(5),OUT2,108) as TimeOut,'t' as temp1, 't' as temp2,"+
                                 " 't' as temp3, 't' as temp4, 't' as temp5,'t' as temp6 from tran_Attendance t,mst_employee E,mst_department d, Temp_empid t1,Mst_company c, Mst_Branch B1"+
                                 " Where d.deptid=e.deptid ANd  e.empid=t.empid And e.empid=t1.empid  ANd e.companyid=c.companyId "+
-                                " And e.Branchid=b1.BranchId And convert(varchar(10),t.dateoffice,101)  Between  '" + SqlText(Session["rptfrdt"].ToString())  + "'  And  '"+ SqlText(Session["rpttodt"].ToString())  +"'"+
+                                " And e.Branchid=b1.BranchId And convert(datetime,convert(varchar(10),t.dateoffice,101),101)  Between  convert(datetime,'" + SqlText(Session["rptfrdt"].ToString())  + "',101)  And  convert(datetime,'"+ SqlText(Session["rpttodt"].ToString())  +"',101) "+
                                 "order by e.empcode,e.cardno   ";
 
                 DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), str);
@@ -306,7 +306,7 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
                              " convert(char(10),IN1,120) as 'Date Of Month',convert(char(5),IN1,108)as 'Arrival Time',convert(char(5),OUT2,108) as 'Departure Time',  "+
                              " dbo.convertTime(t.HOURSWORKED) AS 'Total working Hrs in a day' from tran_Attendance t,mst_employee E,mst_department d, Temp_empid t1,Mst_company c,"+
                              " Mst_Branch B1 Where d.deptid=e.deptid ANd  e.empid=t.empid And e.empid=t1.empid  ANd e.companyid=c.companyId "+
-                             " And e.Branchid=b1.BranchId And convert(varchar(10),t.dateoffice,101)  Between  '" + SqlText(Session["rptfrdt"].ToString())  + "'  And  '"+ SqlText(Session["rpttodt"].ToString())  +"'"+
+                             " And e.Branchid=b1.BranchId And convert(datetime,convert(varchar(10),t.dateoffice,101),101)  Between  convert(datetime,'" + SqlText(Session["rptfrdt"].ToString())  + "',101)  And  convert(datetime,'"+ SqlText(Session["rpttodt"].ToString())  +"',101) "+
                              " order by e.empcode   ";
 
                     DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), str);
@@ -417,9 +417,9 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
                 "Right(CONVERT(VARCHAR(5),Ta.SHIFTSTARTTIME,108),7)  AS [ShiftStartTime], Right(CONVERT(VARCHAR(5),Ta.IN1,108),7) AS [InTime], Ta.OUT1 AS [LunchOut], " +
                 "Ta.IN2 AS [LunchIn],Right(CONVERT(VARCHAR(7),Ta.OUT2,108),7)   AS [OutTime], dbo.convertTime(Ta.HOURSWORKED) AS [HoursWorks], Ta.STATUS AS Status, dbo.convertTime(Ta.EARLYARRIVAL) AS [EarlyArrival], " +
                 "dbo.convertTime(Ta.LATEARRIVAL) AS [LateArrival], dbo.convertTime(Ta.EARLYDEPARTURE) AS [EarlyDeparture], dbo.convertTime(Ta.EXCLUNCHHOURS) AS [ExcessLuncHour],dbo.convertTime(Ta.OTDURATION) AS [OTDuration], " +
-                todate + " AS [OTAmount], dbo.convertTime(Ta.OSDURATION) AS [OverStay], Ta.IN1MANNUAL + ',' + Ta.IN2MANNUAL + ',' + Ta.OUT1MANNUAL + ',' + Ta.OUT2MANNUAL AS Manual, dbo.Mst_Department.Dept_Name  as Department, " +
+                "'" + todate + "' AS [OTAmount], dbo.convertTime(Ta.OSDURATION) AS [OverStay], Ta.IN1MANNUAL + ',' + Ta.IN2MANNUAL + ',' + Ta.OUT1MANNUAL + ',' + Ta.OUT2MANNUAL AS Manual, dbo.Mst_Department.Dept_Name  as Department, " +
                 "convert(varchar,ta.dateoffice,103) as PerformanceDate, Ta.LEAVECODE as Leave , Ta.TOTALLOSSHRS,dbo.convertTime(datediff(mi,out1,in2)) as AccessLunch,(Select  CompanyName from  Dbo.Mst_Company Where CompanyId=me.CompanyId) as CompanyName," +
-                frmdate + " as timeloss, (Select  Branch_Name  from  Dbo.Mst_Branch Where BranchId=me.BranchId) as Branch_Name, " +
+                "'" + frmdate + "' as timeloss, (Select  Branch_Name  from  Dbo.Mst_Branch Where BranchId=me.BranchId) as Branch_Name, " +
                 "Ta.LUNCHLATEARRIVAL,ta.earlyarrival,ta.earlydeparture,ta.latearrival,ta.ShiftEndTime [ShiftEndTime],ta.Remark,ta.LEAVEVALUE,ta.PRESENTVALUE,ta.ABSENTVALUE,ta.HOLIDAY_VALUE,ta.WO_VALUE,Ta.OTDURATION,ta.HOURSWORKED,des.Desig_name," +
                 "Right(CONVERT(VARCHAR(5),Ta.punch1,108),7)    as temp1,Right(CONVERT(VARCHAR(5),Ta.punch2,108),7)    as temp2,Right(CONVERT(VARCHAR(5),ta.punch3,108),7)    as temp3,Right(CONVERT(VARCHAR(5),Ta.punch4,108),7)    as temp4," +
                 "Right(CONVERT(VARCHAR(5),Ta.Punch5,108),7) as punch5,Right(CONVERT(VARCHAR(5),Ta.Punch6,108),7) as punch6,Right(CONVERT(VARCHAR(5),Ta.Punch7,108),7) as punch7,Right(CONVERT(VARCHAR(5),Ta.Punch8,108),7) as punch8,Right(CONVERT(VARCHAR(5),Ta.Punch9,108),7) as punch9,Right(CONVERT(VARCHAR(5),Ta.Punch10,108),7) as punch10,Right(CONVERT(VARCHAR(5),Ta.Punch11,108),7) as punch11," +
@@ -427,7 +427,7 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
 
                 "FROM dbo.Tran_Attendance AS Ta ,dbo.Mst_Employee AS me, dbo.Mst_Department,dbo.Mst_Designation des,dbo.Temp_EmpId e where  " +
                 "me.EmpId = Ta.EmpId  and me.DeptId = dbo.Mst_Department.DeptId and Ta.EmpId = e.EmpId and des.desigid=me.desigid " +
-                "and convert(varchar(10),ta.dateoffice,101) between '" + SqlText(Session["rptfrdt"].ToString().Trim()) + "'  and '" + SqlText(Session["rpttodt"].ToString()) + "'"+
+                "and convert(datetime,convert(varchar(10),ta.dateoffice,101),101) between convert(datetime,'" + SqlText(Session["rptfrdt"].ToString().Trim()) + "',101)  and convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101)"+
                 "  order by  dateoffice");
 
                 DataSet ds = new DataSet();
@@ -444,7 +444,7 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
             {
                 string str = "select  t.MachineNo,Branch_name as Location,Empcode,empname as EmployeeName,convert(char(10),punchdatetime,103) as 'Visit-Date',convert(char(5),punchdatetime,108) as 'Visit-Time' "+
                             "from  tran_machinerawpunch t , mst_employee e, mst_machineType1 m ,mst_branch B where t.cardno=e.cardno and e.branchid=B.branchid "+
-                           " And  m.machineno=t.machineno and  convert(varchar(10),punchdatetime,101)  Between  '"+ SqlText(Session["rptfrdt"].ToString())+ "' And   '"+ SqlText(Session["rpttodt"].ToString())+"' Order by Empcode , punchdatetime" ;
+                           " And  m.machineno=t.machineno and  convert(datetime,convert(varchar(10),punchdatetime,101),101)  Between  convert(datetime,'"+ SqlText(Session["rptfrdt"].ToString())+ "',101) And   convert(datetime,'"+ SqlText(Session["rpttodt"].ToString())+"',101) Order by Empcode , punchdatetime" ;
 
                 DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString().Trim(), str);
 
@@ -609,7 +609,7 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
             #region "When Click On MonthlyOutDutyReport new file Report All Comapny details come in Coding"
             if (Session["ReportName"] == "MonthlyOutDutyReport")
             {
-                DataTable dt = TelreVo.BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 1);
+                DataTable dt = TelreVo.BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 3);
                 ReportDataSource rdc = new ReportDataSource("TeaDailyReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "Report_Chinese/OutDutyMonthlyReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdc);
@@ -632,7 +632,7 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
                              " from BreakDetails  b , mst_employee e ,temp_empid t,mst_department dept,mst_designation des," +
                              " mst_company c,mst_branch b1 where e.empid=b.empid   and t.empid=e.empid" +
                              " and e.deptid=dept.deptid and e.desigid=des.desigid and e.companyid=c.companyid" +
-                             " and e.branchid=b1.branchid and convert(char(10),dateoffice,101) BETWEEN '" + SqlText(Session["rptfrdt"].ToString()) + "'  AND '" + SqlText(Session["rpttodt"].ToString()) + "' ORDER BY  dateoffice");
+                             " and e.branchid=b1.branchid and convert(datetime,convert(char(10),dateoffice,101),101) BETWEEN convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',101)  AND convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101) ORDER BY  dateoffice");
 
                 ReportDataSource rdc = new ReportDataSource("NewBreakWiseReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "Report_Chinese/monthlyNewBreakWiseReport.rdlc";
@@ -700,8 +700,8 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
   + " ta.earlydeparture as [cearlydeparture],dbo.convertTime(Ta.EXCLUNCHHOURS) AS [ExcessLunchHour],dbo.convertTime(Ta.OTDURATION) AS [OTDuration], "
   + " Ta.OTAMOUNT AS [OTAmount], dbo.convertTime(Ta.OSDURATION) AS [OverStay],  ta.dateoffice  as PerformanceDate, Ta.LEAVECODE as Leave1 , Ta.TOTALLOSSHRS,dbo.convertTime(datediff(mi,out1,in2)) as AccessLunch,dbo.convertTime(datediff(mi,LUNCHSTARTTIME,LUNCHENDTIME)) as BreakTime,dbo.convertTime((datediff(mi,out1,in2))-(datediff(mi,LUNCHSTARTTIME,LUNCHENDTIME))) as timeloss, Ta.LUNCHEARLYDEPARTURE, Ta.LUNCHLATEARRIVAL,"
   + " ta.LEAVEVALUE as Cleave,ta.ABSENTVALUE as CAbsent,ta.presentvalue as Cpresent,(select count(*) from  Temp_EmpId) as TotalEmp , Day(dateoffice) as Days,isnull(Right(CONVERT(VARCHAR(5),Ta.IN1,108),7),'') AS [InTime1] , convert(char(5), Ta.OUT2,108) AS OutTime1,Branch_Name ,c.CompanyNAme,c.address as CompanyAddress,convert(char(10),'" + SqlText(frmdate) + "',103) as temp1,convert(char(10),'" + SqlText(todate) + "',103) as temp2,left(DATENAME(dw,dateoffice),3)  as temp3,'t1' as temp4,'t1' as temp5,'t1' as temp6 FROM dbo.Tran_Attendance AS Ta , dbo.Mst_Employee AS me, dbo.Mst_Department DEPT,Temp_EmpId as e, Mst_Branch as  b,Mst_Company as c "
-                + " WHERE me.empid =ta.empid and  me.empid =e.empid and me.deptid =dept.deptid and  convert(varchar,ta.dateoffice,101) between convert(varchar,'" + SqlText(frmdate) + "',101) and  convert(varchar,'" + SqlText(todate) + "',101) "
-                + " And  me.Branchid=b.branchID And me.CompanyId=c.CompanyID  and  year(dateoffice)=" + SqlDigits(Session["rpttodt"].ToString().Substring(0, 4))+ " order By me.empid,ta.dateoffice  ");
+                + " WHERE me.empid =ta.empid and  me.empid =e.empid and me.deptid =dept.deptid and  convert(datetime,convert(varchar,ta.dateoffice,101),101) between convert(datetime,'" + SqlText(frmdate) + "',101) and  convert(datetime,'" + SqlText(todate) + "',101) "
+                + " And  me.Branchid=b.branchID And me.CompanyId=c.CompanyID  and  year(dateoffice) between " + SqlDigits(Session["rptfrdt"].ToString().Substring(0, 4)) + " and " + SqlDigits(Session["rpttodt"].ToString().Substring(0, 4))+ " order By me.empid,ta.dateoffice  ");
 
                 ReportDataSource rdc = new ReportDataSource("MonthlyPerformanceReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "Report_Chinese/MonthlyAttendanceReport.rdlc";
@@ -960,7 +960,7 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
                 
                 DataTable dt = Database.ExecuteTextDataTable(str, "Select ta.Tran_MachineRawPunchId,b.EmpName,b.CardNo,convert(varchar,ta.punchdatetime,103) as [PunchDate],convert(varchar(5),ta.punchdatetime,108)  as P_Day ," +
                     "  ta.isManual,b.EmpCode as Paycode,ta.MachineNo  From Tran_MachineRawPunch ta ,Mst_Employee b where  b.empid in(select empid from Temp_EmpId) and  b.cardno=ta.cardno " +
-                    " and convert(varchar,ta.punchdatetime,101)  between '" + SqlText(Session["rptfrdt"].ToString()) + "'   and '" + SqlText(Session["rpttodt"].ToString()) + "'   Order By  ta.punchdatetime  ");
+                    " and convert(datetime,convert(varchar,ta.punchdatetime,101),101)  between convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',101)   and convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101)   Order By  ta.punchdatetime  ");
                 
                 ReportDataSource rdc = new ReportDataSource("MonthlyMachinePunchDs", dt);
                 ReportViewer1.LocalReport.ReportPath = "Report_Chinese/MonthlyMachinePunchReport.rdlc";
@@ -1074,7 +1074,7 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
             {
                 DataTable dt = TelreVo.BusinessObject.SelectTran_PaidSalaryDetailPrint(Convert.ToInt32(Session["rptfrdt"].ToString()), Convert.ToInt32(Session["rpttodt"].ToString()));
                 ReportDataSource rdc = new ReportDataSource("MonthlySalaryStatementsDataSet", dt);
-                ReportViewer1.LocalReport.ReportPath = "SalaryReports_Chinese_Chinese/MonthlySalaryStatements.rdlc";
+                ReportViewer1.LocalReport.ReportPath = "SalaryReports_Chinese/MonthlySalaryStatements.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdc);
                 ReportViewer1.LocalReport.Refresh();
             }
@@ -1134,7 +1134,7 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
                 "  WHere T.EmpId=E.EmpId and T.LeaveCode=l.LTypeCode "+
                 "  ANd E.DeptId=D.DeptId and   "+
                 "  C.companyId=E.CompanyId and b.BranchId=E.BranchId  and T.EmpId=T1.EmpId "+ 
-                "  and Convert(char(10),T.dateOffice,103)  Between  '" + SqlText(Session["rptfrdt"].ToString()) + "' and  '" + SqlText(Session["rpttodt"].ToString()) + "'  ";
+                "  and convert(datetime,Convert(char(10),T.dateOffice,103),103)  Between  convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',103) and  convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',103)  ";
 
                 DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), SQlstring[0]);
                 ReportDataSource rdc = new ReportDataSource("Monthly_Leave_TransactionDataSet", dt);
@@ -1213,7 +1213,7 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
             {
                 DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name," +
                     "D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department " +
-                    " d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID " +
+                    " d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID " +
                     "And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101)='" + SqlText(Session["rptfrdt"].ToString()) + "'  order by G.cardno");
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
@@ -1231,7 +1231,7 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
                 DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,"+
                 "D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,'t3' as t3,'t4' as t4,'t5' as t5 "+
                 " from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where "+
-                " e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID "+
+                " e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID "+
                 " And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101)='" + SqlText(Session["rptfrdt"].ToString()) + "'  order by G.cardno");
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
@@ -1268,8 +1268,8 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
                 DataTable dt = Database.ExecuteTextDataTable(str, "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,"+
                 "D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData "+
                 " G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno "+
-                " And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID "+
-                " And Convert(char(10),Punchdatetime1,101) between  '" + SqlText(Session["rptfrdt"].ToString()) + "'  and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime1,G.cardno");
+                " And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID "+
+                " And convert(datetime,Convert(char(10),Punchdatetime1,101),101) between  convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',101)  and convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101)  order by Punchdatetime1,G.cardno");
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
                 ReportDataSource rdc = new ReportDataSource("GpsDataSet", ds.Tables[0]);
@@ -1288,8 +1288,8 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
                 "D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,"+
                 "'t3' as t3,'t4' as t4,'t5' as t5 "+
                 " from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where "+
-                "e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID "+
-                " And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101) between '" + SqlText(Session["rptfrdt"].ToString()) + "' and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime1,G.cardno");
+                "e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID "+
+                " And e.companyId=c.companyID And convert(datetime,Convert(char(10),Punchdatetime1,101),101) between convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',101) and convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101)  order by Punchdatetime1,G.cardno");
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
                 ReportDataSource rdc = new ReportDataSource("GpsDataSet", ds.Tables[0]);
@@ -1307,8 +1307,8 @@ public partial class ReportViewer_Chinese : System.Web.UI.Page
                 DataTable dt = Database.ExecuteTextDataTable(str, "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name," +
                                                     "D.dept_name,b.Branch_Name,c.companyName ,convert(char(10),G.Punchdatetime,103) +' '+ convert(char(5),G.Punchdatetime,108) as t1,convert(char(8),G.Punchdatetime,108) as t2,'t3' as t3,convert(char(10),g.punchdatetime,108) as t4,g.location  as t5 "+
                                                     " from Tran_ManualPunch_loc  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where "+
-                                                    " e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID "+
-                                                    " And e.companyId=c.companyID  And ImageData is not null  And Convert(char(10),Punchdatetime,101) between '" + SqlText(Session["rptfrdt"].ToString()) + "' and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime,G.cardno");
+                                                    " e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID "+
+                                                    " And e.companyId=c.companyID  And ImageData is not null  And convert(datetime,Convert(char(10),Punchdatetime,101),101) between convert(datetime,'" + SqlText(Session["rptfrdt"].ToString()) + "',101) and convert(datetime,'" + SqlText(Session["rpttodt"].ToString()) + "',101)  order by Punchdatetime,G.cardno");
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
                 ReportDataSource rdc = new ReportDataSource("GpsPhotoReportDataSet", ds.Tables[0]);
