@@ -26,11 +26,11 @@ public partial class UploadShift : System.Web.UI.Page
             totaltime1 = TimeSpan.Parse("00:00:00");
             License excelLicense = new License();
             excelLicense.SetLicense((Stream)null);
-            CheckRights();
             if (Session["uid"] == null)
             {
                 Response.Redirect("Default.aspx"); return;
             }
+            CheckRights();
 
             try
             {
@@ -117,6 +117,8 @@ public partial class UploadShift : System.Web.UI.Page
     {
         string strfilePath = Server.MapPath("~/Databasebackup").ToString() + "/" + filename.Trim();
         StreamReader sr = new StreamReader(strfilePath);
+        try
+        {
         string line = sr.ReadLine();
         string[] value = line.Split(',');
         DataTable dt = new DataTable();
@@ -137,6 +139,11 @@ public partial class UploadShift : System.Web.UI.Page
         }
         GridView1.DataSource = dt;
         GridView1.DataBind();
+        }
+        finally
+        {
+            sr.Close();
+        }
     }
     protected void UploadExl_Click(object sender, EventArgs e)
     {
@@ -264,7 +271,7 @@ public partial class UploadShift : System.Web.UI.Page
                 }
                 catch (Exception ex)
                 {
-                        String str = "<script> alert('Message:" + ex.ToString() + "')</script>";
+                        String str = "<script> alert('Message:" + HttpUtility.JavaScriptStringEncode(ex.Message) + "')</script>";
                         this.Page.RegisterStartupScript("vv", str.ToString());
                         return;
                 }
