@@ -261,6 +261,9 @@ public partial class VisitorReport : System.Web.UI.Page
         }
         catch (Exception)
         {
+            Grid1.DataSource = null;
+            Grid1.EmptyDataText = "Unable to load report. Please check the dates and try again.";
+            Grid1.DataBind();
         }
     }
 
@@ -294,7 +297,7 @@ public partial class VisitorReport : System.Web.UI.Page
             for (int k = 0; k < Grid1.Columns.Count; k++)
             {
                 //add separator
-                sb.Append(Grid1.Rows[i].Cells[k].Text + ',');
+                sb.Append(CsvField(Grid1.Rows[i].Cells[k].Text) + ',');
             }
             //append new line
             sb.Append("\r\n");
@@ -304,6 +307,16 @@ public partial class VisitorReport : System.Web.UI.Page
         Response.Output.Write(sb.ToString());
         Response.Flush();
         Response.End();
+    }
+
+    private static string CsvField(string text)
+    {
+        string value = HttpUtility.HtmlDecode(text ?? "");
+        if (value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0)
+        {
+            return value;
+        }
+        return "\"" + value.Replace("\"", "\"\"") + "\"";
     }
 
     protected void cbobranch_SelectedIndexChanged(object sender, EventArgs e)
