@@ -168,7 +168,12 @@ public partial class LogManager : System.Web.UI.Page
             tDateTime2str = "";
 
             // BeginDate is read as dd?MM?yyyy by fixed position: "25/12/2024" gives "2024/12/25".
-            // A shorter string throws here, outside any try, so the click fails.
+            // A shorter string is refused with a message before it is read.
+            if (BeginDate.Text.Length < 10 || EndDate.Text.Length < 10)
+            {
+                StatusTxt.Text = "Message: Please enter dates as dd/MM/yyyy";
+                return;
+            }
             tDateTime1str = BeginDate.Text.Substring(6, 4) + "/" + BeginDate.Text.Substring(3, 2) + "/" +
                 BeginDate.Text.Substring(0, 2);
                 
@@ -253,6 +258,7 @@ public partial class LogManager : System.Web.UI.Page
     protected void Button3_Click(object sender, EventArgs e)
     {
       int i;
+      bool tFailed = false;
         // Rows are read from the grid as it was bound on this postback, that is, the records of
         // the current trans id.
         for (i = 0; i <= Grid1.Rows.Count-1 ; i++)
@@ -272,12 +278,16 @@ public partial class LogManager : System.Web.UI.Page
             }
             catch (Exception e1)
             {
-
+                tFailed = true;
             }
 
-         // Success is reported whenever the grid has rows, even if some inserts failed, since each
-         // row's failure is caught and ignored.
-         if (Grid1.Rows.Count>0)
+         // Success is reported only when the grid has rows and every insert succeeded; any
+         // failed row is reported instead.
+         if (tFailed)
+         {
+             StatusTxt.Text = "Fail! Some attendance rows were not saved.";
+         }
+         else if (Grid1.Rows.Count>0)
          {  //write an message if transaction is completed
          string script = "<script> alert('Message: Attendance Save Successfully')</script>";
          Page.RegisterStartupScript("vv", script.ToString());
