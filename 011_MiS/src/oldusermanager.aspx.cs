@@ -110,6 +110,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
         Grid1.DataSource = dttt;
 
         Grid1.DataBind();
+        ViewState["GridKeySource"] = "tblEnroll";
         // EmptyDataText is set after DataBind, so it takes effect on the next bind rather than
         // this one.
         if (Session["language"] == "Chiness")
@@ -191,7 +192,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
                 // The session is looked up once per checked row. If the device is offline, no rows
                 // are collected and the loop below sends nothing.
                 SuperWebSocket.WebSocketSession session = WebSocketLoader.GetSessionByID(MachineIp);
-                if (null != session)
+                if (null != session && (string)ViewState["GridKeySource"] == "tblEnroll")
                 {
                     // Here the key must be a tblEnroll.Id, as bound by binddata. After Load
                     // proximity CardNo the keys are empids instead.
@@ -292,7 +293,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
         foreach (GridViewRow dr in Grid1.Rows)
         {
             CheckBox rd_match_studyin = ((CheckBox)dr.FindControl("cbRows"));
-            if (rd_match_studyin.Checked == true)
+            if (rd_match_studyin.Checked == true && (string)ViewState["GridKeySource"] == "tblEnroll")
             {
                 int ki = Convert.ToInt32(Grid1.DataKeys[dr.RowIndex].Value);
                 // Rows are deleted one at a time by tblEnroll Id, and the grid is rebound
@@ -350,7 +351,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
         foreach (GridViewRow dr in Grid1.Rows)
         {
             CheckBox rd_match_studyin = ((CheckBox)dr.FindControl("cbRows"));
-            if (rd_match_studyin.Checked == true)
+            if (rd_match_studyin.Checked == true && (string)ViewState["GridKeySource"] == "tblEnroll")
             {
                 int ki = Convert.ToInt32(Grid1.DataKeys[dr.RowIndex].Value);
                 DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from tblEnroll where id=" + ki + "");
@@ -431,6 +432,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
         Grid1.DataSource = dttt;
 
         Grid1.DataBind();
+        ViewState["GridKeySource"] = "empid";
         if (Session["language"] == "Chiness")
             Grid1.EmptyDataText = " 无数据";
         else
@@ -511,11 +513,11 @@ public partial class oldUserManager_52 : System.Web.UI.Page
             if (rd_match_studyin.Checked == true)
             {
                 SuperWebSocket.WebSocketSession session = WebSocketLoader.GetSessionByID(MachineIp);
-                if (null != session)
+                if (null != session && (string)ViewState["GridKeySource"] == "empid")
                 {
                     // DataKeys hold whatever Id the grid was last bound with. After Load proximity
                     // CardNo that is empid, which this query expects. After Load DB it is
-                    // tblEnroll.Id, so the lookup can miss and dt.Rows[0] throws.
+                    // tblEnroll.Id, so such rows are skipped.
                     int ki = Convert.ToInt32(Grid1.DataKeys[dr.RowIndex].Value);
                     DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select empid as Id,'1' as EMachineNumber,cardno as EnrollNumber,'11' as FingerNumber,'0' as Privilige,'0' as pwd, Cardno1 as fpData  from Mst_employee where  len(Cardno1)>4  and  empid=" + ki + "");
 
