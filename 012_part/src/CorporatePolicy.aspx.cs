@@ -204,7 +204,7 @@ public partial class CorporatePolicy : System.Web.UI.Page
         }
 
         // Colons become dots so "hh:mm" parses as a decimal, e.g. "00:15" becomes 0.15. The boxes
-        // are written back, so a failed save shows the dotted form.
+        // are written back; a failed save puts the colons back in the three time boxes.
         string tim = txtchekmin.Text;
         tim = tim.Replace(':', (char)('.'));
         txtchekmin.Text=tim;
@@ -218,7 +218,7 @@ public partial class CorporatePolicy : System.Web.UI.Page
         tim = tim.Replace(':', (char)('.'));
         txtnoofweek.Text=tim; 
         bool chkabslt = chk2.Checked;
-        // Any parse or save failure is swallowed and the user stays on the page with no message.
+        // A parse or save failure keeps the user on the page and shows an alert.
         try
         {
             BusinessObject.UpdateMst_CorpPolicy(decimal.Parse(this.txtchekmin.Text.ToString()),
@@ -226,11 +226,19 @@ public partial class CorporatePolicy : System.Web.UI.Page
                       decimal.Parse(this.txtnoofweek.Text.ToString()), this.chkaaa.Checked,
                       opt, Convert.ToInt32(rdGroup), chkpayroll.Checked, chkabslt, Chkfix.Checked);
             // The redirect is inside the try. In .NET Framework, Response.Redirect(url) throws
-            // ThreadAbortException, which this catch also takes.
+            // ThreadAbortException, which the first catch passes on.
             Response.Redirect("Welcome.aspx");
+        }
+        catch (System.Threading.ThreadAbortException)
+        {
+            throw;
         }
         catch (Exception ex)
         {
+            txtchekmin.Text = txtchekmin.Text.Replace('.', ':');
+            txtmaxearly.Text = txtmaxearly.Text.Replace('.', ':');
+            txtmaxrate.Text = txtmaxrate.Text.Replace('.', ':');
+            this.Page.RegisterStartupScript("savefail", "<script> alert('Message: Policy could not be saved. Check the values entered.')</script>");
             return;
         }
     }
