@@ -395,6 +395,7 @@ public partial class EmployeePolicy : System.Web.UI.Page
             }
             catch (Exception Ex)
             {
+                isexist = 9;
                 string message = "<script> alert('Message: Please check your input')</script>";
                 Page.RegisterStartupScript("vv", message.ToString());
             }
@@ -480,6 +481,7 @@ public partial class EmployeePolicy : System.Web.UI.Page
             }
             catch (Exception Ex)
             {
+                isexist = 9;
                 string message = "<script> alert('Message: Please check your input')</script>";
                 Page.RegisterStartupScript("vv", message.ToString());
 
