@@ -36,7 +36,7 @@ public class MachineManagement : System.Web.UI.Page
         Response.Cache.SetCacheability(HttpCacheability.NoCache);
         if (!IsPostBack)
         {
-            if (Session["fullaccess"].ToString().Trim() == "1")
+            if (Session["fullaccess"] != null && Session["fullaccess"].ToString().Trim() == "1")
             {
                 lblInOutOnlyforAccessControl.Visible = true;
                 DropDownList1.Visible=true;
@@ -187,7 +187,7 @@ public class MachineManagement : System.Web.UI.Page
             if (Convert.ToInt32(Request.QueryString["RowId"].ToString()) > 0)
             {
                 int RowId = Convert.ToInt32(Request.QueryString["RowId"].ToString());
-                DataTable Dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.mst_machineType1 Where MachineId=" + RowId );
+                DataTable Dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.mst_machineType1 Where MachineId=" + RowId + " and BranchId in (select Item from dbo.SplitString(@per, ','))", new System.Data.SqlClient.SqlParameter("@per", Session["Branch_per"].ToString()));
                 if (Dt1.Rows.Count > 0)
                 {
                     txtmachineip.Text = Dt1.Rows[0]["MachineIp"].ToString();
@@ -276,7 +276,8 @@ public class MachineManagement : System.Web.UI.Page
                 
                 
                 int RowId = Convert.ToInt32(Request.QueryString["RowId"].ToString());
-                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Update dbo.mst_machineType1 Set In_out='" + SqlText(DropDownList1.Text) + "' ,MachineNo='" + SqlText(txtmachineno.Text) + "',MachineType='" + SqlText(cbomachinetype.Text) + "',MachineIp='" + SqlText(txtmachineip.Text) + "',Port='" + SqlText(txtportno.Text) + "',pwd='" + SqlText(txtpwd.Text) + "',BranchId='" + SqlText(CboBranch.SelectedValue.ToString()) + "',IsDyndns='" + SqlText(txtDeviceId.Text.Trim()) + "' ,TimeZone1='" + SqlText(DropDownList2.Text.Trim()) + "' Where MachineId=" + RowId);
+                if (Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select MachineId from dbo.mst_machineType1 Where MachineId=" + RowId + " and BranchId in (select Item from dbo.SplitString(@per, ','))", new System.Data.SqlClient.SqlParameter("@per", Session["Branch_per"].ToString())).Rows.Count > 0)
+                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Update dbo.mst_machineType1 Set In_out='" + SqlText(DropDownList1.Text) + "' ,MachineNo='" + SqlText(txtmachineno.Text) + "',MachineType='" + SqlText(cbomachinetype.Text) + "',MachineIp='" + SqlText(txtmachineip.Text) + "',Port='" + SqlText(txtportno.Text) + "',pwd='" + SqlText(txtpwd.Text) + "',BranchId='" + SqlText(CboBranch.SelectedValue.ToString()) + "',IsDyndns='" + SqlText(txtDeviceId.Text.Trim()) + "' ,TimeZone1='" + SqlText(DropDownList2.Text.Trim()) + "' Where MachineId=" + RowId + "");
                 lbloldsrno.Text = "";
                 message3 = "<script> alert('Message:Record Successfully UpDated!')</script>";
                 this.Page.RegisterStartupScript("vv", message3.ToString());
@@ -286,7 +287,7 @@ public class MachineManagement : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-            String message4 = "<script> alert('"+ex+"')</script>";
+            String message4 = "<script> alert('Message:Record could not be saved!')</script>";
             this.Page.RegisterStartupScript("vv", message4.ToString());
         }
     }
@@ -446,17 +447,17 @@ public class MachineManagement : System.Web.UI.Page
             productimg.Src = "DeviceModel/Pafis/RS20_.jpg";
             productimg.Visible = true;
         }
-        if (cbomachinetype.Text == "RS101(NRT) WIFI")
+        if (cbomachinetype.Text == "C101(NRT) WIFI")
         {
             productimg.Src = "DeviceModel/Pafis/RS20_.jpg";
             productimg.Visible = false;
         }
-        if (cbomachinetype.Text == "RS61 F")
+        if (cbomachinetype.Text == "T61 F")
         {
             productimg.Src = "DeviceModel/Pafis/T61F.jpg";
             productimg.Visible = true;
         }
-        if (cbomachinetype.Text == "RS71F")
+        if (cbomachinetype.Text == "T71F")
         {
             productimg.Src = "DeviceModel/Pafis/T71f.jpg";
             productimg.Visible = true;
@@ -556,7 +557,7 @@ public class MachineManagement : System.Web.UI.Page
         {
             txtportno.Text = System.Configuration.ConfigurationManager.ConnectionStrings["FingerDevicePort"].ConnectionString;
         }
-        if (cbomachinetype.Text == "PRO 1400" || cbomachinetype.Text == "PRO 1400T" || cbomachinetype.Text == "52 F(Wifi)" || cbomachinetype.Text == "52F +(Wifi)" || cbomachinetype.Text == "RS 9" || cbomachinetype.Text == "RS 20 New(Wifi)" || cbomachinetype.Text == "T401F+ (Wifi)" || cbomachinetype.Text == "PRO 1100" || cbomachinetype.Text == "PRO 1700" || cbomachinetype.Text == "PRO 1800" || cbomachinetype.Text == "T401F +" || cbomachinetype.Text == "T401F (New)" || cbomachinetype.Text == "RS20+" || cbomachinetype.Text == "RS101(NRT) WIFI" || cbomachinetype.Text == "RS61 F" || cbomachinetype.Text == "RS71F" || cbomachinetype.Text == "Pro1100+")
+        if (cbomachinetype.Text == "PRO 1400" || cbomachinetype.Text == "PRO 1400T" || cbomachinetype.Text == "T52 F(Wifi)" || cbomachinetype.Text == "T52F +(Wifi)" || cbomachinetype.Text == "RS 9" || cbomachinetype.Text == "RS 20 New(Wifi)" || cbomachinetype.Text == "T401F+ (Wifi)" || cbomachinetype.Text == "PRO 1100" || cbomachinetype.Text == "PRO 1700" || cbomachinetype.Text == "PRO 1800" || cbomachinetype.Text == "T401F +" || cbomachinetype.Text == "T401F (New)" || cbomachinetype.Text == "RS20+" || cbomachinetype.Text == "C101(NRT) WIFI" || cbomachinetype.Text == "T61 F" || cbomachinetype.Text == "T71F" || cbomachinetype.Text == "Pro1100+")
         {
             txtportno.Text = System.Configuration.ConfigurationManager.ConnectionStrings["PafisPort"].ConnectionString;
         }
