@@ -89,6 +89,7 @@ public partial class Designation : System.Web.UI.Page
                     StringBuilder strB = new StringBuilder();
                     strB.Append("<script> alert('Message: Please check your input')</script>");
                     this.Page.RegisterStartupScript("vv", strB.ToString());
+                    return;
                 }
             }
             else
@@ -102,6 +103,7 @@ public partial class Designation : System.Web.UI.Page
                     StringBuilder strB = new StringBuilder();
                     strB.Append("<script> alert('Message: Please check your input')</script>");
                     this.Page.RegisterStartupScript("vv", strB.ToString());
+                    return;
                 }
             }
 
