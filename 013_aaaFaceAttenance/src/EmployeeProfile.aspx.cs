@@ -297,9 +297,9 @@ public partial class EmployeeProfile : System.Web.UI.Page
                 // The alias Empid holds the summed absentvalue, not an employee id.
                 DataTable dtAbsent = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select sum(t.absentvalue) as Empid from Mst_Employee e,tran_Attendance t Where active=1 and  e.empid=t.empid And year(DateOffice)=" +
                     "" + DateTime.Now.Year + " And  month(DateOffice)=" + DateTime.Now.Month + "  and    e.empid=" + Session["empid"].ToString() + "");
-                if (dtAbsent.Rows.Count > 0)
+                if (dtAbsent.Rows.Count > 0 && dtAbsent.Rows[0]["Empid"] != DBNull.Value)
                 {
-                    lblabsent.Text = dtAbsent.Rows[0]["Empid"].ToString().Substring(0, 2);
+                    lblabsent.Text = dtAbsent.Rows[0]["Empid"].ToString();
                 }
             }
             catch (Exception ex)
