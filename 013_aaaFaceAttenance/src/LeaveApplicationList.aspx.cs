@@ -114,11 +114,11 @@ public partial class LeaveApplicationList : System.Web.UI.Page
         if (dt1.Rows.Count > 0)
         {
             string a = dt1.Rows[0]["Branch_per"].ToString();
-            if (a[(a.Length - 1)].ToString() == ",")
+            if (a.Length > 0 && a[(a.Length - 1)].ToString() == ",")
             {
                 a = a.Remove(a.Length - 1);
             }
-            a = string.Join(",", a.Split(',').Select(p => Convert.ToInt32(p.Trim()).ToString()));
+            a = a.Trim().Length == 0 ? "NULL" : string.Join(",", a.Split(',').Select(p => Convert.ToInt32(p.Trim()).ToString()));
 
             DataTable dt =
               Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(),
