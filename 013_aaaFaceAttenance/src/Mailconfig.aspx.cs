@@ -53,6 +53,7 @@ public partial class Mailconfig : System.Web.UI.Page
             }
 
         }
+        CheckRights();
     }
 
     private void CheckRights()
