@@ -650,6 +650,8 @@ public partial class User : System.Web.UI.Page
                         
                             Cpy = "";
                             Branch = "";
+                            if (n != 1 && n != 9)
+                            {
 
                             try
                             {
@@ -744,6 +746,7 @@ public partial class User : System.Web.UI.Page
 
                             }
                             catch (Exception ex) { }
+                            }
                         }
                         else
                         {
