@@ -17,7 +17,11 @@ using System.Drawing.Printing;
 
 public partial class Vtms : System.Web.UI.Page
 {
-    public static int Rwid = 0;
+    public int Rwid
+    {
+        get { return ViewState["Rwid"] == null ? 0 : (int)ViewState["Rwid"]; }
+        set { ViewState["Rwid"] = value; }
+    }
 
     public DataTable DataTable
     {
