@@ -129,6 +129,7 @@ namespace aaaFaceAttenance
 				{
 					String cstext2 = "<script> alert('Message: Please check your input')</script>";
 					Page.RegisterStartupScript("vv", cstext2.ToString());
+					return;
 				}
 
 			}
@@ -146,6 +147,7 @@ namespace aaaFaceAttenance
 
 					String cstext2 = "<script> alert('Message: Please check your input')</script>";
 					Page.RegisterStartupScript("vv", cstext2.ToString());
+					return;
 				}
 
 			}
