@@ -155,6 +155,10 @@ namespace aaaFaceAttenance
 			}
 			catch (Exception ex)
 			{
+				Label3.Text = "Punch Not Inserted";
+				string cstext8 = "<script> alert('Punch Not Inserted')</script>";
+				Page.RegisterStartupScript("vv", cstext8.ToString());
+				return;
 			}
 
 			txttime.Text = "";
