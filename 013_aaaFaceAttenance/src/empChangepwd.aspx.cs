@@ -86,8 +86,11 @@ public partial class empChangepwd : System.Web.UI.Page
     }
     protected void cmdsave_Click(object sender, EventArgs e)
     {
-        // Throws NullReferenceException outside the try when the session has expired, because
-        // utype is then null.
+        // When the session has expired utype is null, so the user is sent back to the login page.
+        if (Session["utype"] == null)
+        {
+            Response.Redirect("Default.aspx");
+        }
         if (Session["utype"].ToString() == "admin")
         {
             try
