@@ -480,6 +480,10 @@ public class UserManager_52 : System.Web.UI.Page
                         {
                             Thread.Sleep(2000);
                         }
+                        if (msqlConn != null)
+                        {
+                            msqlConn.Close();
+                        }
                         msqlConn = new SqlConnection(Database._WF_APPLICATION);
                         if (msqlConn.State == System.Data.ConnectionState.Open)
                         {
@@ -518,6 +522,10 @@ public class UserManager_52 : System.Web.UI.Page
                                         JObject jsonGetUserInfoParam = new JObject();
                                         FKWebCmdTrans FKWeb = new FKWebCmdTrans();
 
+                                        if (msqlConn != null)
+                                        {
+                                            msqlConn.Close();
+                                        }
                                         msqlConn = new SqlConnection(Database._WF_APPLICATION);
                                         if (msqlConn.State == System.Data.ConnectionState.Open)
                                         {
@@ -639,7 +647,7 @@ public class UserManager_52 : System.Web.UI.Page
                         UserName.Text = jsonObj["user_name"].ToString();
                         string enroll1 = UserID.Text;
                         string strName = UserName.Text;
-                        UserPriv.SelectedItem.Text = "USER";
+                        UserPriv.SelectedIndex = UserPriv.Items.IndexOf(UserPriv.Items.FindByText("USER"));
                         string strPrivilege = UserPriv.SelectedItem.Text;
 
                         UserPhoto.ImageUrl = "." + @"\photo\" + mDevId1 + "_" + enroll1 + ".jpg";
@@ -2647,7 +2655,7 @@ public class UserManager_52 : System.Web.UI.Page
 
                         string enroll1 = UserID.Text;
                         string strName = UserName.Text;
-                        UserPriv.SelectedItem.Text = "MANAGER";
+                        UserPriv.SelectedIndex = UserPriv.Items.IndexOf(UserPriv.Items.FindByText("MANAGER"));
                         string strPrivilege = UserPriv.SelectedItem.Text;
 
                         UserPhoto.ImageUrl = "." + @"\photo\" + mDevId1 + "_" + enroll1 + ".jpg";
