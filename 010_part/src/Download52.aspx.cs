@@ -173,7 +173,7 @@ public partial class Download52 : System.Web.UI.Page
                     strSql = "UPDATE tbl_fkdevice_status SET connected='0' where device_id='" + SqlQuote(device_id) + "'";
                     FKWebTools.ExecuteSimpleCmd(webConnection, strSql);
                     FKWebTools.CheckDeviceLives(webConnection, StatusImg, UpdateTimeTxt, device_id);
-                    // This early return leaves webConnection open.
+                    webConnection.Close();
                     return;
                 }
 
@@ -369,7 +369,7 @@ public partial class Download52 : System.Web.UI.Page
                 string todate1 = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
                 DataTable dtstu = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
                     "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate1.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate1.Trim())) + "',101) and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "')" +
-                    "  order by  convert(char(10),PunchDateTime,101)");
+                    "  order by  t1.PunchDateTime");
 
                 Grid1.DataSource = dtstu;
                 Grid1.EmptyDataText = "No Data Found";
@@ -412,7 +412,7 @@ public partial class Download52 : System.Web.UI.Page
             Database.fromdate = DateTime.Parse(fromdate);
             Database.todate = DateTime.Parse(todate);
             DataTable dtstu = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
-                "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) + "',101)  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  convert(char(10),PunchDateTime,101)");
+                "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) + "',101)  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  t1.PunchDateTime");
 
             Grid1.DataSource = dtstu;
             Grid1.EmptyDataText = "No Data Found";
@@ -422,7 +422,7 @@ public partial class Download52 : System.Web.UI.Page
             System.Threading.Thread.Sleep(12000);
             DataTable dtstu1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
                 "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) + "',101) and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "')" +
-                "  order by  convert(char(10),PunchDateTime,101)");
+                "  order by  t1.PunchDateTime");
 
             Grid1.DataSource = dtstu1;
             Grid1.EmptyDataText = "No Data Found";
@@ -469,7 +469,7 @@ public partial class Download52 : System.Web.UI.Page
             DataTable dtstu4 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()
                 , "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
                     "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) +
-                    "',101)  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  convert(char(10),PunchDateTime,101)");
+                    "',101)  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  t1.PunchDateTime");
 
             Grid1.DataSource = dtstu4;
             Grid1.EmptyDataText = "No Data Found";
@@ -478,7 +478,7 @@ public partial class Download52 : System.Web.UI.Page
             DataTable dtstu1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()
                 , "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
                 "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim()))
-                + "',101)   and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  convert(char(10),PunchDateTime,101)");
+                + "',101)   and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  t1.PunchDateTime");
 
             Grid1.DataSource = dtstu1;
             Grid1.EmptyDataText = "No Data Found";
