@@ -316,6 +316,25 @@ public class TerminalsWebSocketTests
 
     private static int Id(DataTable t) => Convert.ToInt32(t.Rows[0][0]);
 
+    [Fact] // H3: after "Load proximity CardNo" on the old user manager, "Upload Finger" sends no enrollment row in an employee's place
+    public void OldUserManagerUploadsNoFingerAfterLoadingCards()
+    {
+        var e = DoorEmployee();
+        string proximity = "PX" + e.enroll;
+        site.Sql("UPDATE Mst_Employee SET Cardno1 = @p0 WHERE EmpId = @p1", proximity, e.id);
+        DoorPage(Serial);   // online
+        var c = site.SignIn();
+        c.Get("oldusermanager.aspx");
+        c.Post(c.Name("Button8"));
+        string box = RowBox(c, proximity);
+        Assert.True(box != null, "the employee's card is not listed");
+        int before = Events("setuserinfo");
+        c.Post(c.Name("Button5"), new() { [c.Name("Device_List")] = Serial, [box] = "on" });
+        Assert.Equal(HttpStatusCode.OK, c.Status);
+        Assert.Contains("Finger Data Upload", c.Html);
+        Assert.Equal(before, Events("setuserinfo"));
+    }
+
     [Fact] // H3: "Check Online" on the old user manager shows the connected terminal green
     public void OldUserManagerShowsTheTerminalOnline()
     {
