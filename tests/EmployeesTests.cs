@@ -36,14 +36,16 @@ public class EmployeesTests
     private WebFormsClient Admin() => site.SignIn("admin", AdminPassword, company);
 
     /// <summary>Fills in Employee.aspx for a new employee (the other fields keep what the page offers) and saves.</summary>
-    private static void AddEmployee(WebFormsClient admin, string name, string code, string card)
+    private static void AddEmployee(WebFormsClient admin, string name, string code, string card, string field = null, string value = null)
     {
         admin.Get("Employee.aspx?RowId=0");
-        admin.Post(admin.Name("cmdsave"), new()
+        var values = new Dictionary<string, string>
         {
             [P + "Txtempname"] = name, [P + "txtfartherhusname"] = "Father of " + name, [P + "Txtpaycode"] = code,
             [P + "Txtcardno"] = card, [P + "TxtPhoneNo"] = "9876500" + code.Substring(1),
-        });
+        };
+        if (field != null) values[P + field] = value;
+        admin.Post(admin.Name("cmdsave"), values);
     }
 
     [Fact]
@@ -162,6 +164,13 @@ public class EmployeesTests
 
         Assert.EndsWith("/LeaveEmployeeList.aspx", admin.Url.AbsolutePath);
         Assert.Empty(site.SqlOn(company, "SELECT EmpId FROM Mst_Employee WHERE EmpCode = 'E501'").Rows);
+    }
+
+    [Fact] // C1: the admin-notification box ticked on a new employee is stored with him
+    public void ANewEmployeeKeepsTheTickedNotificationBox()
+    {
+        AddEmployee(Admin(), "Nisha Pal", "E601", "00000601", "Chknotification", "on");
+        Assert.Equal("1", site.SqlOn(company, "SELECT adminnotification FROM Mst_Employee WHERE EmpCode = 'E601'").Rows[0][0].ToString());
     }
 
     /// <summary>The table row that holds the text.</summary>
