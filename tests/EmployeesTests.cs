@@ -173,6 +173,17 @@ public class EmployeesTests
         Assert.Equal("1", site.SqlOn(company, "SELECT adminnotification FROM Mst_Employee WHERE EmpCode = 'E601'").Rows[0][0].ToString());
     }
 
+    [Fact] // C1: an employee whose second weekly off is Thursday shows Thursday when opened again
+    public void AnEmployeesThursdaySecondOffIsShownOnHisPage()
+    {
+        var admin = Admin();
+        AddEmployee(admin, "Tara Bose", "E602", "00000602", "cboSWOff", "5");
+        int empId = Convert.ToInt32(site.SqlOn(company, "SELECT EmpId FROM Mst_Employee WHERE EmpCode = 'E602'").Rows[0][0]);
+
+        admin.Get("Employee.aspx?RowId=" + empId);
+        Assert.Equal("5", admin.Value(P + "cboSWOff"));
+    }
+
     /// <summary>The table row that holds the text.</summary>
     private static string Row(string html, string text)
     {
