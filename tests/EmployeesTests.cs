@@ -153,6 +153,22 @@ public class EmployeesTests
         Assert.DoesNotContain("List of Users", user.Html);
     }
 
+    [Fact]
+    public void C4_AddingAUserWhoseLoginIsTakenLeavesThatUsersRightsAlone()
+    {
+        site.SqlOn(company, "insert into Mst_user (User_Login_Id, User_Name, User_Password, Parent_User_Id, User_Enabled, per, Branch_per, Company_per) values ('clerk6', 'Clerk Six', 'pw6', 0, 1, '2,', '0', '0')");
+        var admin = Admin();
+        admin.Get("User.aspx?RowId=0");
+        admin.Post(admin.Name("cmdsave"), new()
+        {
+            [P + "txtuserid"] = "clerk6", [P + "txtusername"] = "Clerk Again", [P + "txtNew2"] = "pw7", [P + "chkasAdmin"] = "on",
+        });
+        Assert.Contains("This Record Alaready Exist", admin.Html);
+        var row = site.SqlOn(company, "select per, Parent_User_Id from Mst_user where User_Login_Id='clerk6'").Rows[0];
+        Assert.Equal("2,", row[0]);
+        Assert.Equal(0, Convert.ToInt32(row[1]));
+    }
+
     [Fact] // C1: an employee ticked on LeaveEmployeeList is deleted (the grid's search row must not break the post)
     public void ATickedEmployeeIsDeletedFromTheLeaveEmployeeList()
     {
