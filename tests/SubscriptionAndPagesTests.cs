@@ -157,6 +157,17 @@ public class SubscriptionAndPagesTests(SiteFixture site)
         Assert.Equal(0, site.SqlOn(company, "select count(*) from temp_enrollData").Rows[0][0]);
     }
 
+    [Fact]
+    public void J3_AUserWithoutTheMailRightIsSentAwayFromMailSettings()
+    {
+        string login = "nomail" + Next();
+        site.Sql("insert into Mst_user (User_Login_Id, User_Name, User_Password, Parent_User_Id, User_Enabled, per, Branch_per, Company_per) values (@p0, @p0, 'pw1', 0, 1, '2,', '0', '0')", login);
+        var c = site.SignIn(login, "pw1");
+        c.Get("Mailconfig.aspx");
+        Assert.DoesNotContain("Mailconfig.aspx", c.Url.AbsolutePath);
+        Assert.DoesNotContain("btndbBackup", c.Html);
+    }
+
     private int Employee(string name, string code) => Convert.ToInt32(site.Sql(
         "insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, 0, 0, 0, 0, 1, ''); SELECT CAST(SCOPE_IDENTITY() AS int)",
         name, code).Rows[0][0]);
