@@ -234,6 +234,35 @@ public class SubscriptionAndPagesTests(SiteFixture site)
         Assert.Equal(Convert.FromBase64String(Photo)[..8], image.Content.ReadAsByteArrayAsync().Result[..8]); // a PNG image
     }
 
+    [Fact]
+    public void J5_AVisitorSavedWhileAnotherUserEditsARowIsAddedAsANewVisitor()
+    {
+        string n = Next();
+        site.Sql("insert into Mst_Department (Dept_Name) values (@p0)", "Lobby " + n);
+        int dept = Convert.ToInt32(site.Sql("select DeptId from Mst_Department where Dept_Name=@p0", "Lobby " + n).Rows[0][0]);
+        site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, 0, 0, @p2, 0, 1, '')", "Host " + n, "H" + n, dept);
+        if (Convert.ToInt32(site.Sql("select count(*) from Mst_Designation").Rows[0][0]) == 0)
+            site.Sql("insert into Mst_Designation (Desig_Name) values ('Guest')");
+        site.Sql("insert into Visitorinfo (VisitorName, ContactNumber, Status, InTime) values (@p0, '555', 'Sign In', getdate())", "Waiting " + n);
+        int waiting = Convert.ToInt32(site.Sql("select id from Visitorinfo where VisitorName=@p0", "Waiting " + n).Rows[0][0]);
+
+        var editor = site.SignIn();   // one user loads a visitor into the form to edit it
+        editor.Get("Vtms.aspx");
+        editor.Post(Regex.Match(editor.Html, "<td>" + waiting + "</td>.*?name=\"([^\"]*btnSendMail)\"", RegexOptions.Singleline).Groups[1].Value,
+                    new() { [editor.Name("CheckBox1")] = "on" });
+
+        var c = site.SignIn();        // another registers a new visitor
+        c.Get("Vtms.aspx");
+        string name = "Visitor " + n;
+        c.Post(c.Name("BtnSave"), new()
+        {
+            [c.Name("txtVisitorName")] = name, [c.Name("txtContactNumber")] = "556" + n, [c.Name("txtIdProof")] = "P" + n,
+            [c.Name("visitper")] = "Meeting", [c.Name("txtVisitorCompany")] = "Acme " + n,
+        });
+        Assert.Equal(1, Convert.ToInt32(site.Sql("select count(*) from Visitorinfo where VisitorName=@p0", name).Rows[0][0]));
+        Assert.Equal("Sign In", site.Sql("select Status from Visitorinfo where id=@p0", waiting).Rows[0][0]);
+    }
+
     /// <summary>A 1x1 PNG picture, base64.</summary>
     private const string Photo = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8DwHwAFBQIAX8jx0gAAAABJRU5ErkJggg==";
 
