@@ -249,6 +249,16 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
+    public void B10_CorporatePolicyWithAnEmptyBoxSaysItIsNotSaved()
+    {
+        var client = site.SignIn();
+        client.Get("CorporatePolicy.aspx");
+        client.Post(client.Name("BtnAdd"), new() { [client.Name("txtchekmin")] = "00:05", [client.Name("txtnoofweek")] = "" });
+        Assert.Contains("Policy could not be saved", client.Html);
+        Assert.Equal("00:05", client.Value(client.Name("txtchekmin")));
+    }
+
+    [Fact]
     public void B11_AutoShift()
     {
         site.Sql("insert into Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration) values (@p0, 'Auto', 8, 16, 8)", "A" + (int.Parse(Run) % 90 + 10));
