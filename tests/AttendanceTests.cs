@@ -295,6 +295,17 @@ public class AttendanceTests
         Assert.Equal(new DateTime(2024, 3, 5, 9, 10, 0), (DateTime)Attendance(e, DayDate)["IN1"]);
     }
 
+    [Fact] // D4: a punch date typed without its leading zeros is not reported as saved
+    public void EmployeeManualPunchWithAShortDateIsNotInserted()
+    {
+        var e = Employee("s");
+        var me = site.SignIn(e.Code, "pw1");
+        me.Get("Emp_Manual_Punch.aspx");
+        me.Post(me.Name("cmdsave"), new() { [me.Name("TxtPunchDate")] = "5/3/2024", [me.Name("txttime")] = "09:10" });
+        Assert.Contains("Punch Not Inserted", me.Html);
+        Assert.DoesNotContain("Punch Insert Sucessfully", me.Html);
+    }
+
     [Fact] // D5: an approved GPS punch of the mobile app becomes a raw punch
     public void ApprovedGpsPunchBecomesRawPunch()
     {
