@@ -306,6 +306,15 @@ public class AttendanceTests
         Assert.DoesNotContain("Punch Insert Sucessfully", me.Html);
     }
 
+    [Fact] // an employee's own profile shows a half day absent this month
+    public void EmployeeProfileShowsAHalfDayAbsent()
+    {
+        var e = Employee("b");
+        site.Sql("INSERT INTO Tran_Attendance (EmpId, DateOffice, AbsentValue) VALUES (@p0, @p1, 0.5)", e.Id, DateTime.Today);
+        var me = site.SignIn(e.Code, "pw1");
+        Assert.Matches("lblabsent\"[^>]*>0\\.50?<", me.Html);
+    }
+
     [Fact] // D5: an approved GPS punch of the mobile app becomes a raw punch
     public void ApprovedGpsPunchBecomesRawPunch()
     {
