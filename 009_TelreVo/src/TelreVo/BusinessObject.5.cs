@@ -709,7 +709,7 @@ int i;
 				Database.MakeInParameter("@fordate",SqlDbType.SmallDateTime,4)
 				};
 				cachedParams = param;
-				Database.CacheParameters("Select_DailyEarlyDeparture",cachedParams);
+				Database.CacheParameters("Select_DailyLateArrival",cachedParams);
 			}
 			
 			cachedParams[0].Value = reportdate;
