@@ -601,9 +601,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
                 String sUserID = UserID.Text;
                 String sUserName = UserName.Text;
-               // This changes the text of the selected list item, not the selection, so the
-               // privilege sent is always "USER".
-               UserPriv.SelectedItem.Text = "USER";
+               UserPriv.SelectedIndex = UserPriv.Items.IndexOf(UserPriv.Items.FindByText("USER"));
                 
                 String sUserPriv = UserPriv.SelectedItem.Text;
 
@@ -2493,9 +2491,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
                     String sUserID = UserID.Text;
                     String sUserName = UserName.Text;
-                    // As in Button4_Click, the item text is replaced, so the privilege sent is
-                    // always "MANAGER".
-                    UserPriv.SelectedItem.Text = "MANAGER";
+                    UserPriv.SelectedIndex = UserPriv.Items.IndexOf(UserPriv.Items.FindByText("MANAGER"));
 
 
                     String sUserPriv = UserPriv.SelectedItem.Text;
