@@ -32,7 +32,7 @@ public class SendEmail : System.Web.Services.WebService
         sb.Append("<table border=1><tr>");
         for (int j = 0; j < dt.Columns.Count; j++)
         {
-            sb.Append("<td>" + "<strong>" + dt.Columns[j].ColumnName + "</strong>" + "</td>");
+            sb.Append("<td>" + "<strong>" + WebUtility.HtmlEncode(dt.Columns[j].ColumnName) + "</strong>" + "</td>");
         }
         sb.Append("</tr>");
         for (int i = 0; i < dt.Rows.Count; i++)
@@ -40,7 +40,7 @@ public class SendEmail : System.Web.Services.WebService
             sb.Append("<tr>");
             for (int k = 0; k < dt.Columns.Count; k++)
             {
-                sb.Append("<td>" + dt.Rows[i][k].ToString() + "</td>");
+                sb.Append("<td>" + WebUtility.HtmlEncode(dt.Rows[i][k].ToString()) + "</td>");
             }
             sb.Append("</tr>");
         }
