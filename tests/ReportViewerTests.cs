@@ -162,6 +162,18 @@ public class ReportViewerTests(SiteFixture site)
     }
 
     [Fact]
+    public void MonthlyAttendanceSpansTheYearEnd()
+    {
+        var emp = PutEmployee();
+        PutDay(emp.Id, "2024-12-20", "P", 0);
+        PutDay(emp.Id, "2025-01-06", "P", 0);
+
+        var client = ShowThroughPicker("monthly.aspx", "optmonthlyattendence", emp.Code, new() { ["txtdate"] = "15/12/2024", ["txttodate"] = "15/01/2025" });
+
+        Assert.Equal(2, Rows(client.Html, "MonthlyPerformanceReportDataSet").Count(r => r[0] == emp.Code));
+    }
+
+    [Fact]
     public void LeaveTransactionsShowTheLeaveTaken()
     {
         var emp = PutEmployee();
