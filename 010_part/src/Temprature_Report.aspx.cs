@@ -34,11 +34,10 @@ public partial class Temprature_Reportold : System.Web.UI.Page
                return;
             }
 
-                // The first bind runs before the Session["con"] check below, so CheckRights and
-                // Binddata need the connection to be present already.
+                // CheckRights runs before the Session["con"] check below, so it needs the
+                // connection to be present already.
                 txtdate.Text = DateTime.Now.ToString("MM/dd/yyyy");
                 CheckRights();
-                Binddata(txtdate.Text);
 
             if (Session["con"] == null)
             {
@@ -83,6 +82,8 @@ public partial class Temprature_Reportold : System.Web.UI.Page
             }
             else
             { Database.temp_Alert = 37; }
+
+            Binddata(txtdate.Text);
 
 
             if (Database.menutype == "H")
