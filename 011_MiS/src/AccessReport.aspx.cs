@@ -164,7 +164,7 @@ public partial class AccessReport : System.Web.UI.Page
                             string CompanyPer = "";
                             DataTable dt;
                             string qry;
-                            if ((Session["Company_per"]).ToString().Length > 1)
+                            if ((Session["Company_per"]).ToString().Length > 0)
                             {
                                 {
                                     CompanyPer = Session["Company_per"].ToString();
@@ -245,7 +245,7 @@ public partial class AccessReport : System.Web.UI.Page
 
                                         }
                                     }
-                                    qry1 = qry1.Remove(qry1.Length - 1);
+                                    qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                                     qry1 = qry1 + ")";
                                 }
                             }
@@ -269,7 +269,7 @@ public partial class AccessReport : System.Web.UI.Page
 
                                         }
                                     }
-                                    qry2 = qry2.Remove(qry2.Length - 1);
+                                    qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                                     qry2 = qry2 + ")";
                                 }
                             }
@@ -293,7 +293,7 @@ public partial class AccessReport : System.Web.UI.Page
 
                                         }
                                     }
-                                    qry3 = qry3.Remove(qry3.Length - 1);
+                                    qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                                     qry3 = qry3 + ")";
                                 }
                             }
@@ -415,7 +415,7 @@ public partial class AccessReport : System.Web.UI.Page
                                 }
                             }
                         }
-                        qry1 = qry1.Remove(qry1.Length - 1);
+                        qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                         qry1 = qry1 + ")";
                     }
                 }
@@ -429,7 +429,7 @@ public partial class AccessReport : System.Web.UI.Page
                                 qry1 = qry1 + li.Value + ",";
                             }
                         }
-                        qry1 = qry1.Remove(qry1.Length - 1);
+                        qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                         qry1 = qry1 + ")";
                     }
                 }
@@ -449,7 +449,7 @@ public partial class AccessReport : System.Web.UI.Page
                                 }
                             }
                         }
-                        qry2 = qry2.Remove(qry2.Length - 1);
+                        qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                         qry2 = qry2 + ")";
 
                     }
@@ -464,7 +464,7 @@ public partial class AccessReport : System.Web.UI.Page
                                 qry2 = qry2 + li.Value + ",";
                             }
                         }
-                        qry2 = qry2.Remove(qry2.Length - 1);
+                        qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                         qry2 = qry2 + ")";
 
                     }
@@ -485,7 +485,7 @@ public partial class AccessReport : System.Web.UI.Page
                                 }
                             }
                         }
-                        qry3 = qry3.Remove(qry3.Length - 1);
+                        qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                         qry3 = qry3 + ")";
 
                     }
@@ -499,7 +499,7 @@ public partial class AccessReport : System.Web.UI.Page
                                 qry3 = qry3 + li.Value + ",";
                             }
                         }
-                        qry3 = qry3.Remove(qry3.Length - 1);
+                        qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                         qry3 = qry3 + ")";
 
                     }
@@ -520,7 +520,7 @@ public partial class AccessReport : System.Web.UI.Page
                                 }
                             }
                         }
-                        qry4 = qry4.Remove(qry4.Length - 1);
+                        qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                         qry4 = qry4 + ")";
                     }
                 }
@@ -533,7 +533,7 @@ public partial class AccessReport : System.Web.UI.Page
                                 qry4 = qry4 + li.Value + ",";
                             }
                         }
-                        qry4 = qry4.Remove(qry4.Length - 1);
+                        qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                         qry4 = qry4 + ")";
                     }
                 }
@@ -1269,7 +1269,7 @@ public partial class AccessReport : System.Web.UI.Page
 
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
         }
@@ -1284,7 +1284,7 @@ public partial class AccessReport : System.Web.UI.Page
 
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
         }
@@ -1301,7 +1301,7 @@ public partial class AccessReport : System.Web.UI.Page
                         }
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
 
             }
@@ -1316,7 +1316,7 @@ public partial class AccessReport : System.Web.UI.Page
                         qry2 = qry2 + li.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
 
             }
@@ -1335,7 +1335,7 @@ public partial class AccessReport : System.Web.UI.Page
                         }
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
 
             }
@@ -1350,7 +1350,7 @@ public partial class AccessReport : System.Web.UI.Page
                         qry3 = qry3 + li.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
 
             }
@@ -1368,7 +1368,7 @@ public partial class AccessReport : System.Web.UI.Page
                         }
                     }
                 }
-                qry4 = qry4.Remove(qry4.Length - 1);
+                qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                 qry4 = qry4 + ")";
             }
         }
@@ -1382,7 +1382,7 @@ public partial class AccessReport : System.Web.UI.Page
                         qry4 = qry4 + li.Value + ",";
                     }
                 }
-                qry4 = qry4.Remove(qry4.Length - 1);
+                qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                 qry4 = qry4 + ")";
             }
         }
@@ -1453,7 +1453,7 @@ public partial class AccessReport : System.Web.UI.Page
 
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
         }
@@ -1468,7 +1468,7 @@ public partial class AccessReport : System.Web.UI.Page
 
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
         }
@@ -1485,7 +1485,7 @@ public partial class AccessReport : System.Web.UI.Page
                         }
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
 
             }
@@ -1500,7 +1500,7 @@ public partial class AccessReport : System.Web.UI.Page
                         qry2 = qry2 + li.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
             }
         }
@@ -1517,7 +1517,7 @@ public partial class AccessReport : System.Web.UI.Page
                         }
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
 
             }
@@ -1532,7 +1532,7 @@ public partial class AccessReport : System.Web.UI.Page
                         qry3 = qry3 + li.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
 
             }
@@ -1606,7 +1606,7 @@ public partial class AccessReport : System.Web.UI.Page
 
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
                 try
                 {
@@ -1663,6 +1663,12 @@ public partial class AccessReport : System.Web.UI.Page
 
                         BranchId = BranchId.Remove(BranchId.Length - 1);
                         BranchId = BranchId + ")";
+                    }
+                }
+                else
+                {
+                    {
+                        BranchId = "NULL)";
                     }
                 }
                 try
