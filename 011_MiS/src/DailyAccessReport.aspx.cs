@@ -113,6 +113,8 @@ public partial class DailyAccessReport : System.Web.UI.Page
             // Cleared first so that a date with no rows leaves nothing for the export button to
             // send from an earlier search.
             Session["DailyAccessReportData"] = null;
+            GridView1.DataSource = null;
+            GridView1.DataBind();
             DataTable dt = new DataTable();
             dt.TableName = "dt1";
             dt.Columns.Add(new DataColumn("Empname", System.Type.GetType("System.String")));
@@ -133,7 +135,7 @@ public partial class DailyAccessReport : System.Web.UI.Page
                     string tdate = "";
                     DateTime parsedDate;
                     // Only an exact MM/dd/yyyy date is searched. Any other text leaves the grid
-                    // without a new data source.
+                    // empty.
                     bool validDate = DateTime.TryParseExact(date, "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate);
                     if (validDate && System.DateTime.Now.ToString("dd/MM/yyyy") != "")
                     {
@@ -167,10 +169,10 @@ public partial class DailyAccessReport : System.Web.UI.Page
                                         if (dt2.Rows.Count > 1)
                                         {
                                             // Pairs this card's punches two at a time, so punch k
-                                            // is the entry and punch k+1 the exit. When two
-                                            // punches in a row have the same direction, k is
-                                            // lowered by one, so the next pass starts at the
-                                            // second punch rather than skipping it. With In, In,
+                                            // is the entry and punch k+1 the exit. When punch k
+                                            // is not paired with punch k+1, k is lowered by one,
+                                            // so the next pass starts at punch k+1 rather than
+                                            // skipping it. With In, In,
                                             // Out: pass one gives an In-only row and k goes from 0
                                             // to -1, then to 1, pairing rows 1 and 2.
                                             for (int k = 0; k <= dt2.Rows.Count; k += 2)
@@ -221,12 +223,12 @@ public partial class DailyAccessReport : System.Web.UI.Page
 
                                                             try
                                                             {
-                                                                // Two entries in a row: the first one stays in this
+                                                                // An entry not followed by an exit stays in this
                                                                 // row with no exit, and k-1 makes the next pass
-                                                                // start at the second entry. When k is the last
+                                                                // start at the following punch. When k is the last
                                                                 // punch, the throw is swallowed so the row is still
                                                                 // kept.
-                                                                if (dt2.Rows[k]["machineip"].ToString().Trim() == "In" && dt2.Rows[k + 1]["machineip"].ToString().Trim() == "In")
+                                                                if (dt2.Rows[k]["machineip"].ToString().Trim() == "In" && dt2.Rows[k + 1]["machineip"].ToString().Trim() != "Out")
                                                                 {
                                                                     k = k - 1;
                                                                 }
@@ -243,25 +245,12 @@ public partial class DailyAccessReport : System.Web.UI.Page
                                                         else
                                                             if (dt2.Rows[k]["machineip"].ToString().Trim() == "Out")
                                                             {
-                                                                try
-                                                                {
-                                                                    // Two exits in a row: k is lowered before the fields
-                                                                    // are read, so this row takes its time, date and
-                                                                    // gate from punch k-1. The next pass then starts at
-                                                                    // the old k+1. For example, exits at 2 and 3 give
-                                                                    // k=1 here and a next start at 3.
-                                                                    if (dt2.Rows[k]["machineip"].ToString().Trim() == "Out" && dt2.Rows[k + 1]["machineip"].ToString().Trim() == "Out")
-                                                                    {
-                                                                        k = k - 1;
-                                                                    }
-                                                                }
-                                                                catch (Exception ex)
-                                                                {
-
-                                                                }
                                                                 dr["out"] = dt2.Rows[k]["punchTime"].ToString();
                                                                 dr["punchdate"] = dt2.Rows[k]["punchdate"].ToString();
                                                                 dr["OutGateName"] = dt2.Rows[k]["pwd"].ToString();
+                                                                // An exit row uses only punch k, so k-1 makes the
+                                                                // next pass start at the punch after it.
+                                                                k = k - 1;
 
                                                             }//end Out Machine Cheak
 
