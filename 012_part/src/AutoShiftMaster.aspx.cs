@@ -377,7 +377,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
             else
@@ -397,7 +397,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
             }
             else
@@ -416,7 +416,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
             }
             else
@@ -577,7 +577,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
             try
@@ -623,7 +623,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
             
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
         }
@@ -636,7 +636,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                 qry1 = qry1 + li4.Value + ",";
 
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
         }
@@ -653,7 +653,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
              
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -665,7 +665,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                 qry2 = qry2 + li4.Value + ",";
 
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -683,7 +683,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
              
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
             
          }
@@ -696,7 +696,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                     qry3 = qry3 + li4.Value + ",";
                
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         if (this.optFewEmployee0.Checked)
@@ -714,7 +714,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                     
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
         else
@@ -726,7 +726,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                 qry4 = qry4 + li4.Value + ",";
                
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
 
@@ -797,7 +797,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
 
@@ -811,7 +811,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                 qry1 = qry1 + li4.Value + ",";
 
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
 
@@ -827,7 +827,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -839,7 +839,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                 qry2 = qry2 + li4.Value + ",";
 
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -857,7 +857,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
 
         }
@@ -870,7 +870,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                 qry3 = qry3 + li4.Value + ",";
 
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         qry4 = "";
@@ -939,6 +939,10 @@ public partial class AutoShiftMaster : System.Web.UI.Page
             {
                 strqry1 = strqry1.Remove(strqry1.Length - 1);
                 strqry1 = strqry1 + ")";
+            }
+            else
+            {
+                strqry1 = "NULL)";
             }
 
 
@@ -1082,7 +1086,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
     {
 
        
-        this.fillemployee();
+        this.fillemployeeDesig();
     }
     protected void optFewEmployee_CheckedChanged(object sender, EventArgs e)
     {
