@@ -196,7 +196,7 @@ public partial class GenrateShift : System.Web.UI.Page
                         qry1 = qry1 + li.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
             else
@@ -217,7 +217,7 @@ public partial class GenrateShift : System.Web.UI.Page
                         qry2 = qry2 + li.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
             }
             else
@@ -235,7 +235,7 @@ public partial class GenrateShift : System.Web.UI.Page
                         qry3 = qry3 + li.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
             }
             else
@@ -394,7 +394,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
             try
@@ -436,7 +436,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             
         }
@@ -447,7 +447,7 @@ public partial class GenrateShift : System.Web.UI.Page
             {
                 qry1 = qry1 + li.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
         }
 
@@ -463,7 +463,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -475,7 +475,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
         
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -489,7 +489,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -500,7 +500,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
 
@@ -515,7 +515,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry4 = qry4 + li.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
         else
@@ -525,7 +525,7 @@ public partial class GenrateShift : System.Web.UI.Page
             {
                 qry4 = qry4 + li.Value + ",";
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
 
@@ -590,7 +590,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             
         }
@@ -601,7 +601,7 @@ public partial class GenrateShift : System.Web.UI.Page
             {
                 qry1 = qry1 + li.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
             
         }
@@ -617,7 +617,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -629,7 +629,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
       
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -643,7 +643,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -655,7 +655,7 @@ public partial class GenrateShift : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         qry4 = "";
@@ -721,6 +721,10 @@ public partial class GenrateShift : System.Web.UI.Page
             {
                 brid = brid.Remove(brid.Length - 1);
                 brid = brid + ")";
+            }
+            else
+            {
+                brid = "NULL)";
             }
 
             try
@@ -907,7 +911,7 @@ public partial class GenrateShift : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-            Label3.Text = "Shift Genrate Successfully ";
+            Label3.Text = "Shift Genrate Failed ";
         }
     }
 
@@ -983,7 +987,7 @@ public partial class GenrateShift : System.Web.UI.Page
     }
     protected void ChkDesignationList_SelectedIndexChanged(object sender, EventArgs e)
     {
-        fillemployee();
+        fillemployeeDesig();
     }
     protected void optFewEmployee_CheckedChanged(object sender, EventArgs e)
     {
@@ -1210,7 +1214,7 @@ public partial class GenrateShift : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-            Label3.Text = "Process Data Successfully ";
+            Label3.Text = "Process Data Failed ";
         }
     }
 
