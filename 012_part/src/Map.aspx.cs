@@ -214,6 +214,11 @@ public partial class Map : System.Web.UI.Page
 
          catch (Exception ex)
          {
+             rptMarkers.DataSource = null;
+             rptMarkers.DataBind();
+             strMessage =
+                "<script> alert('Message:  Unable to load data')</script>";
+             this.Page.RegisterStartupScript("vv", strMessage.ToString());
          }
 
     }
