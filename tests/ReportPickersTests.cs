@@ -239,6 +239,23 @@ public class ReportPickersTests
         Assert.Contains(e.Code, sheet); Assert.Contains("08:55", sheet); Assert.Contains("Rpt Branch", sheet);
     }
 
+    [Fact] // G4: the daily access report shows every gate punch of a day that starts with an exit and has two exits in a row
+    public void DailyAccessReportShowsEveryGatePunch()
+    {
+        var e = Employee("z");
+        int gateIn = Random.Shared.Next(600, 649), gateOut = gateIn + 50;
+        site.Sql("INSERT INTO mst_machineType1 (MachineNo, MachineType, pwd, In_out, BranchId) VALUES (@p0, 'Door', 'Side gate', 'In', @p2), (@p1, 'Door', 'Yard gate', 'Out', @p2)", gateIn.ToString(), gateOut.ToString(), branch);
+        var today = DateTime.Today;
+        foreach (var (hour, gate) in new[] { (6, gateOut), (9, gateIn), (13, gateOut), (17, gateOut) })
+            site.Sql("INSERT INTO Tran_MachineRawPunch (CardNo, PunchDatetime, MachineNo, P_Day, ISManual) VALUES (@p0, @p1, @p2, 'N', 'N')", e.Card, today.AddHours(hour), gate);
+        var c = site.SignIn();
+        c.Get("DailyAccessReport.aspx");
+        var rows = Regex.Matches(c.Html, "<tr[^>]*>((?:(?!</tr>).)*" + Regex.Escape(e.Name) + ".*?)</tr>", RegexOptions.Singleline).Select(m => m.Groups[1].Value).ToList();
+        Assert.Contains(rows, r => r.Contains("06:00"));
+        Assert.Contains(rows, r => r.Contains("09:00") && r.Contains("13:00"));
+        Assert.Contains(rows, r => r.Contains("17:00"));
+    }
+
     [Fact] // G4: an employee's access report lists only his own branch, also after choosing "All companies"
     public void EmployeeAccessReportListsOnlyHisBranch()
     {
