@@ -434,6 +434,19 @@ public class AttendanceTests
         Assert.Contains("Select Month First", c.Html);
     }
 
+    [Fact] // D2: a month typed in another format is not reported as generated
+    public void GenerateShiftDoesNotReportAnUnreadMonthAsGenerated()
+    {
+        var e = Employee("k");
+        var c = site.SignIn();
+        c.Get("GenrateShift.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("TxtfromDate")] = "3/2024";
+        c.Post(c.Name("cmdsave"), v);
+        Assert.Contains("Shift Genrate Failed", c.Html);
+        Assert.Equal(0, site.Sql("SELECT * FROM Tran_Attendance WHERE EmpId = @p0", e.Id).Rows.Count);
+    }
+
     [Fact] // D2: choosing "All companies" on GenrateShift lists only the branches the user may see
     public void GenerateShiftAllCompaniesListsOnlyTheUsersBranches()
     {
