@@ -259,6 +259,20 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
+    public void B11_AutoShiftListsTheTickedDesignationsEmployees()
+    {
+        AddEmployee("Desig one " + Run, "DA" + Run);
+        AddEmployee("Desig two " + Run, "DB" + Run);
+        var client = site.SignIn();
+        client.Get("AutoShiftMaster.aspx");
+        var box = Regex.Match(client.Html, "name=\"([^\"]*ChkDesignationList\\$\\d+)\"[^>]*value=\"([^\"]*)\"[^>]*>\\s*<label[^>]*>DA" + Run + " Desig<");
+        string few = Regex.Match(client.Html, "<input[^>]*value=\"optFewEmployee0\"[^>]*>").Value;
+        client.Post(null, new() { [Regex.Match(few, "name=\"([^\"]+)\"").Groups[1].Value] = "optFewEmployee0", [box.Groups[1].Value] = box.Groups[2].Value }, box.Groups[1].Value);
+        Assert.Contains("desig one " + Run, client.Html.ToLowerInvariant());
+        Assert.DoesNotContain("desig two " + Run, client.Html.ToLowerInvariant());
+    }
+
+    [Fact]
     public void B11_AutoShift()
     {
         site.Sql("insert into Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration) values (@p0, 'Auto', 8, 16, 8)", "A" + (int.Parse(Run) % 90 + 10));
