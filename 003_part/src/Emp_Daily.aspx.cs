@@ -232,12 +232,13 @@ public partial class Emp_Daily : System.Web.UI.Page
                 Response.Redirect("Default.aspx");
                 return;
             }
+            CheckRights();
             
 
 
             string pr = "";
             DataTable dt1;
-            if (Session["Company_per"].ToString().Length > 1)
+            if (Session["Company_per"].ToString().Length > 0)
             {
 
                 pr = Session["Company_per"].ToString();
@@ -298,7 +299,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                         qry1 = qry1 + li.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1); qry1 = qry1 + ")";
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL"; qry1 = qry1 + ")";
             }
             else
             {
@@ -314,7 +315,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                         qry2 = qry2 + li.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1); qry2 = qry2 + ")";
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL"; qry2 = qry2 + ")";
             }
             else
             {
@@ -330,7 +331,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                         qry3 = qry3 + li.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1); qry3 = qry3 + ")";
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL"; qry3 = qry3 + ")";
             }
             else
             {
@@ -489,8 +490,13 @@ public partial class Emp_Daily : System.Web.UI.Page
             }
 
         }
+        catch (System.Threading.ThreadAbortException)
+        {
+            throw;
+        }
         catch (Exception)
         {
+            Response.Redirect("welcome.aspx");
         }
 
     }
@@ -514,7 +520,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                 }
             }
 
-            qry1 = qry1.Remove(qry1.Length - 1); qry1 = qry1 + ")";
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL"; qry1 = qry1 + ")";
         }
         else
         {
@@ -524,7 +530,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                 qry1 = qry1 + li.Value + ",";
             }
 
-            qry1 = qry1.Remove(qry1.Length - 1); qry1 = qry1 + ")";
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL"; qry1 = qry1 + ")";
         }
         if (Allshift1.Checked)
         {
@@ -536,7 +542,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1); qry2 = qry2 + ")";
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL"; qry2 = qry2 + ")";
         }
         else
         {
@@ -545,7 +551,7 @@ public partial class Emp_Daily : System.Web.UI.Page
             {
                 qry2 = qry2 + li.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1); qry2 = qry2 + ")";
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL"; qry2 = qry2 + ")";
         }
         if (optfewDesignation.Checked)
         {
@@ -557,7 +563,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1); qry3 = qry3 + ")";
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL"; qry3 = qry3 + ")";
         }
         else
         {
@@ -566,7 +572,7 @@ public partial class Emp_Daily : System.Web.UI.Page
             {
                 qry3 = qry3 + li.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1); qry3 = qry3 + ")";
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL"; qry3 = qry3 + ")";
         }
         if (optFewEmployee0.Checked)
         {
@@ -578,7 +584,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                     qry4 = qry4 + li.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1); qry4 = qry4 + ")";
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL"; qry4 = qry4 + ")";
         }
         else
         {
@@ -587,7 +593,7 @@ public partial class Emp_Daily : System.Web.UI.Page
             {
                 qry4 = qry4 + li.Value + ",";
             }
-            qry4 = qry4.Remove(qry4.Length - 1); qry4 = qry4 + ")";
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL"; qry4 = qry4 + ")";
         }
         try
         {
@@ -633,7 +639,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1); qry1 = qry1 + ")";
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL"; qry1 = qry1 + ")";
         }
         else
         {
@@ -642,7 +648,7 @@ public partial class Emp_Daily : System.Web.UI.Page
             {
                 qry1 = qry1 + li.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1); qry1 = qry1 + ")";
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL"; qry1 = qry1 + ")";
         }
         if (Allshift1.Checked)
         {
@@ -654,7 +660,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1); qry2 = qry2 + ")";
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL"; qry2 = qry2 + ")";
         }
         else
         {
@@ -663,7 +669,7 @@ public partial class Emp_Daily : System.Web.UI.Page
             {
                 qry2 = qry2 + li.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1); qry2 = qry2 + ")";
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL"; qry2 = qry2 + ")";
         }
         if (optfewDesignation.Checked)
         {
@@ -675,7 +681,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1); qry3 = qry3 + ")";
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL"; qry3 = qry3 + ")";
         }
         else
         {
@@ -684,7 +690,7 @@ public partial class Emp_Daily : System.Web.UI.Page
             {
                 qry3 = qry3 + li.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1); qry3 = qry3 + ")";
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL"; qry3 = qry3 + ")";
         }
 
         qry4 = "";
@@ -730,7 +736,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1); qry1 = qry1 + ")";
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL"; qry1 = qry1 + ")";
             try
             {
                 DataTable Dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch Where  (" + qry1 + ") order by Branch_Name");
@@ -845,7 +851,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                             qry1 = qry1 + li.Value + ",";
                         }
                     }
-                    qry1 = qry1.Remove(qry1.Length - 1); qry1 = qry1 + ")";
+                    qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL"; qry1 = qry1 + ")";
                 }
                 else
                 {
@@ -854,7 +860,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                     {
                         qry1 = qry1 + li.Value + ",";
                     }
-                    qry1 = qry1.Remove(qry1.Length - 1); qry1 = qry1 + ")";
+                    qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL"; qry1 = qry1 + ")";
                 }
                 if (Allshift1.Checked)
                 {
@@ -866,7 +872,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                             qry2 = qry2 + li.Value + ",";
                         }
                     }
-                    qry2 = qry2.Remove(qry2.Length - 1); qry2 = qry2 + ")";
+                    qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL"; qry2 = qry2 + ")";
                 }
                 else
                 {
@@ -875,7 +881,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                     {
                         qry2 = qry2 + li.Value + ",";
                     }
-                    qry2 = qry2.Remove(qry2.Length - 1); qry2 = qry2 + ")";
+                    qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL"; qry2 = qry2 + ")";
                 }
                 if (optfewDesignation.Checked)
                 {
@@ -887,7 +893,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                             qry3 = qry3 + li.Value + ",";
                         }
                     }
-                    qry3 = qry3.Remove(qry3.Length - 1); qry3 = qry3 + ")";
+                    qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL"; qry3 = qry3 + ")";
                 }
                 else
                 {
@@ -896,7 +902,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                     {
                         qry3 = qry3 + li.Value + ",";
                     }
-                    qry3 = qry3.Remove(qry3.Length - 1); qry3 = qry3 + ")";
+                    qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL"; qry3 = qry3 + ")";
                 }
 
                 if (optFewEmployee0.Checked)
@@ -909,7 +915,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                             qry4 = qry4 + li.Value + ",";
                         }
                     }
-                    qry4 = qry4.Remove(qry4.Length - 1); qry4 = qry4 + ")";
+                    if (qry4.EndsWith(",")) qry4 = qry4.Remove(qry4.Length - 1) + ")"; else qry4 = "";
                 }
                 else
                 {
@@ -918,12 +924,12 @@ public partial class Emp_Daily : System.Web.UI.Page
                     {
                         qry4 = qry4 + li.Value + ",";
                     }
-                    qry4 = qry4.Remove(qry4.Length - 1); qry4 = qry4 + ")";
+                    if (qry4.EndsWith(",")) qry4 = qry4.Remove(qry4.Length - 1) + ")"; else qry4 = "";
                 }
                 Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "truncate table temp_empid");
                 if (qry4.Trim() == "")
                 {
-                    qry4 = "Empid=Empid";
+                    qry4 = " and Empid=Empid";
                 }
                 try
                 {
