@@ -113,7 +113,7 @@ public class MonthlyGPSreport : System.Web.UI.Page
                     string strcmpeny = "", strdepartment = "";
                     string strSsql = "";
 
-                    if (Session["Company_per"].ToString().Length > 1)
+                    if (Session["Company_per"].ToString().Length > 0)
                     {
                         strcmpeny = Session["Company_per"].ToString();
                         DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select Distinct CompanyId,Companyname from dbo.Mst_Company where   CompanyId in(" + strcmpeny + ")  order By CompanyId ");
