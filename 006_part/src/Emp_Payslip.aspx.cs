@@ -195,10 +195,11 @@ public partial class Emp_Payslip : System.Web.UI.Page
                Response.Redirect("Default.aspx");
                return;
            }
+           CheckRights();
 
             string pp="";
             DataTable ds;
-           if (Session["Company_per"].ToString().Length > 1)
+           if (Session["Company_per"].ToString().Length > 0)
             {
                 pp = Session["Company_per"].ToString();
                 ds = TelreVo.Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),
@@ -268,7 +269,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                        qry1 = qry1 + li.Value + ",";
                    }
                }
-               qry1 = qry1.Remove(qry1.Length - 1);
+               qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                qry1 = qry1 + ')';
            }
            else
@@ -285,7 +286,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                        qry2 = qry2 + li.Value + ",";
                    }
                }
-               qry2 = qry2.Remove(qry2.Length - 1);
+               qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                qry2 = qry2 + ')';
            }
            else
@@ -302,7 +303,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                        qry3 = qry3 + li.Value + ",";
                    }
                }
-               qry3 = qry3.Remove(qry3.Length - 1);
+               qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                qry3 = qry3 + ')';
            }
            else
@@ -471,8 +472,13 @@ public partial class Emp_Payslip : System.Web.UI.Page
                 Response.Redirect("welcome.aspx");
             }
         }
+        catch (System.Threading.ThreadAbortException)
+        {
+            throw;
+        }
         catch (Exception ex)
         {
+            Response.Redirect("welcome.aspx");
         }
     }
     private void fillemployeeDesig()
@@ -491,7 +497,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         else
@@ -501,7 +507,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
             {
                 qry1 = qry1 + li.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         if (Allshift1.Checked == true)
@@ -514,7 +520,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         else
@@ -524,7 +530,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
             {
                 qry2 = qry2 + li.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
        if (optfewDesignation.Checked == true)
@@ -537,7 +543,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
         else
@@ -547,7 +553,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
             {
                 qry3 = qry3 + li.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
 
@@ -561,7 +567,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     qry4 = qry4 + li.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ')';
         }
         else
@@ -571,7 +577,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
             {
                 qry4 = qry4 + li.Value + ",";
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ')';
         }
         try
@@ -623,7 +629,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         else
@@ -633,7 +639,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
             {
                 qry1 = qry1 + li.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         if (this.Allshift1.Checked == true)
@@ -646,7 +652,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         else
@@ -656,7 +662,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
             {
                 qry2 = qry2 + li.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         if (optfewDesignation.Checked == true)
@@ -669,7 +675,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
         else
@@ -679,7 +685,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
             {
                 qry3 = qry3 + li.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
         qry4 = "";
@@ -732,7 +738,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
 
             try
@@ -849,7 +855,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                             qry1 = qry1 + li.Value + ",";
                         }
                     }
-                    qry1 = qry1.Remove(qry1.Length - 1);
+                    qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                     qry1 = qry1 + ')';
                 }
                 else
@@ -859,7 +865,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     {
                         qry1 = qry1 + li.Value + ",";
                     }
-                    qry1 = qry1.Remove(qry1.Length - 1);
+                    qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                     qry1 = qry1 + ')';
                 }
                 if (this.Allshift1.Checked == true)
@@ -872,7 +878,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                             qry2 = qry2 + li.Value + ",";
                         }
                     }
-                    qry2 = qry2.Remove(qry2.Length - 1);
+                    qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                     qry2 = qry2 + ')';
                 }
                 else
@@ -882,7 +888,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     {
                         qry2 = qry2 + li.Value + ",";
                     }
-                    qry2 = qry2.Remove(qry2.Length - 1);
+                    qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                     qry2 = qry2 + ')';
                 }
                 if (optfewDesignation.Checked == true)
@@ -895,7 +901,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                             qry3 = qry3 + li.Value + ",";
                         }
                     }
-                    qry3 = qry3.Remove(qry3.Length - 1);
+                    qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                     qry3 = qry3 + ')';
                 }
                 else
@@ -905,7 +911,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     {
                         qry3 = qry3 + li.Value + ",";
                     }
-                    qry3 = qry3.Remove(qry3.Length - 1);
+                    qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                     qry3 = qry3 + ')';
                 }
                 if (optFewEmployee0.Checked == true)
@@ -918,8 +924,10 @@ public partial class Emp_Payslip : System.Web.UI.Page
                             qry4 = qry4 + li.Value + ",";
                         }
                     }
-                    qry4 = qry4.Remove(qry4.Length - 1);
-                    qry4 = qry4 + ')';
+                    if (qry4.EndsWith(","))
+                        qry4 = qry4.Remove(qry4.Length - 1) + ')';
+                    else
+                        qry4 = "";
                 }
                 else
                 {
@@ -928,13 +936,15 @@ public partial class Emp_Payslip : System.Web.UI.Page
                     {
                         qry4 = qry4 + li.Value + ",";
                     }
-                    qry4 = qry4.Remove(qry4.Length - 1);
-                    qry4 = qry4 + ')';
+                    if (qry4.EndsWith(","))
+                        qry4 = qry4.Remove(qry4.Length - 1) + ')';
+                    else
+                        qry4 = "";
                 }
                 Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "truncate table temp_empid");
                if (qry4.Trim() == "")
                {
-                   qry4 = "Empid=Empid";
+                   qry4 = " and Empid=Empid";
                }
                try
                {    
