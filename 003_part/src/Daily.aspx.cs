@@ -226,7 +226,7 @@ public partial class Daily : System.Web.UI.Page
                         qry1 = qry1 + lst.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
             else
@@ -243,7 +243,7 @@ public partial class Daily : System.Web.UI.Page
                         qry2 = qry2 + lst1.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
             }
             else
@@ -258,7 +258,7 @@ public partial class Daily : System.Web.UI.Page
                     if (lst.Selected == true)
                         qry3 = qry3 + lst.Value + ",";
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
             }
             else
@@ -430,7 +430,7 @@ public partial class Daily : System.Web.UI.Page
                     qry1 = qry1 + lst.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -440,7 +440,7 @@ public partial class Daily : System.Web.UI.Page
             {
                 qry1 = qry1 + lst.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         if (Allshift1.Checked == true)
@@ -453,7 +453,7 @@ public partial class Daily : System.Web.UI.Page
                     qry2 = qry2 + lst1.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -463,7 +463,7 @@ public partial class Daily : System.Web.UI.Page
             {
                 qry2 = qry2 + lst1.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         if (optfewDesignation.Checked == true)
@@ -477,7 +477,7 @@ public partial class Daily : System.Web.UI.Page
                     qry3 = qry3 + lst.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -488,7 +488,7 @@ public partial class Daily : System.Web.UI.Page
             {
                 qry3 = qry3 + lst.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         if (optFewEmployee0.Checked == true)
@@ -502,7 +502,7 @@ public partial class Daily : System.Web.UI.Page
                     qry4 = qry4 + lst.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
         else
@@ -513,7 +513,7 @@ public partial class Daily : System.Web.UI.Page
             {
                 qry4 = qry4 + lst.Value + ",";
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
 
@@ -569,7 +569,7 @@ public partial class Daily : System.Web.UI.Page
                     qry1 = qry1 + lst.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -580,7 +580,7 @@ public partial class Daily : System.Web.UI.Page
             {
                 qry1 = qry1 + lst.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         if (Allshift1.Checked == true)
@@ -593,7 +593,7 @@ public partial class Daily : System.Web.UI.Page
                     qry2 = qry2 + lst.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -603,7 +603,7 @@ public partial class Daily : System.Web.UI.Page
             {
                 qry2 = qry2 + lst.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         if (optfewDesignation.Checked == true)
@@ -617,7 +617,7 @@ public partial class Daily : System.Web.UI.Page
                     qry3 = qry3 + lst.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -628,7 +628,7 @@ public partial class Daily : System.Web.UI.Page
             {
                 qry3 = qry3 + lst.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         } 
         #endregion
@@ -673,7 +673,7 @@ public partial class Daily : System.Web.UI.Page
                                         shiftlist = shiftlist + "'" + SqlText(lst.Value) + "',";
                                     }
                                 }
-                                shiftlist = shiftlist.Remove(shiftlist.Length - 1);
+                                shiftlist = shiftlist.EndsWith(",") ? shiftlist.Remove(shiftlist.Length - 1) : shiftlist + "NULL";
                                 shiftlist = shiftlist + ")";
                                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct empid,LOWER(empname) +'('+Empcode +')'  as Empname  from dbo.mst_employee where active=1  and len(ReginDate)<8 and Active=1   " + qry1 + qry2 + qry3 + qry4 + " and empid in(" + shiftlist + ") and branchid in (select Item from dbo.SplitString(@per, ',')) Order By Empname", new System.Data.SqlClient.SqlParameter("@per", Branchid));
                             }
@@ -709,7 +709,7 @@ public partial class Daily : System.Web.UI.Page
                     qry1 = qry1 + lst.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
             try
             {
@@ -867,7 +867,7 @@ public partial class Daily : System.Web.UI.Page
                             qry1 = qry1 + lst.Value + ",";
                         }
                     }
-                    qry1 = qry1.Remove(qry1.Length - 1);
+                    qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                     qry1 = qry1 + ")";
                 }
                 else
@@ -877,7 +877,7 @@ public partial class Daily : System.Web.UI.Page
                     {
                         qry1 = qry1 + lst.Value + ",";
                     }
-                    qry1 = qry1.Remove(qry1.Length - 1);
+                    qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                     qry1 = qry1 + ")";
                 }
                 if (Allshift1.Checked == true)
@@ -890,7 +890,7 @@ public partial class Daily : System.Web.UI.Page
                             qry2 = qry2 + lst.Value + ",";
                         }
                     }
-                    qry2 = qry2.Remove(qry2.Length - 1);
+                    qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                     qry2 = qry2 + ")";
                 }
                 else
@@ -900,7 +900,7 @@ public partial class Daily : System.Web.UI.Page
                     {
                         qry2 = qry2 + lst.Value + ",";
                     }
-                    qry2 = qry2.Remove(qry2.Length - 1);
+                    qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                     qry2 = qry2 + ")";
                 }
                 if (optfewDesignation.Checked == true)
@@ -914,7 +914,7 @@ public partial class Daily : System.Web.UI.Page
                             qry3 = qry3 + lst.Value + ",";
                         }
                     }
-                    qry3 = qry3.Remove(qry3.Length - 1);
+                    qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                     qry3 = qry3 + ")";
                 }
                 else
@@ -925,7 +925,7 @@ public partial class Daily : System.Web.UI.Page
                     {
                         qry3 = qry3 + lst.Value + ",";
                     }
-                    qry3 = qry3.Remove(qry3.Length - 1);
+                    qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                     qry3 = qry3 + ")";
                 }
                 if (optFewEmployee0.Checked == true)
@@ -939,7 +939,7 @@ public partial class Daily : System.Web.UI.Page
                             qry4 = qry4 + lst.Value + ",";
                         }
                     }
-                    qry4 = qry4.Remove(qry4.Length - 1);
+                    qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                     qry4 = qry4 + ")";
                 }
                 else
@@ -950,7 +950,7 @@ public partial class Daily : System.Web.UI.Page
                     {
                         qry4 = qry4 + lst.Value + ",";
                     }
-                    qry4 = qry4.Remove(qry4.Length - 1);
+                    qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                     qry4 = qry4 + ")";
                 }
 
@@ -985,7 +985,7 @@ public partial class Daily : System.Web.UI.Page
                             shiftlist = shiftlist + "'" + SqlText(lst.Value) + "',";
                         }
                     }
-                    shiftlist = shiftlist.Remove(shiftlist.Length - 1);
+                    shiftlist = shiftlist.EndsWith(",") ? shiftlist.Remove(shiftlist.Length - 1) : shiftlist + "NULL";
                     shiftlist = shiftlist + ")";
                     try
                     {
