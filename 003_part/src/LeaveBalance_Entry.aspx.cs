@@ -155,7 +155,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                         qry1 = qry1 + item.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
             }
             else
@@ -173,7 +173,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                         qry2 = qry2 + item.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ')';
             }
             else
@@ -191,7 +191,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                         qry3 = qry3 + item.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ')';
             }
             else
@@ -324,7 +324,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         else
@@ -334,7 +334,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
             {
                 qry1 = qry1 + item.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         if (Allshift1.Checked == true)
@@ -347,7 +347,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         else
@@ -357,7 +357,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
             {
                 qry2 = qry2 + item.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
 
         }
@@ -371,7 +371,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
         else
@@ -381,7 +381,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
             {
                 qry3 = qry3 + item.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
         if (optFewEmployee0.Checked == true)
@@ -394,7 +394,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                     qry4 = qry4 + item.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ')';
         }
         else
@@ -404,7 +404,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
             {
                 qry4 = qry4 + item.Value + ",";
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ')';
         }
         {
@@ -457,7 +457,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
             try
             {
@@ -496,7 +496,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         else
@@ -506,7 +506,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
             {
                 qry1 = qry1 + item.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         if (Allshift1.Checked == true)
@@ -519,7 +519,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         else
@@ -529,7 +529,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
             {
                 qry2 = qry2 + item.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         if (optfewDesignation.Checked == true)
@@ -542,7 +542,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
         else
@@ -552,7 +552,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
             {
                 qry3 = qry3 + item.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
         qry4 = "";
@@ -890,7 +890,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
         else
