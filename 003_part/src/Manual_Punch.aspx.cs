@@ -187,7 +187,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
             else
@@ -211,7 +211,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
             }
             else
@@ -232,7 +232,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
 
             }
@@ -400,7 +400,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
             try
             {
@@ -447,7 +447,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -460,7 +460,7 @@ public partial class Manual_Punch : System.Web.UI.Page
                 qry1 = qry1 + li.Value + ",";
 
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
 
@@ -481,7 +481,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -493,7 +493,7 @@ public partial class Manual_Punch : System.Web.UI.Page
                 qry2 = qry2 + li.Value + ",";
 
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
 
 
@@ -516,7 +516,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
 
         }
@@ -532,7 +532,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
 
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         #endregion
@@ -553,7 +553,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
 
         }
@@ -569,7 +569,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
 
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
 
@@ -633,7 +633,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -645,7 +645,7 @@ public partial class Manual_Punch : System.Web.UI.Page
                 qry1 = qry1 + li.Value + ",";
 
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
 
@@ -666,7 +666,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -677,7 +677,7 @@ public partial class Manual_Punch : System.Web.UI.Page
                 qry2 = qry2 + li.Value + ",";
 
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -696,7 +696,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
 
         }
@@ -712,7 +712,7 @@ public partial class Manual_Punch : System.Web.UI.Page
 
 
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         #endregion
