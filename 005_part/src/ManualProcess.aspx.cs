@@ -261,7 +261,7 @@ public partial class ManualProcess : System.Web.UI.Page
                         qry1 = qry1 + item.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
             }
             else
@@ -281,7 +281,7 @@ public partial class ManualProcess : System.Web.UI.Page
                         qry2 = qry2 + item.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ')';
 
             }
@@ -302,7 +302,7 @@ public partial class ManualProcess : System.Web.UI.Page
                         qry3 = qry3 + item.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ')';
 
             }
@@ -967,7 +967,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         else
@@ -977,7 +977,7 @@ public partial class ManualProcess : System.Web.UI.Page
             {
                 qry1 = qry1 + item.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
 
@@ -997,7 +997,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
 
         }
@@ -1011,7 +1011,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
                 
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         if (optfewDesignation.Checked == true)
@@ -1024,7 +1024,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
 
         }
@@ -1037,7 +1037,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
 
         }
@@ -1051,7 +1051,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry4 = qry4 + item.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ')';
 
         }
@@ -1064,7 +1064,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry4 = qry4 + item.Value + ",";
                 
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ')';
 
         }
@@ -1130,7 +1130,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         else
@@ -1140,7 +1140,7 @@ public partial class ManualProcess : System.Web.UI.Page
             {
                 qry1 = qry1 + item.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
 
@@ -1156,7 +1156,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
 
         }
@@ -1170,7 +1170,7 @@ public partial class ManualProcess : System.Web.UI.Page
                 qry2 = qry2 + item.Value + ",";
 
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         if (optfewDesignation.Checked == true)
@@ -1183,7 +1183,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
 
         }
@@ -1196,7 +1196,7 @@ public partial class ManualProcess : System.Web.UI.Page
                 qry3 = qry3 + item.Value + ",";
 
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
 
         }
@@ -1264,7 +1264,7 @@ public partial class ManualProcess : System.Web.UI.Page
 					qry1 = qry1 + item.Value + ",";
 				}
 			}
-			qry1 = qry1.Remove(qry1.Length - 1);
+			qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
 			qry1 = qry1 + ')';
 			try
 			{
@@ -1755,7 +1755,7 @@ public partial class ManualProcess : System.Web.UI.Page
                         qry1 = qry1 + item.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
             }
             else
@@ -1765,7 +1765,7 @@ public partial class ManualProcess : System.Web.UI.Page
                 {
                     qry1 = qry1 + item.Value + ",";
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
             }
 
@@ -1781,7 +1781,7 @@ public partial class ManualProcess : System.Web.UI.Page
                         qry2 = qry2 + item.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ')';
 
             }
@@ -1795,7 +1795,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
 
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ')';
             }
             if (optfewDesignation.Checked == true)
@@ -1808,7 +1808,7 @@ public partial class ManualProcess : System.Web.UI.Page
                         qry3 = qry3 + item.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ')';
 
             }
@@ -1821,7 +1821,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
 
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ')';
 
             }
@@ -1835,7 +1835,7 @@ public partial class ManualProcess : System.Web.UI.Page
                         qry4 = qry4 + item.Value + ",";
                     }
                 }
-                qry4 = qry4.Remove(qry4.Length - 1);
+                qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                 qry4 = qry4 + ')';
 
             }
@@ -1848,7 +1848,7 @@ public partial class ManualProcess : System.Web.UI.Page
                     qry4 = qry4 + item.Value + ",";
 
                 }
-                qry4 = qry4.Remove(qry4.Length - 1);
+                qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                 qry4 = qry4 + ')';
 
             }
