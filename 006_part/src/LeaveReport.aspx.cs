@@ -188,7 +188,7 @@ public partial class LeaveReport : System.Web.UI.Page
                         qry1 = qry1 + l.Value + ',';
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
 
 
@@ -214,7 +214,7 @@ public partial class LeaveReport : System.Web.UI.Page
                         qry2 = qry2 + l.Value + ',';
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ')';
             }
             else
@@ -234,7 +234,7 @@ public partial class LeaveReport : System.Web.UI.Page
                         qry3 = qry3 + l.Value + ',';
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ')';
             }
 
@@ -410,7 +410,7 @@ public partial class LeaveReport : System.Web.UI.Page
                     qry1 = qry1 + l.Value + ',';
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
 
             try
@@ -456,7 +456,7 @@ public partial class LeaveReport : System.Web.UI.Page
                     qry1 = qry1 + l.Value + ',';
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
 
@@ -467,7 +467,7 @@ public partial class LeaveReport : System.Web.UI.Page
             {
                 qry1 = qry1 + l.Value + ',';
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
 
@@ -481,7 +481,7 @@ public partial class LeaveReport : System.Web.UI.Page
                     qry2 = qry2 + l.Value + ',';
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         else
@@ -492,7 +492,7 @@ public partial class LeaveReport : System.Web.UI.Page
 
                 qry2 = qry2 + l.Value + ',';
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
 
         }
@@ -507,7 +507,7 @@ public partial class LeaveReport : System.Web.UI.Page
                     qry3 = qry3 + l.Value + ',';
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
 
@@ -519,7 +519,7 @@ public partial class LeaveReport : System.Web.UI.Page
 
                 qry3 = qry3 + l.Value + ',';
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
 
         }
@@ -535,7 +535,7 @@ public partial class LeaveReport : System.Web.UI.Page
                     qry4 = qry4 + l.Value + ',';
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ')';
         }
 
@@ -547,7 +547,7 @@ public partial class LeaveReport : System.Web.UI.Page
 
                 qry4 = qry4 + l.Value + ',';
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ')';
         }
 
@@ -614,7 +614,7 @@ public partial class LeaveReport : System.Web.UI.Page
                     qry1 = qry1 + l.Value + ',';
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
 
@@ -625,7 +625,7 @@ public partial class LeaveReport : System.Web.UI.Page
             {
                 qry1 = qry1 + l.Value + ',';
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
 
@@ -639,7 +639,7 @@ public partial class LeaveReport : System.Web.UI.Page
                     qry2 = qry2 + l.Value + ',';
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         else
@@ -650,7 +650,7 @@ public partial class LeaveReport : System.Web.UI.Page
 
                 qry2 = qry2 + l.Value + ',';
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
 
         }
@@ -665,7 +665,7 @@ public partial class LeaveReport : System.Web.UI.Page
                     qry3 = qry3 + l.Value + ',';
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
 
@@ -677,7 +677,7 @@ public partial class LeaveReport : System.Web.UI.Page
 
                 qry3 = qry3 + l.Value + ',';
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
 
         }
@@ -854,7 +854,7 @@ public partial class LeaveReport : System.Web.UI.Page
                         qry1 = qry1 + l.Value + ',';
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
             }
 
@@ -865,7 +865,7 @@ public partial class LeaveReport : System.Web.UI.Page
                 {
                     qry1 = qry1 + l.Value + ',';
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
             }
             #endregion
@@ -882,7 +882,7 @@ public partial class LeaveReport : System.Web.UI.Page
                         qry2 = qry2 + l.Value + ',';
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ')';
             }
             else
@@ -893,7 +893,7 @@ public partial class LeaveReport : System.Web.UI.Page
 
                     qry2 = qry2 + l.Value + ',';
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ')';
 
             }
@@ -910,7 +910,7 @@ public partial class LeaveReport : System.Web.UI.Page
                         qry3 = qry3 + l.Value + ',';
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ')';
             }
 
@@ -922,7 +922,7 @@ public partial class LeaveReport : System.Web.UI.Page
 
                     qry3 = qry3 + l.Value + ',';
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ')';
 
             }
@@ -939,7 +939,7 @@ public partial class LeaveReport : System.Web.UI.Page
                         qry4 = qry4 + l.Value + ',';
                     }
                 }
-                qry4 = qry4.Remove(qry4.Length - 1);
+                qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                 qry4 = qry4 + ')';
             }
 
@@ -951,7 +951,7 @@ public partial class LeaveReport : System.Web.UI.Page
 
                     qry4 = qry4 + l.Value + ',';
                 }
-                qry4 = qry4.Remove(qry4.Length - 1);
+                qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                 qry4 = qry4 + ')';
             }
             #endregion
