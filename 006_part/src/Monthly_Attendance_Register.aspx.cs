@@ -183,7 +183,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
                         qry1 = qry1 + li.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
             }
             else
@@ -201,7 +201,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
                         qry2 = qry2 + li.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ')';
             }
             else
@@ -218,7 +218,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
                         qry3 = qry3 + li.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ')';
             }
             else
@@ -358,7 +358,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
             try
             {
