@@ -158,7 +158,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                         qry1 = qry1 + li.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 += ")";
             }
             else
@@ -175,7 +175,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                         qry2 = qry2 + li.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 += ")";
             }
             else
@@ -194,7 +194,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                         qry3 = qry3 + li.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 += ")";
             }
             else
@@ -336,7 +336,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 += ")";
             try
             {
@@ -372,7 +372,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 += ")";
         }
         else
@@ -382,7 +382,7 @@ public partial class SalaryProcess : System.Web.UI.Page
             {
                 qry1 = qry1 + li.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 += ")";
         }
 
@@ -397,7 +397,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 += ")";
         }
         else
@@ -407,7 +407,7 @@ public partial class SalaryProcess : System.Web.UI.Page
             {
                 qry2 = qry2 + li.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 += ")";
         }
         if (optfewDesignation.Checked == true)
@@ -420,7 +420,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 += ")";
         }
         else
@@ -430,7 +430,7 @@ public partial class SalaryProcess : System.Web.UI.Page
             {
                 qry3 = qry3 + li.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 += ")";
         }
         if (optFewEmployee0.Checked == true)
@@ -443,7 +443,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                     qry4 = qry4 + li.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 += ")";
         }
         else
@@ -453,7 +453,7 @@ public partial class SalaryProcess : System.Web.UI.Page
             {
                 qry4 = qry4 + li.Value + ",";
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 += ")";
         }
         {
@@ -509,7 +509,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 += ")";
         }
         else
@@ -519,7 +519,7 @@ public partial class SalaryProcess : System.Web.UI.Page
             {
                 qry1 = qry1 + li.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 += ")";
         }
 
@@ -534,7 +534,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 += ")";
         }
         else
@@ -544,7 +544,7 @@ public partial class SalaryProcess : System.Web.UI.Page
             {
                 qry2 = qry2 + li.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 += ")";
         }
         if (optfewDesignation.Checked == true)
@@ -557,7 +557,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 += ")";
         }
         else
@@ -567,7 +567,7 @@ public partial class SalaryProcess : System.Web.UI.Page
             {
                 qry3 = qry3 + li.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 += ")";
         }
         qry4 = "";
@@ -1564,7 +1564,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 += ")";
         }
         else
@@ -1581,7 +1581,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 += ")";
         }
         else
@@ -1600,7 +1600,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 += ")";
         }
         else
