@@ -173,7 +173,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
             }
             else
@@ -191,7 +191,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
 
                 qry2 = qry2 + ')';
             }
@@ -210,7 +210,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
 
                 qry3 = qry3 + ')';
             }
@@ -363,7 +363,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
             try
             {
@@ -410,7 +410,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         else
@@ -421,7 +421,7 @@ public partial class SalaryReport : System.Web.UI.Page
                 qry1 = qry1 + IL.Value + ",";
 
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
 
@@ -436,7 +436,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
 
             qry2 = qry2 + ')';
         }
@@ -448,7 +448,7 @@ public partial class SalaryReport : System.Web.UI.Page
                 qry2 = qry2 + IL.Value + ",";
 
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
 
             qry2 = qry2 + ')';
 
@@ -464,7 +464,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
 
             qry3 = qry3 + ')';
         }
@@ -476,7 +476,7 @@ public partial class SalaryReport : System.Web.UI.Page
                 qry3 = qry3 + IL.Value + ",";
 
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
 
             qry3 = qry3 + ')';
 
@@ -492,7 +492,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
 
             qry4 = qry4 + ')';
         }
@@ -504,7 +504,7 @@ public partial class SalaryReport : System.Web.UI.Page
                 qry4 = qry4 + IL.Value + ",";
 
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
 
             qry4 = qry4 + ')';
 
@@ -566,7 +566,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         else
@@ -577,7 +577,7 @@ public partial class SalaryReport : System.Web.UI.Page
                 qry1 = qry1 + IL.Value + ",";
 
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
 
@@ -592,7 +592,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
 
             qry2 = qry2 + ')';
         }
@@ -604,7 +604,7 @@ public partial class SalaryReport : System.Web.UI.Page
                 qry2 = qry2 + IL.Value + ",";
 
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
 
             qry2 = qry2 + ')';
 
@@ -620,7 +620,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
 
             qry3 = qry3 + ')';
         }
@@ -632,7 +632,7 @@ public partial class SalaryReport : System.Web.UI.Page
                 qry3 = qry3 + IL.Value + ",";
 
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
 
             qry3 = qry3 + ')';
 
@@ -991,7 +991,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         else
@@ -1009,7 +1009,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
 
             qry2 = qry2 + ')';
         }
@@ -1028,7 +1028,7 @@ public partial class SalaryReport : System.Web.UI.Page
 
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
 
             qry3 = qry3 + ')';
         }
