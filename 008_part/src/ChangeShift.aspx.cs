@@ -177,7 +177,7 @@ public partial class ChangeShift : System.Web.UI.Page
                                 qry1 = qry1 + item.Value + ",";
                             }
                         }
-                        qry1 = qry1.Remove(qry1.Length - 1);
+                        qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                         qry1 = qry1 + ")";
                     }
                     else
@@ -195,7 +195,7 @@ public partial class ChangeShift : System.Web.UI.Page
                                 qry2 = qry2 + item.Value + ",";
                             }
                         }
-                        qry2 = qry2.Remove(qry2.Length - 1);
+                        qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                         qry2 = qry2 + ")";
                     }
                     else
@@ -213,7 +213,7 @@ public partial class ChangeShift : System.Web.UI.Page
                                 qry3 = qry3 + item.Value + ",";
                             }
                         }
-                        qry3 = qry3.Remove(qry3.Length - 1);
+                        qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                         qry3 = qry3 + ")";
                     }
                     else
@@ -367,7 +367,7 @@ public partial class ChangeShift : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
             try
@@ -430,7 +430,7 @@ public partial class ChangeShift : System.Web.UI.Page
                 if (item.Selected)
                 { qry2 = qry2 + item.Value + ","; }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -438,7 +438,7 @@ public partial class ChangeShift : System.Web.UI.Page
             qry2 = "and BranchID in(";
             foreach (ListItem item in Chkshiftlist.Items)
             { qry2 = qry2 + item.Value + ","; }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -450,7 +450,7 @@ public partial class ChangeShift : System.Web.UI.Page
                 if (item.Selected)
                 { qry3 = qry3 + item.Value + ","; }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -458,7 +458,7 @@ public partial class ChangeShift : System.Web.UI.Page
             qry3 = "and deptid in(";
             foreach (ListItem item in chkdepartmentlist.Items)
             { qry3 = qry3 + item.Value + ","; }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
 
@@ -471,7 +471,7 @@ public partial class ChangeShift : System.Web.UI.Page
                 if (item.Selected)
                 { qry4 = qry4 + item.Value + ","; }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
         else
@@ -479,7 +479,7 @@ public partial class ChangeShift : System.Web.UI.Page
             qry4 = "and DesigID in(";
             foreach (ListItem item in ChkDesignationList.Items)
             { qry4 = qry4 + item.Value + ","; }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
 
@@ -551,7 +551,7 @@ public partial class ChangeShift : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -561,7 +561,7 @@ public partial class ChangeShift : System.Web.UI.Page
             {
                 qry2 = qry2 + item.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -575,7 +575,7 @@ public partial class ChangeShift : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -585,7 +585,7 @@ public partial class ChangeShift : System.Web.UI.Page
             {
                 qry3 = qry3 + item.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
 
