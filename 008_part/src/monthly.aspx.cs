@@ -483,7 +483,7 @@ public partial class Monthly : System.Web.UI.Page
                         qry1 = qry1 + item.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
             else
@@ -502,7 +502,7 @@ public partial class Monthly : System.Web.UI.Page
                         qry2 = qry2 + item.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
             }
 
@@ -522,7 +522,7 @@ public partial class Monthly : System.Web.UI.Page
                         qry3 = qry3 + item.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
             }
 
@@ -699,7 +699,7 @@ public partial class Monthly : System.Web.UI.Page
                         qry1 = qry1 + item.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
             else
@@ -710,7 +710,7 @@ public partial class Monthly : System.Web.UI.Page
                 {
                     qry1 = qry1 + item.Value + ",";
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
 
@@ -726,7 +726,7 @@ public partial class Monthly : System.Web.UI.Page
                         qry2 = qry2 + item.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
 
                 qry2 = qry2 + ")";
 
@@ -740,7 +740,7 @@ public partial class Monthly : System.Web.UI.Page
                 {
                     qry2 = qry2 + item.Value + ",";
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
 
                 qry2 = qry2 + ")";
             }
@@ -757,7 +757,7 @@ public partial class Monthly : System.Web.UI.Page
                         qry3 = qry3 + item.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
 
             }
@@ -770,7 +770,7 @@ public partial class Monthly : System.Web.UI.Page
                 {
                     qry3 = qry3 + item.Value + ",";
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
             }
 
@@ -785,7 +785,7 @@ public partial class Monthly : System.Web.UI.Page
                         qry4 = qry4 + item.Value + ",";
                     }
                 }
-                qry4 = qry4.Remove(qry4.Length - 1);
+                qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                 qry4 = qry4 + ")";
 
             }
@@ -798,7 +798,7 @@ public partial class Monthly : System.Web.UI.Page
                 {
                     qry4 = qry4 + item.Value + ",";
                 }
-                qry4 = qry4.Remove(qry4.Length - 1);
+                qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                 qry4 = qry4 + ")";
             }
             Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "truncate table temp_empid");
@@ -1944,7 +1944,7 @@ public partial class Monthly : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -1956,7 +1956,7 @@ public partial class Monthly : System.Web.UI.Page
                 qry2 = qry2 + item.Value + ",";
             }
 
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -1972,7 +1972,7 @@ public partial class Monthly : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -1983,7 +1983,7 @@ public partial class Monthly : System.Web.UI.Page
             {
                 qry3 = qry3 + item.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
 
@@ -1998,7 +1998,7 @@ public partial class Monthly : System.Web.UI.Page
                     qry4 = qry4 + item.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
         else
@@ -2009,7 +2009,7 @@ public partial class Monthly : System.Web.UI.Page
             {
                 qry4 = qry4 + item.Value + ",";
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
         try
@@ -2096,7 +2096,7 @@ public partial class Monthly : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -2108,7 +2108,7 @@ public partial class Monthly : System.Web.UI.Page
                 qry2 = qry2 + item.Value + ",";
             }
 
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -2124,7 +2124,7 @@ public partial class Monthly : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -2135,7 +2135,7 @@ public partial class Monthly : System.Web.UI.Page
             {
                 qry3 = qry3 + item.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
 
@@ -2199,7 +2199,7 @@ public partial class Monthly : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
             try
