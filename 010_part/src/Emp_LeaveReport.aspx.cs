@@ -181,9 +181,10 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                 Response.Redirect("Default.aspx");
                 return;
             }
+            CheckRights();
 
             string companyPer = "";
-            if (Session["Company_per"].ToString().Length > 1)
+            if (Convert.ToString(Session["Company_per"]).Length > 0)
             {
                 companyPer = SafeIdList(Session["Company_per"].ToString());
                 DataTable dtCompany = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Distinct CompanyId,Companyname from dbo.Mst_Company where   CompanyId in(" + companyPer + ")  order By CompanyId ");
@@ -250,7 +251,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                         qry1 = qry1 + item.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
             else
@@ -268,7 +269,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                         qry2 = qry2 + item.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
             }
             else
@@ -286,7 +287,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                         qry3 = qry3 + item.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
             }
             else
@@ -404,8 +405,13 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                 Response.Redirect("welcome.aspx");
             }
         }
+        catch (System.Threading.ThreadAbortException)
+        {
+            throw;
+        }
         catch (Exception)
         {
+            Response.Redirect("welcome.aspx");
         }
     }
 
@@ -421,7 +427,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
             try
             {
@@ -462,7 +468,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -472,7 +478,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
             {
                 qry1 = qry1 + item.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
 
@@ -486,7 +492,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -496,7 +502,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
             {
                 qry2 = qry2 + item.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -510,7 +516,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -520,7 +526,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
             {
                 qry3 = qry3 + item.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
 
@@ -534,7 +540,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                     qry4 = qry4 + item.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
         else
@@ -544,7 +550,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
             {
                 qry4 = qry4 + item.Value + ",";
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
 
@@ -598,7 +604,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -608,7 +614,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
             {
                 qry1 = qry1 + item.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
 
@@ -622,7 +628,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -632,7 +638,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
             {
                 qry2 = qry2 + item.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -646,7 +652,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -656,7 +662,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
             {
                 qry3 = qry3 + item.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
 
@@ -778,7 +784,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                         qry1 = qry1 + item.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
             else
@@ -788,7 +794,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                 {
                     qry1 = qry1 + item.Value + ",";
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
 
@@ -802,7 +808,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                         qry2 = qry2 + item.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
             }
             else
@@ -812,7 +818,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                 {
                     qry2 = qry2 + item.Value + ",";
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
             }
 
@@ -826,7 +832,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                         qry3 = qry3 + item.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
             }
             else
@@ -836,7 +842,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                 {
                     qry3 = qry3 + item.Value + ",";
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
             }
 
@@ -850,8 +856,10 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                         qry4 = qry4 + item.Value + ",";
                     }
                 }
-                qry4 = qry4.Remove(qry4.Length - 1);
-                qry4 = qry4 + ")";
+                if (qry4.EndsWith(","))
+                    qry4 = qry4.Remove(qry4.Length - 1) + ")";
+                else
+                    qry4 = "";
             }
             else
             {
@@ -860,14 +868,16 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                 {
                     qry4 = qry4 + item.Value + ",";
                 }
-                qry4 = qry4.Remove(qry4.Length - 1);
-                qry4 = qry4 + ")";
+                if (qry4.EndsWith(","))
+                    qry4 = qry4.Remove(qry4.Length - 1) + ")";
+                else
+                    qry4 = "";
             }
 
             Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "truncate table temp_empid");
             if (qry4.Trim() == "")
             {
-                qry4 = "Empid=Empid";
+                qry4 = " and Empid=Empid";
             }
             try
             {
@@ -876,6 +886,12 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
             }
             catch (Exception)
             {
+                if (Session["utype"].ToString() != "emp")
+                {
+                    string script = "<script> alert('Message: Please select valid filter options')</script>";
+                    this.Page.RegisterStartupScript("vv", script.ToString());
+                    return;
+                }
             }
         }
 
