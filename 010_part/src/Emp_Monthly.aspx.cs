@@ -58,8 +58,13 @@ public partial class Emp_Monthly : System.Web.UI.Page
                 Response.Redirect("welcome.aspx");
             }
         }
+        catch (System.Threading.ThreadAbortException)
+        {
+            throw;
+        }
         catch (Exception ex)
         {
+            Response.Redirect("welcome.aspx");
         }
     }
 
@@ -325,10 +330,11 @@ public partial class Emp_Monthly : System.Web.UI.Page
                 Response.Redirect("Default.aspx");
                 return;
             }
+            CheckRights();
 
             String cmpqry;
 
-            if (Session["Company_per"].ToString().Length > 1)
+            if (Session["Company_per"].ToString().Length > 0)
             {
                 cmpqry = Session["Company_per"].ToString();
                 DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select Distinct CompanyId,Companyname from dbo.Mst_Company where   CompanyId in(" + cmpqry + ")  order By CompanyId ");
@@ -393,7 +399,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                         qry1 = qry1 + item.Value + ",";
                 }
 
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
             }
             else
@@ -410,7 +416,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                         qry2 = qry2 + item.Value + ",";
                 }
 
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ')';
             }
             else
@@ -427,7 +433,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                         qry3 = qry3 + item.Value + ",";
                 }
 
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ')';
             }
             else
@@ -511,7 +517,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                         qry1 = qry1 + item.Value + ",";
                 }
 
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
             }
             else
@@ -522,7 +528,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
                 }
 
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ')';
             }
             if (Allshift1.Checked == true)
@@ -534,7 +540,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                         qry2 = qry2 + item.Value + ",";
                 }
 
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ')';
             }
             else
@@ -545,7 +551,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
                 }
 
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ')';
             }
             if (optfewDesignation.Checked == true)
@@ -557,7 +563,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                         qry3 = qry3 + item.Value + ",";
                 }
 
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ')';
             }
             else
@@ -568,7 +574,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
                 }
 
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ')';
             }
 
@@ -581,8 +587,10 @@ public partial class Emp_Monthly : System.Web.UI.Page
                         qry4 = qry4 + item.Value + ",";
                 }
 
-                qry4 = qry4.Remove(qry4.Length - 1);
-                qry4 = qry4 + ')';
+                if (qry4.EndsWith(","))
+                    qry4 = qry4.Remove(qry4.Length - 1) + ')';
+                else
+                    qry4 = "";
             }
             else
             {
@@ -592,14 +600,16 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry4 = qry4 + item.Value + ",";
                 }
 
-                qry4 = qry4.Remove(qry4.Length - 1);
-                qry4 = qry4 + ')';
+                if (qry4.EndsWith(","))
+                    qry4 = qry4.Remove(qry4.Length - 1) + ')';
+                else
+                    qry4 = "";
             }
 
             Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "truncate table temp_empid");
             if (qry4.Trim() == string.Empty)
             {
-                qry4 = "Empid=Empid";
+                qry4 = " and Empid=Empid";
             }
             try
             {
@@ -607,6 +617,11 @@ public partial class Emp_Monthly : System.Web.UI.Page
             }
             catch (Exception ex)
             {
+                if (Session["utype"].ToString() != "emp")
+                {
+                    this.Page.RegisterStartupScript("vv", "<script> alert('Message: Unable to select employees for the report')</script>");
+                    return;
+                }
             }
 
         }
@@ -1355,7 +1370,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
             }
 
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         else
@@ -1366,7 +1381,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                 qry1 = qry1 + item.Value + ",";
             }
 
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
 
@@ -1380,7 +1395,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
             }
 
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         else
@@ -1391,7 +1406,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                 qry2 = qry2 + item.Value + ",";
             }
 
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
 
@@ -1404,7 +1419,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
             }
 
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
         else
@@ -1415,7 +1430,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                 qry3 = qry3 + item.Value + ",";
             }
 
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
 
@@ -1428,7 +1443,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry4 = qry4 + item.Value + ",";
             }
 
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ')';
         }
         else
@@ -1439,7 +1454,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                 qry4 = qry4 + item.Value + ",";
             }
 
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ')';
         }
 
@@ -1493,7 +1508,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
             }
 
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         else
@@ -1504,7 +1519,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                 qry1 = qry1 + item.Value + ",";
             }
 
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
         }
         if (Allshift1.Checked == true)
@@ -1516,7 +1531,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry2 = qry2 + item.Value + ",";
             }
 
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
         else
@@ -1527,7 +1542,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                 qry2 = qry2 + item.Value + ",";
             }
 
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ')';
         }
 
@@ -1540,7 +1555,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry3 = qry3 + item.Value + ",";
             }
 
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
         else
@@ -1551,7 +1566,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                 qry3 = qry3 + item.Value + ",";
             }
 
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ')';
         }
         qry4 = "";
@@ -1606,7 +1621,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     qry1 = qry1 + item.Value + ",";
             }
 
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ')';
             try
             {
