@@ -225,7 +225,7 @@ public partial class Holiday : System.Web.UI.Page
                     }
 
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
 
             }
@@ -248,7 +248,7 @@ public partial class Holiday : System.Web.UI.Page
                         qry2 = qry2 + shift.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
 
             }
@@ -268,7 +268,7 @@ public partial class Holiday : System.Web.UI.Page
                         qry3 = qry3 + Dept.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
 
             }
@@ -323,7 +323,7 @@ public partial class Holiday : System.Web.UI.Page
                 foreach (ListItem chklist in chkemployeelist.Items)
                 {
 
-                    if (holidayid.ToString().Trim().Contains(chklist.Value.Trim()))
+                    if ((" " + holidayid.ToString().Trim() + " ").Contains(" " + chklist.Value.Trim() + " "))
                     {
                         chklist.Selected = true;
                     }
@@ -379,7 +379,7 @@ public partial class Holiday : System.Web.UI.Page
                 }
 
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -391,7 +391,7 @@ public partial class Holiday : System.Web.UI.Page
                 qry1 = qry1 + cmp.Value + ",";
             }
 
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
         }
@@ -410,7 +410,7 @@ public partial class Holiday : System.Web.UI.Page
                     qry2 = qry2 + shift.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
 
         }
@@ -423,7 +423,7 @@ public partial class Holiday : System.Web.UI.Page
                 qry2 = qry2 + shift.Value + ",";
 
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
 
         }
@@ -439,7 +439,7 @@ public partial class Holiday : System.Web.UI.Page
                     qry3 = qry3 + Dept.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
 
         }
@@ -451,7 +451,7 @@ public partial class Holiday : System.Web.UI.Page
             {
                 qry3 = qry3 + Dept.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
 
 
@@ -469,7 +469,7 @@ public partial class Holiday : System.Web.UI.Page
                     qry4 = qry4 + Desig.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
 
         }
@@ -481,7 +481,7 @@ public partial class Holiday : System.Web.UI.Page
             {
                 qry4 = qry4 + Desig.Value + ",";
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
 
 
@@ -628,9 +628,11 @@ public partial class Holiday : System.Web.UI.Page
                         }
 
 
+                        result = 9;
                         Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), " INSERT INTO [Mst_Holiday]([HolidayName],[HolidayDate],[CompId],[Description],[IsAdjustment],[AdjustmentDate],[By_User],Empid)"
                     + " VALUES (N'" + txtholidayname.Text.ToString().Trim().Replace("'", "''") + "','" + strHolidayDt + "',1,'" + txtholidaydesc.Text.ToString().Replace("'", "''") + "'," + x + ",'" + strd + "'," + Convert.ToInt32(Session["uid"].ToString()) + ",'" + Empid.ToString()
                     + "')");
+                        result = 0;
 
                         Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Update  TRan_Attendance set Status='HLD',Holiday_value=1,absentvalue=0,presentvalue=0,leavevalue=0  WHere  DateOffice='" + strHolidayDt + "' And Empid in(" + Empid + ")");
                     }
@@ -656,6 +658,7 @@ public partial class Holiday : System.Web.UI.Page
 
 
 
+                    result = 9;
                     result = TelreVo.BusinessObject.UpdateMst_Holiday(txtholidayname.Text, strHolidayDt, int.Parse("1"), txtholidaydesc.Text.ToString(),
                                        chkadjust.Checked, strd, Convert.ToInt32(Session["uid"].ToString()), RowId);
 
@@ -746,7 +749,7 @@ public partial class Holiday : System.Web.UI.Page
                     qry1 = qry1 + cmp.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
             try
             {
@@ -829,7 +832,7 @@ public partial class Holiday : System.Web.UI.Page
                 }
 
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -841,7 +844,7 @@ public partial class Holiday : System.Web.UI.Page
                 qry1 = qry1 + cmp.Value + ",";
             }
 
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
         }
@@ -860,7 +863,7 @@ public partial class Holiday : System.Web.UI.Page
                     qry2 = qry2 + shift.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
 
         }
@@ -873,7 +876,7 @@ public partial class Holiday : System.Web.UI.Page
                 qry2 = qry2 + shift.Value + ",";
 
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
 
         }
@@ -889,7 +892,7 @@ public partial class Holiday : System.Web.UI.Page
                     qry3 = qry3 + Dept.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
 
         }
@@ -901,7 +904,7 @@ public partial class Holiday : System.Web.UI.Page
             {
                 qry3 =qry3+ Dept.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
 
         }
