@@ -262,7 +262,7 @@ namespace MiS {
                             qry1 = qry1 + item.Value + ",";
                         }
                     }
-                    qry1 = qry1.Remove(qry1.Length - 1);
+                    qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                     qry1 = qry1 + ")";
                 } else {
                     qry1 = "";
@@ -275,7 +275,7 @@ namespace MiS {
                             qry2 = qry2 + item.Value + ",";
                         }
                     }
-                    qry2 = qry2.Remove(qry2.Length - 1);
+                    qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                     qry2 = qry2 + ")";
                 } else {
                     qry2 = "";
@@ -288,7 +288,7 @@ namespace MiS {
                             qry3 = qry3 + item.Value + ",";
                         }
                     }
-                    qry3 = qry3.Remove(qry3.Length - 1);
+                    qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                     qry3 = qry3 + ")";
                 } else {
                     qry3 = "";
@@ -373,7 +373,7 @@ namespace MiS {
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
             qry2 = "and BranchID in(";
@@ -382,7 +382,7 @@ namespace MiS {
                     qry2 = qry2 + item.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
 
             qry3 = "and deptid in(";
@@ -391,7 +391,7 @@ namespace MiS {
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
 
             qry4 = "and DesigID in(";
@@ -400,7 +400,7 @@ namespace MiS {
                     qry4 = qry4 + item.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
 
             try {
@@ -426,6 +426,7 @@ namespace MiS {
                     chkemployeelist.DataBind();
                 }
             } catch (Exception) {
+                chkemployeelist.Items.Clear();
             }
         }
 
@@ -440,7 +441,7 @@ namespace MiS {
                     qry1 = qry1 + item.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
             qry2 = "and BranchID in(";
@@ -449,7 +450,7 @@ namespace MiS {
                     qry2 = qry2 + item.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
 
             qry3 = "and deptid in(";
@@ -458,7 +459,7 @@ namespace MiS {
                     qry3 = qry3 + item.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
 
             qry4 = "";
@@ -486,6 +487,7 @@ namespace MiS {
                     chkemployeelist.DataBind();
                 }
             } catch (Exception) {
+                chkemployeelist.Items.Clear();
             }
         }
 
@@ -501,7 +503,7 @@ namespace MiS {
                         qry1 = qry1 + item.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
                 try {
                     DataTable branchTable = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from Mst_Branch Where  (" + qry1 + ") Order by  Branch_Name");
