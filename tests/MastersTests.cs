@@ -190,6 +190,20 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
+    public void B7_HolidayEditTicksOnlyItsOwnEmployees()
+    {
+        // A holiday saved for employee <id>0 only: employee <id> is not among its employees.
+        AddEmployee("Holiday pick " + Run, "HP" + Run);
+        string emp = site.Sql("select EmpId from Mst_Employee where EmpCode=@p0", "HP" + Run).Rows[0][0].ToString();
+        string id = site.Sql("insert into Mst_Holiday (HolidayName, HolidayDate, CompId, Empid) values (@p0, '2041-01-02', 1, @p1); select SCOPE_IDENTITY()", "Pick " + Run, emp + "0").Rows[0][0].ToString();
+        var client = site.SignIn();
+        client.Get("Holiday.aspx?RowId=" + id);
+        string box = Regex.Match(client.Html, "name=\"([^\"]*chkemployeelist\\$\\d+)\"[^>]*value=\"" + emp + "\"").Groups[1].Value;
+        Assert.NotEqual("", box);
+        Assert.Null(client.Value(box));
+    }
+
+    [Fact]
     public void B8_LeaveTypes()
     {
         var client = AddEditDelete("LeaveTypeList.aspx", "BtnDel", "BtnCancel", "LeaveType.aspx", "txtleavecode", "L" + Run, "M" + Run,
