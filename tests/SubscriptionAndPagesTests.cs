@@ -194,6 +194,23 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
+    public void J4_NewsListDropsTheEmployeesOfAnUntickedDesignation()
+    {
+        string n = Next();
+        var org = site.Organisation("News " + n);
+        int emp = Convert.ToInt32(site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, @p2, @p3, @p4, @p5, 1, ''); SELECT CAST(SCOPE_IDENTITY() AS int)",
+            "Desig Reader " + n, "DR" + n, org.Company, org.Branch, org.Dept, org.Desig).Rows[0][0]);
+        var c = site.SignIn();
+        c.Get("NewsMaster.aspx");
+        string desig = Item(c, "ChkDesignationList", org.Desig);
+        c.Post(null, new() { [P + "desig"] = "optFewEmployee0", [desig] = org.Desig.ToString() }, desig);
+        Assert.NotEqual("", Item(c, "chkemployeelist", emp));
+        c.Uncheck(desig);
+        c.Post(null, new() { [P + "desig"] = "optFewEmployee0" }, desig);
+        Assert.Equal("", Item(c, "chkemployeelist", emp));
+    }
+
+    [Fact]
     public void J5_VisitorRegisteredWithPhotoIsListedAndSignsOut()
     {
         string n = Next();
