@@ -271,7 +271,7 @@ public partial class GpsReport : System.Web.UI.Page
                         qry1 = qry1 + li.Value + ",";
                     }
                 }
-                qry1 = qry1.Remove(qry1.Length - 1);
+                qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                 qry1 = qry1 + ")";
             }
             else
@@ -290,7 +290,7 @@ public partial class GpsReport : System.Web.UI.Page
                         qry2 = qry2 + li.Value + ",";
                     }
                 }
-                qry2 = qry2.Remove(qry2.Length - 1);
+                qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                 qry2 = qry2 + ")";
             }
             else
@@ -312,7 +312,7 @@ public partial class GpsReport : System.Web.UI.Page
                         qry3 = qry3 + li.Value + ",";
                     }
                 }
-                qry3 = qry3.Remove(qry3.Length - 1);
+                qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                 qry3 = qry3 + ")";
             }
             else
@@ -514,7 +514,7 @@ public partial class GpsReport : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -526,7 +526,7 @@ public partial class GpsReport : System.Web.UI.Page
             {
                 qry1 = qry1 + li.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
 
         }
@@ -542,7 +542,7 @@ public partial class GpsReport : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -552,7 +552,7 @@ public partial class GpsReport : System.Web.UI.Page
             {
                 qry2 = qry2 + li.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -568,7 +568,7 @@ public partial class GpsReport : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -578,7 +578,7 @@ public partial class GpsReport : System.Web.UI.Page
             {
                 qry3 = qry3 + li.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
 
@@ -595,7 +595,7 @@ public partial class GpsReport : System.Web.UI.Page
                     qry4 = qry4 + li.Value + ",";
                 }
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
         else
@@ -605,7 +605,7 @@ public partial class GpsReport : System.Web.UI.Page
             {
                 qry4 = qry4 + li.Value + ",";
             }
-            qry4 = qry4.Remove(qry4.Length - 1);
+            qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
             qry4 = qry4 + ")";
         }
         string branch1 = "";
@@ -663,7 +663,7 @@ public partial class GpsReport : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
         else
@@ -674,7 +674,7 @@ public partial class GpsReport : System.Web.UI.Page
             {
                 qry1 = qry1 + li.Value + ",";
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
         }
 
@@ -689,7 +689,7 @@ public partial class GpsReport : System.Web.UI.Page
                     qry2 = qry2 + li.Value + ",";
                 }
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
         else
@@ -699,7 +699,7 @@ public partial class GpsReport : System.Web.UI.Page
             {
                 qry2 = qry2 + li.Value + ",";
             }
-            qry2 = qry2.Remove(qry2.Length - 1);
+            qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
             qry2 = qry2 + ")";
         }
 
@@ -716,7 +716,7 @@ public partial class GpsReport : System.Web.UI.Page
                     qry3 = qry3 + li.Value + ",";
                 }
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
         else
@@ -726,7 +726,7 @@ public partial class GpsReport : System.Web.UI.Page
             {
                 qry3 = qry3 + li.Value + ",";
             }
-            qry3 = qry3.Remove(qry3.Length - 1);
+            qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
             qry3 = qry3 + ")";
         }
 
@@ -780,7 +780,7 @@ public partial class GpsReport : System.Web.UI.Page
                     qry1 = qry1 + li.Value + ",";
                 }
             }
-            qry1 = qry1.Remove(qry1.Length - 1);
+            qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
             qry1 = qry1 + ")";
             try
             {
@@ -928,7 +928,7 @@ public partial class GpsReport : System.Web.UI.Page
                             qry1 = qry1 + li.Value + ",";
                         }
                     }
-                    qry1 = qry1.Remove(qry1.Length - 1);
+                    qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                     qry1 = qry1 + ")";
                 }
                 else
@@ -939,7 +939,7 @@ public partial class GpsReport : System.Web.UI.Page
                     {
                         qry1 = qry1 + li.Value + ",";
                     }
-                    qry1 = qry1.Remove(qry1.Length - 1);
+                    qry1 = qry1.EndsWith(",") ? qry1.Remove(qry1.Length - 1) : qry1 + "NULL";
                     qry1 = qry1 + ")";
                 }
                 if (Allshift1.Checked == true)
@@ -953,7 +953,7 @@ public partial class GpsReport : System.Web.UI.Page
                             qry2 = qry2 + li.Value + ",";
                         }
                     }
-                    qry2 = qry2.Remove(qry2.Length - 1);
+                    qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                     qry2 = qry2 + ")";
                 }
                 else
@@ -963,7 +963,7 @@ public partial class GpsReport : System.Web.UI.Page
                     {
                         qry2 = qry2 + li.Value + ",";
                     }
-                    qry2 = qry2.Remove(qry2.Length - 1);
+                    qry2 = qry2.EndsWith(",") ? qry2.Remove(qry2.Length - 1) : qry2 + "NULL";
                     qry2 = qry2 + ")";
                 }
 
@@ -980,7 +980,7 @@ public partial class GpsReport : System.Web.UI.Page
                             qry3 = qry3 + li.Value + ",";
                         }
                     }
-                    qry3 = qry3.Remove(qry3.Length - 1);
+                    qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                     qry3 = qry3 + ")";
                 }
                 else
@@ -990,7 +990,7 @@ public partial class GpsReport : System.Web.UI.Page
                     {
                         qry3 = qry3 + li.Value + ",";
                     }
-                    qry3 = qry3.Remove(qry3.Length - 1);
+                    qry3 = qry3.EndsWith(",") ? qry3.Remove(qry3.Length - 1) : qry3 + "NULL";
                     qry3 = qry3 + ")";
                 }
 
@@ -1007,7 +1007,7 @@ public partial class GpsReport : System.Web.UI.Page
                             qry4 = qry4 + li.Value + ",";
                         }
                     }
-                    qry4 = qry4.Remove(qry4.Length - 1);
+                    qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                     qry4 = qry4 + ")";
                 }
                 else
@@ -1017,7 +1017,7 @@ public partial class GpsReport : System.Web.UI.Page
                     {
                         qry4 = qry4 + li.Value + ",";
                     }
-                    qry4 = qry4.Remove(qry4.Length - 1);
+                    qry4 = qry4.EndsWith(",") ? qry4.Remove(qry4.Length - 1) : qry4 + "NULL";
                     qry4 = qry4 + ")";
                 }
 
