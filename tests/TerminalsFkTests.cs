@@ -47,6 +47,18 @@ public class TerminalsFkTests
         });
     }
 
+    [Fact]
+    public void ATerminalIsEditedOnItsPage()
+    {
+        var admin = Admin();
+        AddTerminal(admin, "EDIT0001", "FK Terminal");
+        string id = site.SqlOn(company, "select MachineId from mst_machineType1 where MachineIp='EDIT0001'").Rows[0][0].ToString();
+        admin.Get("MachineManagement.aspx?RowId=" + id);
+        Assert.Equal("EDIT0001", admin.Value(P + "txtmachineip"));
+        admin.Post(admin.Name("cmdsave"), new() { [P + "txtmachineip"] = "EDIT0002" });
+        Assert.Equal("EDIT0002", site.SqlOn(company, "select MachineIp from mst_machineType1 where MachineId=" + id).Rows[0][0].ToString().Trim());
+    }
+
     private string TerminalFolder => Path.Combine(site.Data, "terminals", "fk-" + Serial);
 
     private JsonArray TerminalUsers() => JsonNode.Parse(File.ReadAllText(Path.Combine(TerminalFolder, "users.json"))).AsArray();
