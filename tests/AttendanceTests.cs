@@ -295,6 +295,26 @@ public class AttendanceTests
         Assert.Equal(new DateTime(2024, 3, 5, 9, 10, 0), (DateTime)Attendance(e, DayDate)["IN1"]);
     }
 
+    [Fact] // D4: a punch date typed without its leading zeros is not reported as saved
+    public void EmployeeManualPunchWithAShortDateIsNotInserted()
+    {
+        var e = Employee("s");
+        var me = site.SignIn(e.Code, "pw1");
+        me.Get("Emp_Manual_Punch.aspx");
+        me.Post(me.Name("cmdsave"), new() { [me.Name("TxtPunchDate")] = "5/3/2024", [me.Name("txttime")] = "09:10" });
+        Assert.Contains("Punch Not Inserted", me.Html);
+        Assert.DoesNotContain("Punch Insert Sucessfully", me.Html);
+    }
+
+    [Fact] // an employee's own profile shows a half day absent this month
+    public void EmployeeProfileShowsAHalfDayAbsent()
+    {
+        var e = Employee("b");
+        site.Sql("INSERT INTO Tran_Attendance (EmpId, DateOffice, AbsentValue) VALUES (@p0, @p1, 0.5)", e.Id, DateTime.Today);
+        var me = site.SignIn(e.Code, "pw1");
+        Assert.Matches("lblabsent\"[^>]*>0\\.50?<", me.Html);
+    }
+
     [Fact] // D5: an approved GPS punch of the mobile app becomes a raw punch
     public void ApprovedGpsPunchBecomesRawPunch()
     {
@@ -412,6 +432,19 @@ public class AttendanceTests
         // a bad input: no month
         c.Post(c.Name("cmdsave"), new() { [c.Name("TxtfromDate")] = "" });
         Assert.Contains("Select Month First", c.Html);
+    }
+
+    [Fact] // D2: a month typed in another format is not reported as generated
+    public void GenerateShiftDoesNotReportAnUnreadMonthAsGenerated()
+    {
+        var e = Employee("k");
+        var c = site.SignIn();
+        c.Get("GenrateShift.aspx");
+        var v = FewEmployee(c, e);
+        v[c.Name("TxtfromDate")] = "3/2024";
+        c.Post(c.Name("cmdsave"), v);
+        Assert.Contains("Shift Genrate Failed", c.Html);
+        Assert.Equal(0, site.Sql("SELECT * FROM Tran_Attendance WHERE EmpId = @p0", e.Id).Rows.Count);
     }
 
     [Fact] // D2: choosing "All companies" on GenrateShift lists only the branches the user may see

@@ -36,14 +36,16 @@ public class EmployeesTests
     private WebFormsClient Admin() => site.SignIn("admin", AdminPassword, company);
 
     /// <summary>Fills in Employee.aspx for a new employee (the other fields keep what the page offers) and saves.</summary>
-    private static void AddEmployee(WebFormsClient admin, string name, string code, string card)
+    private static void AddEmployee(WebFormsClient admin, string name, string code, string card, string field = null, string value = null)
     {
         admin.Get("Employee.aspx?RowId=0");
-        admin.Post(admin.Name("cmdsave"), new()
+        var values = new Dictionary<string, string>
         {
             [P + "Txtempname"] = name, [P + "txtfartherhusname"] = "Father of " + name, [P + "Txtpaycode"] = code,
             [P + "Txtcardno"] = card, [P + "TxtPhoneNo"] = "9876500" + code.Substring(1),
-        });
+        };
+        if (field != null) values[P + field] = value;
+        admin.Post(admin.Name("cmdsave"), values);
     }
 
     [Fact]
@@ -151,6 +153,22 @@ public class EmployeesTests
         Assert.DoesNotContain("List of Users", user.Html);
     }
 
+    [Fact]
+    public void C4_AddingAUserWhoseLoginIsTakenLeavesThatUsersRightsAlone()
+    {
+        site.SqlOn(company, "insert into Mst_user (User_Login_Id, User_Name, User_Password, Parent_User_Id, User_Enabled, per, Branch_per, Company_per) values ('clerk6', 'Clerk Six', 'pw6', 0, 1, '2,', '0', '0')");
+        var admin = Admin();
+        admin.Get("User.aspx?RowId=0");
+        admin.Post(admin.Name("cmdsave"), new()
+        {
+            [P + "txtuserid"] = "clerk6", [P + "txtusername"] = "Clerk Again", [P + "txtNew2"] = "pw7", [P + "chkasAdmin"] = "on",
+        });
+        Assert.Contains("This Record Alaready Exist", admin.Html);
+        var row = site.SqlOn(company, "select per, Parent_User_Id from Mst_user where User_Login_Id='clerk6'").Rows[0];
+        Assert.Equal("2,", row[0]);
+        Assert.Equal(0, Convert.ToInt32(row[1]));
+    }
+
     [Fact] // C1: an employee ticked on LeaveEmployeeList is deleted (the grid's search row must not break the post)
     public void ATickedEmployeeIsDeletedFromTheLeaveEmployeeList()
     {
@@ -162,6 +180,24 @@ public class EmployeesTests
 
         Assert.EndsWith("/LeaveEmployeeList.aspx", admin.Url.AbsolutePath);
         Assert.Empty(site.SqlOn(company, "SELECT EmpId FROM Mst_Employee WHERE EmpCode = 'E501'").Rows);
+    }
+
+    [Fact] // C1: the admin-notification box ticked on a new employee is stored with him
+    public void ANewEmployeeKeepsTheTickedNotificationBox()
+    {
+        AddEmployee(Admin(), "Nisha Pal", "E601", "00000601", "Chknotification", "on");
+        Assert.Equal("1", site.SqlOn(company, "SELECT adminnotification FROM Mst_Employee WHERE EmpCode = 'E601'").Rows[0][0].ToString());
+    }
+
+    [Fact] // C1: an employee whose second weekly off is Thursday shows Thursday when opened again
+    public void AnEmployeesThursdaySecondOffIsShownOnHisPage()
+    {
+        var admin = Admin();
+        AddEmployee(admin, "Tara Bose", "E602", "00000602", "cboSWOff", "5");
+        int empId = Convert.ToInt32(site.SqlOn(company, "SELECT EmpId FROM Mst_Employee WHERE EmpCode = 'E602'").Rows[0][0]);
+
+        admin.Get("Employee.aspx?RowId=" + empId);
+        Assert.Equal("5", admin.Value(P + "cboSWOff"));
     }
 
     /// <summary>The table row that holds the text.</summary>

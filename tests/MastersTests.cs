@@ -190,6 +190,20 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
+    public void B7_HolidayEditTicksOnlyItsOwnEmployees()
+    {
+        // A holiday saved for employee <id>0 only: employee <id> is not among its employees.
+        AddEmployee("Holiday pick " + Run, "HP" + Run);
+        string emp = site.Sql("select EmpId from Mst_Employee where EmpCode=@p0", "HP" + Run).Rows[0][0].ToString();
+        string id = site.Sql("insert into Mst_Holiday (HolidayName, HolidayDate, CompId, Empid) values (@p0, '2041-01-02', 1, @p1); select SCOPE_IDENTITY()", "Pick " + Run, emp + "0").Rows[0][0].ToString();
+        var client = site.SignIn();
+        client.Get("Holiday.aspx?RowId=" + id);
+        string box = Regex.Match(client.Html, "name=\"([^\"]*chkemployeelist\\$\\d+)\"[^>]*value=\"" + emp + "\"").Groups[1].Value;
+        Assert.NotEqual("", box);
+        Assert.Null(client.Value(box));
+    }
+
+    [Fact]
     public void B8_LeaveTypes()
     {
         var client = AddEditDelete("LeaveTypeList.aspx", "BtnDel", "BtnCancel", "LeaveType.aspx", "txtleavecode", "L" + Run, "M" + Run,
@@ -246,6 +260,30 @@ public class MastersTests(SiteFixture site)
         client.Get("CorporatePolicy.aspx");
         Assert.Equal("00:05", client.Value(client.Name("txtchekmin")));
         Assert.Equal("03:00", client.Value(client.Name("txtmaxearly")));
+    }
+
+    [Fact]
+    public void B10_CorporatePolicyWithAnEmptyBoxSaysItIsNotSaved()
+    {
+        var client = site.SignIn();
+        client.Get("CorporatePolicy.aspx");
+        client.Post(client.Name("BtnAdd"), new() { [client.Name("txtchekmin")] = "00:05", [client.Name("txtnoofweek")] = "" });
+        Assert.Contains("Policy could not be saved", client.Html);
+        Assert.Equal("00:05", client.Value(client.Name("txtchekmin")));
+    }
+
+    [Fact]
+    public void B11_AutoShiftListsTheTickedDesignationsEmployees()
+    {
+        AddEmployee("Desig one " + Run, "DA" + Run);
+        AddEmployee("Desig two " + Run, "DB" + Run);
+        var client = site.SignIn();
+        client.Get("AutoShiftMaster.aspx");
+        var box = Regex.Match(client.Html, "name=\"([^\"]*ChkDesignationList\\$\\d+)\"[^>]*value=\"([^\"]*)\"[^>]*>\\s*<label[^>]*>DA" + Run + " Desig<");
+        string few = Regex.Match(client.Html, "<input[^>]*value=\"optFewEmployee0\"[^>]*>").Value;
+        client.Post(null, new() { [Regex.Match(few, "name=\"([^\"]+)\"").Groups[1].Value] = "optFewEmployee0", [box.Groups[1].Value] = box.Groups[2].Value }, box.Groups[1].Value);
+        Assert.Contains("desig one " + Run, client.Html.ToLowerInvariant());
+        Assert.DoesNotContain("desig two " + Run, client.Html.ToLowerInvariant());
     }
 
     [Fact]

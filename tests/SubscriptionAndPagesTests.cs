@@ -157,6 +157,17 @@ public class SubscriptionAndPagesTests(SiteFixture site)
         Assert.Equal(0, site.SqlOn(company, "select count(*) from temp_enrollData").Rows[0][0]);
     }
 
+    [Fact]
+    public void J3_AUserWithoutTheMailRightIsSentAwayFromMailSettings()
+    {
+        string login = "nomail" + Next();
+        site.Sql("insert into Mst_user (User_Login_Id, User_Name, User_Password, Parent_User_Id, User_Enabled, per, Branch_per, Company_per) values (@p0, @p0, 'pw1', 0, 1, '2,', '0', '0')", login);
+        var c = site.SignIn(login, "pw1");
+        c.Get("Mailconfig.aspx");
+        Assert.DoesNotContain("Mailconfig.aspx", c.Url.AbsolutePath);
+        Assert.DoesNotContain("btndbBackup", c.Html);
+    }
+
     private int Employee(string name, string code) => Convert.ToInt32(site.Sql(
         "insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, 0, 0, 0, 0, 1, ''); SELECT CAST(SCOPE_IDENTITY() AS int)",
         name, code).Rows[0][0]);
@@ -180,6 +191,23 @@ public class SubscriptionAndPagesTests(SiteFixture site)
         Assert.Equal(news, site.Sql("select NewsText from Mst_News where BranchId=@p0", chosen.ToString()).Rows[0][0]);
         Assert.Equal(0, site.Sql("select count(*) from Mst_News where NewsText=@p0 and BranchId<>@p1", news, chosen.ToString()).Rows[0][0]);
         Assert.NotEqual(0, other);
+    }
+
+    [Fact]
+    public void J4_NewsListDropsTheEmployeesOfAnUntickedDesignation()
+    {
+        string n = Next();
+        var org = site.Organisation("News " + n);
+        int emp = Convert.ToInt32(site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, @p2, @p3, @p4, @p5, 1, ''); SELECT CAST(SCOPE_IDENTITY() AS int)",
+            "Desig Reader " + n, "DR" + n, org.Company, org.Branch, org.Dept, org.Desig).Rows[0][0]);
+        var c = site.SignIn();
+        c.Get("NewsMaster.aspx");
+        string desig = Item(c, "ChkDesignationList", org.Desig);
+        c.Post(null, new() { [P + "desig"] = "optFewEmployee0", [desig] = org.Desig.ToString() }, desig);
+        Assert.NotEqual("", Item(c, "chkemployeelist", emp));
+        c.Uncheck(desig);
+        c.Post(null, new() { [P + "desig"] = "optFewEmployee0" }, desig);
+        Assert.Equal("", Item(c, "chkemployeelist", emp));
     }
 
     [Fact]
@@ -221,6 +249,35 @@ public class SubscriptionAndPagesTests(SiteFixture site)
         var image = http.GetAsync(new Uri(c.Url, src)).Result;
         Assert.Equal(HttpStatusCode.OK, image.StatusCode);
         Assert.Equal(Convert.FromBase64String(Photo)[..8], image.Content.ReadAsByteArrayAsync().Result[..8]); // a PNG image
+    }
+
+    [Fact]
+    public void J5_AVisitorSavedWhileAnotherUserEditsARowIsAddedAsANewVisitor()
+    {
+        string n = Next();
+        site.Sql("insert into Mst_Department (Dept_Name) values (@p0)", "Lobby " + n);
+        int dept = Convert.ToInt32(site.Sql("select DeptId from Mst_Department where Dept_Name=@p0", "Lobby " + n).Rows[0][0]);
+        site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, 0, 0, @p2, 0, 1, '')", "Host " + n, "H" + n, dept);
+        if (Convert.ToInt32(site.Sql("select count(*) from Mst_Designation").Rows[0][0]) == 0)
+            site.Sql("insert into Mst_Designation (Desig_Name) values ('Guest')");
+        site.Sql("insert into Visitorinfo (VisitorName, ContactNumber, Status, InTime) values (@p0, '555', 'Sign In', getdate())", "Waiting " + n);
+        int waiting = Convert.ToInt32(site.Sql("select id from Visitorinfo where VisitorName=@p0", "Waiting " + n).Rows[0][0]);
+
+        var editor = site.SignIn();   // one user loads a visitor into the form to edit it
+        editor.Get("Vtms.aspx");
+        editor.Post(Regex.Match(editor.Html, "<td>" + waiting + "</td>.*?name=\"([^\"]*btnSendMail)\"", RegexOptions.Singleline).Groups[1].Value,
+                    new() { [editor.Name("CheckBox1")] = "on" });
+
+        var c = site.SignIn();        // another registers a new visitor
+        c.Get("Vtms.aspx");
+        string name = "Visitor " + n;
+        c.Post(c.Name("BtnSave"), new()
+        {
+            [c.Name("txtVisitorName")] = name, [c.Name("txtContactNumber")] = "556" + n, [c.Name("txtIdProof")] = "P" + n,
+            [c.Name("visitper")] = "Meeting", [c.Name("txtVisitorCompany")] = "Acme " + n,
+        });
+        Assert.Equal(1, Convert.ToInt32(site.Sql("select count(*) from Visitorinfo where VisitorName=@p0", name).Rows[0][0]));
+        Assert.Equal("Sign In", site.Sql("select Status from Visitorinfo where id=@p0", waiting).Rows[0][0]);
     }
 
     /// <summary>A 1x1 PNG picture, base64.</summary>
