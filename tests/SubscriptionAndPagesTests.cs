@@ -214,11 +214,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     public void J5_VisitorRegisteredWithPhotoIsListedAndSignsOut()
     {
         string n = Next();
-        site.Sql("insert into Mst_Department (Dept_Name) values (@p0)", "Reception " + n);
-        int dept = Convert.ToInt32(site.Sql("select DeptId from Mst_Department where Dept_Name=@p0", "Reception " + n).Rows[0][0]);
-        site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, 0, 0, @p2, 0, 1, '')", "Host " + n, "H" + n, dept);
-        if (Convert.ToInt32(site.Sql("select count(*) from Mst_Designation").Rows[0][0]) == 0)
-            site.Sql("insert into Mst_Designation (Desig_Name) values ('Guest')");
+        AddVisitorHost(n, "Reception " + n);
         var c = site.SignIn();
         c.Get("Vtms.aspx");
         string name = "Visitor " + n;
@@ -255,11 +251,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     public void J5_AVisitorSavedWhileAnotherUserEditsARowIsAddedAsANewVisitor()
     {
         string n = Next();
-        site.Sql("insert into Mst_Department (Dept_Name) values (@p0)", "Lobby " + n);
-        int dept = Convert.ToInt32(site.Sql("select DeptId from Mst_Department where Dept_Name=@p0", "Lobby " + n).Rows[0][0]);
-        site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, 0, 0, @p2, 0, 1, '')", "Host " + n, "H" + n, dept);
-        if (Convert.ToInt32(site.Sql("select count(*) from Mst_Designation").Rows[0][0]) == 0)
-            site.Sql("insert into Mst_Designation (Desig_Name) values ('Guest')");
+        AddVisitorHost(n, "Lobby " + n);
         site.Sql("insert into Visitorinfo (VisitorName, ContactNumber, Status, InTime) values (@p0, '555', 'Sign In', getdate())", "Waiting " + n);
         int waiting = Convert.ToInt32(site.Sql("select id from Visitorinfo where VisitorName=@p0", "Waiting " + n).Rows[0][0]);
 
@@ -278,6 +270,16 @@ public class SubscriptionAndPagesTests(SiteFixture site)
         });
         Assert.Equal(1, Convert.ToInt32(site.Sql("select count(*) from Visitorinfo where VisitorName=@p0", name).Rows[0][0]));
         Assert.Equal("Sign In", site.Sql("select Status from Visitorinfo where id=@p0", waiting).Rows[0][0]);
+    }
+
+    /// <summary>A host employee in a department of its own, and a designation, which the visitor form (Vtms.aspx) lists.</summary>
+    private void AddVisitorHost(string n, string department)
+    {
+        site.Sql("insert into Mst_Department (Dept_Name) values (@p0)", department);
+        int dept = Convert.ToInt32(site.Sql("select DeptId from Mst_Department where Dept_Name=@p0", department).Rows[0][0]);
+        site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, CompanyId, BranchId, DeptId, DesigId, active, ReginDate) values (@p0, @p1, @p1, 0, 0, @p2, 0, 1, '')", "Host " + n, "H" + n, dept);
+        if (Convert.ToInt32(site.Sql("select count(*) from Mst_Designation").Rows[0][0]) == 0)
+            site.Sql("insert into Mst_Designation (Desig_Name) values ('Guest')");
     }
 
     /// <summary>A 1x1 PNG picture, base64.</summary>
