@@ -2,7 +2,7 @@
 // CoElevatorClass, drives over TCP). It implements the wrapper's IElevator in plain managed code
 // and keeps the controller's state (connection, clock, card table, doors, time zones, holidays,
 // settings) so that a caller can read it back. Written from the declarations and documentation
-// comments of 001_AccessTcp/src; the error codes are this stand-in's own.
+// comments of src/AccessTcp; the error codes are this stand-in's own.
 // It is a source file, not a project: it is compiled into examples/AccessTcp beside the wrapper.
 using System;
 using System.Collections.Generic;

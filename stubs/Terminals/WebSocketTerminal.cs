@@ -1,5 +1,5 @@
 // Stand-in for a WebSocket terminal: a T52-family time-attendance terminal / S02-S04 door controller as the site's
-// WebSocketLoader (009_TelreVo) serves it on Web.config's FingerDevicePort, and the log messages of a SmackBio face
+// WebSocketLoader (src/WebSocketLoader.cs) serves it on Web.config's FingerDevicePort, and the log messages of a SmackBio face
 // terminal as LogServerApp.LogServer takes them on FaceDevicePort. It connects to the site (again every 2 seconds
 // while the site is away), registers ("reg"), sends the punches of its log ("sendlog") and answers the server's
 // commands from its own store. Its state lives in files under its folder, which a user can fill and read:

@@ -1,4 +1,4 @@
-// Stand-in for iTextSharp (PDF library): the members 006_part/src/LeaveReport.aspx.cs calls.
+// Stand-in for iTextSharp (PDF library): the members src/LeaveReport.aspx.cs calls.
 // HTMLWorker reads the HTML a GridView renders: each table row becomes a line of cells, other text
 // a line of text; Document.Close writes them as a PDF to the stream given to PdfWriter.GetInstance.
 using System.Collections.Generic;
