@@ -959,7 +959,7 @@ BEGIN
         + ':' + RIGHT('0' + CAST(CAST(ROUND((@Time - FLOOR(@Time)) * 100, 0) AS int) AS varchar(3)), 2)
 END
 GO
--- As the code creates it when missing (Android.2.asmx.cs, AttendanceCalculation.6.cs).
+-- As the code creates it when missing (Android.PresentAndGpsReports.asmx.cs, AttendanceCalculation.CalculateFast.cs).
 CREATE FUNCTION [dbo].[SplitString]
 (
       @Input NVARCHAR(MAX),
