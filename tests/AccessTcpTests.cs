@@ -1,4 +1,4 @@
-// AccessTcp (issue 16, jobs.md H6): the example drives the controller stand-in through IElevator and
+// AccessTcp: the example drives the controller stand-in through IElevator and
 // the stand-in's state changes as the wrapper's documentation comments say.
 // Self-contained: builds examples/AccessTcp (net48) and runs it under mono.
 using System;

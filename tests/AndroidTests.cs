@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>I1 to I5: the mobile app's back end, Android.asmx, called over HTTP as the app calls it
+/// <summary>The mobile app's back end, Android.asmx, called over HTTP as the app calls it
 /// (form posts to Android.asmx/&lt;Method&gt;, the company named by its login name).</summary>
 [Collection("site")]
 public class AndroidTests(SiteFixture site)

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>Attendance processing (jobs D1 to D6): punches put in through the pages become the day's attendance.</summary>
+/// <summary>Attendance processing: punches put in through the pages become the day's attendance.</summary>
 [Collection("site")]
 public class AttendanceTests
 {
@@ -96,7 +96,7 @@ public class AttendanceTests
     private void AddRawPunch(Emp e, string at) =>
         site.Sql("INSERT INTO Tran_MachineRawPunch (CardNo, PunchDatetime, P_Day, ISManual, PayCode) VALUES (@p0, @p1, 'N', 'N', @p0)", e.Card, DateTime.Parse(at));
 
-    [Fact] // D1: raw punches of a day become its attendance: in/out, late minutes, status
+    [Fact] // raw punches of a day become its attendance: in/out, late minutes, status
     public void ProcessTurnsRawPunchesIntoTheDaysAttendance()
     {
         var e = Employee("p");
@@ -117,7 +117,7 @@ public class AttendanceTests
         Assert.Equal("WO", Attendance(e, new DateTime(2024, 3, 10))["Status"].ToString().Trim());
     }
 
-    [Fact] // D1: a half-day late deduction chosen on the policy page leaves the late day half present
+    [Fact] // a half-day late deduction chosen on the policy page leaves the late day half present
     public void HalfDayLateDeductionLeavesTheDayHalfPresent()
     {
         var e = Employee("h");
@@ -133,7 +133,7 @@ public class AttendanceTests
         Assert.Equal(0.5, Convert.ToDouble(a["PresentValue"]));
     }
 
-    [Fact] // D1: a week processed in one run: the Sunday sees the Tuesday just calculated
+    [Fact] // a week processed in one run: the Sunday sees the Tuesday just calculated
     public void ProcessingAWeekOnceKeepsItsSundayOff()
     {
         var e = Employee("w");
@@ -145,7 +145,7 @@ public class AttendanceTests
         Assert.Equal("WO", Attendance(e, new DateTime(2024, 3, 10))["Status"].ToString().Trim());
     }
 
-    [Fact] // D1: a shift that starts next month: processing this month twice writes no day twice
+    [Fact] // a shift that starts next month: processing this month twice writes no day twice
     public void ProcessingBeforeTheShiftStartWritesNoDayTwice()
     {
         var e = Employee("f");
@@ -157,7 +157,7 @@ public class AttendanceTests
         Assert.Equal(days.Distinct().Count(), days.Count);
     }
 
-    [Fact] // D1: a half second-off Saturday off only in weeks 2 and 4: the other Saturdays are working days
+    [Fact] // a half second-off Saturday off only in weeks 2 and 4: the other Saturdays are working days
     public void SaturdaysOutsideTheHalfOffWeeksAreWorkingDays()
     {
         var e = Employee("h");
@@ -168,7 +168,7 @@ public class AttendanceTests
         Assert.Equal("LAT", Attendance(e, new DateTime(2024, 3, 9))["ShiftAttended"].ToString().Trim());   // 2nd Saturday: the half-day shift
     }
 
-    [Fact] // D1: a bad input: no employee ticked
+    [Fact] // a bad input: no employee ticked
     public void ProcessAsksForAnEmployee()
     {
         Organisation();
@@ -181,7 +181,7 @@ public class AttendanceTests
         Assert.DoesNotContain("$('[id*=cmdShowReport]').click()", c.Html);
     }
 
-    [Fact] // D4: a manual punch put in on Manual_Punch becomes the day's in/out
+    [Fact] // a manual punch put in on Manual_Punch becomes the day's in/out
     public void ManualPunchBecomesAttendance()
     {
         var e = Employee("m");
@@ -199,7 +199,7 @@ public class AttendanceTests
         Assert.Equal("P", a["Status"].ToString().Trim());
     }
 
-    [Fact] // D4: a bad input: a time that is no time is not saved, and the page does not say it was
+    [Fact] // a bad input: a time that is no time is not saved, and the page does not say it was
     public void ManualPunchRefusesABadTime()
     {
         var e = Employee("b");
@@ -214,7 +214,7 @@ public class AttendanceTests
         Assert.Contains("Punch Insert Failed", c.Html);
     }
 
-    [Fact] // D4: the punches viewed on Manual_Punch are those of the chosen dates, not the same days of another year
+    [Fact] // the punches viewed on Manual_Punch are those of the chosen dates, not the same days of another year
     public void ManualPunchViewListsOnlyTheChosenDates()
     {
         var e = Employee("y");
@@ -229,7 +229,7 @@ public class AttendanceTests
         Assert.DoesNotContain("Mar  5 2023", c.Html);
     }
 
-    [Fact] // D4: ticking a designation on Manual_Punch lists only that designation's employees
+    [Fact] // ticking a designation on Manual_Punch lists only that designation's employees
     public void ManualPunchDesignationFiltersTheEmployees()
     {
         var e = Employee("d");
@@ -246,7 +246,7 @@ public class AttendanceTests
         Assert.Null(CheckBoxFor(c, e.Code).Name);
     }
 
-    [Fact] // D4: an uploaded CSV of punches (a row without date is skipped, the rest saved) becomes attendance
+    [Fact] // an uploaded CSV of punches (a row without date is skipped, the rest saved) becomes attendance
     public void UploadedCsvBecomesAttendance()
     {
         var e = Employee("u");
@@ -266,7 +266,7 @@ public class AttendanceTests
         Assert.Equal(45, Convert.ToInt32(a["LateArrival"]));
     }
 
-    [Fact] // D4: a bad input: no file chosen
+    [Fact] // a bad input: no file chosen
     public void UploadCsvAsksForAFile()
     {
         var c = site.SignIn();
@@ -275,7 +275,7 @@ public class AttendanceTests
         Assert.Contains("Please Select CSV. File First", c.Html);
     }
 
-    [Fact] // D4 + D5: an employee's own manual punch, approved on ApprovePunch, becomes a raw punch and attendance
+    [Fact] // an employee's own manual punch, approved on ApprovePunch, becomes a raw punch and attendance
     public void EmployeeManualPunchApprovedBecomesRawPunch()
     {
         var e = Employee("e");
@@ -295,7 +295,7 @@ public class AttendanceTests
         Assert.Equal(new DateTime(2024, 3, 5, 9, 10, 0), (DateTime)Attendance(e, DayDate)["IN1"]);
     }
 
-    [Fact] // D4: a punch date typed without its leading zeros is not reported as saved
+    [Fact] // a punch date typed without its leading zeros is not reported as saved
     public void EmployeeManualPunchWithAShortDateIsNotInserted()
     {
         var e = Employee("s");
@@ -315,7 +315,7 @@ public class AttendanceTests
         Assert.Matches("lblabsent\"[^>]*>0\\.50?<", me.Html);
     }
 
-    [Fact] // D5: an approved GPS punch of the mobile app becomes a raw punch
+    [Fact] // an approved GPS punch of the mobile app becomes a raw punch
     public void ApprovedGpsPunchBecomesRawPunch()
     {
         var e = Employee("g");
@@ -333,7 +333,7 @@ public class AttendanceTests
         Assert.DoesNotContain("Gate 2", c.Html);
     }
 
-    [Fact] // D6: a terminal's USB log file becomes raw punches and attendance
+    [Fact] // a terminal's USB log file becomes raw punches and attendance
     public void UsbLogBecomesAttendance()
     {
         var e = Employee("s");
@@ -356,7 +356,7 @@ public class AttendanceTests
         Assert.Equal(30, Convert.ToInt32(a["LateArrival"]));
     }
 
-    [Fact] // D6: a bad input: no machine number
+    [Fact] // a bad input: no machine number
     public void UsbUploadAsksForTheMachineNo()
     {
         var c = site.SignIn();
@@ -365,7 +365,7 @@ public class AttendanceTests
         Assert.Contains("Enter Machine No!", c.Html);
     }
 
-    [Fact] // D3: a shift changed on ChangeShift is used at the next processing
+    [Fact] // a shift changed on ChangeShift is used at the next processing
     public void ChangedShiftIsUsedAtTheNextProcessing()
     {
         var e = Employee("c");
@@ -402,14 +402,14 @@ public class AttendanceTests
         return Regex.Match(grid, "<tr[^>]*>(?:(?!</tr>).)*?" + Regex.Escape(e.Name) + "(.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
     }
 
-    [Fact] // D3: the shift grid shows each day's shift (the PIVOT by date)
+    [Fact] // the shift grid shows each day's shift (the PIVOT by date)
     public void ShiftGridShowsTheShiftsByDate()
     {
         string row = ShiftGridRow("v", "01/03/2024", "03/03/2024");
         Assert.Matches("GEN(.|\\n)*GEN(.|\\n)*OFF", row);   // Fri, Sat, Sunday off
     }
 
-    [Fact] // D3: the shift grid shows each shift under its day of the month, also for a range that starts after the 1st
+    [Fact] // the shift grid shows each shift under its day of the month, also for a range that starts after the 1st
     public void ShiftGridShowsEachShiftUnderItsDay()
     {
         string row = ShiftGridRow("d", "04/03/2024", "05/03/2024");
@@ -417,7 +417,7 @@ public class AttendanceTests
         Assert.Equal(new[] { "", "", "", "GEN", "GEN", "" }, days.Take(6));   // Monday 4th and Tuesday 5th
     }
 
-    [Fact] // D2: the roster of a month is generated on GenrateShift
+    [Fact] // the roster of a month is generated on GenrateShift
     public void GenerateShiftWritesTheMonthsRoster()
     {
         var e = Employee("r");
@@ -437,7 +437,7 @@ public class AttendanceTests
         Assert.Contains("Shift Genrate Failed", c.Html);
     }
 
-    [Fact] // D2: choosing "All companies" on GenrateShift lists only the branches the user may see
+    [Fact] // choosing "All companies" on GenrateShift lists only the branches the user may see
     public void GenerateShiftAllCompaniesListsOnlyTheUsersBranches()
     {
         Organisation();
@@ -454,7 +454,7 @@ public class AttendanceTests
         Assert.DoesNotContain(other, c.Html);
     }
 
-    [Fact] // D2: employees without this month's roster are listed on SiftNotGenrate and generated there
+    [Fact] // employees without this month's roster are listed on SiftNotGenrate and generated there
     public void ShiftNotGeneratedListGeneratesTheMonth()
     {
         var e = Employee("n");
@@ -469,7 +469,7 @@ public class AttendanceTests
         Assert.DoesNotContain(e.Code, c.Html);
     }
 
-    [Fact] // D2: an employee whose month's roster is short is listed on GenrateErrorSift and generated again there
+    [Fact] // an employee whose month's roster is short is listed on GenrateErrorSift and generated again there
     public void ShortRosterIsListedAndGeneratedAgain()
     {
         var e = Employee("x");
@@ -485,7 +485,7 @@ public class AttendanceTests
         Assert.DoesNotContain(e.Code, c.Html);
     }
 
-    [Fact] // D3: a rotating roster (daily rotation of GEN,LAT) written over the register
+    [Fact] // a rotating roster (daily rotation of GEN,LAT) written over the register
     public void RosterRotatesTheShifts()
     {
         var e = Employee("o");
@@ -509,7 +509,7 @@ public class AttendanceTests
         Assert.Contains("GEN", shifts);
     }
 
-    [Fact] // D3: a monthly roster of a single shift writes that shift over the month
+    [Fact] // a monthly roster of a single shift writes that shift over the month
     public void MonthlyRosterOfOneShift()
     {
         var e = Employee("q");

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>C1 to C4: employees, importing employees from a file, an employee's own home, login users and rights.
+/// <summary>Employees, importing employees from a file, an employee's own home, login users and rights.
 /// The tests use a company of their own (signed up once), whose masters are put in as the mobile app and the
 /// shift page put them in.</summary>
 [Collection("site")]
@@ -169,7 +169,7 @@ public class EmployeesTests
         Assert.Equal(0, Convert.ToInt32(row[1]));
     }
 
-    [Fact] // C1: an employee ticked on LeaveEmployeeList is deleted (the grid's search row must not break the post)
+    [Fact] // an employee ticked on LeaveEmployeeList is deleted (the grid's search row must not break the post)
     public void ATickedEmployeeIsDeletedFromTheLeaveEmployeeList()
     {
         var admin = Admin();
@@ -182,14 +182,14 @@ public class EmployeesTests
         Assert.Empty(site.SqlOn(company, "SELECT EmpId FROM Mst_Employee WHERE EmpCode = 'E501'").Rows);
     }
 
-    [Fact] // C1: the admin-notification box ticked on a new employee is stored with him
+    [Fact] // the admin-notification box ticked on a new employee is stored with him
     public void ANewEmployeeKeepsTheTickedNotificationBox()
     {
         AddEmployee(Admin(), "Nisha Pal", "E601", "00000601", "Chknotification", "on");
         Assert.Equal("1", site.SqlOn(company, "SELECT adminnotification FROM Mst_Employee WHERE EmpCode = 'E601'").Rows[0][0].ToString());
     }
 
-    [Fact] // C1: an employee whose second weekly off is Thursday shows Thursday when opened again
+    [Fact] // an employee whose second weekly off is Thursday shows Thursday when opened again
     public void AnEmployeesThursdaySecondOffIsShownOnHisPage()
     {
         var admin = Admin();

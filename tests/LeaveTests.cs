@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>E1 to E5: leave filed by the admin and by the employee, approval, opening balances, leave reports.</summary>
+/// <summary>Leave filed by the admin and by the employee, approval, opening balances, leave reports.</summary>
 [Collection("site")]
 public class LeaveTests(SiteFixture site)
 {
@@ -113,7 +113,7 @@ public class LeaveTests(SiteFixture site)
         Assert.Single(site.Sql("SELECT RwId FROM Mst_LeaveApplication WHERE Empid = @p0", emp.id).Rows.Cast<DataRow>());
     }
 
-    [Fact] // E2: with another employee's page open, an employee's application is saved under him
+    [Fact] // with another employee's page open, an employee's application is saved under him
     public void EmployeesApplicationIsHisOwnWhileAnotherHasThePageOpen()
     {
         var first = Employee("First Opener");
@@ -162,7 +162,7 @@ public class LeaveTests(SiteFixture site)
         Assert.Contains("Status :Approved", Mail(emp.mail));
     }
 
-    [Fact] // E1 + E2: a ticked application is deleted from the admin's list, another from the department head's list
+    [Fact] // a ticked application is deleted from the admin's list, another from the department head's list
     public void TickedApplicationsAreDeletedFromTheLists()
     {
         var emp = Employee("Ticked Person");

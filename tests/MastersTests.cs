@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>B1 to B11: the masters (companies, branches, departments, designations, clients, activities,
+/// <summary>The masters (companies, branches, departments, designations, clients, activities,
 /// holidays, leave types, shifts, office-time policies, auto shift), each worked from its list page.</summary>
 [Collection("site")]
 public class MastersTests(SiteFixture site)

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>F1 to F3: an employee's salary set-up, the monthly payroll run and the salary reports and payslips.
+/// <summary>An employee's salary set-up, the monthly payroll run and the salary reports and payslips.
 /// The tests use a company of their own (signed up once) whose pay heads are defined on Company.aspx.</summary>
 [Collection("site")]
 public class PayrollTests

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>Report pickers and lists (jobs G1 to G6): the pickers put the report, dates and employees in the session and
+/// <summary>Report pickers and lists: the pickers put the report, dates and employees in the session and
 /// open the viewer; the lists show (and export) the rows the test put in.</summary>
 [Collection("site")]
 public class ReportPickersTests
@@ -100,7 +100,7 @@ public class ReportPickersTests
         foreach (var text in texts) Assert.True(latin.Contains(text) || wide.Contains(text), "the workbook does not hold " + text);
     }
 
-    [Fact] // G1: the daily picker puts "present" for the day and the chosen employee in the session and opens the viewer on it
+    [Fact] // the daily picker puts "present" for the day and the chosen employee in the session and opens the viewer on it
     public void DailyPickerOpensTheViewerOnTheChosenDay()
     {
         var e = Employee("d");
@@ -121,7 +121,7 @@ public class ReportPickersTests
         Assert.Contains(e.Name, c.Html);
     }
 
-    [Fact] // G1: a user given one branch sees only that branch's employees on the daily picker after ticking the company
+    [Fact] // a user given one branch sees only that branch's employees on the daily picker after ticking the company
     public void DailyPickerListsOnlyTheUsersBranchEmployees()
     {
         var mine = Employee("u"); var e = Employee("o");
@@ -154,19 +154,19 @@ public class ReportPickersTests
         Assert.DoesNotContain(other, c.Html);
     }
 
-    [Fact] // G1: an employee's daily picker lists only his own branch, also after choosing "All companies"
+    [Fact] // an employee's daily picker lists only his own branch, also after choosing "All companies"
     public void EmployeeDailyPickerListsOnlyHisBranch()
     {
         AllCompaniesListOnlyHisBranch("Emp_Daily.aspx", "b");
     }
 
-    [Fact] // G2: an employee's monthly picker lists only his own branch, also after choosing "All companies"
+    [Fact] // an employee's monthly picker lists only his own branch, also after choosing "All companies"
     public void EmployeeMonthlyPickerListsOnlyHisBranch()
     {
         AllCompaniesListOnlyHisBranch("Emp_Monthly.aspx", "n");
     }
 
-    [Fact] // G2: the monthly picker opens the viewer on the period; its summary comes as an Excel workbook with the employee's row
+    [Fact] // the monthly picker opens the viewer on the period; its summary comes as an Excel workbook with the employee's row
     public void MonthlyPickerOpensTheViewerAndGivesTheSummaryWorkbook()
     {
         var e = Employee("m");
@@ -191,7 +191,7 @@ public class ReportPickersTests
         AssertSpreadsheetWith(body, e.Code, e.Name, "Monthly Summary Report for the perid : 01/05/2024 To 31/05/2024");
     }
 
-    [Fact] // G3: today's present, absent and late lists show the right employees; the present list exports them
+    [Fact] // today's present, absent and late lists show the right employees; the present list exports them
     public void TodaysListsShowPresentAbsentAndLate()
     {
         var present = Employee("p"); var absent = Employee("a"); var late = Employee("l");
@@ -211,7 +211,7 @@ public class ReportPickersTests
         Assert.Contains(late.Name, c.Html); Assert.DoesNotContain(present.Name, c.Html); Assert.DoesNotContain(absent.Name, c.Html);
     }
 
-    [Fact] // G4: door access: today's in/out through the gates shows on the activity and daily access pages; the access report refuses an empty date and exports the punches
+    [Fact] // door access: today's in/out through the gates shows on the activity and daily access pages; the access report refuses an empty date and exports the punches
     public void DoorAccessReportsShowTheGatePunches()
     {
         var e = Employee("g");
@@ -239,7 +239,7 @@ public class ReportPickersTests
         Assert.Contains(e.Code, sheet); Assert.Contains("08:55", sheet); Assert.Contains("Rpt Branch", sheet);
     }
 
-    [Fact] // G4: the daily access report shows every gate punch of a day that starts with an exit and has two exits in a row
+    [Fact] // the daily access report shows every gate punch of a day that starts with an exit and has two exits in a row
     public void DailyAccessReportShowsEveryGatePunch()
     {
         var e = Employee("z");
@@ -256,13 +256,13 @@ public class ReportPickersTests
         Assert.Contains(rows, r => r.Contains("17:00"));
     }
 
-    [Fact] // G4: an employee's access report lists only his own branch, also after choosing "All companies"
+    [Fact] // an employee's access report lists only his own branch, also after choosing "All companies"
     public void EmployeeAccessReportListsOnlyHisBranch()
     {
         AllCompaniesListOnlyHisBranch("AccessReport.aspx", "a");
     }
 
-    [Fact] // G5: the GPS picker pairs the day's mobile punches into distances and opens the viewer; the map lists the punches
+    [Fact] // the GPS picker pairs the day's mobile punches into distances and opens the viewer; the map lists the punches
     public void GpsPickerOpensTheViewerAndTheMap()
     {
         var e = Employee("s");
@@ -291,7 +291,7 @@ public class ReportPickersTests
         Assert.Contains(">Office</a>", c.Html);
     }
 
-    [Fact] // G5: the monthly GPS report's distance lists the day's pair of the punches the app sent
+    [Fact] // the monthly GPS report's distance lists the day's pair of the punches the app sent
     public void MonthlyGpsDistanceListsTheDaysPair()
     {
         var e = Employee("m");
@@ -306,7 +306,7 @@ public class ReportPickersTests
         Assert.Contains(">Office<", row); Assert.Contains(">Client site<", row); Assert.Contains(">02:00:00<", row);
     }
 
-    [Fact] // G5: the monthly GPS working hours list the pairs of the chosen month only
+    [Fact] // the monthly GPS working hours list the pairs of the chosen month only
     public void MonthlyGpsWorkingHoursListOnlyTheChosenMonth()
     {
         var e = Employee("w");
@@ -324,7 +324,7 @@ public class ReportPickersTests
         Assert.DoesNotContain(">April site<", c.Html);
     }
 
-    [Fact] // G6: the temperature lists show the day's readings of employees and visitors; the visitor report lists and exports the visits
+    [Fact] // the temperature lists show the day's readings of employees and visitors; the visitor report lists and exports the visits
     public void TemperatureAndVisitorReportsShowTheRows()
     {
         var e = Employee("t");

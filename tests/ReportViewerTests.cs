@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>G7 and B12: the report viewers and the master-data reports (Master.aspx) that open them.</summary>
+/// <summary>The report viewers and the master-data reports (Master.aspx) that open them.</summary>
 [Collection("site")]
 public class ReportViewerTests(SiteFixture site)
 {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>A2 to A6: sign-up, sign-in and sign-out, the dashboard, changing and recovering a password.</summary>
+/// <summary>Sign-up, sign-in and sign-out, the dashboard, changing and recovering a password.</summary>
 [Collection("site")]
 public class SignInTests(SiteFixture site)
 {

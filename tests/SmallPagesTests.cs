@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>J8: the small pages.</summary>
+/// <summary>The small pages.</summary>
 [Collection("site")]
 public class SmallPagesTests(SiteFixture site)
 {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>I7: the small web services (ManualPunch, getAttandance, dget, Selmeliolicence, WebService), called over
+/// <summary>The small web services (ManualPunch, getAttandance, dget, Selmeliolicence, WebService), called over
 /// HTTP as another system calls them (form posts to &lt;service&gt;.asmx/&lt;Method&gt;).</summary>
 [Collection("site")]
 public class SmallServicesTests(SiteFixture site)

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>J1 to J8: renewal through the payment gateway stand-in, bulk SMS, notification setting and backup, news,
+/// <summary>Renewal through the payment gateway stand-in, bulk SMS, notification setting and backup, news,
 /// visitors, dealer registration, a punch's photo and the small pages.</summary>
 [Collection("site")]
 public class SubscriptionAndPagesTests(SiteFixture site)

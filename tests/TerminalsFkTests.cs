@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>H1, H2: the terminal list and the FK face/finger terminals. run.sh starts a simulated FK terminal (stubs/Terminals,
+/// <summary>The terminal list and the FK face/finger terminals. run.sh starts a simulated FK terminal (stubs/Terminals,
 /// serial $FK_SERIAL, default FKSIM0001) that reports itself live in the master database and answers the commands the pages
 /// queue; its users and punch log are the files users.json and log.txt under DATA/terminals/fk-SERIAL.</summary>
 [Collection("site")]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>H4: the Pro2k face terminals. Each test makes a simulated terminal (stubs/DoNetDrive): a folder named by
+/// <summary>The Pro2k face terminals. Each test makes a simulated terminal (stubs/DoNetDrive): a folder named by
 /// its SN under the run's data folder (pro2k/), which comes online within 10 seconds, registered for the company as the app does.</summary>
 [Collection("site")]
 public class TerminalsPro2kTests(SiteFixture site)

@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests;
 
 /// <summary>
-/// WebSocket terminals and door controllers (jobs H3, H5): the simulated terminal that run.sh starts (stubs/Terminals,
+/// WebSocket terminals and door controllers: the simulated terminal that run.sh starts (stubs/Terminals,
 /// serial $TERMINAL_SN or T52SIM01) talks to the site's WebSocketLoader; its users and logs are files under
 /// DATA/terminals/serial, which these tests fill and read.
 /// </summary>
@@ -56,7 +56,7 @@ public class TerminalsWebSocketTests
         }
     }
 
-    [Fact] // H3: the terminal connects and registers: the door page finds it online
+    [Fact] // the terminal connects and registers: the door page finds it online
     public void TerminalConnectsAndRegisters()
     {
         var c = DoorPage(Serial);
@@ -64,7 +64,7 @@ public class TerminalsWebSocketTests
         Assert.Contains("greenon.png", c.Html);
     }
 
-    [Fact] // H3: a terminal that is not connected is reported so
+    [Fact] // a terminal that is not connected is reported so
     public void OfflineTerminalIsReportedSo()
     {
         var c = DoorPage("OFF" + Environment.ProcessId, 0);
@@ -73,7 +73,7 @@ public class TerminalsWebSocketTests
         Assert.DoesNotContain("Open Door", c.Html);          // no door buttons for it
     }
 
-    [Fact] // H3: open door from the page reaches the terminal
+    [Fact] // open door from the page reaches the terminal
     public void OpenDoorReachesTheTerminal()
     {
         var c = DoorPage(Serial);
@@ -84,7 +84,7 @@ public class TerminalsWebSocketTests
         Assert.Equal(before + 1, Events("opendoor"));
     }
 
-    [Fact] // H3: a punch the terminal sends becomes a raw punch and that day's attendance (through SqlConnFkWeb)
+    [Fact] // a punch the terminal sends becomes a raw punch and that day's attendance (through SqlConnFkWeb)
     public void PunchBecomesRawPunchAndTheDaysAttendance()
     {
         int enroll = Random.Shared.Next(100000, 9999999);
@@ -109,7 +109,7 @@ public class TerminalsWebSocketTests
         Assert.StartsWith("P", day.Rows[0]["Status"].ToString());
     }
 
-    [Fact] // H3: "Download all logs" on Download52 asks the terminal for its log and shows the punches in the grid (the company's raw punches)
+    [Fact] // "Download all logs" on Download52 asks the terminal for its log and shows the punches in the grid (the company's raw punches)
     public void DownloadedLogShowsInTheGrid()
     {
         DoorPage(Serial);   // online
@@ -129,7 +129,7 @@ public class TerminalsWebSocketTests
         Assert.Contains((enroll + 1).ToString("00000000"), c.Html);
     }
 
-    [Fact] // H3: the app's DownloadLogfromT52 asks the terminal for its log and answers the company's punches
+    [Fact] // the app's DownloadLogfromT52 asks the terminal for its log and answers the company's punches
     public void AppDownloadsTheTerminalsLog()
     {
         DoorPage(Serial);   // online
@@ -142,7 +142,7 @@ public class TerminalsWebSocketTests
         Assert.Contains(enroll.ToString("00000000"), answer);
     }
 
-    [Fact] // I6: the app's DeleteEnrollT52 deletes one user from the terminal and leaves the terminal's punch log
+    [Fact] // the app's DeleteEnrollT52 deletes one user from the terminal and leaves the terminal's punch log
     public void AppDeletesOneUserAndKeepsTheLog()
     {
         DoorPage(Serial);   // online
@@ -157,7 +157,7 @@ public class TerminalsWebSocketTests
         Assert.Contains(enroll + ",2024-04-04 08:30:00", File.ReadAllText(Path.Combine(Folder, "log.txt")));
     }
 
-    [Fact] // H3: cards uploaded from the pages (uploadCard_52 through UserManager_52's link) appear in the terminal's store, and its users come back to the pages
+    [Fact] // cards uploaded from the pages (uploadCard_52 through UserManager_52's link) appear in the terminal's store, and its users come back to the pages
     public void UploadedCardsReachTheTerminalAndItsUsersComeBack()
     {
         Register(Serial);
@@ -188,7 +188,7 @@ public class TerminalsWebSocketTests
         Assert.Contains("FPTEMPLATE" + f, c.Html);
     }
 
-    [Fact] // H5: the face terminal's log reaches LogServer; the SmackBio poll stores it as a raw punch
+    [Fact] // the face terminal's log reaches LogServer; the SmackBio poll stores it as a raw punch
     public void FaceLogBecomesRawPunch()
     {
         int user = Random.Shared.Next(100000, 9999999);
@@ -238,7 +238,7 @@ public class TerminalsWebSocketTests
         c.Get(WebUtility.HtmlDecode(href));
     }
 
-    [Fact] // H3: employees' names sent from UploadUserName_52 (through UserManager_52's link) reach the terminal's store
+    [Fact] // employees' names sent from UploadUserName_52 (through UserManager_52's link) reach the terminal's store
     public void NamesReachTheTerminal()
     {
         var e = DoorEmployee();
@@ -253,7 +253,7 @@ public class TerminalsWebSocketTests
         Assert.Equal(e.name, (string)User(e.enroll)["name"]);
     }
 
-    [Fact] // H3: day and week time zones saved on Upload_TimeZone go to the door controller
+    [Fact] // day and week time zones saved on Upload_TimeZone go to the door controller
     public void TimeZonesReachTheController()
     {
         Register(Serial);
@@ -274,7 +274,7 @@ public class TerminalsWebSocketTests
         Assert.Equal(0, (int)devlock["weekzone"][1]["week"][0]["day"]);
     }
 
-    [Fact] // H3: an employee's door access (validity dates, week zone) uploaded from Download52Access reaches the controller
+    [Fact] // an employee's door access (validity dates, week zone) uploaded from Download52Access reaches the controller
     public void DoorAccessReachesTheController()
     {
         var e = DoorEmployee();
@@ -316,7 +316,7 @@ public class TerminalsWebSocketTests
 
     private static int Id(DataTable t) => Convert.ToInt32(t.Rows[0][0]);
 
-    [Fact] // H3: after "Load proximity CardNo" on the old user manager, "Upload Finger" sends no enrollment row in an employee's place
+    [Fact] // after "Load proximity CardNo" on the old user manager, "Upload Finger" sends no enrollment row in an employee's place
     public void OldUserManagerUploadsNoFingerAfterLoadingCards()
     {
         var e = DoorEmployee();
@@ -335,7 +335,7 @@ public class TerminalsWebSocketTests
         Assert.Equal(before, Events("setuserinfo"));
     }
 
-    [Fact] // H3: "Check Online" on the old user manager shows the connected terminal green
+    [Fact] // "Check Online" on the old user manager shows the connected terminal green
     public void OldUserManagerShowsTheTerminalOnline()
     {
         DoorPage(Serial);   // online
