@@ -73,7 +73,7 @@ public class AndroidTests(SiteFixture site)
     private static string Base36(int v) => "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ"[v / 36].ToString() + "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ"[v % 36];
 
     [Fact]
-    public void I1_SignInWithTheSignUpAdminOnly()
+    public void SignInWithTheSignUpAdminOnly()
     {
         var ok = Strings("Login", Login, Admin, ("pwd", SiteFixture.AdminPassword));
         Assert.Equal("1", ok[0]);
@@ -91,7 +91,7 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
-    public void I1_ForgottenPasswordIsMailedByTheCompanyEmail()
+    public void ForgottenPasswordIsMailedByTheCompanyEmail()
     {
         // the app's recovery by e-mail address (mode 2) sends no login name
         Assert.Equal("Your Login Details send your email Please check your email",
@@ -99,7 +99,7 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
-    public void I1_ChangePasswordAsksTheOldPassword()
+    public void ChangePasswordAsksTheOldPassword()
     {
         var (code, _) = Employee();
         Assert.Equal("Old Password Is Incorrect", Strings("ChangePassword", Login, ("username", code), ("pwd", code), ("oldpwd", "not-" + code),
@@ -111,7 +111,7 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
-    public void I2_GpsAttendanceWithPhotoIsApprovedIntoTheDay()
+    public void GpsAttendanceWithPhotoIsApprovedIntoTheDay()
     {
         var (code, name) = Employee();
         var photo = new byte[300];
@@ -152,7 +152,7 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
-    public void I3_LeaveAppliedFromTheAppIsApproved()
+    public void LeaveAppliedFromTheAppIsApproved()
     {
         var (code, name) = Employee();
         string leave = "L" + Run + counter;
@@ -184,7 +184,7 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
-    public void I4_DailyAndMonthlyReportsShowTheManualAttendance()
+    public void DailyAndMonthlyReportsShowTheManualAttendance()
     {
         var (code, name) = Employee();
         var day = Day.AddDays(-7);
@@ -203,7 +203,7 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
-    public void I4_MonthlyAttendanceOverTheNewYear()
+    public void MonthlyAttendanceOverTheNewYear()
     {
         var (code, name) = Employee();
         var day = Day.AddDays(-7);
@@ -217,7 +217,7 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
-    public void I4_EmployeeSeesHisDailyAttendance()
+    public void EmployeeSeesHisDailyAttendance()
     {
         var (code, name) = Employee();
         var day = Day.AddDays(-7);
@@ -231,7 +231,7 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
-    public void I5_DepartmentAddedFromTheAppIsListed()
+    public void DepartmentAddedFromTheAppIsListed()
     {
         string dept = "App Dept " + Run;
         Assert.Equal("New Department Saved", Strings("Insert_Department", Login, Admin, ("Department", dept))[0]);
@@ -243,7 +243,7 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
-    public void I5_BranchAddedFromTheAppKeepsItsCoordinates()
+    public void BranchAddedFromTheAppKeepsItsCoordinates()
     {
         // Employee() adds the employee's branch through Insert_Branch at 12.97, 77.59 with an area of 100;
         // the app reads them back with the employee's photo

@@ -49,7 +49,7 @@ public class EmployeesTests
     }
 
     [Fact]
-    public void C1_AnAddedEmployeeIsInTheEmployeeList()
+    public void AnAddedEmployeeIsInTheEmployeeList()
     {
         var admin = Admin();
         AddEmployee(admin, "Ravi Kumar", "E101", "00000101");
@@ -69,7 +69,7 @@ public class EmployeesTests
     }
 
     [Fact]
-    public void C2_ImportTwoEmployeesFromAFileAndRefuseARowOfAnUnknownBranch()
+    public void ImportTwoEmployeesFromAFileAndRefuseARowOfAnUnknownBranch()
     {
         var admin = Admin();
         admin.Get("UploadTemplate.aspx");
@@ -94,7 +94,7 @@ public class EmployeesTests
     }
 
     [Fact]
-    public void C2_AFileWithAnUnknownShiftLeavesTheEmployeesAlreadyThere()
+    public void AFileWithAnUnknownShiftLeavesTheEmployeesAlreadyThere()
     {
         var admin = Admin();
         string head = "EmployeeName,FatherName,Paycode,CardNo,CardPassword,Email,Phone,Department,Designation,Branch,OfficeTimePolicy,DateofBirth,DateofJoin,ShiftStartDate,ShiftCode,WeeklyOff,Company\r\n";
@@ -115,7 +115,7 @@ public class EmployeesTests
     }
 
     [Fact]
-    public void C3_AnEmployeeSignsInAndSeesHisOwnProfile()
+    public void AnEmployeeSignsInAndSeesHisOwnProfile()
     {
         AddEmployee(Admin(), "Meena Iyer", "E301", "00000301");
 
@@ -129,7 +129,7 @@ public class EmployeesTests
     }
 
     [Fact]
-    public void C4_ANewLoginUserOpensAPageOfHisRightsAndIsSentAwayFromOneWithout()
+    public void ANewLoginUserOpensAPageOfHisRightsAndIsSentAwayFromOneWithout()
     {
         var admin = Admin();
         admin.Get("User.aspx?RowId=0");
@@ -154,7 +154,7 @@ public class EmployeesTests
     }
 
     [Fact]
-    public void C4_AddingAUserWhoseLoginIsTakenLeavesThatUsersRightsAlone()
+    public void AddingAUserWhoseLoginIsTakenLeavesThatUsersRightsAlone()
     {
         site.SqlOn(company, "insert into Mst_user (User_Login_Id, User_Name, User_Password, Parent_User_Id, User_Enabled, per, Branch_per, Company_per) values ('clerk6', 'Clerk Six', 'pw6', 0, 1, '2,', '0', '0')");
         var admin = Admin();

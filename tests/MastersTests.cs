@@ -71,7 +71,7 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B1_Companies()
+    public void Companies()
     {
         AddEditDelete("CompanyList.aspx", "Atbadd", "BtnDel", "Company.aspx", "txtComname", "Company " + Run, "Company " + Run + " Ltd",
             new() { ["txtComaddress"] = "1 Main Street", ["txtComPhone"] = "5550100" });
@@ -79,7 +79,7 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B1_CompanyWithEmptyPpfIsSaved()
+    public void CompanyWithEmptyPpfIsSaved()
     {
         var client = site.SignIn();
         client.Get("Company.aspx?RowId=0");
@@ -89,7 +89,7 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B2_Branches()
+    public void Branches()
     {
         var client = site.SignIn();
         client.Get("Company.aspx?RowId=0");
@@ -119,22 +119,22 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B3_Departments() =>
+    public void Departments() =>
         AddEditDelete("DepartmentList.aspx", "BtnAdd", "BtnDel", "Department.aspx", "txtdept", "Dept " + Run, "Dept " + Run + " B",
             new() { ["txtdeptdesc"] = "Accounts" });
 
     [Fact]
-    public void B4_Designations() =>
+    public void Designations() =>
         AddEditDelete("DesignationList.aspx", "BtnAdd", "BtnDel", "Designation.aspx", "txtdesignation", "Desig " + Run, "Desig " + Run + " B",
             new() { ["txtdesgdesc"] = "Clerk" });
 
     [Fact]
-    public void B5_Clients() =>
+    public void Clients() =>
         AddEditDelete("ClientList.aspx", "BtnAdd", "BtnDel", "Client.aspx", "txtdept", "Client " + Run, "Client " + Run + " B",
             new() { ["txtdeptdesc"] = "3 Low Road" }, refusesDuplicate: false);
 
     [Fact]
-    public void B6_Activities() =>
+    public void Activities() =>
         AddEditDelete("ActivityList.aspx", "BtnAdd", "BtnDel", "ActivityMaster.aspx", "txtdept", "Activity " + Run, "Activity " + Run + " B",
             new() { ["txtdeptdesc"] = "Site visit" }, refusesDuplicate: false);
 
@@ -147,7 +147,7 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B7_HolidaysMarkTheEmployeesAttendance()
+    public void HolidaysMarkTheEmployeesAttendance()
     {
         // An employee the admin sees, with an attendance row on the holiday's date.
         string date = "25/12/" + (2040 + int.Parse(Run) % 30); // smalldatetime ends in 2079
@@ -190,7 +190,7 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B7_HolidayEditTicksOnlyItsOwnEmployees()
+    public void HolidayEditTicksOnlyItsOwnEmployees()
     {
         // A holiday saved for employee <id>0 only: employee <id> is not among its employees.
         AddEmployee("Holiday pick " + Run, "HP" + Run);
@@ -204,7 +204,7 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B8_LeaveTypes()
+    public void LeaveTypes()
     {
         var client = AddEditDelete("LeaveTypeList.aspx", "BtnDel", "BtnCancel", "LeaveType.aspx", "txtleavecode", "L" + Run, "M" + Run,
             new() { ["txtleavename"] = "Casual leave", ["Chkpaid"] = "on" });
@@ -217,7 +217,7 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B9_ShiftsAddEditDeleteAndUpload()
+    public void ShiftsAddEditDeleteAndUpload()
     {
         string code = "S" + (int.Parse(Run) % 90 + 10);
         var client = AddEditDelete("SiftDetailsList.aspx", "Btnadd", "BtnDel", "SiftDetails.aspx", "txtSftCode", code, code,
@@ -242,7 +242,7 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B10_OfficeTimePoliciesAndCorporatePolicy()
+    public void OfficeTimePoliciesAndCorporatePolicy()
     {
         AddEditDelete("EmployeepolicyList.aspx", "BtnAdd", "BtnDel", "EmployeePolicy.aspx", "txtpolicyname", "Policy " + Run, "Policy " + Run + " B",
             new() { ["txtlatearrival"] = "00:10", ["txtearlydeparture"] = "00:15" }, refusesDuplicate: false);
@@ -263,7 +263,7 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B10_CorporatePolicyWithAnEmptyBoxSaysItIsNotSaved()
+    public void CorporatePolicyWithAnEmptyBoxSaysItIsNotSaved()
     {
         var client = site.SignIn();
         client.Get("CorporatePolicy.aspx");
@@ -273,7 +273,7 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B11_AutoShiftListsTheTickedDesignationsEmployees()
+    public void AutoShiftListsTheTickedDesignationsEmployees()
     {
         AddEmployee("Desig one " + Run, "DA" + Run);
         AddEmployee("Desig two " + Run, "DB" + Run);
@@ -287,7 +287,7 @@ public class MastersTests(SiteFixture site)
     }
 
     [Fact]
-    public void B11_AutoShift()
+    public void AutoShift()
     {
         site.Sql("insert into Mst_Shift (ShiftCode, ShiftName, StartTime, EndTime, ShiftDuration) values (@p0, 'Auto', 8, 16, 8)", "A" + (int.Parse(Run) % 90 + 10));
         AddEmployee("Auto emp " + Run, "T" + Run);

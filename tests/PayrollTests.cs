@@ -114,7 +114,7 @@ public class PayrollTests
     }
 
     [Fact]
-    public void F1_ASalarySetUpIsListedAndReloads()
+    public void ASalarySetUpIsListedAndReloads()
     {
         var admin = Admin();
         var e = Employee("S");
@@ -152,7 +152,7 @@ public class PayrollTests
     }
 
     [Fact]
-    public void F2_ThePayrollRunPaysTheMonthFromAttendanceAndSetUp()
+    public void ThePayrollRunPaysTheMonthFromAttendanceAndSetUp()
     {
         var admin = Admin();
         var e = Employee("R");
@@ -183,7 +183,7 @@ public class PayrollTests
     }
 
     [Fact]
-    public void F2_EveryLoanInstalmentOfTheMonthIsDeductedAndOnlyTheMonthsArePaid()
+    public void EveryLoanInstalmentOfTheMonthIsDeductedAndOnlyTheMonthsArePaid()
     {
         var admin = Admin();
         var e = Employee("L");
@@ -205,7 +205,7 @@ public class PayrollTests
     }
 
     [Fact]
-    public void F2_APeriodicRunWithoutDatesKeepsTheMonthsPay()
+    public void APeriodicRunWithoutDatesKeepsTheMonthsPay()
     {
         var admin = Admin();
         var e = Employee("K");
@@ -223,7 +223,7 @@ public class PayrollTests
     }
 
     [Fact]
-    public void F3_TheSalaryReportAndTheEmployeesOwnPayslipShowThePay()
+    public void TheSalaryReportAndTheEmployeesOwnPayslipShowThePay()
     {
         var admin = Admin();
         var e1 = Employee("A");

@@ -27,7 +27,7 @@ public class SignInTests(SiteFixture site)
     }
 
     [Fact]
-    public void A2_SignUpCreatesTheCompanyOnce()
+    public void SignUpCreatesTheCompanyOnce()
     {
         Assert.Equal("Account Successfully Created", site.SignUpAnswer.FirstOrDefault());
         Assert.Equal(SiteFixture.AdminPassword, site.Sql("select User_Password from Mst_user where User_Login_Id=@p0", SiteFixture.AdminUser).Rows[0][0]);
@@ -41,7 +41,7 @@ public class SignInTests(SiteFixture site)
     }
 
     [Fact]
-    public void A3_SignInWithTheRightPasswordOnlyAndSignOut()
+    public void SignInWithTheRightPasswordOnlyAndSignOut()
     {
         var wrong = site.SignIn(password: "not-the-password");
         Assert.EndsWith("/Default.aspx", wrong.Url.AbsolutePath);
@@ -58,7 +58,7 @@ public class SignInTests(SiteFixture site)
     }
 
     [Fact]
-    public void A3_ExpiredCompanyGoesToAccountExpire()
+    public void ExpiredCompanyGoesToAccountExpire()
     {
         string company = "ex" + Run;
         Assert.Equal("Account Successfully Created", site.SignUp(company, "boss", "pw1").FirstOrDefault());
@@ -76,7 +76,7 @@ public class SignInTests(SiteFixture site)
     }
 
     [Fact]
-    public void A4_WelcomeCountsTodaysRows()
+    public void WelcomeCountsTodaysRows()
     {
         string dept = "Dash" + Run;
         site.Sql("insert into Mst_Department (Dept_Name) values (@p0)", dept);
@@ -125,7 +125,7 @@ public class SignInTests(SiteFixture site)
     }
 
     [Fact]
-    public void A5_ChangedPasswordIsTheOneThatWorks()
+    public void ChangedPasswordIsTheOneThatWorks()
     {
         string login = "pw" + Run;
         AddUser(login, "old-pw");
@@ -141,7 +141,7 @@ public class SignInTests(SiteFixture site)
     }
 
     [Fact]
-    public void A5_EmployeeChangesOwnPassword()
+    public void EmployeeChangesOwnPassword()
     {
         string code = "E" + Run;
         site.Sql("insert into Mst_Employee (EmpName, EmpCode, CardNo, pwd, BranchId, active, ReginDate) values ('Self Service', @p0, @p1, 'emp-old', 0, 1, '')", code, "8" + Run);
@@ -156,7 +156,7 @@ public class SignInTests(SiteFixture site)
     }
 
     [Fact]
-    public void A6_ForgottenPasswordIsMailedToTheCompany()
+    public void ForgottenPasswordIsMailedToTheCompany()
     {
         var client = site.Client();
         client.Get("forgetpsd.aspx");

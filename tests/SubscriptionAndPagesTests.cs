@@ -55,7 +55,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
         Convert.ToInt32(site.SqlOn("selmeliowebuser", "select count(*) from Payment_TRan where Domain=@p0", company).Rows[0][0]);
 
     [Fact]
-    public void J1_RenewalReachesTheGatewayWhichAnswersUnpaidAndNothingIsRenewed()
+    public void RenewalReachesTheGatewayWhichAnswersUnpaidAndNothingIsRenewed()
     {
         var (c, company) = ExpiredCompany();
         ToGateway(c);
@@ -75,7 +75,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
-    public void J1_PaidAnswerOfTheTestsOwnCallRenewsTheAccount()
+    public void PaidAnswerOfTheTestsOwnCallRenewsTheAccount()
     {
         var (c, company) = ExpiredCompany();
         ToGateway(c);
@@ -113,7 +113,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
-    public void J2_SmsListReachesTheGateway()
+    public void SmsListReachesTheGateway()
     {
         var c = site.SignIn();
         c.Get("SendSms.aspx");
@@ -132,7 +132,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
-    public void J3_MailconfigSavesTheSettingBacksUpAndUpgradesTheDatabase()
+    public void MailconfigSavesTheSettingBacksUpAndUpgradesTheDatabase()
     {
         string company = "mc" + Next();
         Assert.Equal("Account Successfully Created", site.SignUp(company, "boss", "pw1").FirstOrDefault());
@@ -158,7 +158,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
-    public void J3_AUserWithoutTheMailRightIsSentAwayFromMailSettings()
+    public void AUserWithoutTheMailRightIsSentAwayFromMailSettings()
     {
         string login = "nomail" + Next();
         site.Sql("insert into Mst_user (User_Login_Id, User_Name, User_Password, Parent_User_Id, User_Enabled, per, Branch_per, Company_per) values (@p0, @p0, 'pw1', 0, 1, '2,', '0', '0')", login);
@@ -176,7 +176,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
         Regex.Match(c.Html, "name=\"([^\"]*" + list + "\\$\\d+)\"[^>]*value=\"" + value + "\"").Groups[1].Value;
 
     [Fact]
-    public void J4_NewsReachesTheChosenEmployees()
+    public void NewsReachesTheChosenEmployees()
     {
         string n = Next();
         int chosen = Employee("News Reader " + n, "NR" + n), other = Employee("News Skipper " + n, "NS" + n);
@@ -194,7 +194,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
-    public void J4_NewsListDropsTheEmployeesOfAnUntickedDesignation()
+    public void NewsListDropsTheEmployeesOfAnUntickedDesignation()
     {
         string n = Next();
         var org = site.Organisation("News " + n);
@@ -211,7 +211,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
-    public void J5_VisitorRegisteredWithPhotoIsListedAndSignsOut()
+    public void VisitorRegisteredWithPhotoIsListedAndSignsOut()
     {
         string n = Next();
         AddVisitorHost(n, "Reception " + n);
@@ -248,7 +248,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
-    public void J5_AVisitorSavedWhileAnotherUserEditsARowIsAddedAsANewVisitor()
+    public void AVisitorSavedWhileAnotherUserEditsARowIsAddedAsANewVisitor()
     {
         string n = Next();
         AddVisitorHost(n, "Lobby " + n);
@@ -286,7 +286,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     private const string Photo = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8DwHwAFBQIAX8jx0gAAAABJRU5ErkJggg==";
 
     [Fact]
-    public void J5_PublicVisitorFormStoresTheDetails()
+    public void PublicVisitorFormStoresTheDetails()
     {
         site.Sql("insert into Tran_MachineRawPunch (CardNo, PunchDatetime, Machineno, temp) values ('00000000', getdate(), 1, '36.6C')");
         long punch = Convert.ToInt64(site.Sql("select max(Tran_MachineRawPunchid) from Tran_MachineRawPunch").Rows[0][0]);
@@ -301,7 +301,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
-    public void J6_RegistrationStoresADealer()
+    public void RegistrationStoresADealer()
     {
         string n = Next();
         var c = site.Client();
@@ -319,7 +319,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
-    public void J7_GetImageReturnsThePhotoStoredWithAPunch()
+    public void GetImageReturnsThePhotoStoredWithAPunch()
     {
         string photo = "photo-bytes-" + Next();
         int id = Convert.ToInt32(site.Sql("insert into Tran_ManualPunch_loc (Cardno, PunchDatetime, ImageData) values ('1', getdate(), @p0); SELECT CAST(SCOPE_IDENTITY() AS int)",
@@ -329,7 +329,7 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
-    public void J8_CsAndTestPagesOpen()
+    public void CsAndTestPagesOpen()
     {
         var c = site.Client();
         c.Get("CS.aspx");

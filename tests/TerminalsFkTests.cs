@@ -75,7 +75,7 @@ public class TerminalsFkTests
     }
 
     [Fact]
-    public void H1_AnAddedTerminalIsListed()
+    public void AnAddedTerminalIsListed()
     {
         var admin = Admin();
         string serial = "SN" + Environment.ProcessId + "A";
@@ -88,7 +88,7 @@ public class TerminalsFkTests
     }
 
     [Fact]
-    public void H2_TheLiveTerminalsUsersAndLogForADateRangeAreDownloaded()
+    public void TheLiveTerminalsUsersAndLogForADateRangeAreDownloaded()
     {
         // the terminal's own users and punches, as a user fills its files
         var users = new JsonArray(TerminalUsers().Where(u => (string)u["user_id"] != "7101").Select(u => u.DeepClone()).ToArray());
@@ -139,7 +139,7 @@ public class TerminalsFkTests
     }
 
     [Fact]
-    public void H2_AnEmployeeUploadedToTheTerminalIsInItsUserStore()
+    public void AnEmployeeUploadedToTheTerminalIsInItsUserStore()
     {
         var admin = Admin();
         admin.Get("Employee.aspx?RowId=0");
@@ -162,7 +162,7 @@ public class TerminalsFkTests
     }
 
     [Fact]
-    public void H2_ATerminalThatIsNotLiveIsReportedSo()
+    public void ATerminalThatIsNotLiveIsReportedSo()
     {
         // a terminal that reported itself ten minutes ago and has been silent since
         string serial = "SN" + Environment.ProcessId + "D";
