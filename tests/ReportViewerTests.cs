@@ -228,8 +228,7 @@ public class ReportViewerTests(SiteFixture site)
 
         var client = ShowThroughPicker("SalaryReport.aspx", "RdMonthlyStatement", emp.Code, new() { ["txtdate"] = "03/2024" });
 
-        var html = client.Html;
-        var row = Rows(html, "MonthlySalaryStatementsDataSet").Single(r => r.Contains(emp.Code));
+        var row = Rows(client.Html, "MonthlySalaryStatementsDataSet").Single(r => r.Contains(emp.Code));
         Assert.Contains("12345.00", row);
         Assert.Contains("15000.00", row);
     }
