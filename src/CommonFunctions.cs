@@ -52,9 +52,9 @@ public class CommonFunctions
          // drops stray whitespace left in the config value.
          httpWebRequest.Headers.Add(HttpRequestHeader.Authorization, "key=" + firebase_key.Trim());
         httpWebRequest.Method = "POST";
-        var dataPayload = new d<string,bool,string,string,int,string>(title, true, message, user_id, type, imageurl);
-        var objNotification = new f<d<string,bool,string,string,int,string>, string>(dataPayload, "/" + deviceId);
-        var json = JsonConvert.SerializeObject(objNotification).ToString();
+        var dataPayload = new { title, is_background = true, message, user_id, type, image = imageurl };
+        var objNotification = new { data = dataPayload, to = "/" + deviceId };
+        var json = JsonConvert.SerializeObject(objNotification);
         // The body must be written and the request stream closed before GetResponse is called,
         // because that call is what sends the request.
         using (var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
@@ -95,9 +95,9 @@ public static string SendNotificationFromFirebaseCloudtoIOS(string message, stri
         var firebase_key = conn2.ConnectionString;
       httpWebRequest.Headers.Add(HttpRequestHeader.Authorization, "key=" + firebase_key.Trim());
         httpWebRequest.Method = "POST";
-        var dataPayload = new d<string,bool,string,string,int,string>(title, true, message, user_id, type, imageurl);
-        var objNotification = new f<d<string,bool,string,string,int,string>, string>(dataPayload, "/" + deviceId);
-        var json = JsonConvert.SerializeObject(objNotification).ToString();
+        var dataPayload = new { title, is_background = true, message, user_id, type, image = imageurl };
+        var objNotification = new { data = dataPayload, to = "/" + deviceId };
+        var json = JsonConvert.SerializeObject(objNotification);
         using (var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
         {
 
