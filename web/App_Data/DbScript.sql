@@ -1034,7 +1034,7 @@ INSERT INTO dbo.Mst_CorpPolicy (DuplidatePunchMin, MaxEarlyComming, MaxLateGoing
 VALUES (0.02, 2, 6, 4, 0, 1, 1, 0, 0, 0, '', '')
 GO
 
--- ---------------------------------------------------------------- procedures of employees and users (issue 7)
+-- ---------------------------------------------------------------- procedures of employees and users
 -- Employee.aspx (new employee). @STATUS: 0 saved, -1 the employee code or card number is taken, 9 error.
 CREATE PROCEDURE dbo.Insert_mst_employee
     @EmpName nvarchar(50), @FatherName nvarchar(50), @EmpCode nvarchar(10), @pwd nvarchar(25), @CardNo nvarchar(10),
@@ -1211,7 +1211,7 @@ BEGIN
 END
 GO
 
--- ---------------------------------------------------------------- masters (issue 6): organisation, shifts, policies, leave types, holidays
+-- ---------------------------------------------------------------- masters: organisation, shifts, policies, leave types, holidays
 -- The save procedures answer @STATUS as the pages test it: 0 saved, 1 already exists (same name/code), 9 error.
 CREATE PROCEDURE dbo.Insert_Mst_Company
     @CompanyName nvarchar(100), @Description nvarchar(150), @Address nvarchar(250), @PhoneNo nvarchar(50), @EmailId nvarchar(50),
@@ -2035,7 +2035,7 @@ BEGIN
 END
 GO
 
--- ---------------------------------------------------------------- procedures of passwords (issue 5)
+-- ---------------------------------------------------------------- procedures of passwords
 -- Changepwd.aspx / empChangepwd.aspx / Emp_Changepwd.aspx: the old password of a user is checked first.
 CREATE PROCEDURE dbo.Select_ValidatePassword
     @UserId int,
@@ -2088,7 +2088,7 @@ BEGIN
 END
 GO
 
--- ---------------------------------------------------------------- attendance processing (issue 8)
+-- ---------------------------------------------------------------- attendance processing
 -- The employees a page selected: Temp_EmpId is refilled from a "id|id|" list.
 CREATE PROCEDURE dbo.InsertEmpId
     @KeywordList nvarchar(4000)
@@ -2251,7 +2251,7 @@ BEGIN
 END
 GO
 
--- ---------------------------------------------------------------- leave applications and opening balances (issue 9)
+-- ---------------------------------------------------------------- leave applications and opening balances
 -- Emp_LeaveApplication.aspx, Android LeaveApplyforEmployee / LeaveApplyforadmin: a new application.
 CREATE PROCEDURE dbo.Insert_Mst_LeaveApplication
     @EmpId nvarchar(10), @Fromdate smalldatetime, @Todate smalldatetime, @Reason nvarchar(100), @Leaveid int,
@@ -2378,7 +2378,7 @@ BEGIN
     ORDER BY e.EmpCode, t.DateOffice
 END
 GO
--- Report viewers (issue 12): the procedures ReportViewer.aspx and the language viewers run. The picker
+-- Report viewers: the procedures ReportViewer.aspx and the language viewers run. The picker
 -- fills Temp_EmpId with the chosen employees; each report reads the attendance of those employees.
 CREATE PROCEDURE dbo.Select_Mst_Grade_Print
 AS
@@ -2908,7 +2908,7 @@ CREATE PROCEDURE dbo.Select_MonthlySummaryReport
     group by a.empid,b.empcode ,b.Empname
 GO
 
--- ---------------------------------------------------------------- payroll (issue 10)
+-- ---------------------------------------------------------------- payroll
 -- An employee looked up by his code (pay setup, leave application): his department and company.
 CREATE PROCEDURE dbo.Select_mst_employee_manualPunch
     @Empcode nvarchar(50)
