@@ -135,7 +135,7 @@ static class Fn
         }
         var tt = TailTime.Match(s);
         string datePart = s, timePart = "";
-        if (tt.Success && !s.Contains(':') == false) { datePart = tt.Groups[1].Value; timePart = tt.Groups[2].Value; }
+        if (tt.Success && s.Contains(':')) { datePart = tt.Groups[1].Value; timePart = tt.Groups[2].Value; }
         if ((m = DMonRx.Match(datePart)).Success && Month(m.Groups[2].Value) > 0)
             return Make(I(m, 3), Month(m.Groups[2].Value), I(m, 1), m.Groups[4].Success && m.Groups[4].Value != "" ? m.Groups[4].Value : timePart);
         if ((m = MonDRx.Match(datePart)).Success && Month(m.Groups[1].Value) > 0)
@@ -345,7 +345,7 @@ static class Fn
             "quarter" or "qq" or "q" => (long)((y.Year * 4 + (y.Month - 1) / 3) - (x.Year * 4 + (x.Month - 1) / 3)),
             "month" or "mm" or "m" => (long)(y.Year * 12 + y.Month - x.Year * 12 - x.Month),
             "day" or "dd" or "d" or "dayofyear" or "dy" or "y" => (long)(y.Date - x.Date).TotalDays,
-            "week" or "wk" or "ww" => (long)Math.Floor(((y.Date - x.Date).TotalDays + (int)x.DayOfWeek - (int)y.DayOfWeek) / 7.0 + 0.0001) + 0,
+            "week" or "wk" or "ww" => (long)Math.Floor(((y.Date - x.Date).TotalDays + (int)x.DayOfWeek - (int)y.DayOfWeek) / 7.0 + 0.0001),
             "hour" or "hh" => (long)((y.Date - x.Date).TotalHours + y.Hour - x.Hour),
             "minute" or "mi" or "n" => (long)((y.Date - x.Date).TotalMinutes + (y.Hour * 60 + y.Minute) - (x.Hour * 60 + x.Minute)),
             "second" or "ss" or "s" => (long)((new DateTime(y.Year, y.Month, y.Day, y.Hour, y.Minute, y.Second) - new DateTime(x.Year, x.Month, x.Day, x.Hour, x.Minute, x.Second)).TotalSeconds),
