@@ -207,14 +207,12 @@ class Translator
             {
                 // FOR XML PATH(''): the rows' values joined into one text
                 var parts = new List<string>();
-                int k = 0;
                 foreach (var el in q.SelectElements.OfType<SelectScalarExpression>())
                 {
                     var (sql, t) = E(el.Expression);
                     if (t?.Kind == TypeKind.Binary) sql = "tsql_base64(" + sql + ")";
                     string nm = el.ColumnName?.Value;
                     parts.Add(nm == null || nm == "*" || nm.StartsWith("text()", StringComparison.OrdinalIgnoreCase) || nm == "data()" ? "ifnull(" + sql + ",'')" : $"'<{nm}>' || ifnull({sql},'') || '</{nm}>'");
-                    k++;
                 }
                 string order = q.OrderByClause != null ? " ORDER BY " + string.Join(", ", q.OrderByClause.OrderByElements.Select(o => E(o.Expression).sql + (o.SortOrder == SortOrder.Descending ? " DESC" : ""))) : "";
                 cols = new List<Col> { new Col("", new SqlType("nvarchar") { Len = -1 }) };
