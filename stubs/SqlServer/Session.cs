@@ -601,7 +601,7 @@ CREATE TEMP VIEW information_schema_routines AS SELECT 'dbo' AS ROUTINE_SCHEMA, 
                     foreach (var s in tc.CatchStatements.Statements) Exec(s, f);
                 }
                 return;
-            case ExecuteStatement es: DoExec(es.ExecuteSpecification, f, null); return;
+            case ExecuteStatement es: DoExec(es.ExecuteSpecification, f); return;
             case BeginTransactionStatement:
                 if (tranCount++ == 0) Run(conn, "BEGIN");
                 return;
@@ -884,7 +884,7 @@ CREATE TEMP VIEW information_schema_routines AS SELECT 'dbo' AS ROUTINE_SCHEMA, 
                 {
                     var cap = new Capture();
                     var saved = output; output = cap;
-                    try { DoExec(ei.Execute, f, null); } finally { output = saved; }
+                    try { DoExec(ei.Execute, f); } finally { output = saved; }
                     long n = 0;
                     foreach (var row in cap.Rows)
                     {
@@ -917,7 +917,7 @@ CREATE TEMP VIEW information_schema_routines AS SELECT 'dbo' AS ROUTINE_SCHEMA, 
         public void DatabaseChanged(string o, string n) { }
     }
 
-    void DoExec(ExecuteSpecification spec, Frame f, object _)
+    void DoExec(ExecuteSpecification spec, Frame f)
     {
         switch (spec.ExecutableEntity)
         {

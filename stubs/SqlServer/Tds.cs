@@ -52,9 +52,9 @@ class TdsConnection : IOutput
                     case 0x10: if (!Login(data)) { Flush(); return; } Flush(); mars = marsAsked; continue;
                     case 0x01: Reset(status); Batch(data); break;
                     case 0x03: Reset(status); Rpc(data); break;
-                    case 0x06: WriteDone(DONE, 0x20, 0, 0, 0); break;
-                    case 0x0E: WriteError(40000, "Transaction manager requests are not supported by this server.", 16); WriteDone(DONE, 2, 0, 0, 0); break;
-                    default: WriteDone(DONE, 0, 0, 0, 0); break;
+                    case 0x06: WriteDone(DONE, 0x20, 0, 0); break;
+                    case 0x0E: WriteError(40000, "Transaction manager requests are not supported by this server.", 16); WriteDone(DONE, 2, 0, 0); break;
+                    default: WriteDone(DONE, 0, 0, 0); break;
                 }
                 Flush();
             }
@@ -168,7 +168,7 @@ class TdsConnection : IOutput
     void BVarChar(string s) { B((byte)s.Length); buf.Write(Encoding.Unicode.GetBytes(s)); }
     void UsVarChar(string s) { U16(s.Length); buf.Write(Encoding.Unicode.GetBytes(s)); }
 
-    void WriteDone(byte token, int status, int curCmd, long count, int _)
+    void WriteDone(byte token, int status, int curCmd, long count)
     {
         B(token); U16(status); U16(curCmd); U64((ulong)count);
     }
@@ -222,7 +222,7 @@ class TdsConnection : IOutput
         {
             WriteError(4060, $"Cannot open database \"{db}\" requested by the login. The login failed.", 11);
             WriteError(18456, "Login failed for user '" + Str(d, 40) + "'.", 14);
-            WriteDone(DONE, 2, 0, 0, 0);
+            WriteDone(DONE, 2, 0, 0);
             return false;
         }
         loginDb = db;
@@ -238,7 +238,7 @@ class TdsConnection : IOutput
         body = new MemoryStream(); old = buf; buf = body;
         B(1); B(0x74); B(0); B(0); B(4); BVarChar("Microsoft SQL Server"); B(11); B(0); B(0x0C); B(0x38);
         buf = old; B(0xAD); U16((int)body.Length); buf.Write(body.ToArray());
-        WriteDone(DONE, 0, 0, 0, 0);
+        WriteDone(DONE, 0, 0, 0);
         return true;
     }
 
@@ -252,12 +252,12 @@ class TdsConnection : IOutput
         try
         {
             session.ExecuteBatch(sql, null);
-            WriteDone(DONE, 0, 0, 0, 0);
+            WriteDone(DONE, 0, 0, 0);
         }
         catch (SqlError e)
         {
             WriteError(e.Number, e.Message, e.Class);
-            WriteDone(DONE, 2, 0, 0, 0);
+            WriteDone(DONE, 2, 0, 0);
         }
     }
 
@@ -312,12 +312,12 @@ class TdsConnection : IOutput
                     }
                     ord++;
                 }
-                WriteDone(DONEPROC, 0, 0, 0, 0);
+                WriteDone(DONEPROC, 0, 0, 0);
             }
             catch (SqlError e)
             {
                 WriteError(e.Number, e.Message, e.Class);
-                WriteDone(DONEPROC, 2, 0, 0, 0);
+                WriteDone(DONEPROC, 2, 0, 0);
             }
             if (p < d.Length) p++; // batch separator
         }
@@ -443,12 +443,12 @@ class TdsConnection : IOutput
             B(0xD1);
             for (int i = 0; i < names.Count; i++) WriteValue(types[i], r[i]);
         }
-        WriteDone(inProc ? DONEINPROC : DONE, 0x11, 0xC1, rows.Count, 0);
+        WriteDone(inProc ? DONEINPROC : DONE, 0x11, 0xC1, rows.Count);
     }
 
     public void Done(long count, bool hasCount, byte curCmd)
     {
-        WriteDone(inProc ? DONEINPROC : DONE, hasCount ? 0x11 : 0x01, curCmd, count, 0);
+        WriteDone(inProc ? DONEINPROC : DONE, hasCount ? 0x11 : 0x01, curCmd, count);
     }
 
     public void DatabaseChanged(string oldDb, string newDb) => EnvChange(1, newDb, oldDb);
