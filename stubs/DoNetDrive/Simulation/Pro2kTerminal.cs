@@ -187,14 +187,14 @@ namespace DoNetDrive.Core.Simulation
                 string[] f = line.Split('\t');
                 uint user = uint.Parse(f[0].Trim());
                 DateTime time = DateTime.ParseExact(f[1].Trim(), DateFormat, CultureInfo.InvariantCulture);
-                string temp = Field(f, 2, "");
+                string temperature = Field(f, 2, "");
                 if (type == 1)
                 {
                     list.Add(new CardTransaction { SerialNumber = serial, UserCode = user, TransactionDate = time, TransactionCode = 1 });
                 }
-                else if (temp != "")
+                else if (temperature != "")
                 {
-                    int tenths = (int)Math.Round(decimal.Parse(temp, CultureInfo.InvariantCulture) * 10);
+                    int tenths = (int)Math.Round(decimal.Parse(temperature, CultureInfo.InvariantCulture) * 10);
                     list.Add(new BodyTemperatureTransaction { SerialNumber = serial, UserCode = user, TransactionDate = time, TransactionCode = 1, BodyTemperature = tenths });
                 }
             }
