@@ -1,7 +1,7 @@
 #!/bin/bash
 # The start: builds if needed, then starts the SQL Server stand-in (127.0.0.1:1433, data under $DATA),
 # fastcgi-mono-server4 on web/ and nginx in front of it on http://127.0.0.1:$PORT/ (default 8080).
-# Ctrl-C (or SIGTERM) stops all three.
+# Ctrl-C (or SIGTERM) stops everything it started.
 set -e
 cd "$(dirname "$0")"
 ROOT=$PWD
