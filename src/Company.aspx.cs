@@ -225,7 +225,7 @@ public partial class Company : System.Web.UI.Page
             catch (Exception ex)
             {
                 string sScriptFs = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", sScriptFs.ToString());
+                this.Page.RegisterStartupScript("vv", sScriptFs);
                 return;
             }
         }
@@ -251,28 +251,28 @@ public partial class Company : System.Web.UI.Page
             catch (Exception ex)
             {
                 string sScriptFs = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", sScriptFs.ToString());
+                this.Page.RegisterStartupScript("vv", sScriptFs);
                 return;
             }
         }
         if (Success == 1)
         {
             string sScript = "<script> alert('Message: This Record Alaready Exist')</script>";
-            this.Page.RegisterStartupScript("vv", sScript.ToString());
+            this.Page.RegisterStartupScript("vv", sScript);
             txtComname.Focus();
             return;
         }
         else if (Success == 9)
         {
             string sScript = "<script> alert('Message: Error In Executing Query')</script>";
-            this.Page.RegisterStartupScript("vv", sScript.ToString());
+            this.Page.RegisterStartupScript("vv", sScript);
             txtComEmail.Focus();
             return;
         }
         else
         {
             string success = "<script> alert('Message: Your Record Successfully Saved')</script>";
-            this.Page.RegisterStartupScript("vv", success.ToString());
+            this.Page.RegisterStartupScript("vv", success);
             Response.Redirect("CompanyList.aspx");
             return;
         }
@@ -280,7 +280,7 @@ public partial class Company : System.Web.UI.Page
     else
     {
         string sScriptFs = "<script> alert('Message: Please check your input')</script>";
-        this.Page.RegisterStartupScript("vv", sScriptFs.ToString());
+        this.Page.RegisterStartupScript("vv", sScriptFs);
     }
 }
 

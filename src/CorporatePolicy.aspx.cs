@@ -263,7 +263,7 @@ public partial class CorporatePolicy : System.Web.UI.Page
             String test = "<script> alert('Message: Check Time for Remove Duplicate Punch :')</script>";
             // All three validators register under the key "vv", so only the first alert registered
             // on a postback is shown.
-            this.Page.RegisterStartupScript("vv", test.ToString());
+            this.Page.RegisterStartupScript("vv", test);
         }
 
     }
@@ -278,7 +278,7 @@ public partial class CorporatePolicy : System.Web.UI.Page
         {
 
             String test = "<script> alert('Message: Check Time for Max.Early Hour :')</script>";
-            this.Page.RegisterStartupScript("vv", test.ToString());
+            this.Page.RegisterStartupScript("vv", test);
         }
 
 
@@ -294,7 +294,7 @@ public partial class CorporatePolicy : System.Web.UI.Page
         {
 
             String test = "<script> alert('Message: Check Time Max Late departure :')</script>";
-            this.Page.RegisterStartupScript("vv", test.ToString());
+            this.Page.RegisterStartupScript("vv", test);
         }
 
 

@@ -183,7 +183,7 @@ public partial class Download52Access : System.Web.UI.Page
             btnDeleteUserAccess.Visible = true;
         
             string m1 = "<script> alert('Message:  Device Connected Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", m1.ToString());
+            this.Page.RegisterStartupScript("vv", m1);
         }
     }
 
@@ -267,7 +267,7 @@ public partial class Download52Access : System.Web.UI.Page
         // This message is shown whenever the loop completes, including when no rows were selected
         // or sent.
         string m1 = "<script> alert('Message:User Write Upload Successfully')</script>";
-        this.Page.RegisterStartupScript("vv", m1.ToString());
+        this.Page.RegisterStartupScript("vv", m1);
     }
 
     protected void btnDeleteUserAccess_Click(object sender, EventArgs e)
@@ -295,7 +295,7 @@ public partial class Download52Access : System.Web.UI.Page
             }
         }
         string m1 = "<script> alert('Message:User Write Deleted Successfully')</script>";
-        this.Page.RegisterStartupScript("vv", m1.ToString());
+        this.Page.RegisterStartupScript("vv", m1);
 
     }
     protected void Grid1_SelectedIndexChanged(object sender, EventArgs e)

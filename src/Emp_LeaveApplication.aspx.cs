@@ -360,7 +360,7 @@ public partial class Emp_LeaveApplication : System.Web.UI.Page
         {
             TelreVo.BusinessObject.Insert_Mst_LeaveApplication(empid.ToString(), strFromDatetoSave, strToDatetoSave, int.Parse(cboleavename.SelectedValue), txtreason.Text, _cboquarter.ToString(), _halfDay.ToString(), _ThreeFourth.ToString(), _FullDay.ToString(), "UnApproved", Superiorid.ToString(),System.DateTime.Now.ToShortDateString());
             string strMessage1 = "<script> alert('Message: Leave Application Send Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", strMessage1.ToString());
+            this.Page.RegisterStartupScript("vv", strMessage1);
             txtfromdate.Text = "";
             txtdateto.Text = "";
             txtreason.Text = "";
@@ -371,7 +371,7 @@ public partial class Emp_LeaveApplication : System.Web.UI.Page
         {
 
             string strMessage = "<script> alert('Message: Please check your input')</script>";
-            this.Page.RegisterStartupScript("vv", strMessage.ToString());
+            this.Page.RegisterStartupScript("vv", strMessage);
         }
 
     }
@@ -399,7 +399,7 @@ public partial class Emp_LeaveApplication : System.Web.UI.Page
             Superiorid = 0;
             txtdepartment.Text = "";
             string markup = "<script> alert('Message: No Employee Found')</script>";
-            this.Page.RegisterStartupScript("vv", markup.ToString());
+            this.Page.RegisterStartupScript("vv", markup);
         }
     }
     protected void SearchEmployee_Click(object sender, EventArgs e)

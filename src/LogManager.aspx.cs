@@ -290,7 +290,7 @@ public partial class LogManager : System.Web.UI.Page
          else if (Grid1.Rows.Count>0)
          {  //write an message if transaction is completed
          string script = "<script> alert('Message: Attendance Save Successfully')</script>";
-         Page.RegisterStartupScript("vv", script.ToString());
+         Page.RegisterStartupScript("vv", script);
 
          StatusTxt.Text =  "Attendance Save Successfully";
          }

@@ -173,7 +173,7 @@ public partial class Upload_TimeZone : System.Web.UI.Page
         Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Insert into TimeZone(tz,StartTime1,EndTime1,StartTime2,EndTime2,StartTime3,EndTime3,StartTime4,EndTime4,StartTime5,EndTime5)  Values(" + tzNo + ",'" + txttzstart1.Text.Replace("'", "''") + "','" + txttzend1.Text.Replace("'", "''") + "','" + txttzstart2.Text.Replace("'", "''") + "','" + txttzend2.Text.Replace("'", "''") + "','" + txttzstart3.Text.Replace("'", "''") + "','" + txttzend3.Text.Replace("'", "''") + "','" + txttzstart4.Text.Replace("'", "''") + "','" + txttzend4.Text.Replace("'", "''") + "','" + txttzstart5.Text.Replace("'", "''") + "','" + txttzend5.Text.Replace("'", "''") + "')");
 
         String cstext2 = "<script> alert('Message: Day Time Zone Save Successfully')</script>";
-        this.Page.RegisterStartupScript("vv", cstext2.ToString());
+        this.Page.RegisterStartupScript("vv", cstext2);
 
     }
     protected void Button1_Click(object sender, EventArgs e)
@@ -209,7 +209,7 @@ public partial class Upload_TimeZone : System.Web.UI.Page
         Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Insert into WeekTimeZone(tz,sun,mon,tue,wed,thu,fri,sat)  Values(" + weekTzNo + ",'" + txtsun.Text.Replace("'", "''") + "','" + txtmon.Text.Replace("'", "''") + "','" + txttue.Text.Replace("'", "''") + "','" + txtwed.Text.Replace("'", "''") + "','" + txtthu.Text.Replace("'", "''") + "','" + txtfri.Text.Replace("'", "''") + "','" + txtsat.Text.Replace("'", "''") + "')");
 
         String cstext2 = "<script> alert('Message: Week TimeZone Save Successfully')</script>";
-        this.Page.RegisterStartupScript("vv", cstext2.ToString());
+        this.Page.RegisterStartupScript("vv", cstext2);
 
     }
 
@@ -439,7 +439,7 @@ public partial class Upload_TimeZone : System.Web.UI.Page
 
         System.Threading.Thread.Sleep(5000);
         String cstext2 = "<script> alert('Message:  TimeZone Upload Successfully')</script>";
-        this.Page.RegisterStartupScript("vv", cstext2.ToString());
+        this.Page.RegisterStartupScript("vv", cstext2);
     }
     protected void btnconnect_Click(object sender, EventArgs e)
     {
@@ -466,7 +466,7 @@ public partial class Upload_TimeZone : System.Web.UI.Page
             btntransfer.Visible = true;
 
             String cstext2 = "<script> alert('Message:  Device Connected Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", cstext2.ToString());
+            this.Page.RegisterStartupScript("vv", cstext2);
         }
     }
 

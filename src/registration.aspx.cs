@@ -22,7 +22,7 @@ public partial class registration : System.Web.UI.Page
         + txtstate.Text.Trim().Replace("'", "''") + "','" + txtemail.Text.Trim().Replace("'", "''") + "','" + txtpin.Text.Trim().Replace("'", "''") + "','"
         + txtaddress.Text.Trim().Replace("'", "''") + "','" + industry + "','" + txtremark.Text.Trim().Replace("'", "''") + "','" + TextBox1.Text.Trim().Replace("'", "''") + "','" + TextBox2.Text.Trim().Replace("'", "''") + "','" + txttelphonenumber.Text.Trim().Replace("'", "''") + "')");
             string strMessagecolor1 = "<script> alert('Message: thanks for showing interest in our company   !')</script>";
-            this.Page.RegisterStartupScript("vv", strMessagecolor1.ToString());
+            this.Page.RegisterStartupScript("vv", strMessagecolor1);
 
             txtcontact.Text = "";
             txtcity.Text = "";
