@@ -221,9 +221,9 @@ public partial class CorporatePolicy : System.Web.UI.Page
         // A parse or save failure keeps the user on the page and shows an alert.
         try
         {
-            BusinessObject.UpdateMst_CorpPolicy(decimal.Parse(this.txtchekmin.Text.ToString()),
-                     decimal.Parse(this.txtmaxearly.Text.ToString()), decimal.Parse(this.txtmaxrate.Text.ToString()),
-                      decimal.Parse(this.txtnoofweek.Text.ToString()), this.chkaaa.Checked,
+            BusinessObject.UpdateMst_CorpPolicy(decimal.Parse(this.txtchekmin.Text),
+                     decimal.Parse(this.txtmaxearly.Text), decimal.Parse(this.txtmaxrate.Text),
+                      decimal.Parse(this.txtnoofweek.Text), this.chkaaa.Checked,
                       opt, Convert.ToInt32(rdGroup), chkpayroll.Checked, chkabslt, Chkfix.Checked);
             // The redirect is inside the try. In .NET Framework, Response.Redirect(url) throws
             // ThreadAbortException, which the first catch passes on.

@@ -164,7 +164,7 @@ public partial class Download52Access : System.Web.UI.Page
         SuperWebSocket.WebSocketSession session = null;
         // A session exists only while a controller with this IP is connected. Without one, the
         // upload and delete buttons stay hidden.
-        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
+        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
         if (session == null)
         {
             LDev_ID.Text = "";
@@ -177,7 +177,7 @@ public partial class Download52Access : System.Web.UI.Page
         else
         {
             LDev_ID.Text = Device_List.Text;
-            LDev_Name.Text = Device_List.SelectedValue.ToString();
+            LDev_Name.Text = Device_List.SelectedValue;
             StatusImg.ImageUrl = "~/images/greenon.png";
             Button3.Visible = true;
             btnDeleteUserAccess.Visible = true;
@@ -191,7 +191,7 @@ public partial class Download52Access : System.Web.UI.Page
     {
         SuperWebSocket.WebSocketSession session = null;
 
-        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
+        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
         if (session == null)
         {
             LDev_ID.Text = "";
@@ -200,7 +200,7 @@ public partial class Download52Access : System.Web.UI.Page
         else
         {
             LDev_ID.Text = Device_List.Text;
-            LDev_Name.Text = Device_List.SelectedValue.ToString();
+            LDev_Name.Text = Device_List.SelectedValue;
             StatusImg.ImageUrl = "~/images/greenon.png";
                                   
         }
@@ -216,7 +216,7 @@ public partial class Download52Access : System.Web.UI.Page
         string DeviceType = "";
         // The machine type of the selected IP chooses which call is made below. Single quotes are
         // doubled to keep the literal intact.
-        DataTable dtloc = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select * from  dbo.mst_machineType1 where   MachineIp='" + (Device_List.SelectedValue.ToString()).Trim().Replace("'", "''") + "'");
+        DataTable dtloc = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select * from  dbo.mst_machineType1 where   MachineIp='" + Device_List.SelectedValue.Trim().Replace("'", "''") + "'");
         if (dtloc.Rows.Count > 0)
         {
             DeviceType = dtloc.Rows[0]["MachineType"].ToString();
@@ -244,7 +244,7 @@ public partial class Download52Access : System.Web.UI.Page
                     if (DeviceType.Trim() == "S02 Controler")
                     {
                         int wktimezone2 = int.Parse(dt.Rows[0]["WeekTimeZone2"].ToString());
-                        WebSocketLoader.setuserlock2D(Device_List.SelectedValue.ToString(), dt.Rows[0]["Validitystart"].ToString(), dt.Rows[0]["Validityend"].ToString(), dt.Rows[0]["cardno"].ToString(), int.Parse(dt.Rows[0]["WeekTimeZone"].ToString()), wktimezone2);
+                        WebSocketLoader.setuserlock2D(Device_List.SelectedValue, dt.Rows[0]["Validitystart"].ToString(), dt.Rows[0]["Validityend"].ToString(), dt.Rows[0]["cardno"].ToString(), int.Parse(dt.Rows[0]["WeekTimeZone"].ToString()), wktimezone2);
                     }
                     else if (DeviceType.Trim() == "S04 Controler")
                     {
@@ -252,11 +252,11 @@ public partial class Download52Access : System.Web.UI.Page
                         int wktimezone3 = int.Parse(dt.Rows[0]["WeekTimeZone3"].ToString());
                         int wktimezone4 = int.Parse(dt.Rows[0]["WeekTimeZone4"].ToString());
 
-                        WebSocketLoader.setuserlock4D(Device_List.SelectedValue.ToString(), dt.Rows[0]["Validitystart"].ToString(), dt.Rows[0]["Validityend"].ToString(), dt.Rows[0]["cardno"].ToString(), int.Parse(dt.Rows[0]["WeekTimeZone"].ToString()), wktimezone2, wktimezone3, wktimezone4);
+                        WebSocketLoader.setuserlock4D(Device_List.SelectedValue, dt.Rows[0]["Validitystart"].ToString(), dt.Rows[0]["Validityend"].ToString(), dt.Rows[0]["cardno"].ToString(), int.Parse(dt.Rows[0]["WeekTimeZone"].ToString()), wktimezone2, wktimezone3, wktimezone4);
                     }
                     else
                     {
-                      WebSocketLoader.setuserlock(Device_List.SelectedValue.ToString(), dt.Rows[0]["Validitystart"].ToString(), dt.Rows[0]["Validityend"].ToString(), dt.Rows[0]["cardno"].ToString(), int.Parse(dt.Rows[0]["WeekTimeZone"].ToString()));
+                      WebSocketLoader.setuserlock(Device_List.SelectedValue, dt.Rows[0]["Validitystart"].ToString(), dt.Rows[0]["Validityend"].ToString(), dt.Rows[0]["cardno"].ToString(), int.Parse(dt.Rows[0]["WeekTimeZone"].ToString()));
                     }
 
                 }
@@ -288,7 +288,7 @@ public partial class Download52Access : System.Web.UI.Page
                 if (dt.Rows.Count > 0)
                 {
                     // The card number must parse as an int. Any other value throws here.
-                    WebSocketLoader.deleteuserlock(Device_List.SelectedValue.ToString(), int.Parse(dt.Rows[0]["cardno"].ToString()));
+                    WebSocketLoader.deleteuserlock(Device_List.SelectedValue, int.Parse(dt.Rows[0]["cardno"].ToString()));
                 }
 
                 System.Threading.Thread.Sleep(2000);

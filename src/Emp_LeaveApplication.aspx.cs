@@ -154,7 +154,7 @@ public partial class Emp_LeaveApplication : System.Web.UI.Page
                 txtdateto.Text = System.DateTime.Today.ToString("dd/MM/yyyy");
 
                 empid = Convert.ToInt32(Session["empid"].ToString());
-                string year = txtfromdate.Text.Substring(6, 4).ToString();
+                string year = txtfromdate.Text.Substring(6, 4);
 
                 DataTable dt1 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), @"Select m.Opening,(select isnull(sum(LeaveAmount),0) as TotalConsume  from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid="+ empid + " and year(DateOffice)="+ year + ") as Consume,"
                        + @"m.Opening-(select isnull(sum(LeaveValue),0) as TotalConsume  from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid=" + empid + " and year(DateOffice)=" + year + ") as Balance, m.LTypeCode as Leave from  Mst_LeaveOpening m  where Empid=" + empid + " and YearNo=" + year + "");
@@ -246,7 +246,7 @@ public partial class Emp_LeaveApplication : System.Web.UI.Page
             this.Page.RegisterStartupScript("vv", "<script> alert('Message: Please check your input')</script>");
             return;
         }
-        strFromDatetoSave = txtfromdate.Text.ToString().Substring(6, 4) + @"/" + txtfromdate.Text.ToString().Substring(3, 2) + @"/" + txtfromdate.Text.ToString().Substring(0, 2);
+        strFromDatetoSave = txtfromdate.Text.Substring(6, 4) + @"/" + txtfromdate.Text.Substring(3, 2) + @"/" + txtfromdate.Text.Substring(0, 2);
         strToDatetoSave = txtdateto.Text.Substring(6, 4) + @"/" + txtdateto.Text.Substring(3, 2) + @"/" + txtdateto.Text.Substring(0, 2);
 
 
@@ -358,7 +358,7 @@ public partial class Emp_LeaveApplication : System.Web.UI.Page
 
         try
         {
-            TelreVo.BusinessObject.Insert_Mst_LeaveApplication(empid.ToString(), strFromDatetoSave, strToDatetoSave, int.Parse(cboleavename.SelectedValue), txtreason.Text, _cboquarter.ToString(), _halfDay.ToString(), _ThreeFourth.ToString(), _FullDay.ToString(), "UnApproved", Superiorid.ToString(),System.DateTime.Now.ToShortDateString());
+            TelreVo.BusinessObject.Insert_Mst_LeaveApplication(empid.ToString(), strFromDatetoSave, strToDatetoSave, int.Parse(cboleavename.SelectedValue), txtreason.Text, _cboquarter, _halfDay, _ThreeFourth, _FullDay, "UnApproved", Superiorid.ToString(),System.DateTime.Now.ToShortDateString());
             string strMessage1 = "<script> alert('Message: Leave Application Send Successfully')</script>";
             this.Page.RegisterStartupScript("vv", strMessage1);
             txtfromdate.Text = "";

@@ -88,7 +88,7 @@ public partial class LeaveTypeList : System.Web.UI.Page
                 }
                 else
                 {
-                    strrights = strrights + k.ToString().Trim();
+                    strrights = strrights + k.Trim();
 
                 }
 

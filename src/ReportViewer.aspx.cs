@@ -1569,7 +1569,7 @@ public class ReportViewer : System.Web.UI.Page
         {
             string serverPath;
 
-            serverPath = Request.PhysicalApplicationPath.ToString();
+            serverPath = Request.PhysicalApplicationPath;
 
             string conn = HttpContext.Current.Session["con"].ToString();
             string strquery113 = "select G.Cardno,G.PunchDatetime,G.location,G.lan,G.long,'file:///'+ '" + serverPath + "'  + replace(g.imagepath,'~/','')   as ImageData,G.ImeiNo,G.temp1,G.temp2,G.AttendanceType,G.Remark1,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName , convert(char(10),G.Punchdatetime,103) +' '+ convert(char(5),G.Punchdatetime,108) as t1,convert(char(8),G.Punchdatetime,108) as t2, remark1 as t3,convert(char(10),g.punchdatetime,108) as t4,g.location  as t5 from Tran_ManualPunch_loc  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c ,temp_empid t1 Where  E.empid=t1.empid and  e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID  And ImeiNo='1'  And Convert(char(10),Punchdatetime,112)  between '" + Session["rptfrdt"].ToString() + "' and  '" + Session["rpttodt"].ToString() + "' order by G.Punchdatetime desc ,  G.cardno";

@@ -434,7 +434,7 @@ public partial class Upload_TimeZone : System.Web.UI.Page
 
         tcpCmd += "}";
 
-        WebSocketLoader.uploadTImeZone(Device_List.SelectedValue.ToString(), tcpCmd);
+        WebSocketLoader.uploadTImeZone(Device_List.SelectedValue, tcpCmd);
 
 
         System.Threading.Thread.Sleep(5000);
@@ -443,9 +443,9 @@ public partial class Upload_TimeZone : System.Web.UI.Page
     }
     protected void btnconnect_Click(object sender, EventArgs e)
     {
-        var session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString()); 
+        var session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue); 
 
-        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
+        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
         if (session == null)
         {
 
@@ -460,7 +460,7 @@ public partial class Upload_TimeZone : System.Web.UI.Page
         }
         else
         {
-            Label3.Text = Device_List.SelectedValue.ToString();
+            Label3.Text = Device_List.SelectedValue;
 
             StatusImg.ImageUrl = "~/images/greenon.png";
             btntransfer.Visible = true;

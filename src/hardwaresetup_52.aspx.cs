@@ -109,11 +109,11 @@ public partial class HardwareSetup_52 : System.Web.UI.Page
 
     protected void Button1_Click1(object sender, EventArgs e)
     {
-        WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
+        WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
 
 
 
-        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
+        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
         if (session == null)
         {
             StatusTxt.Text = "Device Not Connected ";
@@ -124,9 +124,9 @@ public partial class HardwareSetup_52 : System.Web.UI.Page
         }
         else
         {
-            StatusTxt.Text = "Device Connected : " + Device_List.SelectedValue.ToString();
+            StatusTxt.Text = "Device Connected : " + Device_List.SelectedValue;
             LDev_ID.Text = Device_List.Text;
-            LDev_Name.Text = Device_List.SelectedValue.ToString();
+            LDev_Name.Text = Device_List.SelectedValue;
             StatusImg.ImageUrl = "~/images/greenon.png";
             Button3.Visible = true;
         }
@@ -139,11 +139,11 @@ public partial class HardwareSetup_52 : System.Web.UI.Page
     {
 
 
-        WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
+        WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
 
 
 
-        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
+        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
         if (session == null)
         {
             StatusTxt.Text = "Device Not Connected ";
@@ -152,9 +152,9 @@ public partial class HardwareSetup_52 : System.Web.UI.Page
         }
         else
         {
-            StatusTxt.Text = "Device Connected : " + Device_List.SelectedValue.ToString();
+            StatusTxt.Text = "Device Connected : " + Device_List.SelectedValue;
             LDev_ID.Text = Device_List.Text;
-            LDev_Name.Text = Device_List.SelectedValue.ToString();
+            LDev_Name.Text = Device_List.SelectedValue;
             StatusImg.ImageUrl = "~/images/greenon.png";
         }
 
@@ -166,7 +166,7 @@ public partial class HardwareSetup_52 : System.Web.UI.Page
     }
     protected void Button3_Click(object sender, EventArgs e)
     {
-        Response.Redirect("UserManager_52.aspx?srno="+Device_List.SelectedValue.ToString());
+        Response.Redirect("UserManager_52.aspx?srno="+Device_List.SelectedValue);
     }
     protected void Device_List_SelectedIndexChanged(object sender, EventArgs e)
     {

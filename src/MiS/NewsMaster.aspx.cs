@@ -690,7 +690,7 @@ namespace MiS {
             TelreVo.BusinessObject.InsertEmpId(qry4);
 
             DataTable empTable = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), " select empid from Temp_EmpId ");
-            string newsText = txtnews.Text.ToString().Trim().Replace("'", "''");
+            string newsText = txtnews.Text.Trim().Replace("'", "''");
             for (int i = 0; i < empTable.Rows.Count; i++) {
                 string empId = empTable.Rows[i]["empid"].ToString().Trim();
                 Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Delete from Mst_News where  BranchId='" + empId + "'");
