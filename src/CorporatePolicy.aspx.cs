@@ -206,16 +206,16 @@ public partial class CorporatePolicy : System.Web.UI.Page
         // Colons become dots so "hh:mm" parses as a decimal, e.g. "00:15" becomes 0.15. The boxes
         // are written back; a failed save puts the colons back in the three time boxes.
         string tim = txtchekmin.Text;
-        tim = tim.Replace(':', (char)('.'));
+        tim = tim.Replace(':', '.');
         txtchekmin.Text=tim;
         tim = txtmaxearly.Text;
-        tim = tim.Replace(':', (char)('.'));
+        tim = tim.Replace(':', '.');
         txtmaxearly.Text=tim;
         tim = txtmaxrate.Text;
-        tim = tim.Replace(':', (char)('.'));
+        tim = tim.Replace(':', '.');
         txtmaxrate.Text=tim;
         tim = txtnoofweek.Text;
-        tim = tim.Replace(':', (char)('.'));
+        tim = tim.Replace(':', '.');
         txtnoofweek.Text=tim; 
         bool chkabslt = chk2.Checked;
         // A parse or save failure keeps the user on the page and shows an alert.

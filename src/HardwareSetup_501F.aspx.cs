@@ -87,7 +87,7 @@ public partial class HardwareSetup_501F : System.Web.UI.Page
             string p1 = dt.Rows[0]["per"].ToString();
             for (int i = 0; i < p1.Length; i++)
             {
-                char p1c = (char)p1[i];
+                char p1c = p1[i];
                 if (p1c.ToString() == ",")
                 {
                     if (page_no == Convert.ToInt32(per))

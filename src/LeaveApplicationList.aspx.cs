@@ -29,7 +29,7 @@ public partial class LeaveApplicationList : System.Web.UI.Page
                 string strname = dt.Rows[0]["per"].ToString();
                 for (int i = 0; i < strname.Length; i++)
                 {
-                    ch = (char)strname[i];
+                    ch = strname[i];
                     if (ch.ToString() == ",")
                     {
                         if (value == Convert.ToInt32(temp))
