@@ -133,37 +133,37 @@ public partial class CorporatePolicy : System.Web.UI.Page
 
             if (dtloc.Rows.Count > 0)
             {
-                String tval = string.Empty;
+                String entry = string.Empty;
                 // Right number 6 is the permission this page needs; the "per" column holds a
                 // comma-separated list of right numbers.
-                int dlloc = 6; bool dval = false;
+                int requiredRight = 6; bool hasRight = false;
 
                 Object ch;
-                string t12 = dtloc.Rows[0]["per"].ToString();
+                string rights = dtloc.Rows[0]["per"].ToString();
                 // A number is only compared when a comma follows it, so the last entry counts only
                 // if the list ends with a comma. An empty entry, as in ",,", makes Convert.ToInt32
                 // throw.
-                for (int j = 0; j < t12.Length; j++)
+                for (int j = 0; j < rights.Length; j++)
                 {
-                    ch = t12[j];
+                    ch = rights[j];
                     if (ch.ToString() == ",")
                     {
-                        if (dlloc == Convert.ToInt32(tval))
+                        if (requiredRight == Convert.ToInt32(entry))
                         {
-                            dval = true;
+                            hasRight = true;
                         }
-                        tval = ""; continue;
+                        entry = ""; continue;
                     }
                     else
                     {
-                        tval = tval + ch.ToString().Trim(); continue;
+                        entry = entry + ch.ToString().Trim(); continue;
                     }
 
 
                 }
                 // A user without right 6 is sent away. A user with no row in Mst_user is not
                 // redirected.
-                if (!dval)
+                if (!hasRight)
                 {
                     Response.Redirect("welcome.aspx");
                 }
