@@ -142,7 +142,7 @@ public class Visitor_Temprature_Report : System.Web.UI.Page
         {
             string per = "";
             int menu = 332;
-            bool flag = false;
+            bool allowed = false;
          
             {
                 string Stringrights = dt.Rows[0]["per"].ToString();
@@ -154,10 +154,10 @@ public class Visitor_Temprature_Report : System.Web.UI.Page
                     c = Stringrights[r];
                     if (c.ToString() == ",")
                     {
-                        int x1 = System.Convert.ToInt32(per);
-                        if (menu == x1)
+                        int rightId = System.Convert.ToInt32(per);
+                        if (menu == rightId)
                         {
-                            flag = true;
+                            allowed = true;
 
                         }
                         per = "";
@@ -169,7 +169,7 @@ public class Visitor_Temprature_Report : System.Web.UI.Page
                 }
  
             }
-            if (!flag)
+            if (!allowed)
             {
                 Response.Redirect("welcome.aspx");
             }
