@@ -103,14 +103,14 @@ public partial class LeaveTypeList : System.Web.UI.Page
     public void Binddata()
     {
 
-        DataTable rsHouse66;
-        rsHouse66 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), " SELECT [LeaveTypeId],[LTypeCode],[LTypeName],[WeekOff]=CASE [WeekOff] WHEN 1 THEN 'Yes' ELSE 'No' END " +
+        DataTable dtLeaveTypes;
+        dtLeaveTypes = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), " SELECT [LeaveTypeId],[LTypeCode],[LTypeName],[WeekOff]=CASE [WeekOff] WHEN 1 THEN 'Yes' ELSE 'No' END " +
                                                                                                   ",  [Holiday] = CASE [Holiday] WHEN 1 THEN 'Yes' ELSE 'No' END" +
                                                                                                   ",[IsAccrual]= CASE [IsAccrual] WHEN 1 THEN 'Yes' ELSE 'No' END " +
                                                                                                   "  FROM [Mst_LeaveType]  Order by [LTypeCode]  ");
-        if (rsHouse66.Rows.Count > 0)
+        if (dtLeaveTypes.Rows.Count > 0)
         {
-            Grid1.DataSource = rsHouse66;
+            Grid1.DataSource = dtLeaveTypes;
             Grid1.DataBind();
         }
         else
@@ -134,8 +134,8 @@ public partial class LeaveTypeList : System.Web.UI.Page
             CheckBox showCheckBox = (CheckBox)dr.FindControl("cbRows");
             if (showCheckBox.Checked)
             {
-                Int32 intRows = Convert.ToInt32(Grid1.DataKeys[dr.RowIndex].Value);
-                Int32 intRowsAffected = TelreVo.BusinessObject.DeleteMst_LeaveType(intRows);
+                Int32 leaveTypeId = Convert.ToInt32(Grid1.DataKeys[dr.RowIndex].Value);
+                Int32 intRowsAffected = TelreVo.BusinessObject.DeleteMst_LeaveType(leaveTypeId);
             }
         }
         Binddata();
