@@ -74,7 +74,7 @@ public partial class LeaveTypeList : System.Web.UI.Page
             bool menuvalue = false;
             string k;
             var chars = myTable.Rows[0]["per"].ToString();
-            for (i = 0; i < @chars.Length; i++)
+            for (i = 0; i < chars.Length; i++)
             {
                 k = chars[i].ToString();
                 if (k == ",")
