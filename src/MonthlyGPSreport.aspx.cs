@@ -225,22 +225,22 @@ public class MonthlyGPSreport : System.Web.UI.Page
                                     string PunchdateTIme2 = dtin.Rows[j + 1]["PunchdateTIme"].ToString();
                                     string Location1 = dtin.Rows[j]["Location"].ToString();
                                     string Location2 = dtin.Rows[j + 1]["Location"].ToString();
-                                    double Lan1 = double.Parse(dtin.Rows[j]["Lan"].ToString());
-                                    double Lan2 = double.Parse(dtin.Rows[j]["Long"].ToString());
-                                    double Log1 = double.Parse(dtin.Rows[j + 1]["Lan"].ToString());
-                                    double Log2 = double.Parse(dtin.Rows[j + 1]["Long"].ToString());
+                                    double lat1 = double.Parse(dtin.Rows[j]["Lan"].ToString());
+                                    double lon1 = double.Parse(dtin.Rows[j]["Long"].ToString());
+                                    double lat2 = double.Parse(dtin.Rows[j + 1]["Lan"].ToString());
+                                    double lon2 = double.Parse(dtin.Rows[j + 1]["Long"].ToString());
                                     DateTime dt1In = DateTime.Parse (PunchdateTIme1);
                                     TimeSpan ti1 = dt1In.TimeOfDay;
                                     DateTime dt2In = DateTime.Parse (PunchdateTIme2);
                                     TimeSpan ti2 = dt2In.TimeOfDay;
                                     TimeSpan dur = ti2.Subtract(ti1);
-                                    double  Distance = getDistanceFromLatLonInKm(Lan1, Lan2, Log1, Log2);
+                                    double  Distance = getDistanceFromLatLonInKm(lat1, lon1, lat2, lon2);
 
                                   
 
                                     string strSql = " Insert into GprReportRowData(Cardno,PunchdateTIme1,PunchdateTIme2,Location1,Location2,Lan1,Log1,Lan2,Log2,dur,Distance)";
 
-                                    string strSql1 = "   Values ('" + Cardno.Replace("'", "''") + "','" + PunchdateTIme1 + "','" + PunchdateTIme2 + "','" + Location1.Replace("'", "''") + "','" + Location2.Replace("'", "''") + "'," + Lan1 + "," + Lan2 + "," + Log1 + "," + Log2 + ",'" + dur.ToString () + "'," + Distance + ")";
+                                    string strSql1 = "   Values ('" + Cardno.Replace("'", "''") + "','" + PunchdateTIme1 + "','" + PunchdateTIme2 + "','" + Location1.Replace("'", "''") + "','" + Location2.Replace("'", "''") + "'," + lat1 + "," + lon1 + "," + lat2 + "," + lon2 + ",'" + dur.ToString () + "'," + Distance + ")";
 
                                     string qryIns = strSql + strSql1;
 
