@@ -185,7 +185,7 @@ public class MonthlyGPSreport : System.Web.UI.Page
 
         string str1 = "";
         string str2 = "";
-        long SecondsDiff;
+        long daysDiff;
         str1 = txtdate.Text.Substring(3, 2) + "/" + txtdate.Text.Substring(0, 2) + "/" + txtdate.Text.Substring(6, 4);
         str2 = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
         if (RdOther.Checked == false)
@@ -194,9 +194,9 @@ public class MonthlyGPSreport : System.Web.UI.Page
 
             DateTime starDt = DateTime.Parse(str1.Trim());
                 DateTime endDt = DateTime.Parse(str2.Trim());
-                SecondsDiff = DateAndTime.DateDiff(DateInterval.Day, starDt, endDt, Microsoft.VisualBasic.FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1);
+                daysDiff = DateAndTime.DateDiff(DateInterval.Day, starDt, endDt, Microsoft.VisualBasic.FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1);
 
-                for (int i = 0; i <= SecondsDiff; i++)
+                for (int i = 0; i <= daysDiff; i++)
                 {
                     if (i > 0)
                         starDt = starDt.AddDays(1);
