@@ -44,7 +44,7 @@ public class MonthlyGPSreport : System.Web.UI.Page
                 m_RightsStr = "21,42,43,52,27";
             }
             string to_find = "";
-            int ss1 = 43;
+            int requiredRight = 43;
 
             bool Isfound = false;
 
@@ -53,7 +53,7 @@ public class MonthlyGPSreport : System.Web.UI.Page
                 if (chr.ToString() == ",")
                 {
 
-                    if (ss1 == Convert.ToInt32(to_find))
+                    if (requiredRight == Convert.ToInt32(to_find))
                     {
                         Isfound = true;
                     }
@@ -110,7 +110,7 @@ public class MonthlyGPSreport : System.Web.UI.Page
 
 
                 {
-                    string strcmpeny = "", strdepartment = "";
+                    string strcmpeny = "", strbranch = "";
                     string strSsql = "";
 
                     if (Session["Company_per"].ToString().Length > 0)
@@ -128,22 +128,22 @@ public class MonthlyGPSreport : System.Web.UI.Page
                     if (Session["Branch_per"] != null)
                     {
 
-                        strdepartment = Session["Branch_per"].ToString();
+                        strbranch = Session["Branch_per"].ToString();
 
-                        if (strdepartment.Length == 0)
+                        if (strbranch.Length == 0)
                         {
-                            strdepartment = "0";
+                            strbranch = "0";
                         }
                     }
                     else
                     {
                         Session["Branch_per"] = "0";
 
-                        strdepartment = "0";
+                        strbranch = "0";
 
                     }
 
-                    strSsql = "Select  BranchId,Branch_name from   dbo.Mst_Branch where BranchId in(" + strdepartment + ") Order By  Branch_Name ";
+                    strSsql = "Select  BranchId,Branch_name from   dbo.Mst_Branch where BranchId in(" + strbranch + ") Order By  Branch_Name ";
 
                 }
 
