@@ -746,8 +746,8 @@ public partial class SalaryReport : System.Web.UI.Page
 
         }
 
-        String Fromdate = txtdate.Text.Substring(0, 2);
-        String Todate = txtdate.Text.Substring(3, 4);
+        String month = txtdate.Text.Substring(0, 2);
+        String year = txtdate.Text.Substring(3, 4);
 
         qry4 = "";
         if (optFewEmployee.Checked)
@@ -796,39 +796,39 @@ public partial class SalaryReport : System.Web.UI.Page
 
         if (RdMonthlyStatement.Checked == true){
             Session["ReportName"] = "RdMonthlyStatement";
-            Session["rptfrdt"] = Fromdate;
-            Session["rpttodt"] = Todate;
+            Session["rptfrdt"] = month;
+            Session["rpttodt"] = year;
         }
         if (Rdpayslip.Checked == true)
         {
             Session["ReportName"] = "Rdpayslip";
-            Session["rptfrdt"] = Fromdate;
-            Session["rpttodt"] = Todate;
+            Session["rptfrdt"] = month;
+            Session["rpttodt"] = year;
         }
 
         if (RdpayslipV.Checked == true)
         {
             Session["ReportName"] = "RdpayslipV";
-            Session["rptfrdt"] = Fromdate;
-            Session["rpttodt"] = Todate;
+            Session["rptfrdt"] = month;
+            Session["rpttodt"] = year;
         }
         if (RdPfStatement.Checked == true)
         {
             Session["ReportName"] = "RdPfStatement";
-            Session["rptfrdt"] = Fromdate;
-            Session["rpttodt"] = Todate;
+            Session["rptfrdt"] = month;
+            Session["rpttodt"] = year;
         }
         if (RdEsi.Checked == true)
         {
             Session["ReportName"] = "RdEsi";
-            Session["rptfrdt"] = Fromdate;
-            Session["rpttodt"] = Todate;
+            Session["rptfrdt"] = month;
+            Session["rpttodt"] = year;
         }
         if (Overtime.Checked == true)
         {
             Session["ReportName"] = "Overtime";
-            Session["rptfrdt"] = Fromdate;
-            Session["rpttodt"] = Todate;
+            Session["rptfrdt"] = month;
+            Session["rpttodt"] = year;
         }
 
         if (Convert.ToString(Session["language"]) == "English")
