@@ -1704,9 +1704,9 @@ public class ReportViewer : System.Web.UI.Page
             try
             {
 
-                string Srook = null;
+                string alterProcedureSql = null;
 
-                Srook = @"alter    PROCEDURE [dbo].[Select_Tran_PaidSalaryDetailPrint1sendmail]        
+                alterProcedureSql = @"alter    PROCEDURE [dbo].[Select_Tran_PaidSalaryDetailPrint1sendmail]        
          
           @MonthNo int,            
           @YearNo int,  
@@ -1739,7 +1739,7 @@ f.Ded1,f.Ded2,f.Ded3, f.Ded4,f.Ded5 ,F.FDed1,F.FDed2,F.FDed3,F.FDed4,F.FDed5,Tds
    
     ";
 
-                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), Srook);
+                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), alterProcedureSql);
             }
             catch
             {
