@@ -24,16 +24,16 @@ public partial class LeaveApplicationList : System.Web.UI.Page
             {
                 string temp = "";
                 int value = 29;
-                bool bln = false;
+                bool allowed = false;
                 char ch;
-                string strname = dt.Rows[0]["per"].ToString();
-                for (int i = 0; i < strname.Length; i++)
+                string rights = dt.Rows[0]["per"].ToString();
+                for (int i = 0; i < rights.Length; i++)
                 {
-                    ch = strname[i];
+                    ch = rights[i];
                     if (ch.ToString() == ",")
                     {
                         if (value == Convert.ToInt32(temp))
-                            bln = true;
+                            allowed = true;
                         temp = "";
                     }
                     else
@@ -41,7 +41,7 @@ public partial class LeaveApplicationList : System.Web.UI.Page
                         temp = temp + ch.ToString().Trim();
                     }
                 }
-                if (!bln)
+                if (!allowed)
                     Response.Redirect("welcome.aspx");
             }
             else
