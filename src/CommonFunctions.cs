@@ -797,7 +797,7 @@ public static string retWord(decimal Num)
         bool blnReturnValue = false;
         try
         {
-            DateTime my_date = (DateTime)Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(strValue);
+            DateTime my_date = Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(strValue);
             return true;
         }
         catch (Exception ex)

@@ -921,7 +921,7 @@ public partial class Monthly : System.Web.UI.Page
             int rowCount = dtt.Rows.Count - 1;
             int columnCount = dtt.Columns.Count;
             int srow = 1;
-            sheet.Cells.ImportDataTable((System.Data.DataTable)dtt, false, srow, (byte)0);
+            sheet.Cells.ImportDataTable(dtt, false, srow, (byte)0);
 
 
             System.IO.MemoryStream output = new System.IO.MemoryStream();
@@ -1013,7 +1013,7 @@ public partial class Monthly : System.Web.UI.Page
             int columnCount = dt.Columns.Count;
             int srow = 2;
             int krow = rowCount + srow;
-            sheet.Cells.ImportDataTable((System.Data.DataTable)dt, false, srow, (byte)0);
+            sheet.Cells.ImportDataTable(dt, false, srow, (byte)0);
             sheet.Cells[0, 0].PutValue("Monthly Summary Report for the perid : " + txtdate.Text.ToString() + " To " + txttodate.Text.ToString());
 
             if (dt.Rows.Count == 0)

@@ -2031,7 +2031,7 @@ public class UserManager_52 : System.Web.UI.Page
         String Dev_idTemp = Devicesno;
 
 
-        LDev_Name.Text = (String)(Device_List.SelectedItem.Text) + ":" + (String)(Device_List.SelectedItem.Value);
+        LDev_Name.Text = Device_List.SelectedItem.Text + ":" + Device_List.SelectedItem.Value;
         sql_get = "select * from tbl_fkdevice_status where device_id=@device_id";
         SqlCommand cmdget = new SqlCommand(sql_get, cnn);
         cmdget.Parameters.AddWithValue("@device_id", Dev_idTemp);
