@@ -89,20 +89,20 @@ public class Changepwd : System.Web.UI.Page
                 {
                     TelreVo.BusinessObject.ChangePassword(txtNew.Text, int.Parse(Session["uid"].ToString()));
                     string Msg = "<script> alert('Message: Your Password Successfully Changed')</script>";
-                    this.Page.RegisterStartupScript("vv", Msg.ToString());
+                    this.Page.RegisterStartupScript("vv", Msg);
 
                 }
                 else
                 {
                     string Msg = "<script> alert('Error: Your Old Password not matched to database please try again ')</script>";
-                    this.Page.RegisterStartupScript("vv", Msg.ToString());
+                    this.Page.RegisterStartupScript("vv", Msg);
                 }
 
             }
             catch (Exception ex)
             {
                 string Msg = "<script> alert('" + ex.Message.ToString() + " ')</script>";
-                this.Page.RegisterStartupScript("vv", Msg.ToString());
+                this.Page.RegisterStartupScript("vv", Msg);
 
 
             }
@@ -118,20 +118,20 @@ public class Changepwd : System.Web.UI.Page
                 {
                     TelreVo.BusinessObject.Update_EmpPassword(txtNew.Text, Session["empcode"].ToString());
                     string Msg = "<script> alert('Message: Your Password Successfully Changed')</script>";
-                    this.Page.RegisterStartupScript("vv", Msg.ToString());
+                    this.Page.RegisterStartupScript("vv", Msg);
 
                 }
                 else
                 {
                     string Msg = "<script> alert('Error: Your Old Password not matched to database please try again ')</script>";
-                    this.Page.RegisterStartupScript("vv", Msg.ToString());
+                    this.Page.RegisterStartupScript("vv", Msg);
                 }
 
             }
             catch (Exception ex)
             {
                 string Msg = "<script> alert('" + ex.Message.ToString() + " ')</script>";
-                this.Page.RegisterStartupScript("vv", Msg.ToString());
+                this.Page.RegisterStartupScript("vv", Msg);
 
 
             }

@@ -829,7 +829,7 @@ public partial class Emp_Payslip : System.Web.UI.Page
                 if (val.Trim().ToString().Equals(""))
                 {
                     string script1 = "<script> alert('Message: Please select employee name')</script>";
-                    Page.RegisterStartupScript("vv", script1.ToString());
+                    Page.RegisterStartupScript("vv", script1);
                     return;
                 }
                TelreVo.BusinessObject.InsertEmpId(val);

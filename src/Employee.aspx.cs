@@ -835,7 +835,7 @@ public partial class Employee : System.Web.UI.Page
                     {
                         string csname1 = "<script> alert('" + "File Size to to Big (Size will be less then 20 KB)" + "')</script>";
 
-                        this.Page.RegisterStartupScript("vv", csname1.ToString());
+                        this.Page.RegisterStartupScript("vv", csname1);
                         return;
                     }
 
@@ -870,7 +870,7 @@ public partial class Employee : System.Web.UI.Page
         {
             string csname11 = "<script> alert('Message:  Create Company  First')</script>";
 
-            this.Page.RegisterStartupScript("vv", csname11.ToString());
+            this.Page.RegisterStartupScript("vv", csname11);
             return;
         }
 
@@ -878,21 +878,21 @@ public partial class Employee : System.Web.UI.Page
         {
             string csname11 = "<script> alert('Message:  Create Branch  First')</script>";
 
-            this.Page.RegisterStartupScript("vv", csname11.ToString());
+            this.Page.RegisterStartupScript("vv", csname11);
             return;
         }
         if (cboshiftname.Items.Count == 0)
         {
             string csname11 = "<script> alert('Message:  Create Shift First')</script>";
 
-            this.Page.RegisterStartupScript("vv", csname11.ToString());
+            this.Page.RegisterStartupScript("vv", csname11);
             return;
         }
         if (cboofficetimepolicy.Items.Count == 0)
         {
             string csname11 = "<script> alert('Message:  Create Employee Time Policy First')</script>";
 
-            this.Page.RegisterStartupScript("vv", csname11.ToString());
+            this.Page.RegisterStartupScript("vv", csname11);
             return;
         }
 
@@ -907,7 +907,7 @@ public partial class Employee : System.Web.UI.Page
         {
             string csname11 = "<script> alert('Message: Required Eight Digit in Employee Biometrics Code')</script>";
 
-            this.Page.RegisterStartupScript("vv", csname11.ToString());
+            this.Page.RegisterStartupScript("vv", csname11);
             return;
         }
 
@@ -916,7 +916,7 @@ public partial class Employee : System.Web.UI.Page
 
             string csname11 = "<script> alert('Message: Please Create Roaster First')</script>";
 
-            this.Page.RegisterStartupScript("vv", csname11.ToString());
+            this.Page.RegisterStartupScript("vv", csname11);
             return;
         }
         string strshifteffectivedate = DateTime.Today.Year + "/" + DateTime.Today.Month + "/" + DateTime.Today.Day; 
@@ -1151,7 +1151,7 @@ public partial class Employee : System.Web.UI.Page
             {
                 string csname123 = "<script> alert('Message: Please check your input')</script>";
 
-                this.Page.RegisterStartupScript("vv", csname123.ToString());
+                this.Page.RegisterStartupScript("vv", csname123);
             }
 
 
@@ -1183,7 +1183,7 @@ public partial class Employee : System.Web.UI.Page
                 {
                     string csname1 = "<script> alert('Message: This Cardno OR Empcode Already Used')</script>";
 
-                    this.Page.RegisterStartupScript("vv", csname1.ToString());
+                    this.Page.RegisterStartupScript("vv", csname1);
                     return;
                 }
 
@@ -1313,7 +1313,7 @@ public partial class Employee : System.Web.UI.Page
             catch (Exception ex)
             {
                 string csname12 = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", csname12.ToString());
+                this.Page.RegisterStartupScript("vv", csname12);
                 System.Threading.Thread.Sleep(200);
                 return;
             }
@@ -1343,21 +1343,21 @@ public partial class Employee : System.Web.UI.Page
         if (q == -1)
         {
             string csname12 = "<script> alert('Message: This Record Alaready Exist')</script>";
-            this.Page.RegisterStartupScript("vv", csname12.ToString());
+            this.Page.RegisterStartupScript("vv", csname12);
             return;
         }
 
         if (q == 9)
         {
             string csname12 = "<script> alert('Message: Error In Executing Query')</script>";
-            this.Page.RegisterStartupScript("vv", csname12.ToString());
+            this.Page.RegisterStartupScript("vv", csname12);
             return;
         }
 
 
         
         string csname1234 = "<script> alert('Message: Your Record Successfully Saved')</script>";
-        this.Page.RegisterStartupScript("vv", csname1234.ToString());
+        this.Page.RegisterStartupScript("vv", csname1234);
 
 
 
@@ -1675,7 +1675,7 @@ public partial class Employee : System.Web.UI.Page
                     {
                         string csname11 = "<script> alert('" + "File Size to to Big (Size will be less then 20 KB)" + "')</script>";
 
-                        this.Page.RegisterStartupScript("vv", csname11.ToString());
+                        this.Page.RegisterStartupScript("vv", csname11);
                         return;
                     }
 
@@ -1736,7 +1736,7 @@ public partial class Employee : System.Web.UI.Page
 
             this.output.Src = "~/images/profile-icon.png";
             string csname12 = "<script> alert('Message: Employee Profile Image Deleted')</script>";
-            this.Page.RegisterStartupScript("vv", csname12.ToString());
+            this.Page.RegisterStartupScript("vv", csname12);
 
             SqlConnectionStringBuilder conbuilder = new SqlConnectionStringBuilder(HttpContext.Current.Session["con"].ToString());
 

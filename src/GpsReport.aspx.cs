@@ -876,7 +876,7 @@ public partial class GpsReport : System.Web.UI.Page
             catch (Exception ex)
             {
                 string strScript = "<script> alert('Message: Please select Date')</script>";
-                Page.RegisterStartupScript("vv", strScript.ToString());
+                Page.RegisterStartupScript("vv", strScript);
 
                 return;
             }
@@ -899,7 +899,7 @@ public partial class GpsReport : System.Web.UI.Page
                 if (empid1.Trim().ToString().Equals(""))
                 {
                     string strScript = "<script> alert('Message: Please select employee name')</script>";
-                    Page.RegisterStartupScript("vv", strScript.ToString());
+                    Page.RegisterStartupScript("vv", strScript);
 
                     return;
                 }
@@ -1074,7 +1074,7 @@ public partial class GpsReport : System.Web.UI.Page
         if (!date3.All(char.IsDigit))
         {
             string strScript = "<script> alert('Message: Please select Date')</script>";
-            Page.RegisterStartupScript("vv", strScript.ToString());
+            Page.RegisterStartupScript("vv", strScript);
 
             return;
         }
@@ -1171,7 +1171,7 @@ public partial class GpsReport : System.Web.UI.Page
 
                 string strScript = "<script>window.open('ReportViewer.aspx')</script>";
 
-                Page.RegisterStartupScript("vv", strScript.ToString());
+                Page.RegisterStartupScript("vv", strScript);
             }
             else
             {
@@ -1187,7 +1187,7 @@ public partial class GpsReport : System.Web.UI.Page
 
                     string strScript = "<script>window.open('Swedish_ReportViewer.aspx')</script>";
 
-                    Page.RegisterStartupScript("vv", strScript.ToString());
+                    Page.RegisterStartupScript("vv", strScript);
                 }
                 else
                 {
@@ -1203,7 +1203,7 @@ public partial class GpsReport : System.Web.UI.Page
 
                         string strScript = "<script>window.open('Norwegian_ReportViewer.aspx')</script>";
 
-                        Page.RegisterStartupScript("vv", strScript.ToString());
+                        Page.RegisterStartupScript("vv", strScript);
                     }
                     else
                     {
@@ -1219,7 +1219,7 @@ public partial class GpsReport : System.Web.UI.Page
 
                             string strScript = "<script>window.open('ReportViewer_Spanish.aspx')</script>";
 
-                            Page.RegisterStartupScript("vv", strScript.ToString());
+                            Page.RegisterStartupScript("vv", strScript);
                         }
                         else
                         {
@@ -1234,7 +1234,7 @@ public partial class GpsReport : System.Web.UI.Page
 
                                 string strScript = "<script>window.open('Danish_ReportViewer.aspx')</script>";
 
-                                Page.RegisterStartupScript("vv", strScript.ToString());
+                                Page.RegisterStartupScript("vv", strScript);
                             }
                             else
                             {
@@ -1250,7 +1250,7 @@ public partial class GpsReport : System.Web.UI.Page
 
                                     string strScript = "<script>window.open('Thai_ReportViewer.aspx')</script>";
 
-                                    Page.RegisterStartupScript("vv", strScript.ToString());
+                                    Page.RegisterStartupScript("vv", strScript);
                                 }
                                 else
                                 {
@@ -1265,7 +1265,7 @@ public partial class GpsReport : System.Web.UI.Page
 
                                         string strScript = "<script>window.open('Persian_ReportViewer.aspx')</script>";
 
-                                        Page.RegisterStartupScript("vv", strScript.ToString());
+                                        Page.RegisterStartupScript("vv", strScript);
                                     }
                                     else
                                     {
@@ -1281,7 +1281,7 @@ public partial class GpsReport : System.Web.UI.Page
 
                                             string strScript = "<script>window.open('Arabic_ReportViewer.aspx')</script>";
 
-                                            Page.RegisterStartupScript("vv", strScript.ToString());
+                                            Page.RegisterStartupScript("vv", strScript);
                                         }
                                         else
                                         {
@@ -1296,7 +1296,7 @@ public partial class GpsReport : System.Web.UI.Page
 
                                                 string strScript = "<script>window.open('Turkish_ReportViewer.aspx')</script>";
 
-                                                Page.RegisterStartupScript("vv", strScript.ToString());
+                                                Page.RegisterStartupScript("vv", strScript);
                                             }
                                             else
                                             {
@@ -1311,7 +1311,7 @@ public partial class GpsReport : System.Web.UI.Page
 
                                                     string strScript = "<script>window.open('ReportViewer_Chinese.aspx')</script>";
 
-                                                    Page.RegisterStartupScript("vv", strScript.ToString());
+                                                    Page.RegisterStartupScript("vv", strScript);
                                                 }
                                                 else
                                                 {
@@ -1326,7 +1326,7 @@ public partial class GpsReport : System.Web.UI.Page
 
                                                         string strScript = "<script>window.open('ReportViewer_vietnamese.aspx')</script>";
 
-                                                        Page.RegisterStartupScript("vv", strScript.ToString());
+                                                        Page.RegisterStartupScript("vv", strScript);
                                                     }
                                                     else
                                                     {

@@ -203,7 +203,7 @@ public partial class Map : System.Web.UI.Page
              {
                              strMessage =
                 "<script> alert('Message:  No Data Found')</script>";
-                            this.Page.RegisterStartupScript("vv", strMessage.ToString());
+                            this.Page.RegisterStartupScript("vv", strMessage);
                             return;
 
              }
@@ -218,7 +218,7 @@ public partial class Map : System.Web.UI.Page
              rptMarkers.DataBind();
              strMessage =
                 "<script> alert('Message:  Unable to load data')</script>";
-             this.Page.RegisterStartupScript("vv", strMessage.ToString());
+             this.Page.RegisterStartupScript("vv", strMessage);
          }
 
     }

@@ -419,7 +419,7 @@ public partial class SiftDetails : System.Web.UI.Page
         {
             string script2;
             script2 = "<script> alert('Message: Please Fill  Shift StartTime & Shift EndTime First ! ')</script>";
-            this.Page.RegisterStartupScript("vv", script2.ToString());
+            this.Page.RegisterStartupScript("vv", script2);
             txtsftstarttime.Focus();
             return;
         }
@@ -428,7 +428,7 @@ public partial class SiftDetails : System.Web.UI.Page
         {
             string script2;
             script2 = "<script> alert('Message: Shift code length must be 3 characters ! ')</script>";
-            this.Page.RegisterStartupScript("vv", script2.ToString());
+            this.Page.RegisterStartupScript("vv", script2);
             txtSftCode.Focus();
             return;
         }
@@ -638,7 +638,7 @@ public partial class SiftDetails : System.Web.UI.Page
             {
                 string script12;
                 script12 = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", script12.ToString());
+                this.Page.RegisterStartupScript("vv", script12);
             }
         }
 
@@ -646,7 +646,7 @@ public partial class SiftDetails : System.Web.UI.Page
         {
             string script1;
             script1 = "<script> alert('Message: This Record Alaready Exist')</script>";
-            this.Page.RegisterStartupScript("vv", script1.ToString());
+            this.Page.RegisterStartupScript("vv", script1);
             txtSftCode.Focus();
             return;
         }
@@ -654,13 +654,13 @@ public partial class SiftDetails : System.Web.UI.Page
         {
             string script2;
             script2 = "<script> alert('Message: Error In Executing Query')</script>";
-            this.Page.RegisterStartupScript("vv", script2.ToString());
+            this.Page.RegisterStartupScript("vv", script2);
             txtSftCode.Focus();
             return;
         }
         string script3;
         script3 = "<script> alert('Message: Your Record Successfully Saved')</script>";
-        this.Page.RegisterStartupScript("vv", script3.ToString());
+        this.Page.RegisterStartupScript("vv", script3);
         Response.Redirect("SiftDetailsList.aspx");
     }
     protected void cmdcancel_Click(object sender, EventArgs e)
@@ -810,7 +810,7 @@ public partial class SiftDetails : System.Web.UI.Page
         {
             string script2;
             script2 = "<script> alert('Message: Please Fill  Shift StartTime & Shift EndTime First ! ')</script>";
-            this.Page.RegisterStartupScript("vv", script2.ToString());
+            this.Page.RegisterStartupScript("vv", script2);
             txtsftstarttime.Focus();
             return;
         }
@@ -819,7 +819,7 @@ public partial class SiftDetails : System.Web.UI.Page
         {
             string script2;
             script2 = "<script> alert('Message: Shift code length must be 3 characters ! ')</script>";
-            this.Page.RegisterStartupScript("vv", script2.ToString());
+            this.Page.RegisterStartupScript("vv", script2);
             txtSftCode.Focus();
             return;
         }
@@ -1035,7 +1035,7 @@ public partial class SiftDetails : System.Web.UI.Page
             {
                 string script12;
                 script12 = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", script12.ToString());
+                this.Page.RegisterStartupScript("vv", script12);
 
 
             }
@@ -1045,7 +1045,7 @@ public partial class SiftDetails : System.Web.UI.Page
         {
             string script1;
             script1 = "<script> alert('Message: This Record Alaready Exist')</script>";
-            this.Page.RegisterStartupScript("vv", script1.ToString());
+            this.Page.RegisterStartupScript("vv", script1);
             txtSftCode.Focus();
             return;
         }
@@ -1053,14 +1053,14 @@ public partial class SiftDetails : System.Web.UI.Page
         {
             string script2;
             script2 = "<script> alert('Message: Error In Executing Query')</script>";
-            this.Page.RegisterStartupScript("vv", script2.ToString());
+            this.Page.RegisterStartupScript("vv", script2);
             txtSftCode.Focus();
             return;
         }
 
         string script3;
         script3 = "<script> alert('Message: Your Record Successfully Saved')</script>";
-        this.Page.RegisterStartupScript("vv", script3.ToString());
+        this.Page.RegisterStartupScript("vv", script3);
         Response.Redirect("SiftDetailsList.aspx");
     }
 }

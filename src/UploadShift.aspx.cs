@@ -164,7 +164,7 @@ public partial class UploadShift : System.Web.UI.Page
         {
             msg.Text = "Select Excel File First...";
             string str1 = "<script> alert('Message: Please Select CSV. File First')</script>";
-            this.Page.RegisterStartupScript("vv", str1.ToString());
+            this.Page.RegisterStartupScript("vv", str1);
         }
     }
     protected void cmdShowReport_Click(object sender, EventArgs e)
@@ -242,14 +242,14 @@ public partial class UploadShift : System.Web.UI.Page
                     if (Ttime1.Trim() == "00:00")
                     {
                         String str = "<script> alert('Message: Please Fill  Shift StartTime & Shift EndTime First ! ')</script>";
-                        this.Page.RegisterStartupScript("vv", str.ToString());
+                        this.Page.RegisterStartupScript("vv", str);
                         return;
                     }
 
                     if (shiftcode.Length != 3)
                     {
                         String str = "<script> alert('Message: Shift code length must be 3 characters ! ')</script>";
-                        this.Page.RegisterStartupScript("vv", str.ToString());
+                        this.Page.RegisterStartupScript("vv", str);
                         return;
                     }
                     decimal decTimein = Convert.ToDecimal(tFromtime.ToString().Replace(':', '.'));
@@ -272,7 +272,7 @@ public partial class UploadShift : System.Web.UI.Page
                 catch (Exception ex)
                 {
                         String str = "<script> alert('Message:" + HttpUtility.JavaScriptStringEncode(ex.Message) + "')</script>";
-                        this.Page.RegisterStartupScript("vv", str.ToString());
+                        this.Page.RegisterStartupScript("vv", str);
                         return;
                 }
             }
@@ -282,7 +282,7 @@ public partial class UploadShift : System.Web.UI.Page
         if (GridView1.Rows.Count > 0)
         {
             String str2 = "<script> alert('Message: Shift Master  Create Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str2.ToString());
+            this.Page.RegisterStartupScript("vv", str2);
         }
     }
     protected void btnClose_Click(object sender, EventArgs e)

@@ -308,7 +308,7 @@ public partial class UploadTemplate : System.Web.UI.Page
         {
             msg.Text = "Select Excel File First...";
             string str = "<script> alert('Message: Please Select Excel File First')</script>";
-            Page.RegisterStartupScript("vv", str.ToString());
+            Page.RegisterStartupScript("vv", str);
         }
 
 
@@ -397,7 +397,7 @@ public partial class UploadTemplate : System.Web.UI.Page
                     else
                     {
                         string strt = "<script> alert('Message: Branch Not Found" + HttpUtility.JavaScriptStringEncode(dr["Branchname"].ToString()) + "')</script>";
-                        Page.RegisterStartupScript("vv", strt.ToString());
+                        Page.RegisterStartupScript("vv", strt);
                         return;
 
                     }
@@ -414,7 +414,7 @@ public partial class UploadTemplate : System.Web.UI.Page
                     {
                         compid = 1;
                         string st = "<script> alert('Message: Company Not Found')</script>";
-                        Page.RegisterStartupScript("vv", st.ToString());
+                        Page.RegisterStartupScript("vv", st);
 
                     }
                     cmd = new SqlCommand("select * from dbo.Mst_EmpOfficeTime where OfficeTimePolicyName=@OfficeTimePolicyName", con);
@@ -452,7 +452,7 @@ public partial class UploadTemplate : System.Web.UI.Page
                         else
                         {
                             string sts = "<script> alert('Message: Please check Shift')</script>";
-                            Page.RegisterStartupScript("vv", sts.ToString());
+                            Page.RegisterStartupScript("vv", sts);
                             foreach (string insertedCard in insertedCards)
                             {
                                 using (SqlCommand delCmd = new SqlCommand("Delete From dbo.mst_employee where Cardno=@Cardno", con))
@@ -621,7 +621,7 @@ public partial class UploadTemplate : System.Web.UI.Page
             }
             con.Close();
             string str = failedCount > 0 ? "<script> alert('Message: " + failedCount + " employee(s) not created')</script>" : "<script> alert('Message: Master Created')</script>";
-            Page.RegisterStartupScript("vv", str.ToString());
+            Page.RegisterStartupScript("vv", str);
         }
     }
 

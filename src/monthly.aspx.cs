@@ -602,7 +602,7 @@ public partial class Monthly : System.Web.UI.Page
             catch (Exception ex)
             {
                 string vb = "<script> alert('Message: Please select fromdate to Todate')</script>";
-                this.Page.RegisterStartupScript("vv", vb.ToString());
+                this.Page.RegisterStartupScript("vv", vb);
                 return;
             }
         }
@@ -679,7 +679,7 @@ public partial class Monthly : System.Web.UI.Page
             if (empids.Trim().ToString().Equals(""))
             {
                 string vb = "<script> alert('Message: Please select employee name')</script>";
-                this.Page.RegisterStartupScript("vv", vb.ToString());
+                this.Page.RegisterStartupScript("vv", vb);
                 return;
             }
             TelreVo.BusinessObject.InsertEmpId(empids);
@@ -1110,7 +1110,7 @@ public partial class Monthly : System.Web.UI.Page
             {
 
                 report = "<script>window.open('ReportViewer.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
 
             }
             else
@@ -1126,7 +1126,7 @@ public partial class Monthly : System.Web.UI.Page
             {
 
                 report = "<script>window.open('Danish_ReportViewer.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
 
             }
             else
@@ -1145,7 +1145,7 @@ public partial class Monthly : System.Web.UI.Page
             {
 
                 report = "<script>window.open('Norwegian_ReportViewer.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
 
             }
             else
@@ -1163,7 +1163,7 @@ public partial class Monthly : System.Web.UI.Page
             {
 
                 report = "<script>window.open('Swedish_ReportViewer.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
 
             }
             else
@@ -1183,7 +1183,7 @@ public partial class Monthly : System.Web.UI.Page
 
 
                 report = "<script>window.open('ReportViewer_Spanish.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
             }
             else
             {
@@ -1202,7 +1202,7 @@ public partial class Monthly : System.Web.UI.Page
 
 
                 report = "<script>window.open('Thai_ReportViewer.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
             }
             else
             {
@@ -1222,7 +1222,7 @@ public partial class Monthly : System.Web.UI.Page
 
 
                 report = "<script>window.open('Persian_ReportViewer.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
             }
             else
             {
@@ -1240,7 +1240,7 @@ public partial class Monthly : System.Web.UI.Page
 
 
                 report = "<script>window.open('Arabic_ReportViewer.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
             }
             else
             {
@@ -1257,7 +1257,7 @@ public partial class Monthly : System.Web.UI.Page
             {
 
                 report = "<script>window.open('Turkish_ReportViewer.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
             }
             else
             {
@@ -1273,7 +1273,7 @@ public partial class Monthly : System.Web.UI.Page
             {
 
                 report = "<script>window.open('ReportViewer_Chinese.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
             }
             else
             {
@@ -1285,7 +1285,7 @@ public partial class Monthly : System.Web.UI.Page
             if (chknewwindow.Checked)
             {
                 report = "<script>window.open('ReportViewer_vietnamese.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
             }
             else
             {
@@ -1297,7 +1297,7 @@ public partial class Monthly : System.Web.UI.Page
             if (chknewwindow.Checked)
             {
                 report = "<script>window.open('ReportViewer_Macedonian.aspx')</script>";
-                this.Page.RegisterStartupScript("vv", report.ToString());
+                this.Page.RegisterStartupScript("vv", report);
             }
             else
             {

@@ -575,7 +575,7 @@ public class UserManager_52 : System.Web.UI.Page
             }
 
             string str = "<script> alert('Message: Enroll Data Download Complete')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
 
             return;
         }
@@ -589,7 +589,7 @@ public class UserManager_52 : System.Web.UI.Page
             binddata();
             Thread.Sleep(2000);
             string str = "<script> alert('Message: Finger Data Download Complete')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
         }
 
     }
@@ -601,7 +601,7 @@ public class UserManager_52 : System.Web.UI.Page
         binddata();
 
         string str = "<script> alert('Message: Load From Database Complete')</script>";
-        this.Page.RegisterStartupScript("vv", str.ToString());
+        this.Page.RegisterStartupScript("vv", str);
     }
     protected void Button4_Click(object sender, EventArgs e)
     {
@@ -758,7 +758,7 @@ public class UserManager_52 : System.Web.UI.Page
 
             }
             string str = "<script> alert('Message: Admin Remove Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
         }
         else
         {
@@ -766,7 +766,7 @@ public class UserManager_52 : System.Web.UI.Page
             WebSocketLoader.cleanadmin(mDevId);
             Thread.Sleep(4000);
             string str = "<script> alert('Message: Admin Remove Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
         }
     }
     protected void Button3_Click(object sender, EventArgs e)
@@ -792,7 +792,7 @@ public class UserManager_52 : System.Web.UI.Page
             }
             Thread.Sleep(1200);
             string str = "<script> alert('Message: Log Clear Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
         }
         else
         {
@@ -800,7 +800,7 @@ public class UserManager_52 : System.Web.UI.Page
             WebSocketLoader.cleanlog(mDevId);
             Thread.Sleep(4000);
             string str = "<script> alert('Message: Log Clear Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
         }
 
 
@@ -1286,7 +1286,7 @@ public class UserManager_52 : System.Web.UI.Page
             }
 
             string str = "<script> alert('Message: Finger Data Upload')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
             return;
         }
         Database.tempconstr = Session["con"].ToString();
@@ -1428,7 +1428,7 @@ public class UserManager_52 : System.Web.UI.Page
         Thread.Sleep(2000);
         WebSocketLoader.enabledevice(MachineId);
         string str1 = "<script> alert('Message: Finger Data Upload')</script>";
-        this.Page.RegisterStartupScript("vv", str1.ToString());
+        this.Page.RegisterStartupScript("vv", str1);
 
     }
     public String GetStringFromBSCommBuffer(byte[] abytBSComm)
@@ -1496,7 +1496,7 @@ public class UserManager_52 : System.Web.UI.Page
             }
             Thread.Sleep(1200);
             string str = "<script> alert('Message: All user Delete Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
         }
         else
         {
@@ -1505,7 +1505,7 @@ public class UserManager_52 : System.Web.UI.Page
             WebSocketLoader.cleanuser(mDevId);
             Thread.Sleep(4000);
             string str = "<script> alert('Message: All user Delete Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
         }
 
 
@@ -1528,7 +1528,7 @@ public class UserManager_52 : System.Web.UI.Page
         Thread.Sleep(3000);
         binddata();
         string str = "<script> alert('Message: Delete from DataBase Complete')</script>";
-        this.Page.RegisterStartupScript("vv", str.ToString());
+        this.Page.RegisterStartupScript("vv", str);
     }
     protected void CheckBox1_CheckedChanged(object sender, EventArgs e)
     {
@@ -1552,14 +1552,14 @@ public class UserManager_52 : System.Web.UI.Page
         {
 
             string ss1 = "<script> alert('Message: Please enter time first')</script>";
-            this.Page.RegisterStartupScript("vv", ss1.ToString());
+            this.Page.RegisterStartupScript("vv", ss1);
 
             return;
         }
         WebSocketLoader.settime(MachineId, "", TextBox3.Text.Trim());
         Thread.Sleep(2000);
         string str = "<script> alert('Message: Date-Time set Successfully')</script>";
-        this.Page.RegisterStartupScript("vv", str.ToString());
+        this.Page.RegisterStartupScript("vv", str);
 
 
     }
@@ -1614,7 +1614,7 @@ public class UserManager_52 : System.Web.UI.Page
             }
 
             string str = "<script> alert('Message: User Delete Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
             return;
         }
         else
@@ -1646,7 +1646,7 @@ public class UserManager_52 : System.Web.UI.Page
 
             }
             string str = "<script> alert('Message: user Delete   Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
         }
 
 
@@ -1891,7 +1891,7 @@ public class UserManager_52 : System.Web.UI.Page
                 }
             }
             string str = "<script> alert('Message: User Name set  Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
             return;
         }
         else
@@ -1922,7 +1922,7 @@ public class UserManager_52 : System.Web.UI.Page
             WebSocketLoader.setusername(device_id, "", "", record);
             Thread.Sleep(2000);
             string str = "<script> alert('Message: User Name set  Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
 
         }
 
@@ -1945,14 +1945,14 @@ public class UserManager_52 : System.Web.UI.Page
         catch (Exception)
         {
             string str = "<script> alert('Message: Please Insert Enroll Number Or Backup Number')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
 
 
             return;
         }
 
         string str2 = "<script> alert('Message: Card Set In Device Successfully')</script>";
-        this.Page.RegisterStartupScript("vv", str2.ToString());
+        this.Page.RegisterStartupScript("vv", str2);
 
 
     }
@@ -1978,7 +1978,7 @@ public class UserManager_52 : System.Web.UI.Page
 
 
         string str = "<script> alert('Message: Load From Database Complete')</script>";
-        this.Page.RegisterStartupScript("vv", str.ToString());
+        this.Page.RegisterStartupScript("vv", str);
     }
     protected void Button9_Click(object sender, EventArgs e)
     {
@@ -1993,7 +1993,7 @@ public class UserManager_52 : System.Web.UI.Page
         catch (Exception)
         {
             string str = "<script> alert('Message: Please Enter Enroll ID or Backup Number')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
 
 
         }
@@ -2119,7 +2119,7 @@ public class UserManager_52 : System.Web.UI.Page
                             Button9.Visible = false;
                             Panel2.Visible = false;
                             msg = "<script> alert('Message:  Device Connected Successfully')</script>";
-                            this.Page.RegisterStartupScript("vv", msg.ToString());
+                            this.Page.RegisterStartupScript("vv", msg);
                             Btnadd.Visible = true;
 
                         }
@@ -2180,7 +2180,7 @@ public class UserManager_52 : System.Web.UI.Page
             Btnadd.Visible = true;
 
             string msg = "<script> alert('Message: Device Connect Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", msg.ToString());
+            this.Page.RegisterStartupScript("vv", msg);
             return;
         }
     }
@@ -2510,7 +2510,7 @@ public class UserManager_52 : System.Web.UI.Page
             }
 
             string str = "<script> alert('Message: Card  Data upload')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
             return;
         }
 
@@ -2603,7 +2603,7 @@ public class UserManager_52 : System.Web.UI.Page
         Thread.Sleep(2000);
         WebSocketLoader.enabledevice(MachineId);
         string str1 = "<script> alert('Message: Card  Data upload')</script>";
-        this.Page.RegisterStartupScript("vv", str1.ToString());
+        this.Page.RegisterStartupScript("vv", str1);
 
 
 
@@ -2765,7 +2765,7 @@ public class UserManager_52 : System.Web.UI.Page
             }
 
             string str = "<script> alert('Message: Admin Set Successfully')</script>";
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
             return;
         }
         Database.tempconstr = Session["con"].ToString();
@@ -2893,7 +2893,7 @@ public class UserManager_52 : System.Web.UI.Page
         Thread.Sleep(2000);
         WebSocketLoader.enabledevice(MachineId);
         string str1 = "<script> alert('Message: Finger Data Upload')</script>";
-        this.Page.RegisterStartupScript("vv", str1.ToString());
+        this.Page.RegisterStartupScript("vv", str1);
 
 
 
