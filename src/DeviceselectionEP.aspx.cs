@@ -64,32 +64,32 @@ public partial class DeviceselectionEP : Page
         System.Data.DataTable dtr = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim());
         if (dtr.Rows.Count > 0)
         {
-            string s1;
-            s1 = "";
-            int f = 103;
-            bool r = false;
-            object s;
+            string token;
+            token = "";
+            int rightId = 103;
+            bool hasRight = false;
+            object ch;
             for (int i = 0; i < dtr.Rows[0]["per"].ToString().Length; i++)
             {
-                s = dtr.Rows[0]["per"].ToString()[i];
-                if (s.ToString() == ",")
+                ch = dtr.Rows[0]["per"].ToString()[i];
+                if (ch.ToString() == ",")
                 {
-                    // s1 holds the digits read since the last comma. Two commas in a row would
-                    // leave s1 empty and make the conversion throw.
-                    if (f == Convert.ToInt32(s1))
+                    // token holds the digits read since the last comma. Two commas in a row would
+                    // leave token empty and make the conversion throw.
+                    if (rightId == Convert.ToInt32(token))
                     {
-                        r = true;
+                        hasRight = true;
                     }
 
-                    s1 = "";
+                    token = "";
                 }
                 else
                 {
-                    s1 = (s1 + s.ToString().Trim());
+                    token = (token + ch.ToString().Trim());
                 }
             }
 
-            if (!r)
+            if (!hasRight)
             {
                 Response.Redirect("welcome.aspx");
             }

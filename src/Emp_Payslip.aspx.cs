@@ -448,26 +448,26 @@ public partial class Emp_Payslip : System.Web.UI.Page
                 per = "21,42,43,52,27";
             }
            
-            string r="";
-            int formname=42;
-            bool submenu=false;
+            string token="";
+            int rightId=42;
+            bool hasRight=false;
                 //all data separate in coma(,) Accroding to MenuId in per column..
-            foreach (var var in per)
+            foreach (var ch in per)
             {
-                if (var.ToString() == ",")
+                if (ch.ToString() == ",")
                 {
-                    if (formname == Convert.ToInt32(r))
+                    if (rightId == Convert.ToInt32(token))
                     {
-                        submenu = true;
+                        hasRight = true;
                     }
-                    r="";
+                    token="";
                 }
                 else
                 {
-                    r = r + var.ToString().Trim();
+                    token = token + ch.ToString().Trim();
                 }
             }
-            if (submenu == false)
+            if (hasRight == false)
             {
                 Response.Redirect("welcome.aspx");
             }

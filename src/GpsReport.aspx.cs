@@ -445,7 +445,7 @@ public partial class GpsReport : System.Web.UI.Page
         DataTable dt;
 
         string per = "";
-        bool checkp = false;
+        bool hasRight = false;
         if (Session["uid"] == null)
         {
             return;
@@ -462,23 +462,23 @@ public partial class GpsReport : System.Web.UI.Page
             {
                 per = "21,42,43,52,27";
             }
-            string val = "";
-            int a = 42;
+            string token = "";
+            int rightId = 42;
 
             foreach (var p in per)
             {
                 if (p.ToString() == ",")
                 {
                     int v;
-                    if (int.TryParse(val, out v) && a == v)
+                    if (int.TryParse(token, out v) && rightId == v)
                     {
-                        checkp = true;
+                        hasRight = true;
                     }
-                    val = "";
+                    token = "";
                 }
                 else
                 {
-                    val = val + p.ToString().Trim();
+                    token = token + p.ToString().Trim();
                 }
             }
 
@@ -486,7 +486,7 @@ public partial class GpsReport : System.Web.UI.Page
         catch (Exception ex)
         { }
 
-        if (checkp == false)
+        if (hasRight == false)
         {
             Response.Redirect("welcome.aspx");
         }

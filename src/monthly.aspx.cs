@@ -212,28 +212,28 @@ public partial class Monthly : System.Web.UI.Page
             {
                 per = "21,42,43,52,27";
             }
-            string temp = "";
-            int result = 43;
-            bool res = false;
-            foreach (var v in per)
+            string token = "";
+            int rightId = 43;
+            bool hasRight = false;
+            foreach (var ch in per)
             {
-                if (v.ToString() == ",")
+                if (ch.ToString() == ",")
                 {
-                    if (result == Convert.ToInt32(temp))
+                    if (rightId == Convert.ToInt32(token))
                     {
-                        res = true;
+                        hasRight = true;
                     }
 
-                    temp = "";
+                    token = "";
                 }
                 else
                 {
-                    temp = temp + v.ToString().Trim();
+                    token = token + ch.ToString().Trim();
 
                 }
             }
 
-            if (res == false)
+            if (hasRight == false)
             {
                 Response.Redirect("welcome.aspx");
             }
