@@ -1094,21 +1094,21 @@ public partial class GpsReport : System.Web.UI.Page
                         for (int j = 0; j < dt.Rows.Count - 1; j = j + 2)
                         {
                             String remark = "";
-                            string var1 = dt21.Rows[i]["Cardno"].ToString();
-                            string var2 = dt.Rows[j]["PunchdateTIme"].ToString();
-                            string var3 = dt.Rows[j + 1]["PunchdateTIme"].ToString();
+                            string cardNo = dt21.Rows[i]["Cardno"].ToString();
+                            string punchTime1 = dt.Rows[j]["PunchdateTIme"].ToString();
+                            string punchTime2 = dt.Rows[j + 1]["PunchdateTIme"].ToString();
 
-                            string var4 = dt.Rows[j]["Location"].ToString();
-                            string var5 = dt.Rows[j + 1]["Location"].ToString();
-                            double var6 = double.Parse(dt.Rows[j]["Lan"].ToString());
-                            double var7 = double.Parse(dt.Rows[j]["Long"].ToString());
-                            double var8 = double.Parse(dt.Rows[j + 1]["Lan"].ToString());
+                            string location1 = dt.Rows[j]["Location"].ToString();
+                            string location2 = dt.Rows[j + 1]["Location"].ToString();
+                            double lat1 = double.Parse(dt.Rows[j]["Lan"].ToString());
+                            double lon1 = double.Parse(dt.Rows[j]["Long"].ToString());
+                            double lat2 = double.Parse(dt.Rows[j + 1]["Lan"].ToString());
 
-                            double var9 = double.Parse(dt.Rows[j + 1]["Long"].ToString());
-                            DateTime dttime1 = DateTime.Parse(var2);
+                            double lon2 = double.Parse(dt.Rows[j + 1]["Long"].ToString());
+                            DateTime dttime1 = DateTime.Parse(punchTime1);
                             TimeSpan tmspantime1 = dttime1.TimeOfDay;
 
-                            DateTime dttime2 = DateTime.Parse(var3);
+                            DateTime dttime2 = DateTime.Parse(punchTime2);
 
                             TimeSpan tmspantime2 = dttime2.TimeOfDay;
 
@@ -1122,7 +1122,7 @@ public partial class GpsReport : System.Web.UI.Page
                             {
                             }
 
-                            double distance = getDistanceFromLatLonInKm(var6, var7, var8, var9);
+                            double distance = getDistanceFromLatLonInKm(lat1, lon1, lat2, lon2);
                             
                             try
                             {
@@ -1132,7 +1132,7 @@ public partial class GpsReport : System.Web.UI.Page
                             catch (Exception ex)
                             { }
                             string strsql = " Insert into GprReportRowData(Cardno,PunchdateTIme1,PunchdateTIme2,Location1,Location2,Lan1,Log1,Lan2,Log2,dur,Distance,remark1)";
-                            string strvalue = "   Values ('" + SqlText(var1) + "','" + var2 + "','" + var3 + "',N'" + SqlText(var4) + "',N'" + SqlText(var5) + "'," + var6 + "," + var7 + "," + var8 + "," + var9 + ",'" + diff.ToString() + "'," + distance + ",'" + SqlText(remark) + "')";
+                            string strvalue = "   Values ('" + SqlText(cardNo) + "','" + punchTime1 + "','" + punchTime2 + "',N'" + SqlText(location1) + "',N'" + SqlText(location2) + "'," + lat1 + "," + lon1 + "," + lat2 + "," + lon2 + ",'" + diff.ToString() + "'," + distance + ",'" + SqlText(remark) + "')";
                             Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), strsql + strvalue);
                         }
                     }
