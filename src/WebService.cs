@@ -326,14 +326,14 @@ public class WebService : System.Web.Services.WebService
     {
         {
             System.Data.DataTable dt = BusinessObject.Select_weekdaysList();
-            List<CascadingDropDownNameValue> retshifttypeList = new List<CascadingDropDownNameValue>();
+            List<CascadingDropDownNameValue> retWeekdays = new List<CascadingDropDownNameValue>();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 string name = dt.Rows[i][1].ToString();
                 string value = dt.Rows[i][0].ToString();
-                retshifttypeList.Add(new CascadingDropDownNameValue(name, value));
+                retWeekdays.Add(new CascadingDropDownNameValue(name, value));
             }
-            return retshifttypeList.ToArray();
+            return retWeekdays.ToArray();
         }
     }
 
@@ -342,14 +342,14 @@ public class WebService : System.Web.Services.WebService
     {
         {
             System.Data.DataTable dt = BusinessObject.Select_weekdayNamesList();
-            List<CascadingDropDownNameValue> shiftdaysList = new List<CascadingDropDownNameValue>();
+            List<CascadingDropDownNameValue> retWeekdayNames = new List<CascadingDropDownNameValue>();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 string name = dt.Rows[i][1].ToString();
                 string value = dt.Rows[i][0].ToString();
-                shiftdaysList.Add(new CascadingDropDownNameValue(name, value));
+                retWeekdayNames.Add(new CascadingDropDownNameValue(name, value));
             }
-            return shiftdaysList.ToArray();
+            return retWeekdayNames.ToArray();
         }
     }
 
@@ -358,14 +358,14 @@ public class WebService : System.Web.Services.WebService
     {
         {
             System.Data.DataTable dt = BusinessObject.Select_IIWOtypeList();
-            List<CascadingDropDownNameValue> shiftdaysList = new List<CascadingDropDownNameValue>();
+            List<CascadingDropDownNameValue> retIIWOType = new List<CascadingDropDownNameValue>();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 string name = dt.Rows[i][1].ToString();
                 string value = dt.Rows[i][0].ToString();
-                shiftdaysList.Add(new CascadingDropDownNameValue(name, value));
+                retIIWOType.Add(new CascadingDropDownNameValue(name, value));
             }
-            return shiftdaysList.ToArray();
+            return retIIWOType.ToArray();
         }
     }
 
@@ -391,14 +391,14 @@ public class WebService : System.Web.Services.WebService
     {
         {
             System.Data.DataTable dt = BusinessObject.SelectMst_MachineTypeList();
-            List<CascadingDropDownNameValue> suspendList = new List<CascadingDropDownNameValue>();
+            List<CascadingDropDownNameValue> retMachineType = new List<CascadingDropDownNameValue>();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 string name = dt.Rows[i][1].ToString();
                 string value = dt.Rows[i][0].ToString();
-                suspendList.Add(new CascadingDropDownNameValue(name, value));
+                retMachineType.Add(new CascadingDropDownNameValue(name, value));
             }
-            return suspendList.ToArray();
+            return retMachineType.ToArray();
         }
     }
 
@@ -485,14 +485,14 @@ public class WebService : System.Web.Services.WebService
     {
         {
             System.Data.DataTable dt = BusinessObject.SelectMst_LeaveTypeList();
-            List<CascadingDropDownNameValue> shiftDetails = new List<CascadingDropDownNameValue>();
+            List<CascadingDropDownNameValue> retLeaveName = new List<CascadingDropDownNameValue>();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 string name = dt.Rows[i][1].ToString();
                 string value = dt.Rows[i][0].ToString();
-                shiftDetails.Add(new CascadingDropDownNameValue(name, value));
+                retLeaveName.Add(new CascadingDropDownNameValue(name, value));
             }
-            return shiftDetails.ToArray();
+            return retLeaveName.ToArray();
         }
     }
 }
