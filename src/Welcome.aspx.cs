@@ -109,9 +109,9 @@ public partial class Welcome : System.Web.UI.Page
         if (!IsPostBack)
         {
 
-            string ss = ConfigurationManager.ConnectionStrings["ActivePro2kDevice"].ConnectionString;
+            string activePro2kDevice = ConfigurationManager.ConnectionStrings["ActivePro2kDevice"].ConnectionString;
 
-            if (ss.Trim() == "1")
+            if (activePro2kDevice.Trim() == "1")
             { 
             try
             {
@@ -299,8 +299,8 @@ public partial class Welcome : System.Web.UI.Page
             // from resolving external resources.
             if (Session["language"] != null)
             {
-                string abc = Session["language"].ToString().Trim();
-                XmlTextReader reader = new System.Xml.XmlTextReader(Server.MapPath("~/App_Data/"+ abc + ".xml"));
+                string language = Session["language"].ToString().Trim();
+                XmlTextReader reader = new System.Xml.XmlTextReader(Server.MapPath("~/App_Data/"+ language + ".xml"));
                 reader.XmlResolver = null;
 
                 DataSet ds = new DataSet();
@@ -787,7 +787,7 @@ public partial class Welcome : System.Web.UI.Page
             string branch = SafeIdList(Session["Branch_per"].ToString());
                string sq3 = "";
 
-            string dt1 = DateTime.Now.ToString("yyyyMMdd");
+            string today = DateTime.Now.ToString("yyyyMMdd");
 
             // Takes only the latest punch of today, because rows are ordered by PunchDatetime
             // descending before "top 1".
@@ -797,7 +797,7 @@ public partial class Welcome : System.Web.UI.Page
               " from  Tran_MachineRawPunch a inner join Mst_Employee b on a.CardNo=b.CardNo "+
               "left join Temprature_data c on a.Tran_MachineRawPunchid=c.Tran_MachineRawPunch " +
               " inner join Mst_Branch bs on b.Branchid=bs.branchid " +
-              "    and convert(char(10),a.punchdatetime,112)='" + dt1 + "'" +
+              "    and convert(char(10),a.punchdatetime,112)='" + today + "'" +
               "      and b.branchid in("+branch + ") " +
               "   order by  PunchDatetime desc";
 
@@ -813,8 +813,8 @@ public partial class Welcome : System.Web.UI.Page
                 // non-numeric id throws, the catch swallows it, and the raw id stays in the label.
                 try
                 {
-                    int bnmm = int.Parse(lblvisitorno.Text.Trim());
-                    if (bnmm == 0)
+                    int biometricId = int.Parse(lblvisitorno.Text.Trim());
+                    if (biometricId == 0)
                     {
                         lblvisitorno.Text = "Visitor";
                     }
