@@ -308,7 +308,6 @@ string msg = "{\"to\":\"/" + deviceId + "\"," +
   /// </summary>
   public string GetMonthName(int MonthIndex)
   {
-    string _with1 = ("");
     switch (MonthIndex)
     {
       case 1: { return "Jan"; }
@@ -324,7 +323,7 @@ string msg = "{\"to\":\"/" + deviceId + "\"," +
       case 11: { return "Nov"; }
       case 12: { return "Dec"; }
     }
-    return _with1;
+    return "";
   }
 
    /// <summary>
@@ -336,12 +335,11 @@ string msg = "{\"to\":\"/" + deviceId + "\"," +
     DateTime returnDate = default(DateTime);
     string[] dtarr = null;
     int dayNumber = (int)dateValue.DayOfWeek;
-    int dayNumber1 = dayNumber;
     DateTime firstDate = Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(dateValue.Year) + " " + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(dateValue.Month) + " 1");
     // Finds the first day of the month with the same weekday. Example: the month starts on
     // Wednesday (3) and dateValue is a Monday (1): 1 - 3 + 1 is not positive, so the else branch
     // gives day 1 - 3 + 8 = 6.
-    if (dayNumber1 - (int)firstDate.DayOfWeek + 1 > 0)
+    if (dayNumber - (int)firstDate.DayOfWeek + 1 > 0)
     {
         dtarr = new[] { Microsoft.VisualBasic.CompilerServices.Conversions.ToString(dateValue.Year), " ", Microsoft.VisualBasic.CompilerServices.Conversions.ToString(dateValue.Month), " ", Microsoft.VisualBasic.CompilerServices.Conversions.ToString(dayNumber - (int)Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(dateValue.Year) + " " + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(dateValue.Month) + " 1").DayOfWeek + 1) };
         
@@ -396,9 +394,6 @@ string msg = "{\"to\":\"/" + deviceId + "\"," +
 public static bool CheckSpecialCharacters(ref string str)
 {
 
-    bool blResult = false;
-    int i = 0;
-
     String[] invalidCharacters = { "[", "]", "'", "!", "@", "%", "#" };
     foreach(var invalid in invalidCharacters)
     {
@@ -407,7 +402,7 @@ public static bool CheckSpecialCharacters(ref string str)
             return true;
         }
     }
-    return blResult;
+    return false;
 }
 
 /// <summary>
@@ -673,7 +668,6 @@ string regExpressionStringForEmailValidation = @"^([\w-]+\.)*?[\w-]+@[\w-]+\.([\
   public static string RemoveStringPrecedingBlanks(string inString)
 {
     int intCounter = 0;
-    string outString = "";
 
     for (intCounter = 0; (intCounter < inString.Length); intCounter++)
     {
@@ -683,7 +677,7 @@ string regExpressionStringForEmailValidation = @"^([\w-]+\.)*?[\w-]+@[\w-]+\.([\
             return inString.Remove(0, intCounter);
         }
     }
-    return outString;
+    return "";
 } //RemoveStringPreecedingBlanks
 
 
@@ -711,7 +705,6 @@ string regExpressionStringForEmailValidation = @"^([\w-]+\.)*?[\w-]+@[\w-]+\.([\
 public static string retWord(decimal Num)
 {
     int varCount = 0;
-    string array = "";
     object[,] Numbers;
     object[,] arrNumbers = { { 0, "" }, { 1, "One" }, { 2, "Two" }, { 3, "Three" }, { 4, "Four" }, { 5, "Five" }, { 6, "Six" }, { 7, "Seven" }, { 8, "Eight" }, { 9, "Nine" }, { 10, "Ten" }, { 11, "Eleven" }, { 12, "Twelve" }, { 13, "Thirteen" }, { 14, "Fourteen" }, { 15, "Fifteen" }, { 16, "Sixteen" }, { 17, "Seventeen" }, { 18, "Eighteen" }, { 19, "Nineteen" }, { 20, "Twenty" }, { 30, "Thirty" }, { 40, "Forty" }, { 50, "Fifty" }, { 60, "Sixty" }, { 70, "Seventy" }, { 80, "Eighty" }, { 90, "Ninety" }, { 100, "Hundred" }, { 1000, "Thousand" }, { 100000, "Lakh" }, { 10000000, "Crore" } };
     
@@ -730,7 +723,7 @@ public static string retWord(decimal Num)
         }
     }
 
-    return array;
+    return "";
 } //end retWord
 
   /// <summary>
@@ -754,7 +747,6 @@ public static string retWord(decimal Num)
    /// </summary>
    public static bool ValidateInteger(System.Object strValue)
     {
-        bool blnReturnValue = false;
         try
         {
             var ss = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(strValue);
@@ -764,15 +756,12 @@ public static string retWord(decimal Num)
         {
 
            
-            blnReturnValue = false;
-
-            return blnReturnValue;
+            return false;
         }
     }
 
     public static bool ValidateNumeric(System.Object strValue)
     {
-        bool blnReturnValue = false;
         try
         {
             var ss = Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(strValue);
@@ -782,9 +771,7 @@ public static string retWord(decimal Num)
         {
 
            
-            blnReturnValue = false;
-
-            return blnReturnValue;
+            return false;
         }
     }
 
@@ -794,7 +781,6 @@ public static string retWord(decimal Num)
     /// </summary>
     public static bool ValidateTime(System.Object strValue)
     {
-        bool blnReturnValue = false;
         try
         {
             DateTime my_date = Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(strValue);
@@ -802,8 +788,7 @@ public static string retWord(decimal Num)
         }
         catch (Exception ex)
         {
-            blnReturnValue = false;
-            return blnReturnValue;
+            return false;
         }
     }
  
@@ -873,8 +858,7 @@ public static string retWord(decimal Num)
             timeTo = timeTo.AddHours(24);
 
         TimeSpan ts = timeTo - timeFrm;
-        string totalTime = ts.Hours.ToString("00") + ":" + ts.Minutes.ToString("00");
-        return totalTime.ToString();
+        return ts.Hours.ToString("00") + ":" + ts.Minutes.ToString("00");
 
     }
 

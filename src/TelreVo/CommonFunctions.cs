@@ -54,7 +54,6 @@ namespace TelreVo
 
         public static bool CheckSpecialCharacters(ref string str)
 		{
-			bool functionReturnValue = false;
             string[] arrSpecialCharacters = new string[7] {"[", "]", "'", "!", "@", "%", "#"};
             foreach (string arrSpecial in arrSpecialCharacters)
 			{
@@ -63,7 +62,7 @@ namespace TelreVo
 					return true;
 				}
 			}
-			return functionReturnValue;
+			return false;
 		}
 		
 		
@@ -263,8 +262,6 @@ namespace TelreVo
 		{
 			int intCtr = 0;
 			
-			string outString = "";
-			
 			for (intCtr = 0; intCtr < inString.Length; intCtr++)
 			{
 				if (Microsoft.VisualBasic.Strings.Mid(inString, intCtr + 1, 1) != " ")
@@ -273,7 +270,7 @@ namespace TelreVo
 				}
 			}
 			
-			return outString;
+			return "";
 		}
 		public static void RemoveSybolicChareters(ref string str)
 		{
@@ -290,8 +287,6 @@ namespace TelreVo
 		{
 			int intLoopControl = 0;
 			
-			string retWordRet = "";
-			
 			object[,] mynum = new object[,]{{0, ""}, {1, "One"}, {2, "Two"}, {3, "Three"}, {4, "Four"}, {5, "Five"}, {6, "Six"}, {7, "Seven"}, {8, "Eight"}, {9, "Nine"}, {10, "Ten"}, {11, "Eleven"}, {12, "Twelve"}, {13, "Thirteen"}, {14, "Fourteen"}, {15, "Fifteen"}, {16, "Sixteen"}, {17, "Seventeen"}, {18, "Eighteen"}, {19, "Nineteen"}, {20, "Twenty"}, {30, "Thirty"}, {40, "Forty"}, {50, "Fifty"}, {60, "Sixty"}, {70, "Seventy"}, {80, "Eighty"}, {90, "Ninety"}, {100, "Hundred"}, {1000, "Thousand"}, {100000, "Lakh"}, {10000000, "Crore"}};
 			
 			for (intLoopControl = 0; intLoopControl <= Microsoft.VisualBasic.Information.UBound(mynum, 1); intLoopControl++)
@@ -301,7 +296,7 @@ namespace TelreVo
 					return Convert.ToString(mynum[intLoopControl, 1]);
 				}
 			}
-			return retWordRet;
+			return "";
 		}
 		public static string strReplicate(string str, int intD)
 		{
@@ -324,8 +319,6 @@ namespace TelreVo
 		}		
 		public static bool ValidateInteger(object strValue)
 		{
-			bool functionReturnValue = false;
-			
 			try
 			{
 				Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(strValue);
@@ -333,8 +326,7 @@ namespace TelreVo
 			}
 			catch (Exception)
 			{
-				functionReturnValue = false;
-                return functionReturnValue;
+                return false;
 			}
 			
 			
@@ -342,8 +334,6 @@ namespace TelreVo
 		}
 		public static bool ValidateNumeric(object strValue)
 		{
-			bool functionReturnValue = false;
-			
 			try
 			{
 				Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(strValue);
@@ -351,8 +341,7 @@ namespace TelreVo
 			}
 			catch (Exception)
 			{
-				functionReturnValue = false;
-                return functionReturnValue;
+                return false;
 			}
 			
 			
@@ -360,8 +349,6 @@ namespace TelreVo
 		}
 		public static bool ValidateTime(object strValue)
 		{
-			bool functionReturnValue = false;
-			
 			try
 			{
 				Microsoft.VisualBasic.CompilerServices.Conversions.ToDate(strValue);
@@ -369,8 +356,7 @@ namespace TelreVo
 			}
 			catch (Exception)
 			{
-				functionReturnValue = false;
-                return functionReturnValue;
+                return false;
 			}
 			
 			
@@ -441,7 +427,6 @@ namespace TelreVo
 		public string GetMonthName(int MonthIndex)
 		{
 			
-			string ret = "";
 			if (MonthIndex == 1)
 			{
 				return "Jan";
@@ -491,7 +476,7 @@ namespace TelreVo
 				return "Dec";
 			}
 			
-			return ret;
+			return "";
 		}
 		public static DataTable SelectWeekDays()
 		{
