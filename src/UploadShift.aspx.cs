@@ -70,23 +70,23 @@ public partial class UploadShift : System.Web.UI.Page
         DataTable dtrg_view0 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim());
         if (dtrg_view0.Rows.Count > 0)
         {
-            string nvalue = "";
-            int Lvalue = 7;
-            Boolean Lstatus = false;
+            string token = "";
+            int rightId = 7;
+            Boolean hasRight = false;
             string XRight = dtrg_view0.Rows[0]["per"].ToString();
             foreach (char c in XRight)
             {
                 if (c.ToString() == ",")
                 {
-                    if (Lvalue == Convert.ToInt32(nvalue))
+                    if (rightId == Convert.ToInt32(token))
                     {
-                        Lstatus = true;
+                        hasRight = true;
                     }
-                    nvalue = "";
+                    token = "";
                 }
-                else { nvalue = nvalue + c.ToString().Trim(); }
+                else { token = token + c.ToString().Trim(); }
             }
-            if (Lstatus == true)
+            if (hasRight == true)
             {
                 return;
             }
