@@ -40,9 +40,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = TelreVo.BusinessObject.SelectMst_DepartmentPrint();
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DepartmentReport", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DepartmentReport", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/DepartmentReport.rdlc";
@@ -59,9 +59,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DesigReport", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DesigReport", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/DesigReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -83,9 +83,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), " SELECT [Branch_Name],[Address],[PhoneNo],[EmailId]  FROM dbo.Mst_Branch where BranchId in(" + bno + ") Order by [Branch_Name]  ");
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetBranch", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetBranch", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportBranch.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -99,9 +99,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = TelreVo.BusinessObject.SelectMst_GradePrint();
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetGrade", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetGrade", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportGrade.rdlc";
@@ -117,9 +117,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetEmploymentType", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetEmploymentType", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportEmploymentType.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -134,8 +134,8 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = TelreVo.BusinessObject.SelectMst_ShiftPrint();
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetShiftDetails", (System.Data.DataTable)ds.Tables[0]);
+                ds.Tables.Add(dt);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetShiftDetails", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportShiftDetails.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -158,9 +158,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), " SELECT [CompanyName],[Description],[Address],[PhoneNo] ,[Vat_No],[Pf_No],[Tan_No],[Reg_No],[Esi_No],[Pan_No]  FROM dbo.Mst_Company  Where Companyid in(" + sCompanyId + ")  Order by [CompanyName] ");
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("CompanyReportDataset", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("CompanyReportDataset", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/CompanyReport.rdlc";
@@ -177,8 +177,8 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetHoliDays", (System.Data.DataTable)ds.Tables[0]);
+                ds.Tables.Add(dt);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetHoliDays", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportHoliDays.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -194,9 +194,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetLeaveType", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetLeaveType", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportLeaveType.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -228,9 +228,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "   select a.PhoneNo as ShiftName ,empname,FatherName,EmpCode,CardNo,convert(char(10),DateofJoin,103) as DateofJoin,   convert(char(10),ShiftStartDate,103) as ShiftStartDate,  b.CompanyName,c.Dept_Name,d.Desig_Name,e.Branch_Name,f.OfficeTimePolicyName,  g.ShiftName,a.ShiftType,g.FirstOffDay,g.SecondOffDayType,g.SecondOffDay,g.SecondWeekOffDays  From dbo.mst_employee a,dbo.Mst_Company b,dbo.Mst_Department C,dbo.Mst_Designation d,dbo.Mst_Branch e,   dbo.Mst_EmpOfficeTime f,dbo.Mst_Shift g  where a.CompanyId=b.CompanyId and a.DeptId =c.DeptId and a.DesigId=d.DesigId  and a.branchid=e.BranchId and a.OTimePoliceId =f.OTimePoliceId and a.shiftid=g.ShiftId and a.branchid in(" + branch + ") order by EmpCode   ");
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetEmployeeReport", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetEmployeeReport", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportEmployee.rdlc";
@@ -246,7 +246,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
                 ReportDataSource rdsUsers = new ReportDataSource("DataSetOfficeTomePolicy", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReporOfficeTimePolicy.rdlc";
@@ -260,9 +260,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = TelreVo.BusinessObject.Select_DailyPerformanceReportPrint(Session["rptfrdt"].ToString());
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("ReportDailyperfomenceDs1", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("ReportDailyperfomenceDs1", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportDailyperfomence.rdlc";
@@ -277,9 +277,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyAttendence", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyAttendence", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportDailyAttendence.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -295,9 +295,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DailyNytReportDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DailyNytReportDataSet", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/DailyNytReport.rdlc";
@@ -315,9 +315,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DailyNytReportDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DailyNytReportDataSet", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/MonthlyNytReport.rdlc";
@@ -336,7 +336,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), str);
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
                 System.Web.UI.WebControls.DataGrid dg = new System.Web.UI.WebControls.DataGrid();
 
@@ -370,9 +370,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyPresent", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyPresent", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportDailyPresent.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -385,9 +385,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = TelreVo.BusinessObject.Select_DailyAbsetismReportPrint(Session["rptfrdt"].ToString());
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DailyAbsentReportDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DailyAbsentReportDataSet", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/DailyAbsentReport.rdlc";
@@ -399,8 +399,8 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
             {
                 DataTable dtgrid = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString().Trim(), "SELECT     me.EmpCode AS PayCode, me.CardNo, me.EmpName AS [EmployeeName],Ta.SHIFTATTENDED AS Shift,Right(CONVERT(VARCHAR(5),Ta.SHIFTSTARTTIME,108),7)  AS [ShiftStartTime], Right(CONVERT(VARCHAR(5),Ta.IN1,108),7) AS [InTime], Ta.OUT1 AS [LunchOut], Ta.IN2 AS [LunchIn],Right(CONVERT(VARCHAR(7),Ta.OUT2,108),7)   AS [OutTime], dbo.convertTime(Ta.HOURSWORKED) AS [HoursWorks], Ta.STATUS AS Status, dbo.convertTime(Ta.EARLYARRIVAL) AS [EarlyArrival], dbo.convertTime(Ta.LATEARRIVAL) AS [LateArrival], dbo.convertTime(Ta.EARLYDEPARTURE) AS [EarlyDeparture], dbo.convertTime(Ta.EXCLUNCHHOURS) AS [ExcessLuncHour],dbo.convertTime(Ta.OTDURATION) AS [OTDuration], Ta.OTAMOUNT AS [OTAmount], dbo.convertTime(Ta.OSDURATION) AS [OverStay], Ta.IN1MANNUAL + ',' + Ta.IN2MANNUAL + ',' + Ta.OUT1MANNUAL + ',' + Ta.OUT2MANNUAL AS Manual, dbo.Mst_Department.Dept_Name  as Department, convert(varchar,ta.dateoffice,103) as PerformanceDate, Ta.LEAVECODE as Leave , Ta.TOTALLOSSHRS,dbo.convertTime(datediff(mi,out1,in2)) as AccessLunch,(Select  CompanyName from  Dbo.Mst_Company Where CompanyId=me.CompanyId) as CompanyName,dbo.convertTime((datediff(mi,out1,in2))-(datediff(mi,LUNCHSTARTTIME,LUNCHENDTIME))) as timeloss, (Select  Branch_Name  from  Dbo.Mst_Branch Where BranchId=me.BranchId) as Branch_Name, Ta.LUNCHLATEARRIVAL,ta.earlyarrival,ta.earlydeparture,ta.latearrival,ta.ShiftEndTime [ShiftEndTime],ta.Remark,ta.LEAVEVALUE,ta.PRESENTVALUE,ta.ABSENTVALUE,ta.HOLIDAY_VALUE,ta.WO_VALUE,Ta.OTDURATION,ta.HOURSWORKED,des.Desig_name,Right(CONVERT(VARCHAR(5),Ta.punch1,108),7)    as temp1,Right(CONVERT(VARCHAR(5),Ta.punch2,108),7)    as temp2,Right(CONVERT(VARCHAR(5),Ta.punch3,108),7)    as temp3,Right(CONVERT(VARCHAR(5),Ta.punch4,108),7)    as temp4,Right(CONVERT(VARCHAR(5),Ta.Punch5,108),7) as punch5,Right(CONVERT(VARCHAR(5),Ta.Punch6,108),7) as punch6,Right(CONVERT(VARCHAR(5),Ta.Punch7,108),7) as punch7,Right(CONVERT(VARCHAR(5),Ta.Punch8,108),7) as punch8,Right(CONVERT(VARCHAR(5),Ta.Punch9,108),7) as punch9,Right(CONVERT(VARCHAR(5),Ta.Punch10,108),7) as punch10,Right(CONVERT(VARCHAR(5),Ta.Punch11,108),7) as punch11,Right(CONVERT(VARCHAR(5),Ta.Punch12,108),7) as punch12,Right(CONVERT(VARCHAR(5),Ta.Punch13,108),7) as punch13,Right(CONVERT(VARCHAR(5),Ta.Punch14,108),7) as punch14,Right(CONVERT(VARCHAR(5),Ta.Punch15,108),7) as punch15,Right(CONVERT(VARCHAR(5),Ta.Punch16,108),7) as punch16,Right(CONVERT(VARCHAR(5),Ta.Punch17,108),7) as punch17,Right(CONVERT(VARCHAR(5),Ta.Punch18,108),7) as punch18 FROM dbo.Tran_Attendance AS Ta ,dbo.Mst_Employee AS me, dbo.Mst_Department,dbo.Mst_Designation des,dbo.Temp_EmpId e where  me.EmpId = Ta.EmpId  and me.DeptId = dbo.Mst_Department.DeptId and Ta.EmpId = e.EmpId and des.desigid=me.desigid and convert(varchar(10),ta.dateoffice,101)='" + Session["rptfrdt"].ToString().Trim() + "'");
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dtgrid);
-                ReportDataSource rdsUsersgrid = new ReportDataSource("AllinOutDataSet2", (System.Data.DataTable)ds.Tables[0]);
+                ds.Tables.Add(dtgrid);
+                ReportDataSource rdsUsersgrid = new ReportDataSource("AllinOutDataSet2", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/AllInoutReportNew.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsersgrid);
@@ -417,9 +417,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString().Trim(), "SELECT     me.EmpCode AS PayCode, me.CardNo, me.EmpName AS [EmployeeName],Ta.SHIFTATTENDED AS Shift,Right(CONVERT(VARCHAR(5),Ta.SHIFTSTARTTIME,108),7)  AS [ShiftStartTime], Right(CONVERT(VARCHAR(5),Ta.IN1,108),7) AS [InTime], Ta.OUT1 AS [LunchOut], Ta.IN2 AS [LunchIn],Right(CONVERT(VARCHAR(7),Ta.OUT2,108),7)   AS [OutTime], dbo.convertTime(Ta.HOURSWORKED) AS [HoursWorks], Ta.STATUS AS Status, dbo.convertTime(Ta.EARLYARRIVAL) AS [EarlyArrival], dbo.convertTime(Ta.LATEARRIVAL) AS [LateArrival], dbo.convertTime(Ta.EARLYDEPARTURE) AS [EarlyDeparture], dbo.convertTime(Ta.EXCLUNCHHOURS) AS [ExcessLuncHour],dbo.convertTime(Ta.OTDURATION) AS [OTDuration], " + todatemonthly + " AS [OTAmount], dbo.convertTime(Ta.OSDURATION) AS [OverStay], Ta.IN1MANNUAL + ',' + Ta.IN2MANNUAL + ',' + Ta.OUT1MANNUAL + ',' + Ta.OUT2MANNUAL AS Manual, dbo.Mst_Department.Dept_Name  as Department, convert(varchar,ta.dateoffice,103) as PerformanceDate, Ta.LEAVECODE as Leave , Ta.TOTALLOSSHRS,dbo.convertTime(datediff(mi,out1,in2)) as AccessLunch,(Select  CompanyName from  Dbo.Mst_Company Where CompanyId=me.CompanyId) as CompanyName," + fromdatemonthly + " as timeloss, (Select  Branch_Name  from  Dbo.Mst_Branch Where BranchId=me.BranchId) as Branch_Name, Ta.LUNCHLATEARRIVAL,ta.earlyarrival,ta.earlydeparture,ta.latearrival,ta.ShiftEndTime [ShiftEndTime],ta.Remark,ta.LEAVEVALUE,ta.PRESENTVALUE,ta.ABSENTVALUE,ta.HOLIDAY_VALUE,ta.WO_VALUE,Ta.OTDURATION,ta.HOURSWORKED,des.Desig_name,Right(CONVERT(VARCHAR(5),Ta.punch1,108),7)    as temp1,Right(CONVERT(VARCHAR(5),Ta.punch2,108),7)    as temp2,Right(CONVERT(VARCHAR(5),Ta.punch3,108),7)    as temp3,Right(CONVERT(VARCHAR(5),Ta.punch4,108),7)    as temp4,Right(CONVERT(VARCHAR(5),Ta.Punch5,108),7) as punch5,Right(CONVERT(VARCHAR(5),Ta.Punch6,108),7) as punch6,Right(CONVERT(VARCHAR(5),Ta.Punch7,108),7) as punch7,Right(CONVERT(VARCHAR(5),Ta.Punch8,108),7) as punch8,Right(CONVERT(VARCHAR(5),Ta.Punch9,108),7) as punch9,Right(CONVERT(VARCHAR(5),Ta.Punch10,108),7) as punch10,Right(CONVERT(VARCHAR(5),Ta.Punch11,108),7) as punch11,Right(CONVERT(VARCHAR(5),Ta.Punch12,108),7) as punch12,Right(CONVERT(VARCHAR(5),Ta.Punch13,108),7) as punch13,Right(CONVERT(VARCHAR(5),Ta.Punch14,108),7) as punch14,Right(CONVERT(VARCHAR(5),Ta.Punch15,108),7) as punch15,Right(CONVERT(VARCHAR(5),Ta.Punch16,108),7) as punch16,Right(CONVERT(VARCHAR(5),Ta.Punch17,108),7) as punch17,Right(CONVERT(VARCHAR(5),Ta.Punch18,108),7) as punch18 FROM dbo.Tran_Attendance AS Ta ,dbo.Mst_Employee AS me, dbo.Mst_Department,dbo.Mst_Designation des,dbo.Temp_EmpId e where  me.EmpId = Ta.EmpId  and me.DeptId = dbo.Mst_Department.DeptId and Ta.EmpId = e.EmpId and des.desigid=me.desigid and convert(varchar(10),ta.dateoffice,101) between '" + Session["rptfrdt"].ToString().Trim() + "'  and '" + Session["rpttodt"].ToString() + "'  order by  dateoffice");
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("AllinOutDataSet2", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("AllinOutDataSet2", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/AllInoutReportNewMonthly.rdlc";
@@ -437,9 +437,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt1);
+                ds.Tables.Add(dt1);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DailypunchingDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DailypunchingDataSet", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/AccessReportwithlocation.rdlc";
@@ -453,9 +453,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetDaily_ot_Time", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetDaily_ot_Time", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportDaily_ot_Time.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -468,9 +468,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = TelreVo.BusinessObject.Select_DailyOverTimeReportPrint(Session["rptfrdt"].ToString());
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyOT", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyOT", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportDailyOTSummary.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -484,9 +484,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyDepartmentwisesummary", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyDepartmentwisesummary", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportDailyDepartmentwisesummary.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -498,9 +498,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = TelreVo.BusinessObject.Select_DailyLateArrival(Session["rptfrdt"].ToString());
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyLateArrival", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyLateArrival", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportDailyLateArrival.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -514,9 +514,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyEarlyDeparture", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyEarlyDeparture", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportDailyEarlyDeparture.rdlc";
@@ -530,8 +530,8 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = TelreVo.BusinessObject.Select_DailyEarlyDeparture(Session["rptfrdt"].ToString());
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
-                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyEarlyDeparture", (System.Data.DataTable)ds.Tables[0]);
+                ds.Tables.Add(dt);
+                ReportDataSource rdsUsers = new ReportDataSource("DataSetDailyEarlyDeparture", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportDailyEarlyDeparture.rdlc";
@@ -545,8 +545,8 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Seelct_In_Out_Table_Print  '" + Session["rptfrdt"].ToString() + "'");
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
-                ReportDataSource rdsUsers = new ReportDataSource("DailyAll_InOutReportDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ds.Tables.Add(dt);
+                ReportDataSource rdsUsers = new ReportDataSource("DailyAll_InOutReportDataSet", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/DailyAll_InOutReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -562,7 +562,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 dt = TelreVo.BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rptfrdt"].ToString(), 3);
 
-                ReportDataSource rdsUsers = new ReportDataSource("TeaDailyReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("TeaDailyReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/OutDutyDailyReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
                 ReportViewer1.LocalReport.Refresh();
@@ -576,7 +576,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), str);
 
 
-                ReportDataSource rdsUsers = new ReportDataSource("NewBreakWiseReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("NewBreakWiseReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/NewBreakWiseReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
                 ReportViewer1.LocalReport.Refresh();
@@ -587,7 +587,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 dt = TelreVo.BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rptfrdt"].ToString(), 1);
 
-                ReportDataSource rdsUsers = new ReportDataSource("TeaDailyReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("TeaDailyReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/TeaDailyReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
                 ReportViewer1.LocalReport.Refresh();
@@ -597,7 +597,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 1);
 
-                ReportDataSource rdsUsers = new ReportDataSource("TeaDailyReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("TeaDailyReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "Report/TeaMonthlyReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
                 ReportViewer1.LocalReport.Refresh();
@@ -607,7 +607,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 1);
 
-                ReportDataSource rdsUsers = new ReportDataSource("TeaDailyReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("TeaDailyReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/OutDutyMonthlyReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
                 ReportViewer1.LocalReport.Refresh();
@@ -620,7 +620,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), str);
 
 
-                ReportDataSource rdsUsers = new ReportDataSource("NewBreakWiseReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("NewBreakWiseReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/monthlyNewBreakWiseReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
                 ReportViewer1.LocalReport.Refresh();
@@ -632,7 +632,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_MonthlyManualPunch(Session["rptfrdt"].ToString(), Session["rptfrdt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyManualPunchDs", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyManualPunchDs", dt);
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/MonthlyManualPunchReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
                 ReportViewer1.LocalReport.Refresh();
@@ -646,9 +646,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("DailyMachinePunchDs", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("DailyMachinePunchDs", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportDailyMachinePunch.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -661,8 +661,8 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
-                ReportDataSource rdsUsers = new ReportDataSource("DailyMissingPunchDs", (System.Data.DataTable)ds.Tables[0]);
+                ds.Tables.Add(dt);
+                ReportDataSource rdsUsers = new ReportDataSource("DailyMissingPunchDs", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/DailyMissingPunchReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -674,7 +674,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dta;
                 dta = TelreVo.BusinessObject.Select_monthlysubAttendenceReportPrintBravonia(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsersa = new ReportDataSource("Select_MonthlySubPerformanceReport_BravoniaDD", (System.Data.DataTable)dta);
+                ReportDataSource rdsUsersa = new ReportDataSource("Select_MonthlySubPerformanceReport_BravoniaDD", dta);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/Select_MonthlySubPerformanceReport_BravoniaNN.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsersa);
@@ -686,7 +686,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dta;
                 dta = TelreVo.BusinessObject.Select_monthlysubAttendenceReportPrintBravoniaSingle(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsersa = new ReportDataSource("Select_MonthlySubPerformanceReport_BravoniaDD", (System.Data.DataTable)dta);
+                ReportDataSource rdsUsersa = new ReportDataSource("Select_MonthlySubPerformanceReport_BravoniaDD", dta);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/Select_MonthlySubPerformanceReport_BravoniaNNSingle.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsersa);
@@ -704,7 +704,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "SELECT   me.EmpCode   AS PayCode,me.Empname, dept.Dept_name, ta.presentvalue,Ta.OTDuration as OverTime, ta.absentvalue,ta.leaveValue as Leave,Ta.SHIFTATTENDED AS Shift,ta.HoursWorked as Hours_Worked,Holiday_Value as Holiday, Wo_Value as WO,Right(CONVERT(VARCHAR(20),Ta.SHIFTSTARTTIME,100),7) AS [ShiftStartTime],  Ta.IN1 AS [InTime], Ta.OUT2 AS [OutTime], dbo.convertTime(Ta.HOURSWORKED) AS [HoursWorks],BSalary,Ta.STATUS AS Status,  dbo.convertTime(Ta.LATEARRIVAL) AS [LateArrival],Ta.LATEARRIVAL as [Clatearrival], dbo.convertTime(Ta.OTDURATION) AS [OTDuration1],ta.otduration as [cotduration],Ta.OUT1 AS [LunchOut], Ta.IN2 AS [LunchIn],dbo.convertTime(Ta.EARLYARRIVAL) AS [EarlyArrival],Ta.EARLYARRIVAL  as [earlyarrival1],dbo.convertTime(Ta.EARLYDEPARTURE) AS [EarlyDeparture], ta.earlydeparture as [cearlydeparture],dbo.convertTime(Ta.EXCLUNCHHOURS) AS [ExcessLunchHour],dbo.convertTime(Ta.OTDURATION) AS [OTDuration], Ta.OTAMOUNT AS [OTAmount], dbo.convertTime(Ta.OSDURATION) AS [OverStay],  ta.dateoffice  as PerformanceDate, Ta.LEAVECODE as Leave1 , Ta.TOTALLOSSHRS,dbo.convertTime(datediff(mi,out1,in2)) as AccessLunch,dbo.convertTime(datediff(mi,LUNCHSTARTTIME,LUNCHENDTIME)) as BreakTime,dbo.convertTime((datediff(mi,out1,in2))-(datediff(mi,LUNCHSTARTTIME,LUNCHENDTIME))) as timeloss, Ta.LUNCHEARLYDEPARTURE, Ta.LUNCHLATEARRIVAL ,ta.LEAVEVALUE as Cleave,ta.ABSENTVALUE as CAbsent,ta.presentvalue as Cpresent,(select count(*) from  Temp_EmpId) as TotalEmp , Day(dateoffice) as Days,isnull(Right(CONVERT(VARCHAR(5),Ta.IN1,108),7),'') AS [InTime1] , Ta.OUT2 AS OutTime1,Branch_Name ,c.CompanyNAme,c.address as CompanyAddress,convert(char(10),'" + daten + "',103) as temp1,convert(char(10),'" + daten1 + "',103) as temp2,left(DATENAME(dw,dateoffice),3)  as temp3,'t1' as temp4,'t1' as temp5,'t1' as temp6 FROM dbo.Tran_Attendance AS Ta , dbo.Mst_Employee AS me, dbo.Mst_Department DEPT,Temp_EmpId as e, Mst_Branch as  b,Mst_Company as c WHERE me.empid =ta.empid and  me.empid =e.empid and me.deptid =dept.deptid and  convert(varchar,ta.dateoffice,101) between convert(varchar,'" + daten + "',101) and  convert(varchar,'" + daten1 + "',101)  And  me.Branchid=b.branchID And me.CompanyId=c.CompanyID  and  year(dateoffice)=" + Session["rpttodt"].ToString().Substring(0, 4) + " order By me.empid,ta.dateoffice  ");
 
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/MonthlyAttendanceReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -715,7 +715,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_monthlysubAttendenceReportPrint(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/MonthlyPerformanceReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -727,7 +727,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_monthlysubAttendenceReportPrint(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/VerticalMonthlyPerformanceReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -738,7 +738,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_monthlysubAttendenceReportPrintBravonia(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("Select_MonthlySubPerformanceReport_BravoniaDD", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("Select_MonthlySubPerformanceReport_BravoniaDD", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/Select_MonthlySubPerformanceReport_BravoniaNN.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -750,7 +750,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_monthlysubAttendenceReportPrint(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/Form25.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -762,7 +762,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_monthlysubAttendenceReportPrint(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/MonthlyPerformanceotReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -773,7 +773,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_MonthlyPerformanceReport_Wstaff(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), "2");
 
-                ReportDataSource rdsUsers = new ReportDataSource("ReportSubMonthlyperformenceDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("ReportSubMonthlyperformenceDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/Report_exe_Staff_monthlyperformence.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -785,7 +785,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_MonthlyPerformanceReport_Wstaff(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), "1");
 
-                ReportDataSource rdsUsers = new ReportDataSource("ReportSubMonthlyperformenceDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("ReportSubMonthlyperformenceDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/Report_exe_Staff_monthlyperformence.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -796,7 +796,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_MonthlyPersentReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
                 dt.TableName = "ss";
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportMonthlyPresent.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -807,7 +807,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_MonthlyAbsentReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
                 dt.TableName = "ss";
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ReportMonthlyAbsent.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -818,7 +818,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_MonthlyEarlydeparture(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("ReportsubmonthlyearlydepartureDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("ReportsubmonthlyearlydepartureDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/Reportsubmonthlyearlydeparture.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -829,7 +829,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_latearrival(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("ReportsubmonthlylatearrivalDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("ReportsubmonthlylatearrivalDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/Reportsubmonthlylatearrival.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -883,9 +883,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), str);
 
                 DataSet ds = new DataSet();
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("ReportDailyperfomenceDs1", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("ReportDailyperfomenceDs1", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/MonthlyDateWiseSummary.rdlc";
@@ -898,7 +898,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_monthlyovertimeReportPrint(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyOvertimeDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyOvertimeDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/MonthlyOvertimeReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -910,7 +910,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
             {
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_MonthlyMissPunch(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
-                ReportDataSource rdsUsers = new ReportDataSource("MonthyMissPunchDs", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthyMissPunchDs", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/MonthyMissPunchReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -923,7 +923,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_MonthlyManualPunch(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyManualPunchDs", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyManualPunchDs", dt);
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/MonthlyManualPunchReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
                 ReportViewer1.LocalReport.Refresh();
@@ -934,7 +934,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 string str = "Select ta.Tran_MachineRawPunchId,b.EmpName,b.CardNo,convert(varchar,ta.punchdatetime,103) as [PunchDate],convert(varchar(5),ta.punchdatetime,108)  as P_Day ,  ta.isManual,b.EmpCode as Paycode,ta.MachineNo  From Tran_MachineRawPunch ta ,Mst_Employee b where  b.empid in(select empid from Temp_EmpId) and  b.cardno=ta.cardno  and convert(varchar,ta.punchdatetime,101)  between '" + Session["rptfrdt"].ToString() + "'   and '" + Session["rpttodt"].ToString() + "'   Order By  ta.punchdatetime  ";
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), str);
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyMachinePunchDs", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyMachinePunchDs", dt);
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/MonthlyMachinePunchReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
                 ReportViewer1.LocalReport.Refresh();
@@ -945,7 +945,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_LeaveDetail(Session["rptfrdt"].ToString(), Session["rptfrdt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("Select_LeaveDetailReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("Select_LeaveDetailReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/Select_LeaveDetailReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -957,7 +957,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_LeaveDetail(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("Select_LeaveDetailReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("Select_LeaveDetailReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/Monthly_LeaveDetailReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -970,7 +970,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_YearlyAbsentReport(Session["Year"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("YearlyAbsentDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("YearlyAbsentDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/YearlyAbsentReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -982,7 +982,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_YearlyLeaveBal(Convert.ToInt32(Session["Year"].ToString()));
 
-                ReportDataSource rdsUsers = new ReportDataSource("YearlyLeave_BalReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("YearlyLeave_BalReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/YearlyLeave_BalReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -994,7 +994,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_YearlyPresentReport(Session["Year"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("YearlyPresentDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("YearlyPresentDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/YearlyPresentReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -1006,7 +1006,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_monthlysubAttendenceReportPrint(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
-                ReportDataSource rdsUsers = new ReportDataSource("SalaryReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("SalaryReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/SalaryReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -1017,7 +1017,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.SelectTran_PaidSalaryDetailPrint(Convert.ToInt32(Session["rptfrdt"].ToString()), Convert.ToInt32(Session["rpttodt"].ToString()));
 
-                ReportDataSource rdsUsers = new ReportDataSource("SalaryMonthlyStatementDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("SalaryMonthlyStatementDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/ESIReport1.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -1052,7 +1052,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.SelectTran_PaidSalaryDetailPrint(Convert.ToInt32(Session["rptfrdt"].ToString()), Convert.ToInt32(Session["rpttodt"].ToString()));
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlySalaryStatementsDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlySalaryStatementsDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "SalaryReports/MonthlySalaryStatements.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -1064,7 +1064,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.SelectTran_PaidSalaryDetailPrint(Convert.ToInt32(Session["rptfrdt"].ToString()), Convert.ToInt32(Session["rpttodt"].ToString()));
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlySalaryStatementsDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlySalaryStatementsDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "SalaryReports/MonthlySalaryStatements1.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -1076,7 +1076,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.SelectTran_PaidSalaryDetailPrint(Convert.ToInt32(Session["rptfrdt"].ToString()), Convert.ToInt32(Session["rpttodt"].ToString()));
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlySalaryStatementsDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlySalaryStatementsDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "SalaryReports/Monthly_PaySlip.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -1089,7 +1089,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = TelreVo.BusinessObject.SelectTran_PaidSalaryDetailPrint(Convert.ToInt32(Session["rptfrdt"].ToString()), Convert.ToInt32(Session["rpttodt"].ToString()));
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlySalaryStatementsDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlySalaryStatementsDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "SalaryReports/Monthly_PaySlipV.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -1100,7 +1100,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
             {
                 DataTable dt;
                 dt = TelreVo.BusinessObject.Select_TDSReport_Print(Convert.ToInt32(Session["FYear"].ToString()), Convert.ToInt32(Session["TYear"].ToString()));
-                ReportDataSource rdsUsers = new ReportDataSource("TdsDetailsReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("TdsDetailsReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "SalaryReports/TdsDetailsReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
                 ReportViewer1.LocalReport.Refresh();
@@ -1113,7 +1113,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
 
 
-                ReportDataSource rdsUsers = new ReportDataSource("Monthly_Leave_TransactionDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("Monthly_Leave_TransactionDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/Monthly_Leave_Transaction.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -1127,7 +1127,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 DataTable dt;
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), str);
 
-                ReportDataSource rdsUsers = new ReportDataSource("YearlyLeaveBalanceReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("YearlyLeaveBalanceReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/YearlyLeaveBalanceReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -1139,7 +1139,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = TelreVo.BusinessObject.MonthlyPerformanceWithLeaveReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString());
 
 
-                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceLeaveReportDataSet", (System.Data.DataTable)dt);
+                ReportDataSource rdsUsers = new ReportDataSource("MonthlyPerformanceLeaveReportDataSet", dt);
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/DailyPerformanceLeaveReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rdsUsers);
@@ -1155,9 +1155,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("BreaksReportDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("BreaksReportDataSet", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/BreaksReport.rdlc";
@@ -1175,9 +1175,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), str);
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("BreaksReportDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("BreaksReportDataSet", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/DailyBreaksReport.rdlc";
@@ -1199,9 +1199,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("GpsDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("GpsDataSet", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Gpsreport/GPSRouting.rdlc";
@@ -1220,9 +1220,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("GpsDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("GpsDataSet", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Gpsreport/GPSDurationReport.rdlc";
 
@@ -1241,9 +1241,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), str);
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("GpsPhotoReportDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("GpsPhotoReportDataSet", ds.Tables[0]);
 
                 ReportViewer1.LocalReport.ReportPath = "Gpsreport/GpsPhotoReport.rdlc";
 
@@ -1265,9 +1265,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("GpsDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("GpsDataSet", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Gpsreport/GPSRoutingmonthly.rdlc";
@@ -1289,9 +1289,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("GpsDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("GpsDataSet", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Gpsreport/GPSDurationMonthlyReport.rdlc";
@@ -1311,9 +1311,9 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
 
                 DataSet ds = new DataSet();
 
-                ds.Tables.Add((System.Data.DataTable)dt);
+                ds.Tables.Add(dt);
 
-                ReportDataSource rdsUsers = new ReportDataSource("GpsPhotoReportDataSet", (System.Data.DataTable)ds.Tables[0]);
+                ReportDataSource rdsUsers = new ReportDataSource("GpsPhotoReportDataSet", ds.Tables[0]);
 
 
                 ReportViewer1.LocalReport.ReportPath = "Gpsreport/GpsPhotoMonthlyReport.rdlc";
