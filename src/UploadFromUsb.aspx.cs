@@ -154,13 +154,13 @@ public partial class UploadFromUsb : System.Web.UI.Page
         try
         {
             ListBox1.Items.Clear();
-            string aPath = lblfolderpath.Text.ToString().Trim();
+            string aPath = lblfolderpath.Text.Trim();
             int i = 0;
             string sLine = "";
             string sCardNo = "";
             msg.Text = "Please Wait.....";
             DateTime sPD;
-            StreamReader objstream = File.OpenText(lblfolderpath.Text.ToString());
+            StreamReader objstream = File.OpenText(lblfolderpath.Text);
 
             while ((sLine = objstream.ReadLine()) != null)
             {
@@ -170,7 +170,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
                     string[] strTemp;
                     char[] delimiter1 = new char[] { '\t' };
                     strTemp = sLine.Split(delimiter1);
-                    string sPD1 = strTemp[6].ToString();
+                    string sPD1 = strTemp[6];
 
                     if (sPD1.StartsWith("0"))
                     {
@@ -178,7 +178,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
                     }
                     if (sPD1.Length > 1)
                     {
-                        int ecard = int.Parse(strTemp[2].ToString());
+                        int ecard = int.Parse(strTemp[2]);
                         sCardNo = sReplicate(ecard.ToString(), 8);
                         sPD1 = sPD1.Replace("/", "-");
                         sPD1 = sPD1.Replace("\t", "");
@@ -187,17 +187,17 @@ public partial class UploadFromUsb : System.Web.UI.Page
                         DateTime dtmFrom = DateTime.Parse(txtfromData.Text.Substring(3, 2) + "/" + txtfromData.Text.Substring(0, 2) + "/" + txtfromData.Text.Substring(6, 4));
                         DateTime dtmTO = DateTime.Parse(txttoDate.Text.Substring(3, 2) + "/" + txttoDate.Text.Substring(0, 2) + "/" + txttoDate.Text.Substring(6, 4));
                         dtmTO = dtmTO.AddDays(1);
-                        DateTime d2 = DateTime.Parse(sPD1.ToString());
+                        DateTime d2 = DateTime.Parse(sPD1);
                         if (d2 >= dtmFrom && d2 <= dtmTO && (int.Parse(sCardNo) > 0))
                         {
                             string asd1 = sCardNo + "\t" + sPD1 + "\r\n";
 
-                            msg.Text = sCardNo.ToString() + "<----------------------->" + sPD.ToString();
-                            ListBox1.Items.Add(sCardNo.ToString() + "<----------------------->" + sPD.ToString());
-                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo.ToString() + "' and  PunchDateTime='" + sPD + "'");
+                            msg.Text = sCardNo + "<----------------------->" + sPD.ToString();
+                            ListBox1.Items.Add(sCardNo + "<----------------------->" + sPD.ToString());
+                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo + "' and  PunchDateTime='" + sPD + "'");
                             if (dss.Rows.Count <= 0)
                             {
-                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo.ToString() + "','" + sPD + "','" + txtmachineno.Text.ToString().Replace("'", "''") + "','" + "N" + "')");
+                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo + "','" + sPD + "','" + txtmachineno.Text.Replace("'", "''") + "','" + "N" + "')");
                             }
                         }
                     }
@@ -215,13 +215,13 @@ public partial class UploadFromUsb : System.Web.UI.Page
         try
         {
             ListBox1.Items.Clear();
-            string aPath = lblfolderpath.Text.ToString().Trim();
+            string aPath = lblfolderpath.Text.Trim();
             int i = 0;
             string sLine = "";
             string sCardNo = "";
             msg.Text = "Please Wait.....";
             DateTime sPD;
-            StreamReader objstream = File.OpenText(lblfolderpath.Text.ToString());
+            StreamReader objstream = File.OpenText(lblfolderpath.Text);
 
             while ((sLine = objstream.ReadLine()) != null)
             {
@@ -243,10 +243,10 @@ public partial class UploadFromUsb : System.Web.UI.Page
 
                         string asd = sCardNo + "\t" + sPD1 + "\r\n";
 
-                        ListBox1.Items.Add(sCardNo.ToString() + "<----------------------->" + sPD.ToString());
+                        ListBox1.Items.Add(sCardNo + "<----------------------->" + sPD.ToString());
 
 
-                        Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_Daily_Attendance_Temp(CardNo,PunchDateTime,MachineNo) values('" + sCardNo.ToString().Replace("'", "''") + "','" + sPD + "'," + 1 + ")");
+                        Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_Daily_Attendance_Temp(CardNo,PunchDateTime,MachineNo) values('" + sCardNo.Replace("'", "''") + "','" + sPD + "'," + 1 + ")");
                     }
                 }
             }
@@ -261,14 +261,14 @@ public partial class UploadFromUsb : System.Web.UI.Page
         try
         {
             ListBox1.Items.Clear();
-            string aPath = lblfolderpath.Text.ToString().Trim();
+            string aPath = lblfolderpath.Text.Trim();
             int i = 0;
             string sLine = "";
             string sCardNo = "";
             DateTime sPD;
             string mechineno = "1";
             msg.Text = "Please Wait.....";
-            StreamReader objstream = File.OpenText(lblfolderpath.Text.ToString());
+            StreamReader objstream = File.OpenText(lblfolderpath.Text);
 
             while ((sLine = objstream.ReadLine()) != null)
             {
@@ -281,8 +281,8 @@ public partial class UploadFromUsb : System.Web.UI.Page
                     sCardNo = sReplicate(strTemp[2].ToString(),8);
                     sCardNo = int.Parse(sCardNo).ToString();
                     sCardNo = sReplicate(sCardNo, 8);
-                    string sPD1 = strTemp[6].ToString();
-                    mechineno = strTemp[1].ToString();
+                    string sPD1 = strTemp[6];
+                    mechineno = strTemp[1];
                     if (sPD1.Length > 1)
                     {
                         sPD1 = sPD1.Replace("/", "-");
@@ -292,22 +292,22 @@ public partial class UploadFromUsb : System.Web.UI.Page
                         DateTime dtmFrom = DateTime.Parse(txtfromData.Text.Substring(3,2) + "/" + txtfromData.Text.Substring(0,2) + "/" + txtfromData.Text.Substring(6,4));
                         DateTime dtmTO = DateTime.Parse(txttoDate.Text.Substring(3, 2) + "/" + txttoDate.Text.Substring(0, 2) + "/" + txttoDate.Text.Substring(6, 4));
                         dtmTO = dtmTO.AddDays(1);
-                        DateTime d2 = DateTime.Parse(sPD1.ToString());
+                        DateTime d2 = DateTime.Parse(sPD1);
 
                         if (d2 >= dtmFrom && d2 <= dtmTO && (int.Parse(sCardNo) > 0))
                         {
                             string asd = sCardNo + "\t" + sPD1 + "\r\n";
 
-                            msg.Text = sCardNo.ToString() + "<----------------------->" + sPD.ToString();
-                            ListBox1.Items.Add(sCardNo.ToString() + "<----------------------->" + sPD.ToString());
-                            if (mechineno.ToString().Length > 6)
+                            msg.Text = sCardNo + "<----------------------->" + sPD.ToString();
+                            ListBox1.Items.Add(sCardNo + "<----------------------->" + sPD.ToString());
+                            if (mechineno.Length > 6)
                             {
                                 mechineno = txtmachineno.Text;
                             }
-                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo.ToString() + "' and  PunchDateTime='" + sPD + "'");
+                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo + "' and  PunchDateTime='" + sPD + "'");
                             if (dss.Rows.Count <= 0)
                             {
-                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo.ToString() + "','" + sPD + "','" + mechineno.ToString().Replace("'", "''") + "','" + "N" + "')");
+                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo + "','" + sPD + "','" + mechineno.Replace("'", "''") + "','" + "N" + "')");
                             }
                         }
                     }
@@ -331,7 +331,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
                 int i = 0, cnt = 0;
                 string sLine;
                 string sCardNo = "", macno1 = "";
-                StreamReader objstream1 = new StreamReader(lblfolderpath.Text.ToString().Trim());
+                StreamReader objstream1 = new StreamReader(lblfolderpath.Text.Trim());
                 while ((sLine = objstream1.ReadLine()) != null)
                 {
                     i++;
@@ -339,7 +339,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
 
                 sLine = "";
                 objstream1.Close();
-                StreamReader objstream = new StreamReader(lblfolderpath.Text.ToString().Trim());
+                StreamReader objstream = new StreamReader(lblfolderpath.Text.Trim());
                 while ((sLine = objstream.ReadLine()) != null)
                 {
                     string[] strTemp = new string[50000];
@@ -350,25 +350,25 @@ public partial class UploadFromUsb : System.Web.UI.Page
                         char[] delimiter = new char[] { ',' };
                         strTemp = sLine1.Split(delimiter);
                         sPD = sLine.Substring(6, 19);
-                        if (strTemp[2].ToString() == "")
+                        if (strTemp[2] == "")
                         {
-                            macno1 = strTemp[3].ToString();
+                            macno1 = strTemp[3];
                         }
                         else
                         {
-                            macno1 = strTemp[2].ToString();
+                            macno1 = strTemp[2];
                         }
 
                         string Tempnump = macno1;
                         macno1 = sReplicate(Tempnump, 8);
-                        if (strTemp[9].ToString() == "Success")
+                        if (strTemp[9] == "Success")
                         {
 
-                            sPD = strTemp[5].ToString().Trim() + " " + strTemp[6].ToString();
+                            sPD = strTemp[5].Trim() + " " + strTemp[6];
                             string sPD1 = sPD.Substring(3, 2) + "/" + sPD.Substring(0, 2) + "/" + sPD.Substring(6, 4) + " " + sPD.Substring(11, 5);
 
-                            ListBox1.Items.Add(macno1.ToString() + "<----------------------->" + sPD1.ToString());
-                            Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_Daily_Attendance_Temp(CardNo,PunchDateTime,MachineNo) values('" + macno1.ToString().Replace("'", "''") + "','" + sPD1.Replace("'", "''") + "'," + 1 + ")");
+                            ListBox1.Items.Add(macno1 + "<----------------------->" + sPD1);
+                            Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_Daily_Attendance_Temp(CardNo,PunchDateTime,MachineNo) values('" + macno1.Replace("'", "''") + "','" + sPD1.Replace("'", "''") + "'," + 1 + ")");
                         }
                     }
                     cnt++;
@@ -387,13 +387,13 @@ public partial class UploadFromUsb : System.Web.UI.Page
         {
             ListBox1.Items.Clear();
 
-            string aPath = lblfolderpath.Text.ToString().Trim();
+            string aPath = lblfolderpath.Text.Trim();
             int i = 0;
             string sLine = "";
             string sCardNo = "";
             msg.Text = "Please Wait.....";
             DateTime sPD;
-            StreamReader objstream = File.OpenText(lblfolderpath.Text.ToString());
+            StreamReader objstream = File.OpenText(lblfolderpath.Text);
 
             while ((sLine = objstream.ReadLine()) != null)
             {
@@ -409,10 +409,10 @@ public partial class UploadFromUsb : System.Web.UI.Page
                     strTemp = sLine.Split(delimiter1);
                     if (sPD1.Length > 1)
                     {
-                        int ecard = int.Parse(strTemp[2].ToString());
+                        int ecard = int.Parse(strTemp[2]);
                         sCardNo = sReplicate(ecard.ToString(), 8);
-                        string macno = strTemp[1].ToString();
-                        sPD1 = strTemp[9].ToString();
+                        string macno = strTemp[1];
+                        sPD1 = strTemp[9];
 
                         sPD1 = sPD1.Replace("/", "-");
                         sPD1 = sPD1.Replace("\t", "");
@@ -423,17 +423,17 @@ public partial class UploadFromUsb : System.Web.UI.Page
                         DateTime dtmFrom = DateTime.Parse(txtfromData.Text.Substring(3, 2) + "/" + txtfromData.Text.Substring(0, 2) + "/" + txtfromData.Text.Substring(6, 4));
                         DateTime dtmTO = DateTime.Parse(txttoDate.Text.Substring(3, 2) + "/" + txttoDate.Text.Substring(0, 2) + "/" + txttoDate.Text.Substring(6, 4));
                         dtmTO = dtmTO.AddDays(1);
-                        DateTime d2 = DateTime.Parse(sPD1.ToString());
+                        DateTime d2 = DateTime.Parse(sPD1);
                         if (d2 >= dtmFrom && d2 <= dtmTO && (int.Parse(sCardNo) > 0))
                         {
                             string asd1 = sCardNo + "\t" + sPD1 + "\r\n";
 
-                            msg.Text = sCardNo.ToString() + "<----------------------->" + sPD.ToString();
-                            ListBox1.Items.Add(sCardNo.ToString() + "<----------------------->" + sPD.ToString());
-                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo.ToString() + "' and  PunchDateTime='" + sPD + "'");
+                            msg.Text = sCardNo + "<----------------------->" + sPD.ToString();
+                            ListBox1.Items.Add(sCardNo + "<----------------------->" + sPD.ToString());
+                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo + "' and  PunchDateTime='" + sPD + "'");
                             if (dss.Rows.Count <= 0)
                             {
-                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo.ToString() + "','" + sPD + "','" + strTemp[1].ToString().Replace("'", "''") + "','" + "N" + "')");
+                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo + "','" + sPD + "','" + strTemp[1].Replace("'", "''") + "','" + "N" + "')");
                             }
                         }
                     }
@@ -451,13 +451,13 @@ public partial class UploadFromUsb : System.Web.UI.Page
         try
         {
             ListBox1.Items.Clear();
-            string aPath = lblfolderpath.Text.ToString().Trim();
+            string aPath = lblfolderpath.Text.Trim();
             int i = 0;
             string sLine = "";
             string sCardNo = "";
             msg.Text = "Please Wait.....";
             DateTime sPD;
-            StreamReader objstream = File.OpenText(lblfolderpath.Text.ToString());
+            StreamReader objstream = File.OpenText(lblfolderpath.Text);
 
             while ((sLine = objstream.ReadLine()) != null)
             {
@@ -471,10 +471,10 @@ public partial class UploadFromUsb : System.Web.UI.Page
                         string[] strTemp;
                         char[] delimiter1 = new char[] { '\t' };
                         strTemp = sLine.Split(delimiter1);
-                        int ecard = int.Parse(strTemp[2].ToString());
+                        int ecard = int.Parse(strTemp[2]);
                         sCardNo = sReplicate(ecard.ToString(), 8);
-                        sPD1 = strTemp[9].ToString();
-                        string macno = strTemp[1].ToString();
+                        sPD1 = strTemp[9];
+                        string macno = strTemp[1];
 
                         sPD1 = sPD1.Replace("/", "-");
                         sPD1 = sPD1.Replace("\t", "");
@@ -485,17 +485,17 @@ public partial class UploadFromUsb : System.Web.UI.Page
                         DateTime dtmFrom = DateTime.Parse(txtfromData.Text.Substring(3, 2) + "/" + txtfromData.Text.Substring(0, 2) + "/" + txtfromData.Text.Substring(6, 4));
                         DateTime dtmTO = DateTime.Parse(txttoDate.Text.Substring(3, 2) + "/" + txttoDate.Text.Substring(0, 2) + "/" + txttoDate.Text.Substring(6, 4));
                         dtmTO = dtmTO.AddDays(1);
-                        DateTime d2 = DateTime.Parse(sPD1.ToString());
+                        DateTime d2 = DateTime.Parse(sPD1);
                         if (d2 >= dtmFrom && d2 <= dtmTO && (int.Parse(sCardNo) > 0))
                         {
                             string asd1 = sCardNo + "\t" + sPD1 + "\r\n";
 
-                            msg.Text = sCardNo.ToString() + "<----------------------->" + sPD.ToString();
-                            ListBox1.Items.Add(sCardNo.ToString() + "<----------------------->" + sPD.ToString());
-                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo.ToString() + "' and  PunchDateTime='" + sPD + "'");
+                            msg.Text = sCardNo + "<----------------------->" + sPD.ToString();
+                            ListBox1.Items.Add(sCardNo + "<----------------------->" + sPD.ToString());
+                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo + "' and  PunchDateTime='" + sPD + "'");
                             if (dss.Rows.Count <= 0)
                             {
-                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo.ToString() + "','" + sPD + "','" + txtmachineno.Text.ToString().Replace("'", "''") + "','" + "N" + "')");
+                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo + "','" + sPD + "','" + txtmachineno.Text.Replace("'", "''") + "','" + "N" + "')");
                             }
                         }
                     }
@@ -513,14 +513,14 @@ public partial class UploadFromUsb : System.Web.UI.Page
         try
         {
             ListBox1.Items.Clear();
-            string aPath = lblfolderpath.Text.ToString().Trim();
+            string aPath = lblfolderpath.Text.Trim();
             int i = 0;
             string sLine = "";
             string sCardNo = "";
             DateTime sPD;
             string mechineno = "1";
             msg.Text = "Please Wait.....";
-            StreamReader objstream = File.OpenText(lblfolderpath.Text.ToString());
+            StreamReader objstream = File.OpenText(lblfolderpath.Text);
 
             while ((sLine = objstream.ReadLine()) != null)
             {
@@ -534,10 +534,10 @@ public partial class UploadFromUsb : System.Web.UI.Page
                         string[] strTemp;
                         char[] delimiter1 = new char[] { '\t' };
                         strTemp = sLine.Split(delimiter1);
-                        int ecard = int.Parse(strTemp[2].ToString());
+                        int ecard = int.Parse(strTemp[2]);
                         sCardNo = sReplicate(ecard.ToString(), 8);
-                        sPD1 = strTemp[9].ToString();
-                        mechineno = strTemp[1].ToString();
+                        sPD1 = strTemp[9];
+                        mechineno = strTemp[1];
                         sPD1 = sPD1.Replace("/", "-");
                         sPD1 = sPD1.Replace("\t", "");
                         sPD = DateTime.Parse(sPD1);
@@ -547,17 +547,17 @@ public partial class UploadFromUsb : System.Web.UI.Page
                         DateTime dtmFrom = DateTime.Parse(txtfromData.Text.Substring(3, 2) + "/" + txtfromData.Text.Substring(0, 2) + "/" + txtfromData.Text.Substring(6, 4));
                         DateTime dtmTO = DateTime.Parse(txttoDate.Text.Substring(3, 2) + "/" + txttoDate.Text.Substring(0, 2) + "/" + txttoDate.Text.Substring(6, 4));
                         dtmTO = dtmTO.AddDays(1);
-                        DateTime d2 = DateTime.Parse(sPD1.ToString());
+                        DateTime d2 = DateTime.Parse(sPD1);
                         if (d2 >= dtmFrom && d2 <= dtmTO && (int.Parse(sCardNo) > 0))
                         {
                             string asd1 = sCardNo + "\t" + sPD1 + "\r\n";
 
-                            msg.Text = sCardNo.ToString() + "<----------------------->" + sPD.ToString();
-                            ListBox1.Items.Add(sCardNo.ToString() + "<----------------------->" + sPD.ToString());
-                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo.ToString() + "' and  PunchDateTime='" + sPD + "'");
+                            msg.Text = sCardNo + "<----------------------->" + sPD.ToString();
+                            ListBox1.Items.Add(sCardNo + "<----------------------->" + sPD.ToString());
+                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo + "' and  PunchDateTime='" + sPD + "'");
                             if (dss.Rows.Count <= 0)
                             {
-                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo.ToString() + "','" + sPD + "','" + mechineno.Trim().Replace("'", "''") + "','" + "N" + "')");
+                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo + "','" + sPD + "','" + mechineno.Trim().Replace("'", "''") + "','" + "N" + "')");
                             }
                         }
                     }
@@ -580,13 +580,13 @@ public partial class UploadFromUsb : System.Web.UI.Page
         try
         {
             ListBox1.Items.Clear();
-            string aPath = lblfolderpath.Text.ToString().Trim();
+            string aPath = lblfolderpath.Text.Trim();
             int i = 0;
             string sLine = "";
             string sCardNo = "";
             msg.Text = "Please Wait.....";
             DateTime sPD;
-            StreamReader objstream = File.OpenText(lblfolderpath.Text.ToString());
+            StreamReader objstream = File.OpenText(lblfolderpath.Text);
 
             while ((sLine = objstream.ReadLine()) != null)
             {
@@ -597,8 +597,8 @@ public partial class UploadFromUsb : System.Web.UI.Page
                     string[] strTemp;
                     char[] delimiter1 = new char[] { '\t' };
                     strTemp = sLine.Split(delimiter1);
-                    string sPD1 = strTemp[7].ToString();
-                    string sLine1 = strTemp[6].ToString();
+                    string sPD1 = strTemp[7];
+                    string sLine1 = strTemp[6];
 
                     if (sPD1.StartsWith("0"))
                     {
@@ -616,7 +616,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
 
                     if (sPD1.Length > 1)
                     {
-                        int ecard = int.Parse(strTemp[2].ToString());
+                        int ecard = int.Parse(strTemp[2]);
                         sCardNo = sReplicate(ecard.ToString(), 8);
                         sPD1 = sPD1.Replace("/", "-");
                         sPD1 = sPD1.Replace("\t", "");
@@ -626,17 +626,17 @@ public partial class UploadFromUsb : System.Web.UI.Page
                         DateTime dtmFrom = DateTime.Parse(txtfromData.Text.Substring(3, 2) + "/" + txtfromData.Text.Substring(0, 2) + "/" + txtfromData.Text.Substring(6, 4));
                         DateTime dtmTO = DateTime.Parse(txttoDate.Text.Substring(3, 2) + "/" + txttoDate.Text.Substring(0, 2) + "/" + txttoDate.Text.Substring(6, 4));
                         dtmTO = dtmTO.AddDays(1);
-                        DateTime d2 = DateTime.Parse(sPD1.ToString());
+                        DateTime d2 = DateTime.Parse(sPD1);
                         if (d2 >= dtmFrom && d2 <= dtmTO && (int.Parse(sCardNo) > 0))
                         {
                             string asd1 = sCardNo + "\t" + sPD1 + "\r\n";
 
-                            msg.Text = sCardNo.ToString() + "<----------------------->" + sPD.ToString();
-                            ListBox1.Items.Add(sCardNo.ToString() + "<----------------------->" + sPD.ToString());
-                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo.ToString() + "' and  PunchDateTime='" + sPD1.Replace("'", "''") + "'");
+                            msg.Text = sCardNo + "<----------------------->" + sPD.ToString();
+                            ListBox1.Items.Add(sCardNo + "<----------------------->" + sPD.ToString());
+                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo + "' and  PunchDateTime='" + sPD1.Replace("'", "''") + "'");
                             if (dss.Rows.Count <= 0)
                             {
-                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo.ToString() + "','" + sPD1.Replace("'", "''") + "','" + strTemp[1].ToString().Replace("'", "''") + "','" + "N" + "')");
+                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo + "','" + sPD1.Replace("'", "''") + "','" + strTemp[1].Replace("'", "''") + "','" + "N" + "')");
                             }
                         }
                     }
@@ -654,12 +654,12 @@ public partial class UploadFromUsb : System.Web.UI.Page
         try
         {
             ListBox1.Items.Clear();
-            string aPath = lblfolderpath.Text.ToString().Trim();
+            string aPath = lblfolderpath.Text.Trim();
             int i = 0;
             string sLine = "";
             string sCardNo = "";
             DateTime sPD;
-            StreamReader objstream = File.OpenText(lblfolderpath.Text.ToString());
+            StreamReader objstream = File.OpenText(lblfolderpath.Text);
 
             while ((sLine = objstream.ReadLine()) != null)
             {
@@ -669,7 +669,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
                     string[] strTemp;
                     char[] delimiter1 = new char[] { '\t' };
                     strTemp = sLine.Split(delimiter1);
-                    string sPD1 = strTemp[6].ToString();
+                    string sPD1 = strTemp[6];
 
                     if (sPD1.StartsWith("0"))
                     {
@@ -678,7 +678,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
 
                     if (sPD1.Length > 1)
                     {
-                        int ecard = int.Parse(strTemp[2].ToString());
+                        int ecard = int.Parse(strTemp[2]);
                         sCardNo = sReplicate(ecard.ToString(), 8);
 
                         sPD1 = sPD1.Replace("/", "-");
@@ -690,17 +690,17 @@ public partial class UploadFromUsb : System.Web.UI.Page
                         DateTime dtmFrom = DateTime.Parse(txtfromData.Text.Substring(3, 2) + "/" + txtfromData.Text.Substring(0, 2) + "/" + txtfromData.Text.Substring(6, 4));
                         DateTime dtmTO = DateTime.Parse(txttoDate.Text.Substring(3, 2) + "/" + txttoDate.Text.Substring(0, 2) + "/" + txttoDate.Text.Substring(6, 4));
                         dtmTO = dtmTO.AddDays(1);
-                        DateTime d2 = DateTime.Parse(sPD1.ToString());
+                        DateTime d2 = DateTime.Parse(sPD1);
                         if (d2 >= dtmFrom && d2 <= dtmTO && (int.Parse(sCardNo) > 0))
                         {
                             string asd1 = sCardNo + "\t" + sPD1 + "\r\n";
 
-                            msg.Text = sCardNo.ToString() + "<----------------------->" + sPD.ToString();
-                            ListBox1.Items.Add(sCardNo.ToString() + "<----------------------->" + sPD.ToString());
-                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo.ToString() + "' and  PunchDateTime='" + sPD1.Replace("'", "''") + "'");
+                            msg.Text = sCardNo + "<----------------------->" + sPD.ToString();
+                            ListBox1.Items.Add(sCardNo + "<----------------------->" + sPD.ToString());
+                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo + "' and  PunchDateTime='" + sPD1.Replace("'", "''") + "'");
                             if (dss.Rows.Count <= 0)
                             {
-                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo.ToString() + "','" + sPD1.Replace("'", "''") + "','" + strTemp[1].ToString().Replace("'", "''") + "','" + "N" + "')");
+                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo + "','" + sPD1.Replace("'", "''") + "','" + strTemp[1].Replace("'", "''") + "','" + "N" + "')");
                             }
                         }
                     }
@@ -718,13 +718,13 @@ public partial class UploadFromUsb : System.Web.UI.Page
         try
         {
             ListBox1.Items.Clear();
-            string aPath = lblfolderpath.Text.ToString().Trim();
+            string aPath = lblfolderpath.Text.Trim();
             int i = 0;
             string sLine = "";
             string sCardNo = "";
             msg.Text = "Please Wait.....";
             DateTime sPD;
-            StreamReader objstream = File.OpenText(lblfolderpath.Text.ToString());
+            StreamReader objstream = File.OpenText(lblfolderpath.Text);
 
             while ((sLine = objstream.ReadLine()) != null)
             {
@@ -739,7 +739,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
 
                     try
                     {
-                        sPD1 = strTemp[6].ToString();
+                        sPD1 = strTemp[6];
                         string xxx = sPD1;
                         xxx = xxx.Replace("/", "-");
                         xxx = xxx.Replace("\t", "");
@@ -747,7 +747,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
                     }
                     catch (Exception)
                     {
-                        sPD1 = strTemp[7].ToString();
+                        sPD1 = strTemp[7];
                     }
 
                     if (sPD1.StartsWith("0"))
@@ -756,7 +756,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
                     }
                     if (sPD1.Length > 1)
                     {
-                        int ecard = int.Parse(strTemp[2].ToString());
+                        int ecard = int.Parse(strTemp[2]);
                         sCardNo = sReplicate(ecard.ToString(), 8);
                         sPD1 = sPD1.Replace("/", "-");
                         sPD1 = sPD1.Replace("\t", "");
@@ -767,17 +767,17 @@ public partial class UploadFromUsb : System.Web.UI.Page
                         DateTime dtmFrom = DateTime.Parse(txtfromData.Text.Substring(3, 2) + "/" + txtfromData.Text.Substring(0, 2) + "/" + txtfromData.Text.Substring(6, 4));
                         DateTime dtmTO = DateTime.Parse(txttoDate.Text.Substring(3, 2) + "/" + txttoDate.Text.Substring(0, 2) + "/" + txttoDate.Text.Substring(6, 4));
                         dtmTO = dtmTO.AddDays(1);
-                        DateTime d2 = DateTime.Parse(sPD1.ToString());
+                        DateTime d2 = DateTime.Parse(sPD1);
                         if (d2 >= dtmFrom && d2 <= dtmTO && (int.Parse(sCardNo) > 0))
                         {
                             string asd1 = sCardNo + "\t" + sPD1 + "\r\n";
 
-                            msg.Text = sCardNo.ToString() + "<----------------------->" + sPD.ToString();
-                            ListBox1.Items.Add(sCardNo.ToString() + "<----------------------->" + sPD.ToString());
-                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo.ToString() + "' and  PunchDateTime='" + sPD1.Replace("'", "''") + "'");
+                            msg.Text = sCardNo + "<----------------------->" + sPD.ToString();
+                            ListBox1.Items.Add(sCardNo + "<----------------------->" + sPD.ToString());
+                            DataTable dss = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from dbo.Tran_MachineRawPunch where CardNo='" + sCardNo + "' and  PunchDateTime='" + sPD1.Replace("'", "''") + "'");
                             if (dss.Rows.Count <= 0)
                             {
-                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo.ToString() + "','" + sPD1.Replace("'", "''") + "','" + strTemp[1].ToString().Replace("'", "''") + "','" + "N" + "')");
+                                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "insert into dbo.Tran_MachineRawPunch(CardNo,PunchDateTime,MachineNo,ISManual) values('" + sCardNo + "','" + sPD1.Replace("'", "''") + "','" + strTemp[1].Replace("'", "''") + "','" + "N" + "')");
                             }
                         }
                     }
@@ -810,7 +810,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
         catch (Exception)
         {
             string scriptd = "<script> alert('Message: Please select fromdate to Todate')</script>";
-            this.Page.RegisterStartupScript("vv", scriptd.ToString());
+            this.Page.RegisterStartupScript("vv", scriptd);
             return;
 
 
@@ -822,13 +822,13 @@ public partial class UploadFromUsb : System.Web.UI.Page
             if (txtmachineno.Text.Trim() == "")
             {
                 string macnn = "<script> alert('Message: Enter Machine No!')</script>";
-                this.Page.RegisterStartupScript("vv", macnn.ToString());
+                this.Page.RegisterStartupScript("vv", macnn);
                 return;
             }
             if (txtfromData.Text == "" || txttoDate.Text == "")
             {
                 string ssv = "<script> alert('Message: Please enter fromDate And  TODate!')</script>";
-                this.Page.RegisterStartupScript("vv", ssv.ToString());
+                this.Page.RegisterStartupScript("vv", ssv);
                 return;
             }
 
@@ -936,7 +936,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
         catch (Exception)
         {
             string ssssss = "<script> alert('Message: Invalid AGL File!')</script>";
-            this.Page.RegisterStartupScript("vv", ssssss.ToString());
+            this.Page.RegisterStartupScript("vv", ssssss);
             return;
         }
 
@@ -946,7 +946,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
         ListBox1.Items.Clear();
         msg.Text = ("Data Save Complete");
         string loginscript11 = "<script> alert('Message: Agl Log Save Successfully')</script>";
-        this.Page.RegisterStartupScript("vv", loginscript11.ToString());
+        this.Page.RegisterStartupScript("vv", loginscript11);
         return;
     }
     protected void DropDownList1_SelectedIndexChanged1(object sender, EventArgs e)
