@@ -126,7 +126,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
     protected void Btnadd_Click(object sender, EventArgs e)
     {
 
-        string MachineIp = Device_List.SelectedValue.ToString();
+        string MachineIp = Device_List.SelectedValue;
         // The download completes asynchronously. The grid is rebound twice, with pauses in
         // between, to pick up rows written to tblEnroll while the page waits.
         WebSocketLoader.getallusers(MachineIp);
@@ -136,7 +136,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
         binddata();
         System.Threading.Thread.Sleep(2000);
         string kk = "<script> alert('Message: Finger Data Download Complete')</script>";
-        Page.RegisterStartupScript("vv", kk.ToString());
+        Page.RegisterStartupScript("vv", kk);
 
     }
     protected void Button2_Click(object sender, EventArgs e)
@@ -144,25 +144,25 @@ public partial class oldUserManager_52 : System.Web.UI.Page
 
         binddata();
         string kk = "<script> alert('Message: Load From Database Complete')</script>";
-        Page.RegisterStartupScript("vv", kk.ToString());
+        Page.RegisterStartupScript("vv", kk);
     }
     protected void Button4_Click(object sender, EventArgs e)
     {
-        string MachineIp = Device_List.SelectedValue.ToString();
+        string MachineIp = Device_List.SelectedValue;
         WebSocketLoader.cleanadmin(MachineIp);
         System.Threading.Thread.Sleep(4000);
 
         string kk = "<script> alert('Message: Admin Remove Successfully')</script>";
-        Page.RegisterStartupScript("vv", kk.ToString());
+        Page.RegisterStartupScript("vv", kk);
     }
     protected void Button3_Click(object sender, EventArgs e)
     {
-        string MachineIp = Device_List.SelectedValue.ToString();
+        string MachineIp = Device_List.SelectedValue;
         WebSocketLoader.cleanlog(MachineIp);
         System.Threading.Thread.Sleep(4000);
 
         string kk = "<script> alert('Message: Log Clear Successfully')</script>";
-        Page.RegisterStartupScript("vv", kk.ToString());
+        Page.RegisterStartupScript("vv", kk);
 
 
 
@@ -170,7 +170,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
     protected void Button5_Click(object sender, EventArgs e)
     {
         Database.tempconstr = System.Web.HttpContext.Current.Session["con"].ToString();
-        string MachineIp = Device_List.SelectedValue.ToString();
+        string MachineIp = Device_List.SelectedValue;
         Database.result2 = -1;
         Database.result1 = 0;
 
@@ -271,11 +271,11 @@ public partial class oldUserManager_52 : System.Web.UI.Page
 
         WebSocketLoader.enabledevice(MachineIp);
         string kk1 = "<script> alert('Message: Finger Data Upload')</script>";
-        Page.RegisterStartupScript("vv", kk1.ToString());
+        Page.RegisterStartupScript("vv", kk1);
     }
     protected void Button6_Click(object sender, EventArgs e)
     {
-        string MachineIp = Device_List.SelectedValue.ToString();
+        string MachineIp = Device_List.SelectedValue;
         // initsys is sent before cleanuser. The alert reports success after a fixed pause, not
         // after any reply from the device.
         WebSocketLoader.initsys(MachineIp);
@@ -283,12 +283,12 @@ public partial class oldUserManager_52 : System.Web.UI.Page
         System.Threading.Thread.Sleep(4000);
 
         string kk = "<script> alert('Message: All user Delete Successfully')</script>";
-        Page.RegisterStartupScript("vv", kk.ToString());
+        Page.RegisterStartupScript("vv", kk);
     }
     protected void Button7_Click(object sender, EventArgs e)
     {
         Database.tempconstr = System.Web.HttpContext.Current.Session["con"].ToString();
-        string MachineIp = Device_List.SelectedValue.ToString();
+        string MachineIp = Device_List.SelectedValue;
 
         foreach (GridViewRow dr in Grid1.Rows)
         {
@@ -305,7 +305,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
         System.Threading.Thread.Sleep(3000);
         binddata();
         string kk = "<script> alert('Message: Delete from DataBase Complete')</script>";
-        Page.RegisterStartupScript("vv", kk.ToString());
+        Page.RegisterStartupScript("vv", kk);
 
     }
     protected void CheckBox1_CheckedChanged(object sender, EventArgs e)
@@ -324,7 +324,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
     protected void btnsettime_Click(object sender, EventArgs e)
     {
 
-        string MachineIp = Device_List.SelectedValue.ToString();
+        string MachineIp = Device_List.SelectedValue;
 
 
         // Any input of two or more characters is passed to the device as typed, without being
@@ -332,7 +332,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
         if (TextBox3.Text.Trim().Length < 2)
         {
             string kk1 = "<script> alert('Message: Please enter time first')</script>";
-            Page.RegisterStartupScript("vv", kk1.ToString());
+            Page.RegisterStartupScript("vv", kk1);
 
             return;
         }
@@ -341,12 +341,12 @@ public partial class oldUserManager_52 : System.Web.UI.Page
         WebSocketLoader.settime(MachineIp, "", TextBox3.Text.Trim());
         System.Threading.Thread.Sleep(2000);
         string kk = "<script> alert('Message: Date-Time set Successfully')</script>";
-        Page.RegisterStartupScript("vv", kk.ToString());
+        Page.RegisterStartupScript("vv", kk);
     }
     protected void BtnDeleteUser_Click(object sender, EventArgs e)
     {
         Database.tempconstr = System.Web.HttpContext.Current.Session["con"].ToString();
-        string MachineIp = Device_List.SelectedValue.ToString();
+        string MachineIp = Device_List.SelectedValue;
 
         foreach (GridViewRow dr in Grid1.Rows)
         {
@@ -372,7 +372,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
 
 
         string kk = "<script> alert('Message: user Delete   Successfully')</script>";
-        Page.RegisterStartupScript("vv", kk.ToString());
+        Page.RegisterStartupScript("vv", kk);
     }
     protected void btnsetusername_Click(object sender, EventArgs e)
     {
@@ -395,11 +395,11 @@ public partial class oldUserManager_52 : System.Web.UI.Page
 
         }
         user1 = "{\"cmd\":\"setusername\",\"count\":" + dtt.Rows.Count + ",\"record\":[" + user + "]}";
-        string MachineIp = Device_List.SelectedValue.ToString();
+        string MachineIp = Device_List.SelectedValue;
         WebSocketLoader.setusername(MachineIp, "", "", user1);
         System.Threading.Thread.Sleep(2000);
         string kk = "<script> alert('Message: User Name set  Successfully')</script>";
-        Page.RegisterStartupScript("vv", kk.ToString());
+        Page.RegisterStartupScript("vv", kk);
 
 
 
@@ -407,7 +407,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
     }
     protected void btnsetuser_Click(object sender, EventArgs e)
     {
-        string MachineIp = Device_List.SelectedValue.ToString();
+        string MachineIp = Device_List.SelectedValue;
         // FingerNumber 11 marks a card record in this page. The card number goes in as both the
         // password and the data field. int.Parse throws on non-numeric card boxes before anything
         // is sent or stored.
@@ -418,7 +418,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
         Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "Insert into  tblEnroll(EnrollNumber,FingerNumber,pwd) Values(" + int.Parse(txtcardno.Text.Trim()) + ",11," + int.Parse(txtsmartcardno.Text.Trim()) + ")");
         System.Threading.Thread.Sleep(2000);
         string kk = "<script> alert('Message: Card Set In Device Successfully')</script>";
-        Page.RegisterStartupScript("vv", kk.ToString());
+        Page.RegisterStartupScript("vv", kk);
 
 
     }
@@ -439,7 +439,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
             Grid1.EmptyDataText = "No Data Found";
 
         string kk = "<script> alert('Message: Load From Database Complete')</script>";
-        Page.RegisterStartupScript("vv", kk.ToString());
+        Page.RegisterStartupScript("vv", kk);
 
     }
     protected void Device_List_SelectedIndexChanged(object sender, EventArgs e)
@@ -464,8 +464,8 @@ public partial class oldUserManager_52 : System.Web.UI.Page
 
             // A null session means the selected terminal has no live WebSocket connection, so
             // device actions are disabled and the red status is shown.
-            SuperWebSocket.WebSocketSession session = WebSocketLoader.GetSessionByID(this.Device_List.SelectedValue.ToString());
-            session = WebSocketLoader.GetSessionByID(this.Device_List.SelectedValue.ToString());
+            SuperWebSocket.WebSocketSession session = WebSocketLoader.GetSessionByID(this.Device_List.SelectedValue);
+            session = WebSocketLoader.GetSessionByID(this.Device_List.SelectedValue);
             if (session == null)
             {
                 LDev_ID.Text = "";
@@ -478,7 +478,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
             else
             {
                 LDev_ID.Text = this.Device_List.Text;
-                LDev_Name.Text = this.Device_List.SelectedValue.ToString();
+                LDev_Name.Text = this.Device_List.SelectedValue;
                 Panel1.Enabled = true;
                 StatusImg.ImageUrl = "~/images/greenon.png"; ;
                 Button3.Visible = true;
@@ -493,7 +493,7 @@ public partial class oldUserManager_52 : System.Web.UI.Page
     protected void Button10_Click(object sender, EventArgs e)
     {
         Database.tempconstr = System.Web.HttpContext.Current.Session["con"].ToString();
-        string MachineIp = Device_List.SelectedValue.ToString();
+        string MachineIp = Device_List.SelectedValue;
         Database.result2 = -1;
         Database.result1 = 0;
 
@@ -575,6 +575,6 @@ public partial class oldUserManager_52 : System.Web.UI.Page
 
         WebSocketLoader.enabledevice(MachineIp);
         string kk1 = "<script> alert('Message: Card  Data Upload')</script>";
-        Page.RegisterStartupScript("vv", kk1.ToString());
+        Page.RegisterStartupScript("vv", kk1);
     }
 }
