@@ -82,8 +82,8 @@ public class Connect52_AccessOpen_CloseDoor : System.Web.UI.Page
     protected void Button1_Click1(object sender, EventArgs e)
     {
 
-        SuperWebSocket.WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
-        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
+        SuperWebSocket.WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
+        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
         if (session == null)
         {
 
@@ -96,22 +96,22 @@ public class Connect52_AccessOpen_CloseDoor : System.Web.UI.Page
             StatusImg.ImageUrl = "~/images/redon.png";
             return;
         }
-        StatusTxt.Text = "Device Connected : " + Device_List.SelectedValue.ToString();
+        StatusTxt.Text = "Device Connected : " + Device_List.SelectedValue;
         LDev_ID.Text = Device_List.Text;
-        LDev_Name.Text = Device_List.SelectedValue.ToString();
+        LDev_Name.Text = Device_List.SelectedValue;
         StatusImg.ImageUrl = "~/images/greenon.png";
         Button3.Visible = true;
         btnuploadcard.Visible = true;
         btnremoveAdmin.Visible = true;      
          String script2 = "<script> alert('Message:  Device Connected Successfully')</script>";
-         this.Page.RegisterStartupScript("vv", script2.ToString());
+         this.Page.RegisterStartupScript("vv", script2);
         
 
     }
     protected void btnrefreash_Click(object sender, EventArgs e)
     {
-        SuperWebSocket.WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
-        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
+        SuperWebSocket.WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
+        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
         if (session == null)
         {
 
@@ -120,9 +120,9 @@ public class Connect52_AccessOpen_CloseDoor : System.Web.UI.Page
             LDev_Name.Text = "";
             return;
         }
-        StatusTxt.Text = "Device Connected : " + Device_List.SelectedValue.ToString();
+        StatusTxt.Text = "Device Connected : " + Device_List.SelectedValue;
         LDev_ID.Text = Device_List.Text;
-        LDev_Name.Text = Device_List.SelectedValue.ToString();
+        LDev_Name.Text = Device_List.SelectedValue;
         StatusImg.ImageUrl = "~/images/greenon.png";
     }
     protected void Button2_Click(object sender, EventArgs e)
@@ -131,21 +131,21 @@ public class Connect52_AccessOpen_CloseDoor : System.Web.UI.Page
     }
     protected void Button3_Click(object sender, EventArgs e)
     {
-        string ip = Device_List.SelectedValue.ToString();
+        string ip = Device_List.SelectedValue;
         if (cbogate.Visible == false)
         {
             WebSocketLoader.opendoor(ip, "");
         }
         else
         {
-            WebSocketLoader.opendoor(ip, cbogate.SelectedValue.ToString().Trim());
+            WebSocketLoader.opendoor(ip, cbogate.SelectedValue.Trim());
         }
         System.Threading.Thread.Sleep(6000);
         StatusTxt.Text = "Door open";
     }
     protected void btnuploadcard_Click(object sender, EventArgs e)
     {
-        string ip = Device_List.SelectedValue.ToString();
+        string ip = Device_List.SelectedValue;
 
         WebSocketLoader.setdevlock(ip);
         System.Threading.Thread.Sleep(6000);      
@@ -154,7 +154,7 @@ public class Connect52_AccessOpen_CloseDoor : System.Web.UI.Page
     }
     protected void btnremoveAdmin_Click(object sender, EventArgs e)
     {
-        string ip = Device_List.SelectedValue.ToString();
+        string ip = Device_List.SelectedValue;
        
         WebSocketLoader.cleanadmin(ip);
         System.Threading.Thread.Sleep(6000);
@@ -163,7 +163,7 @@ public class Connect52_AccessOpen_CloseDoor : System.Web.UI.Page
     protected void Device_List_SelectedIndexChanged(object sender, EventArgs e)
     {
         string machineType = "";
-        DataTable dtnew = Database.ExecuteTextDataTable(Session["con"].ToString(), "select * from  dbo.mst_machineType1 where   MachineIp='" + Device_List.SelectedValue.ToString().Trim().Replace("'", "''") + "'");
+        DataTable dtnew = Database.ExecuteTextDataTable(Session["con"].ToString(), "select * from  dbo.mst_machineType1 where   MachineIp='" + Device_List.SelectedValue.Trim().Replace("'", "''") + "'");
         if (dtnew.Rows.Count > 0)
         {
             machineType = dtnew.Rows[0]["MachineType"].ToString();
