@@ -363,7 +363,7 @@ public partial class Manual_Punch : System.Web.UI.Page
                 }
                 else
                 {
-                    key = key + s.ToString().Trim();
+                    key = key + s.Trim();
                 }
             }
         }
@@ -860,7 +860,7 @@ public partial class Manual_Punch : System.Web.UI.Page
             catch (Exception ex)
             {
                 string text = "<script> alert('Message: Please select Punch Date')</script>";
-                this.Page.RegisterStartupScript("vv", text.ToString());
+                this.Page.RegisterStartupScript("vv", text);
                 return;
             }
         }
@@ -882,10 +882,10 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                     }
                 }
-                if (qry1.Trim().ToString().Equals(""))
+                if (qry1.Trim().Equals(""))
                 {
                     string text = "<script> alert('Message: Please select company name')</script>";
-                    this.Page.RegisterStartupScript("vv", text.ToString());
+                    this.Page.RegisterStartupScript("vv", text);
 
                 }
             }
@@ -901,10 +901,10 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                     }
                 }
-                if (qry1.Trim().ToString().Equals(""))
+                if (qry1.Trim().Equals(""))
                 {
                     string text = "<script> alert('Message: Please select department name')</script>";
-                    this.Page.RegisterStartupScript("vv", text.ToString());
+                    this.Page.RegisterStartupScript("vv", text);
 
                 }
             }
@@ -922,10 +922,10 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                     }
                 }
-                if (qry4.Trim().ToString().Equals(""))
+                if (qry4.Trim().Equals(""))
                 {
                     string text = "<script> alert('Message: Please select employee name')</script>";
-                    this.Page.RegisterStartupScript("vv", text.ToString());
+                    this.Page.RegisterStartupScript("vv", text);
 
                 }
             }
@@ -1038,7 +1038,7 @@ public partial class Manual_Punch : System.Web.UI.Page
             {
 
                 string text = "<script> alert('Message: Please select fromdate to Todate')</script>";
-                this.Page.RegisterStartupScript("vv", text.ToString());
+                this.Page.RegisterStartupScript("vv", text);
                 return;
             }
         }
@@ -1046,7 +1046,7 @@ public partial class Manual_Punch : System.Web.UI.Page
         if (txtfromdate.Text.Length < 9)
         {
             string text = "<script> alert('Message: Please Select From Date ! :')</script>";
-            this.Page.RegisterStartupScript("vv", text.ToString());
+            this.Page.RegisterStartupScript("vv", text);
             txtfromdate.Focus();
             return;
         }
@@ -1054,7 +1054,7 @@ public partial class Manual_Punch : System.Web.UI.Page
         if (txttodate.Text.Length < 9)
         {
             string text = "<script> alert('Message: Please Select To date ! :')</script>";
-            this.Page.RegisterStartupScript("vv", text.ToString());
+            this.Page.RegisterStartupScript("vv", text);
             txttodate.Focus();
             return;
         }
@@ -1075,10 +1075,10 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                     }
                 }
-                if (qry1.Trim().ToString().Equals(""))
+                if (qry1.Trim().Equals(""))
                 {
                     string text = "<script> alert('Message: Please select company name')</script>";
-                    this.Page.RegisterStartupScript("vv", text.ToString());
+                    this.Page.RegisterStartupScript("vv", text);
 
                 }
             }
@@ -1093,10 +1093,10 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                     }
                 }
-                if (qry1.Trim().ToString().Equals(""))
+                if (qry1.Trim().Equals(""))
                 {
                     string text = "<script> alert('Message: Please select department name')</script>";
-                    this.Page.RegisterStartupScript("vv", text.ToString());
+                    this.Page.RegisterStartupScript("vv", text);
 
                 }
             }
@@ -1112,10 +1112,10 @@ public partial class Manual_Punch : System.Web.UI.Page
 
                     }
                 }
-                if (qry4.Trim().ToString().Equals(""))
+                if (qry4.Trim().Equals(""))
                 {
                     string text = "<script> alert('Message: Please select employee name')</script>";
-                    this.Page.RegisterStartupScript("vv", text.ToString());
+                    this.Page.RegisterStartupScript("vv", text);
 
                 }
             }
@@ -1145,7 +1145,7 @@ public partial class Manual_Punch : System.Web.UI.Page
         catch (Exception ex)
         {
             string text = "<script> alert('Message: Error During Download Data :')</script>";
-            this.Page.RegisterStartupScript("vv", text.ToString());
+            this.Page.RegisterStartupScript("vv", text);
         }
         #endregion
     }
@@ -1178,7 +1178,7 @@ public partial class Manual_Punch : System.Web.UI.Page
         catch (Exception ex)
         {
             string text = "<script> alert('Message: Please Input a valid Time :')</script>";
-            this.Page.RegisterStartupScript("vv", text.ToString());
+            this.Page.RegisterStartupScript("vv", text);
         }
     }
     protected void optAllemployee_CheckedChanged(object sender, EventArgs e)
