@@ -1088,10 +1088,10 @@ public partial class Roaster_Shift : System.Web.UI.Page
                         qry1 = qry1 + li.Value + "|";
                     }
                 }
-                if (qry1.Trim().ToString().Equals(""))
+                if (qry1.Trim().Equals(""))
                 {
                     string ErrorMessage = "<script> alert('Message: Please select company name')</script>";
-                    this.Page.RegisterStartupScript("vv", ErrorMessage.ToString());
+                    this.Page.RegisterStartupScript("vv", ErrorMessage);
                     return;
                 }
             }
@@ -1105,10 +1105,10 @@ public partial class Roaster_Shift : System.Web.UI.Page
                         qry1 = qry1 + li.Value + "|";
                     }
                 }
-                if (qry1.Trim().ToString().Equals(""))
+                if (qry1.Trim().Equals(""))
                 {
                     string ErrorMessage = "<script> alert('Message: Please select department name')</script>";
-                    this.Page.RegisterStartupScript("vv", ErrorMessage.ToString());
+                    this.Page.RegisterStartupScript("vv", ErrorMessage);
                     return;
                 }
             }
@@ -1122,10 +1122,10 @@ public partial class Roaster_Shift : System.Web.UI.Page
                         qry4 = qry4 + li.Value + '|';
                     }
                 }
-                if (qry4.Trim().ToString().Equals(""))
+                if (qry4.Trim().Equals(""))
                 {
                     string ErrorMessage = "<script> alert('Message: Please select employee name')</script>";
-                    this.Page.RegisterStartupScript("vv", ErrorMessage.ToString());
+                    this.Page.RegisterStartupScript("vv", ErrorMessage);
                     return;
                 }
             }
@@ -1179,7 +1179,7 @@ public partial class Roaster_Shift : System.Web.UI.Page
         catch (Exception ex)
         {
             string ErrorMessage = "<script> alert('Message: Roster could not be generated')</script>";
-            this.Page.RegisterStartupScript("vv", ErrorMessage.ToString());
+            this.Page.RegisterStartupScript("vv", ErrorMessage);
         }
     }   
   
@@ -1190,13 +1190,13 @@ public partial class Roaster_Shift : System.Web.UI.Page
     protected void btnadd_Click(object sender, EventArgs e)
     {
         string shiftorder = "";
-        shiftorder = lblshiftorder.Text.ToString() + cboAddpatern.SelectedItem.Text.ToString() + ",";
+        shiftorder = lblshiftorder.Text + cboAddpatern.SelectedItem.Text + ",";
         lblshiftorder.Text = shiftorder;
     }
     protected void btnremove_Click(object sender, EventArgs e)
     {
         string removeshift = "";
-        removeshift = cboRemovepat.SelectedItem.Text.ToString() + ",";
+        removeshift = cboRemovepat.SelectedItem.Text + ",";
         lblshiftorder.Text = lblshiftorder.Text.Replace(removeshift,"");
     }
     protected void RdDaily_CheckedChanged(object sender, EventArgs e)
