@@ -85,7 +85,7 @@ public partial class LeaveType : System.Web.UI.Page
     {
         string LTypeCaption = "";
         // Only the code is required. The name may be saved empty.
-        if (txtleavecode.Text.ToString().Trim().Length == 0)
+        if (txtleavecode.Text.Trim().Length == 0)
         {
             txtleavecode.Focus();
             return;
@@ -100,39 +100,39 @@ public partial class LeaveType : System.Web.UI.Page
             {
                 // The caption is always empty and the five decimal amounts are always zero on this
                 // page.
-                iUpdate = BusinessObject.InsertMst_LeaveType(txtleavecode.Text.ToString().Trim(), txtleavename.Text.ToString().Trim(), Chkweekly.Checked, ChkHoliday.Checked, chkleavecarryforward.Checked,LTypeCaption,decimal.Parse("0.0"),decimal.Parse("0.0"),decimal.Parse("0.0"),decimal.Parse("0.0"),decimal.Parse("0.0"),Chkpaid.Checked, Convert.ToInt32(Session["uid"].ToString()));
+                iUpdate = BusinessObject.InsertMst_LeaveType(txtleavecode.Text.Trim(), txtleavename.Text.Trim(), Chkweekly.Checked, ChkHoliday.Checked, chkleavecarryforward.Checked,LTypeCaption,decimal.Parse("0.0"),decimal.Parse("0.0"),decimal.Parse("0.0"),decimal.Parse("0.0"),decimal.Parse("0.0"),Chkpaid.Checked, Convert.ToInt32(Session["uid"].ToString()));
             }
             catch (Exception ex)
             {
                 string script1 = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", script1.ToString());
+                this.Page.RegisterStartupScript("vv", script1);
                 return;
             }
         }
         else
         {
-            iUpdate = BusinessObject.UpdateMst_LeaveType(txtleavecode.Text.ToString().Trim(), txtleavename.Text.ToString().Trim(), Chkweekly.Checked, ChkHoliday.Checked, chkleavecarryforward.Checked,LTypeCaption, decimal.Parse("0.0"), decimal.Parse("0.0"), decimal.Parse("0.0"), decimal.Parse("0.0"), decimal.Parse("0.0"), Chkpaid.Checked, Convert.ToInt32(Session["uid"].ToString()), RowId);
+            iUpdate = BusinessObject.UpdateMst_LeaveType(txtleavecode.Text.Trim(), txtleavename.Text.Trim(), Chkweekly.Checked, ChkHoliday.Checked, chkleavecarryforward.Checked,LTypeCaption, decimal.Parse("0.0"), decimal.Parse("0.0"), decimal.Parse("0.0"), decimal.Parse("0.0"), decimal.Parse("0.0"), Chkpaid.Checked, Convert.ToInt32(Session["uid"].ToString()), RowId);
         }
         // Result codes from the business layer: 1 means the record already exists, 9 means the
         // query failed, and any other value is treated as saved.
         if (iUpdate == 1)
         {
             string script1 = "<script> alert('Message: This Record Alaready Exist')</script>";
-            this.Page.RegisterStartupScript("vv", script1.ToString());
+            this.Page.RegisterStartupScript("vv", script1);
             txtleavecode.Focus();
             return;
         }
         else if (iUpdate == 9)
         {
             string script1 = "<script> alert('Message: Error In Executing Query')</script>";
-            this.Page.RegisterStartupScript("vv", script1.ToString());
+            this.Page.RegisterStartupScript("vv", script1);
             txtleavecode.Focus();
             return;
         }
         else
         {
             string script1 = "<script> alert('Message: Your Record Successfully Saved')</script>";
-            this.Page.RegisterStartupScript("vv", script1.ToString());
+            this.Page.RegisterStartupScript("vv", script1);
             // The redirect ends the response and returns the user to the leave type list.
             Response.Redirect("LeaveTypeList.aspx");
 
