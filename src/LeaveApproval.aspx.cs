@@ -205,7 +205,7 @@ public partial class LeaveApproval : System.Web.UI.Page
                 string messageBody1;
                 messageBody1 = "<b>Leave Application Status:</b><br><br><b>Leave Application from </b>" + this.txtfromdate.Text + " to " + this.txtdateto.Text
                     + "<br><br><b>Employee Code:</b> </br> " + this.txtpaycode.Text + "<br><br><b>Employee Name: </b>" + this.txtName.Text + "<br><br><b>Department:</b> " + this.txtdepartment.Text
-                    + "<br><br><b>Leave Name:</b> " + this.cboleavename.SelectedItem.Text.ToString() + "<br>Status :" + this.cboStatus.Text + " <br><br><b>Remark:</b> " + this.Txtremark.Text
+                    + "<br><br><b>Leave Name:</b> " + this.cboleavename.SelectedItem.Text + "<br>Status :" + this.cboStatus.Text + " <br><br><b>Remark:</b> " + this.Txtremark.Text
                     + "<br><br><br><br><br><b>Thanks,</b><br><br><br>" + pageCompanyName;
                 messageBody = messageBody.Replace("The Realtime Biometric Co.Limited", "");
                 messageBody = messageBody.Replace("Codehere", messageBody1);
@@ -226,7 +226,7 @@ public partial class LeaveApproval : System.Web.UI.Page
         string applStatus = "";
 
         int id = Convert.ToInt32(Request.QueryString["RowId"].ToString());
-        string appstatus = cboStatus.SelectedValue.ToString();
+        string appstatus = cboStatus.SelectedValue;
         if (appstatus == "Approved")
         {
             applStatus = "Approved";
@@ -251,7 +251,7 @@ public partial class LeaveApproval : System.Web.UI.Page
                 }
                 else
                 {
-                    FromDate = this.txtfromdate.Text.ToString().Substring(6, 4) + "/" + this.txtfromdate.Text.ToString().Substring(3, 2) + "/" + this.txtfromdate.Text.ToString().Substring(0, 2);
+                    FromDate = this.txtfromdate.Text.Substring(6, 4) + "/" + this.txtfromdate.Text.Substring(3, 2) + "/" + this.txtfromdate.Text.Substring(0, 2);
                 }
                 
                 //----------------ToDate
@@ -271,11 +271,11 @@ public partial class LeaveApproval : System.Web.UI.Page
                 {
                     if (this.cbohalfday.Checked)
                     {
-                        Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "Update Tran_Attendance Set  LeaveCode='" + SqlQuote(this.cboleavename.SelectedItem.Text.ToString()) + " ',LEAVEAMOUNT=.5,LeaveValue=.5,LEAVETYPE='" + SqlQuote(this.cboleavename.SelectedItem.Text.ToString()) + " '  Where EmpId=" + pageEmpId + " And DateOffice between '" + SqlQuote(FromDate) + "' and '" + SqlQuote(ToDate) + "'  ");
+                        Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "Update Tran_Attendance Set  LeaveCode='" + SqlQuote(this.cboleavename.SelectedItem.Text) + " ',LEAVEAMOUNT=.5,LeaveValue=.5,LEAVETYPE='" + SqlQuote(this.cboleavename.SelectedItem.Text) + " '  Where EmpId=" + pageEmpId + " And DateOffice between '" + SqlQuote(FromDate) + "' and '" + SqlQuote(ToDate) + "'  ");
                     }
                     else
                     {
-                        Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "Update Tran_Attendance Set   LeaveCode='" + SqlQuote(this.cboleavename.SelectedItem.Text.ToString()) + " ',LEAVEAMOUNT=1,LeaveValue=1,LEAVETYPE='" + SqlQuote(this.cboleavename.SelectedItem.Text.ToString()) + " ' Where EmpId=" + pageEmpId + " And DateOffice between '" + SqlQuote(FromDate) + "' and '" + SqlQuote(ToDate) + "'  ");
+                        Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "Update Tran_Attendance Set   LeaveCode='" + SqlQuote(this.cboleavename.SelectedItem.Text) + " ',LEAVEAMOUNT=1,LeaveValue=1,LEAVETYPE='" + SqlQuote(this.cboleavename.SelectedItem.Text) + " ' Where EmpId=" + pageEmpId + " And DateOffice between '" + SqlQuote(FromDate) + "' and '" + SqlQuote(ToDate) + "'  ");
                     }
                 }
 
@@ -286,7 +286,7 @@ public partial class LeaveApproval : System.Web.UI.Page
             catch (Exception ex)
             {
                 string Errorsscript1 = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", Errorsscript1.ToString());
+                this.Page.RegisterStartupScript("vv", Errorsscript1);
             }
         }
     }
