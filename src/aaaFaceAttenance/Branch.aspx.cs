@@ -94,7 +94,7 @@ namespace aaaFaceAttenance
 
 				try
 				{
-					i = TelreVo.BusinessObject.InsertMst_Branch(txtBranch.Text.ToString().Trim(), txtAddress.Text.ToString().Trim(), txtphoneno.Text.ToString(), txtemail.Text.ToString(), Convert.ToInt32(Session["uid"].ToString()), Int32.Parse(cbocompany.SelectedValue.ToString()));
+					i = TelreVo.BusinessObject.InsertMst_Branch(txtBranch.Text.Trim(), txtAddress.Text.Trim(), txtphoneno.Text, txtemail.Text, Convert.ToInt32(Session["uid"].ToString()), Int32.Parse(cbocompany.SelectedValue));
 					DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select isnull(max(BranchId),0) as branchid from dbo.mst_Branch");
 					if (dt.Rows.Count > 0)
 					{
@@ -128,7 +128,7 @@ namespace aaaFaceAttenance
 				catch (Exception ex)
 				{
 					String cstext2 = "<script> alert('Message: Please check your input')</script>";
-					Page.RegisterStartupScript("vv", cstext2.ToString());
+					Page.RegisterStartupScript("vv", cstext2);
 					return;
 				}
 
@@ -139,14 +139,14 @@ namespace aaaFaceAttenance
 				try
 				{
 
-					i = TelreVo.BusinessObject.UpdateMst_Branch(txtBranch.Text.ToString().Trim(), txtAddress.Text.ToString().Trim(), txtphoneno.Text.ToString(), txtemail.Text.ToString(), Convert.ToInt32(Session["uid"].ToString()), lrdto, Int32.Parse(cbocompany.SelectedValue.ToString()));
+					i = TelreVo.BusinessObject.UpdateMst_Branch(txtBranch.Text.Trim(), txtAddress.Text.Trim(), txtphoneno.Text, txtemail.Text, Convert.ToInt32(Session["uid"].ToString()), lrdto, Int32.Parse(cbocompany.SelectedValue));
 				}
 
 				catch (Exception ex)
 				{
 
 					String cstext2 = "<script> alert('Message: Please check your input')</script>";
-					Page.RegisterStartupScript("vv", cstext2.ToString());
+					Page.RegisterStartupScript("vv", cstext2);
 					return;
 				}
 
@@ -155,7 +155,7 @@ namespace aaaFaceAttenance
 			{
 
 				String cstext2 = "<script> alert('Message: This Record Alaready Exist')</script>";
-				Page.RegisterStartupScript("vv", cstext2.ToString());
+				Page.RegisterStartupScript("vv", cstext2);
 				txtBranch.Focus();
 				return;
 			}
@@ -163,7 +163,7 @@ namespace aaaFaceAttenance
 			{
 
 				String cstext2 = "<script> alert('Message: Error In Executing Query')</script>";
-				Page.RegisterStartupScript("vv", cstext2.ToString());
+				Page.RegisterStartupScript("vv", cstext2);
 				txtemail.Focus();
 				return;
 			}
@@ -172,7 +172,7 @@ namespace aaaFaceAttenance
 			{
 
 				String cstext1 = "<script> alert('Message: Your Record Successfully Saved')</script>";
-				Page.RegisterStartupScript("vv", cstext1.ToString());
+				Page.RegisterStartupScript("vv", cstext1);
 				Response.Redirect("BranchList.aspx");
 
 			}
