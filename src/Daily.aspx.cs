@@ -846,7 +846,7 @@ public partial class Daily : System.Web.UI.Page
                         emp = emp + lst.Value + "|";
                     }
                 }
-                if (emp.Trim().ToString().Equals(""))
+                if (emp.Trim().Equals(""))
                 {
                     string csname2 = "vv";
                     String cstext2 = "<script> alert('Message: Please select employee name')</script>";

@@ -497,10 +497,10 @@ public partial class Emp_Monthly : System.Web.UI.Page
                     empid = empid + cblst.Value + '|';
                 }
             }
-            if (empid.Trim().ToString().Equals(""))
+            if (empid.Trim().Equals(""))
             {
                 string script = "<script> alert('Message: Please select employee name')</script>";
-                this.Page.RegisterStartupScript("vv", script.ToString());
+                this.Page.RegisterStartupScript("vv", script);
                 return;
             }
             TelreVo.BusinessObject.InsertEmpId(empid);
@@ -774,7 +774,7 @@ public partial class Emp_Monthly : System.Web.UI.Page
             int torow = totalrows + offset;
 
             worksheet.Cells.ImportDataTable(dt, false, offset, 0);
-            worksheet.Cells[0, 0].PutValue("Monthly Summary Report for the perid : " + txtdate.Text.ToString() + " To " + txttodate.Text.ToString());
+            worksheet.Cells[0, 0].PutValue("Monthly Summary Report for the perid : " + txtdate.Text + " To " + txttodate.Text);
 
             if (dt.Rows.Count == 0)
             {

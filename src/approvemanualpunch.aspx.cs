@@ -497,13 +497,13 @@ public partial class ApproveManualPunch : System.Web.UI.Page
                 }
 
                 string al = "<script> alert('Message: All Gps Punch Repair Successfully')</script>";
-                this.Page.RegisterStartupScript("vv", al.ToString());
+                this.Page.RegisterStartupScript("vv", al);
                 Response.Redirect("EmployeeList.aspx");
             }
             else
             {
                 string al = "<script> alert('Message: No data Found')</script>";
-                this.Page.RegisterStartupScript("vv", al.ToString());
+                this.Page.RegisterStartupScript("vv", al);
                 Response.Redirect("EmployeeList.aspx");
 
             }

@@ -157,7 +157,7 @@ namespace aaaFaceAttenance
 			{
 				Label3.Text = "Punch Not Inserted";
 				string cstext8 = "<script> alert('Punch Not Inserted')</script>";
-				Page.RegisterStartupScript("vv", cstext8.ToString());
+				Page.RegisterStartupScript("vv", cstext8);
 				return;
 			}
 
@@ -167,7 +167,7 @@ namespace aaaFaceAttenance
 			Label3.Text = "Punch Insert Sucessfully ";
 
 			string cstext = "<script> alert('Punch Insert Sucessfully')</script>";
-			Page.RegisterStartupScript("vv", cstext.ToString());
+			Page.RegisterStartupScript("vv", cstext);
 		}
 
 		protected void btnClose_Click(object sender, EventArgs e)
@@ -183,7 +183,7 @@ namespace aaaFaceAttenance
 			catch (Exception ex)
 			{
 				string cstext7 = "<script> alert('Message: Please Input a valid Time :')</script>";
-				Page.RegisterStartupScript("vv", cstext7.ToString());
+				Page.RegisterStartupScript("vv", cstext7);
 			}
 		}
 		protected void TxtOutTime_TextChanged(object sender, EventArgs e)
