@@ -392,7 +392,7 @@ public partial class Android : System.Web.Services.WebService
         arrDate1 = todate.Split('/');
         todate = sReplicate(arrDate1[0].ToString(), 2) + "/" + sReplicate(arrDate1[1].ToString(), 2) + "/" + arrDate1[2].ToString();
 
-        fromdate = fromdate.ToString().Substring(6, 4) + "/" + fromdate.ToString().Substring(3, 2) + "/" + fromdate.ToString().Substring(0, 2);
+        fromdate = fromdate.Substring(6, 4) + "/" + fromdate.Substring(3, 2) + "/" + fromdate.Substring(0, 2);
         todate = todate.Substring(6, 4) + "/" + todate.Substring(3, 2) + "/" + todate.Substring(0, 2);
 
         string str = "";
@@ -456,7 +456,7 @@ public partial class Android : System.Web.Services.WebService
         arrDate1 = todate.Split('/');
         todate = sReplicate(arrDate1[0].ToString(), 2) + "/" + sReplicate(arrDate1[1].ToString(), 2) + "/" + arrDate1[2].ToString();
 
-        fromdate = fromdate.ToString().Substring(6, 4) + "/" + fromdate.ToString().Substring(3, 2) + "/" + fromdate.ToString().Substring(0, 2);
+        fromdate = fromdate.Substring(6, 4) + "/" + fromdate.Substring(3, 2) + "/" + fromdate.Substring(0, 2);
         todate = todate.Substring(6, 4) + "/" + todate.Substring(3, 2) + "/" + todate.Substring(0, 2);
 
         string str = "";
@@ -475,7 +475,7 @@ public partial class Android : System.Web.Services.WebService
         DataTable dt = default(DataTable);
         dt = Database.ExecuteTextDataTable(str, "Select LEAVETYPEID  from Mst_LeaveType Where   LTypeCode='" + EscapeSqlLiteral(leavecode) + "'");
         DataTable dt1 = default(DataTable);
-        dt1 = Database.ExecuteTextDataTable(str, "Select Empid from mst_employee Where Empcode='" + EscapeSqlLiteral(arrEmp[0].ToString().ToString().ToString().ToString()) + "'");
+        dt1 = Database.ExecuteTextDataTable(str, "Select Empid from mst_employee Where Empcode='" + EscapeSqlLiteral(arrEmp[0]) + "'");
 
         TelreVo.BusinessObject.Insert_Mst_LeaveApplication1(dt1.Rows[0]["Empid"].ToString(), fromdate, todate, int.Parse(dt.Rows[0]["LEAVETYPEID"].ToString()), reason, "", "", "Full Day", "", "UnApproved", "1", (DateTime.Now).ToShortDateString(), str);
        
@@ -533,7 +533,7 @@ public partial class Android : System.Web.Services.WebService
         string Payncode;
         string dtm;
        
-        emp = Database.ExecuteTextDataTable(str, "Select * from mst_employee Where empcode='" + EscapeSqlLiteral(arrEmp[0].ToString().Trim()) + "'");
+        emp = Database.ExecuteTextDataTable(str, "Select * from mst_employee Where empcode='" + EscapeSqlLiteral(arrEmp[0].Trim()) + "'");
 
         if (emp.Rows.Count > 0)
         {

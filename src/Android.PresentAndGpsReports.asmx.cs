@@ -133,14 +133,14 @@ public partial class Android : System.Web.Services.WebService {
             {
                 string[] midcardno = null;
                 midcardno = Employeename.Split(':');
-                dt1 = ExecuteParameterizedDataTable(conwebsis, "Select e.empcode as Cardno,e.empname ,Location ,convert(char(5),t.Punchdatetime,108) as Time from Tran_ManualPunch_loc t ,Mst_employee e Where t.cardno=e.cardno And Convert(char(10), t.Punchdatetime,101)=@Date  and e.Empcode=@EmpCode order by Punchdatetime desc", new SqlParameter("@Date", dt11), new SqlParameter("@EmpCode", midcardno[0].ToString().Trim()));
+                dt1 = ExecuteParameterizedDataTable(conwebsis, "Select e.empcode as Cardno,e.empname ,Location ,convert(char(5),t.Punchdatetime,108) as Time from Tran_ManualPunch_loc t ,Mst_employee e Where t.cardno=e.cardno And Convert(char(10), t.Punchdatetime,101)=@Date  and e.Empcode=@EmpCode order by Punchdatetime desc", new SqlParameter("@Date", dt11), new SqlParameter("@EmpCode", midcardno[0].Trim()));
             }
         }
         else
         {
             string[] midcardno = null;
             midcardno = Employeename.Split(':');
-            dt1 = ExecuteParameterizedDataTable(conwebsis, "Select e.empcode as Cardno,e.empname ,Location ,convert(char(5),t.Punchdatetime,108) as Time from Tran_ManualPunch_loc t ,Mst_employee e Where t.cardno=e.cardno And Convert(char(10), t.Punchdatetime,101)=@Date  and e.Empcode=@EmpCode order by Punchdatetime desc", new SqlParameter("@Date", dt11), new SqlParameter("@EmpCode", midcardno[0].ToString().Trim()));
+            dt1 = ExecuteParameterizedDataTable(conwebsis, "Select e.empcode as Cardno,e.empname ,Location ,convert(char(5),t.Punchdatetime,108) as Time from Tran_ManualPunch_loc t ,Mst_employee e Where t.cardno=e.cardno And Convert(char(10), t.Punchdatetime,101)=@Date  and e.Empcode=@EmpCode order by Punchdatetime desc", new SqlParameter("@Date", dt11), new SqlParameter("@EmpCode", midcardno[0].Trim()));
 
         }
 
@@ -213,14 +213,14 @@ public partial class Android : System.Web.Services.WebService {
             {
                 string[] midcardno = null;
                 midcardno = Employeename.Split(':');
-                dt1 = ExecuteParameterizedDataTable(conwebsis, "Select t.Cardno,e.empname ,Location ,convert(char(5),t.Punchdatetime,108) as Time,ImageData from Tran_ManualPunch_loc t ,Mst_employee e Where t.cardno=e.cardno And Convert(char(10), t.Punchdatetime,101)=@Date  and e.Empcode=@EmpCode", new SqlParameter("@Date", dt11), new SqlParameter("@EmpCode", midcardno[0].ToString().Trim()));
+                dt1 = ExecuteParameterizedDataTable(conwebsis, "Select t.Cardno,e.empname ,Location ,convert(char(5),t.Punchdatetime,108) as Time,ImageData from Tran_ManualPunch_loc t ,Mst_employee e Where t.cardno=e.cardno And Convert(char(10), t.Punchdatetime,101)=@Date  and e.Empcode=@EmpCode", new SqlParameter("@Date", dt11), new SqlParameter("@EmpCode", midcardno[0].Trim()));
             }
         }
         else
         {
             string[] midcardno = null;
             midcardno = Employeename.Split(':');
-            dt1 = ExecuteParameterizedDataTable(conwebsis, "Select t.Cardno,e.empname ,Location ,convert(char(5),t.Punchdatetime,108) as Time,ImageData from Tran_ManualPunch_loc t ,Mst_employee e Where t.cardno=e.cardno And Convert(char(10), t.Punchdatetime,101)=@Date  and e.Empcode=@EmpCode", new SqlParameter("@Date", dt11), new SqlParameter("@EmpCode", midcardno[0].ToString().Trim()));
+            dt1 = ExecuteParameterizedDataTable(conwebsis, "Select t.Cardno,e.empname ,Location ,convert(char(5),t.Punchdatetime,108) as Time,ImageData from Tran_ManualPunch_loc t ,Mst_employee e Where t.cardno=e.cardno And Convert(char(10), t.Punchdatetime,101)=@Date  and e.Empcode=@EmpCode", new SqlParameter("@Date", dt11), new SqlParameter("@EmpCode", midcardno[0].Trim()));
 
         }
 

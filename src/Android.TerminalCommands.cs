@@ -693,7 +693,7 @@ public partial class Android : System.Web.Services.WebService {
 
         var notification = new { to = deviceId, data = new { message = message, is_background = false, title = title, user_id = user_id, image = "", location = add, content_available = 1, payload = "" } };
 
-        string NotificationToSend = Newtonsoft.Json.JsonConvert.SerializeObject(notification).ToString();
+        string NotificationToSend = Newtonsoft.Json.JsonConvert.SerializeObject(notification);
         using (var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
         {
             streamWriter.Write(NotificationToSend);
