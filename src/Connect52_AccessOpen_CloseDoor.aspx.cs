@@ -56,16 +56,16 @@ public class Connect52_AccessOpen_CloseDoor : System.Web.UI.Page
         if (pg.Rows.Count > 0)
         {
             String str = "";
-            int i = 103;
-            bool flag = false;
+            int pageId = 103;
+            bool hasRight = false;
             String pgg = pg.Rows[0]["per"].ToString();
             for (int n = 0; n < pgg.Length; n++)
             {
                 object ch = pgg[n];
                 if (ch.ToString() == ",")
                 {
-                    if (i == Convert.ToInt32(str))
-                        flag = true;
+                    if (pageId == Convert.ToInt32(str))
+                        hasRight = true;
                     str = "";
                 }
                 else
@@ -73,7 +73,7 @@ public class Connect52_AccessOpen_CloseDoor : System.Web.UI.Page
                     str += ch.ToString().Trim();
                 }
             }
-            if (flag == true)
+            if (hasRight == true)
             { }
             else
                 Response.Redirect("welcome.aspx");

@@ -113,8 +113,8 @@ public partial class Temprature_Reportold : System.Web.UI.Page
         {
             string temp = "";
 
-            int index = 332;
-            bool flag = false;
+            int pageId = 332;
+            bool hasRight = false;
 
             object ch;
             string str = dtable.Rows[0]["per"].ToString();
@@ -123,9 +123,9 @@ public partial class Temprature_Reportold : System.Web.UI.Page
                 ch = str[i];
                 if (ch.ToString() == ",")
                 {
-                    if (index == Convert.ToInt32(temp))
+                    if (pageId == Convert.ToInt32(temp))
                     {
-                        flag = true;
+                        hasRight = true;
                     }
                     temp = "";
                 }
@@ -135,7 +135,7 @@ public partial class Temprature_Reportold : System.Web.UI.Page
                  }
             }
 
-            if (flag)
+            if (hasRight)
             { }
             else
             {

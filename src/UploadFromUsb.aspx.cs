@@ -76,7 +76,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
         DataTable dtBlockRights = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim());
         if (dtBlockRights.Rows.Count > 0)
         {
-            string srights = ""; int blockId = 102; bool flag = false;
+            string srights = ""; int blockId = 102; bool hasRight = false;
             string s = dtBlockRights.Rows[0]["per"].ToString();
 
             for (int i = 0; i < s.Length; i++)
@@ -85,7 +85,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
                 if (aChar.ToString() == ",")
                 {
                     if (blockId == Convert.ToInt32(srights))
-                        flag = true;
+                        hasRight = true;
                     srights = "";
                 }
                 else
@@ -94,7 +94,7 @@ public partial class UploadFromUsb : System.Web.UI.Page
             }
 
 
-            if (!flag)
+            if (!hasRight)
             {
                 Response.Redirect("welcome.aspx");
             }

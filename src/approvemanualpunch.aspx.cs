@@ -106,8 +106,8 @@ public partial class ApproveManualPunch : System.Web.UI.Page
         {
             string temp = "";
 
-            int index = 332;
-            bool flag = false;
+            int pageId = 332;
+            bool hasRight = false;
 
             object ch;
             string str = dtable.Rows[0]["per"].ToString();
@@ -118,9 +118,9 @@ public partial class ApproveManualPunch : System.Web.UI.Page
                 ch = str[i];
                 if (ch.ToString() == ",")
                 {
-                    if (index == Convert.ToInt32(temp))
+                    if (pageId == Convert.ToInt32(temp))
                     {
-                        flag = true;
+                        hasRight = true;
                     }
                     temp = "";
                 }
@@ -130,7 +130,7 @@ public partial class ApproveManualPunch : System.Web.UI.Page
                 }
             }
 
-            if (flag)
+            if (hasRight)
             { }
             else
             {
