@@ -36,10 +36,10 @@ public partial class Android : System.Web.Services.WebService
 
 
 
-        string str11 = Date1;
-        str11 = str11.Substring(3, 2) + "/" + str11.Substring(0, 2) + "/" + str11.Substring(6, 4);
+        string monthDayYear = Date1;
+        monthDayYear = monthDayYear.Substring(3, 2) + "/" + monthDayYear.Substring(0, 2) + "/" + monthDayYear.Substring(6, 4);
        
-        dt = Database.ExecuteTextDataTable(str, "SELECT  '  '+me.EmpCode as EmpCode,  me.EmpName AS [EmployeeName] ,isnull(Right(CONVERT(VARCHAR(5),Ta.IN1,108),7),'')  as in1,isnull(Right(CONVERT(VARCHAR(5),Ta.OUT2,108),7),'')  AS Out1  , dbo.convertTime(Ta.HOURSWORKED) AS HoursWorks  FROM dbo.Tran_Attendance AS Ta ,dbo.Mst_Employee AS me ,Mst_department d where  me.EmpId = Ta.EmpId  and me.EmpCode='" + EscapeSqlLiteral(Empcode) + "' And convert(char(10),dateoffice,101)='" + EscapeSqlLiteral(str11) + "'  and Absentvalue=1 and me.active=1 and me.deptid=d.deptid " );
+        dt = Database.ExecuteTextDataTable(str, "SELECT  '  '+me.EmpCode as EmpCode,  me.EmpName AS [EmployeeName] ,isnull(Right(CONVERT(VARCHAR(5),Ta.IN1,108),7),'')  as in1,isnull(Right(CONVERT(VARCHAR(5),Ta.OUT2,108),7),'')  AS Out1  , dbo.convertTime(Ta.HOURSWORKED) AS HoursWorks  FROM dbo.Tran_Attendance AS Ta ,dbo.Mst_Employee AS me ,Mst_department d where  me.EmpId = Ta.EmpId  and me.EmpCode='" + EscapeSqlLiteral(Empcode) + "' And convert(char(10),dateoffice,101)='" + EscapeSqlLiteral(monthDayYear) + "'  and Absentvalue=1 and me.active=1 and me.deptid=d.deptid " );
         return dt;
     }
 
@@ -184,44 +184,44 @@ public partial class Android : System.Web.Services.WebService
     [WebMethod]
     public int VTPIMEICheck(string IMEINo)
     {
-        int strarray =2 ;
+        int result =2 ;
 
-        string str2 = "";
-        str2 = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+        string connstr = "";
+        connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
         try
         {
             DataTable dt;
-            dt = Database.ExecuteTextDataTable(str2, "select * from  VtpData Where  imei='" + EscapeSqlLiteral(IMEINo.Trim()) + "'");
+            dt = Database.ExecuteTextDataTable(connstr, "select * from  VtpData Where  imei='" + EscapeSqlLiteral(IMEINo.Trim()) + "'");
 
             if (dt.Rows.Count > 0)
             {
-                strarray = 1;
+                result = 1;
             }
             else
-            { strarray = 0; }
+            { result = 0; }
         }
         catch (Exception ex) { 
             DataTable dt;
-            dt = Database.ExecuteTextDataTable(str2, "select * from  VtpData Where  imei='" + EscapeSqlLiteral(IMEINo.Trim()) + "'");
+            dt = Database.ExecuteTextDataTable(connstr, "select * from  VtpData Where  imei='" + EscapeSqlLiteral(IMEINo.Trim()) + "'");
 
             if (dt.Rows.Count > 0)
             {
-                strarray = 1;
+                result = 1;
             }
             else
-            { strarray = 0; }
+            { result = 0; }
         };
 
        
 
-        return strarray;
+        return result;
     }
 
     [WebMethod]
     public string[] ProcessData(string loginname,string username,string Date1)
     {
         string[] strarray = new string[2];
-        string str2 = "";
+        string branchIds = "";
         DataTable dat = null;
         String[] arrDate = null;
         arrDate = Date1.Split('/');
@@ -244,18 +244,18 @@ public partial class Android : System.Web.Services.WebService
         {
             if (dat.Rows[0]["Branch_per"].ToString().Trim() != "")
             {
-                str2 = dat.Rows[0]["Branch_per"].ToString().Trim();
-                if (str2.Length == 0)
-                { str2 = "0"; }
+                branchIds = dat.Rows[0]["Branch_per"].ToString().Trim();
+                if (branchIds.Length == 0)
+                { branchIds = "0"; }
             }
             else
-            { str2 = "0"; }
+            { branchIds = "0"; }
 
-        String str11 = Date1;
-        str11 = str11.Substring(3, 2) + "/" + str11.Substring(0, 2) + "/" + str11.Substring(6, 4);
+        String monthDayYear = Date1;
+        monthDayYear = monthDayYear.Substring(3, 2) + "/" + monthDayYear.Substring(0, 2) + "/" + monthDayYear.Substring(6, 4);
 
         DataTable emp;
-        emp = Database.ExecuteTextDataTable(str, "Select Empid,Empname from mst_employee Where  BranchId in(" + str2 + ")   ");
+        emp = Database.ExecuteTextDataTable(str, "Select Empid,Empname from mst_employee Where  BranchId in(" + branchIds + ")   ");
 
 
         DataTable dt2;
@@ -270,8 +270,8 @@ public partial class Android : System.Web.Services.WebService
             try
             {
                 int empid = int.Parse(emp.Rows[J]["Empid"].ToString());
-                AttendanceCalculation.GenerateDutyRegister(empid, DateTime.Parse(str11), DateTime.Parse(str11), str);
-                AttendanceCalculation.CalculateAttendanceFast(empid, DateTime.Parse(str11), DateTime.Parse(str11), str, shift, dt2, 0);
+                AttendanceCalculation.GenerateDutyRegister(empid, DateTime.Parse(monthDayYear), DateTime.Parse(monthDayYear), str);
+                AttendanceCalculation.CalculateAttendanceFast(empid, DateTime.Parse(monthDayYear), DateTime.Parse(monthDayYear), str, shift, dt2, 0);
                 strarray[0] = "1";
                 strarray[1] = J.ToString() + ": Record  Procesed";
             }
@@ -320,7 +320,7 @@ public partial class Android : System.Web.Services.WebService
 
         string[] strarray;
 
-        string str11 = "";
+        string branchIds = "";
         string str = "";
 
         if (loginname == "5550100200")
@@ -342,17 +342,17 @@ public partial class Android : System.Web.Services.WebService
         {
             if (dat.Rows[0]["Branch_per"].ToString().Trim() != "")
             {
-                str11 = dat.Rows[0]["Branch_per"].ToString().Trim();
-                if (str11.Length == 0)
-                { str11= "0"; }
+                branchIds = dat.Rows[0]["Branch_per"].ToString().Trim();
+                if (branchIds.Length == 0)
+                { branchIds= "0"; }
             }
             else
-            { str11 = "0"; }
+            { branchIds = "0"; }
 
 
 
             DataTable dt;
-            dt = Database.ExecuteTextDataTable(str, "Select Empcode +' : ' +Empname as EmployeeName from Mst_employee where  BranchId in(" + str11 + ")   Order by empcode  ");
+            dt = Database.ExecuteTextDataTable(str, "Select Empcode +' : ' +Empname as EmployeeName from Mst_employee where  BranchId in(" + branchIds + ")   Order by empcode  ");
             strarray = new string[dt.Rows.Count + 1];
 
             strarray[0] = dt.Rows.Count.ToString();
