@@ -321,8 +321,7 @@ public partial class Android : System.Web.Services.WebService
     public static string GetBase64StringForImage(string imgPath)
     {
         byte[] imageBytes = System.IO.File.ReadAllBytes(imgPath);
-        string base64String = Convert.ToBase64String(imageBytes);
-        return base64String;
+        return Convert.ToBase64String(imageBytes);
     }
 
     private static bool IsInsideFolder(string path, string baseFolder)

@@ -710,8 +710,7 @@ public partial class Android : System.Web.Services.WebService
         stream.Position = 0;
 
         StreamReader sr = new StreamReader(stream);
-        string res = sr.ReadToEnd();
-        return res;
+        return sr.ReadToEnd();
     }
 
     private static string SqlText(string value)

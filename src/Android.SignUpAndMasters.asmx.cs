@@ -196,8 +196,7 @@ public partial class Android : System.Web.Services.WebService
     [WebMethod]
     public string GetOtp(string txtemail, string txtphone, string keys)
     {
-        string msg = "-1";
-        return msg;
+        return "-1";
     }
 
     [WebMethod]
