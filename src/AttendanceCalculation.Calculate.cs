@@ -282,7 +282,7 @@ public static partial class AttendanceCalculation
                             if (dt4.Rows.Count > 0)
                             {
                                 shiftwork = CommonFunctions.FmtTime(dt4.Rows[0]["StartTime"].ToString());
-                                string shiftstart1 = MDate.Date.ToString("yyyy-MM-dd") + " " + shiftwork.ToString();
+                                string shiftstart1 = MDate.Date.ToString("yyyy-MM-dd") + " " + shiftwork;
                                 ShiftStartTime = DateTime.Parse(shiftstart1);
                                 OShiftStartTime = shiftstart1;
                                 shiftwork = CommonFunctions.FmtTime(dt4.Rows[i]["MaxEarlyComming"].ToString());
@@ -290,11 +290,11 @@ public static partial class AttendanceCalculation
                                 // FmtTime is expected to give HH:mm, so characters 0–1 are hours
                                 // and 3–4 are minutes. Example: start 09:00 with 01:30 allowed
                                 // gives a window from 07:30.
-                                ShiftStartTime = ShiftStartTime.AddHours(-double.Parse(shiftwork.ToString().Trim().Substring(0, 2)));
-                                ShiftStartTime = ShiftStartTime.AddMinutes(-double.Parse(shiftwork.ToString().Trim().Substring(3, 2)));
+                                ShiftStartTime = ShiftStartTime.AddHours(-double.Parse(shiftwork.Trim().Substring(0, 2)));
+                                ShiftStartTime = ShiftStartTime.AddMinutes(-double.Parse(shiftwork.Trim().Substring(3, 2)));
 
                                 shiftwork = CommonFunctions.FmtTime(dt4.Rows[0]["EndTime"].ToString());
-                                string shiftend1 = MDate.Date.ToString("yyyy-MM-dd") + " " + shiftwork.ToString();
+                                string shiftend1 = MDate.Date.ToString("yyyy-MM-dd") + " " + shiftwork;
                                 ShiftEndTime = DateTime.Parse(shiftend1);
 
                                 // The stored times are compared as numbers. An end below the start
@@ -311,8 +311,8 @@ public static partial class AttendanceCalculation
                                 // window.
                                 OShiftEndTime = ShiftEndTime.ToString("yyyy-MM-dd HH:mm:ss");
                                 shiftwork = CommonFunctions.FmtTime(dt4.Rows[i]["MaxLateGoing"].ToString());
-                                ShiftEndTime = ShiftEndTime.AddHours(double.Parse(shiftwork.ToString().Trim().Substring(0, 2)));
-                                ShiftEndTime = ShiftEndTime.AddMinutes(double.Parse(shiftwork.ToString().Trim().Substring(3, 2)));
+                                ShiftEndTime = ShiftEndTime.AddHours(double.Parse(shiftwork.Trim().Substring(0, 2)));
+                                ShiftEndTime = ShiftEndTime.AddMinutes(double.Parse(shiftwork.Trim().Substring(3, 2)));
 
                                 // After MaxLateGoing is added the window end may still fall before
                                 // its start. One more day keeps the BETWEEN range ordered.
@@ -322,9 +322,9 @@ public static partial class AttendanceCalculation
                                 }
 
                                 shiftwork = CommonFunctions.FmtTime(dt4.Rows[0]["Break1Begun"].ToString());
-                                Lunch1ShiftBegun = MDate.Date.ToString("yyyy-MM-dd") + " " + shiftwork.ToString();
+                                Lunch1ShiftBegun = MDate.Date.ToString("yyyy-MM-dd") + " " + shiftwork;
                                 shiftwork = CommonFunctions.FmtTime(dt4.Rows[0]["Break1End"].ToString());
-                                Lunch1ShiftEnd = MDate.Date.ToString("yyyy-MM-dd") + " " + shiftwork.ToString();
+                                Lunch1ShiftEnd = MDate.Date.ToString("yyyy-MM-dd") + " " + shiftwork;
 
                                 if (decimal.Parse(dt4.Rows[0]["Break1End"].ToString()) < decimal.Parse(dt4.Rows[0]["Break1Begun"].ToString()))
                                 {
@@ -368,17 +368,17 @@ public static partial class AttendanceCalculation
                                     DateTime st32 = DateTime.Parse(st24);
                                     DateTime st33 = DateTime.Parse(st25);
 
-                                    st30 = st30.AddHours(-double.Parse(st27.ToString().Trim().Substring(0, 2)));
-                                    st30 = st30.AddMinutes(-double.Parse(st27.ToString().Trim().Substring(3, 2)));
+                                    st30 = st30.AddHours(-double.Parse(st27.Trim().Substring(0, 2)));
+                                    st30 = st30.AddMinutes(-double.Parse(st27.Trim().Substring(3, 2)));
 
-                                    st32 = st32.AddHours(-double.Parse(st29.ToString().Trim().Substring(0, 2)));
-                                    st32 = st32.AddMinutes(-double.Parse(st29.ToString().Trim().Substring(3, 2)));
+                                    st32 = st32.AddHours(-double.Parse(st29.Trim().Substring(0, 2)));
+                                    st32 = st32.AddMinutes(-double.Parse(st29.Trim().Substring(3, 2)));
 
-                                    st31 = st31.AddHours(double.Parse(st26.ToString().Trim().Substring(0, 2)));
-                                    st31 = st31.AddMinutes(double.Parse(st26.ToString().Trim().Substring(3, 2)));
+                                    st31 = st31.AddHours(double.Parse(st26.Trim().Substring(0, 2)));
+                                    st31 = st31.AddMinutes(double.Parse(st26.Trim().Substring(3, 2)));
 
-                                    st33 = st33.AddHours(double.Parse(st28.ToString().Trim().Substring(0, 2)));
-                                    st33 = st33.AddMinutes(double.Parse(st28.ToString().Trim().Substring(3, 2)));
+                                    st33 = st33.AddHours(double.Parse(st28.Trim().Substring(0, 2)));
+                                    st33 = st33.AddMinutes(double.Parse(st28.Trim().Substring(3, 2)));
 
                                     DataTable dt19 = Database.ExecuteTextDataTable(con,
                                         "select min(punchdatetime) as intime, max(punchdatetime) as outtime " +
@@ -1784,28 +1784,28 @@ public static partial class AttendanceCalculation
                                     DataTable dtMail = Database.ExecuteTextDataTable(con, "Select * from  mail_confi Where ActiveState=1");
                                     if (dtMail.Rows.Count > 0)
                                     {
-                                        string inMessage = dt.Rows[0]["empname"].ToString() + " In  At : " + In1.ToString().Substring(1, 16);
-                                        string inPunch = In1.ToString();
+                                        string inMessage = dt.Rows[0]["empname"].ToString() + " In  At : " + In1.Substring(1, 16);
+                                        string inPunch = In1;
                                         DataTable dtInNotify = Database.ExecuteTextDataTable(con,
                                             "select  * from Notification  Where cardno='" + SqlText(dt.Rows[0]["CardNo"].ToString()) + "'  And  Punchdatetime=" + inPunch);
                                         if (dtInNotify.Rows.Count <= 0)
                                         {
                                             Database.ExecuteText(con,
-                                                "Insert into Notification(Msg,Status,Punchdatetime,cardno) values('" + inMessage.ToString().Replace("'", "''") +
+                                                "Insert into Notification(Msg,Status,Punchdatetime,cardno) values('" + inMessage.Replace("'", "''") +
                                                 "',0," + inPunch + ",'" + SqlText(dt.Rows[0]["CardNo"].ToString()) + "') ");
                                         }
                                     }
 
                                     if (Out2 != "null")
                                     {
-                                        string outMessage = dt.Rows[0]["empname"].ToString() + " Out At : " + Out2.ToString().Substring(1, 16);
-                                        string outPunch = Out2.ToString();
+                                        string outMessage = dt.Rows[0]["empname"].ToString() + " Out At : " + Out2.Substring(1, 16);
+                                        string outPunch = Out2;
                                         DataTable dtOutNotify = Database.ExecuteTextDataTable(con,
                                             "select  * from Notification  Where cardno='" + SqlText(dt.Rows[0]["CardNo"].ToString()) + "'  And  Punchdatetime=" + outPunch);
                                         if (dtOutNotify.Rows.Count <= 0)
                                         {
                                             Database.ExecuteText(con,
-                                                "Insert into Notification(Msg,Status,Punchdatetime,cardno) values('" + outMessage.ToString().Replace("'", "''") +
+                                                "Insert into Notification(Msg,Status,Punchdatetime,cardno) values('" + outMessage.Replace("'", "''") +
                                                 "',0," + outPunch + ",'" + SqlText(dt.Rows[0]["CardNo"].ToString()) + "') ");
                                         }
                                     }

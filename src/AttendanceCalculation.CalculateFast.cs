@@ -290,7 +290,7 @@ public static partial class AttendanceCalculation
                         // because the de-duplication further down reads it from there.
                         dtAttn1.Rows[0]["DuplidatePunchMin"] = dr[0]["DuplidatePunchMin"].ToString();
                         shiftstart = CommonFunctions.FmtTime(dr[0]["StartTime"].ToString());
-                        shiftstartdate = dtGET.Date.ToString("yyyy-MM-dd") + " " + shiftstart.ToString();
+                        shiftstartdate = dtGET.Date.ToString("yyyy-MM-dd") + " " + shiftstart;
                         mFromDate = DateTime.Parse(shiftstartdate);
                         mOutCT = shiftstartdate;
 
@@ -298,11 +298,11 @@ public static partial class AttendanceCalculation
                         // Time values are read as HH:mm, with characters 0–1 as hours and 3–4 as
                         // minutes. For example, start 09:00 with MaxEarlyComming 02:00 opens the
                         // window at 07:00.
-                        mFromDate = mFromDate.AddHours(-double.Parse(shiftstart.ToString().Trim().Substring(0, 2)));
-                        mFromDate = mFromDate.AddMinutes(-double.Parse(shiftstart.ToString().Trim().Substring(3, 2)));
+                        mFromDate = mFromDate.AddHours(-double.Parse(shiftstart.Trim().Substring(0, 2)));
+                        mFromDate = mFromDate.AddMinutes(-double.Parse(shiftstart.Trim().Substring(3, 2)));
 
                         shiftstart = CommonFunctions.FmtTime(dr[0]["EndTime"].ToString());
-                        shiftstartdate = dtGET.Date.ToString("yyyy-MM-dd") + " " + shiftstart.ToString();
+                        shiftstartdate = dtGET.Date.ToString("yyyy-MM-dd") + " " + shiftstart;
                         mToDate = DateTime.Parse(shiftstartdate);
 
                         // An end time numerically below the start time means the shift runs
@@ -316,8 +316,8 @@ public static partial class AttendanceCalculation
 
                         shiftstart = CommonFunctions.FmtTime(dr[0]["MaxLateGoing"].ToString());
 
-                        mToDate = mToDate.AddHours(double.Parse(shiftstart.ToString().Trim().Substring(0, 2)));
-                        mToDate = mToDate.AddMinutes(double.Parse(shiftstart.ToString().Trim().Substring(3, 2)));
+                        mToDate = mToDate.AddHours(double.Parse(shiftstart.Trim().Substring(0, 2)));
+                        mToDate = mToDate.AddMinutes(double.Parse(shiftstart.Trim().Substring(3, 2)));
 
                         // If adding the allowance still leaves the window end before its start,
                         // the end is moved to the next day.
@@ -326,10 +326,10 @@ public static partial class AttendanceCalculation
                         }
 
                         shiftstart = CommonFunctions.FmtTime(dr[0]["Break1Begun"].ToString());
-                        mH1FT = dtGET.Date.ToString("yyyy-MM-dd") + " " + shiftstart.ToString();
+                        mH1FT = dtGET.Date.ToString("yyyy-MM-dd") + " " + shiftstart;
 
                         shiftstart = CommonFunctions.FmtTime(dr[0]["Break1End"].ToString());
-                        mH1TT = dtGET.Date.ToString("yyyy-MM-dd") + " " + shiftstart.ToString();
+                        mH1TT = dtGET.Date.ToString("yyyy-MM-dd") + " " + shiftstart;
 
                         // A break that ends before it begins also crosses midnight.
                         if (decimal.Parse(dr[0]["Break1End"].ToString()) < decimal.Parse(dr[0]["Break1Begun"].ToString())) {

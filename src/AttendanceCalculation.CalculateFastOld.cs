@@ -360,7 +360,7 @@ public static partial class AttendanceCalculation
                     {
                         shifttimestarttime = CommonFunctions.FmtTime(drShift[0]["StartTime"].ToString());
 
-                        string strstart = dtm.Date.ToString("yyyy-MM-dd") + " " + shifttimestarttime.ToString();
+                        string strstart = dtm.Date.ToString("yyyy-MM-dd") + " " + shifttimestarttime;
 
                         ShiftBeginsMinTime = DateTime.Parse(strstart);
                         punch1 = strstart;
@@ -370,13 +370,13 @@ public static partial class AttendanceCalculation
                         // Opens the punch window before the shift start by MaxEarlyComming.
                         // Example: start 09:00 with 02:00 gives 07:00. Substring(0,2) and (3,2)
                         // expect FmtTime to return a two-digit "HH:mm".
-                        ShiftBeginsMinTime = ShiftBeginsMinTime.AddHours(-Double.Parse(shifttimestarttime.ToString().Trim().Substring(0, 2)));
+                        ShiftBeginsMinTime = ShiftBeginsMinTime.AddHours(-Double.Parse(shifttimestarttime.Trim().Substring(0, 2)));
 
-                        ShiftBeginsMinTime = ShiftBeginsMinTime.AddMinutes(-double.Parse(shifttimestarttime.ToString().Trim().Substring(3, 2)));
+                        ShiftBeginsMinTime = ShiftBeginsMinTime.AddMinutes(-double.Parse(shifttimestarttime.Trim().Substring(3, 2)));
 
                         shifttimestarttime = CommonFunctions.FmtTime(drShift[0]["EndTime"].ToString());
 
-                        string strend = dtm.Date.ToString("yyyy-MM-dd") + " " + shifttimestarttime.ToString();
+                        string strend = dtm.Date.ToString("yyyy-MM-dd") + " " + shifttimestarttime;
 
                         ShiftEndsMaxTime = DateTime.Parse(strend);
 
@@ -395,9 +395,9 @@ public static partial class AttendanceCalculation
 
                         shifttimestarttime = CommonFunctions.FmtTime(drShift[0]["MaxLateGoing"].ToString());
 
-                        ShiftEndsMaxTime = ShiftEndsMaxTime.AddHours(Double.Parse(shifttimestarttime.ToString().Trim().Substring(0, 2)));
+                        ShiftEndsMaxTime = ShiftEndsMaxTime.AddHours(Double.Parse(shifttimestarttime.Trim().Substring(0, 2)));
 
-                        ShiftEndsMaxTime = ShiftEndsMaxTime.AddMinutes(double.Parse(shifttimestarttime.ToString().Trim().Substring(3, 2)));
+                        ShiftEndsMaxTime = ShiftEndsMaxTime.AddMinutes(double.Parse(shifttimestarttime.Trim().Substring(3, 2)));
 
                         // Keeps the window end after its start when the allowance still leaves the
                         // end before the opening time.
@@ -408,11 +408,11 @@ public static partial class AttendanceCalculation
 
                         shifttimestarttime = CommonFunctions.FmtTime(drShift[0]["Break1Begun"].ToString());
 
-                        lunchstarttime = dtm.Date.ToString("yyyy-MM-dd") + " " + shifttimestarttime.ToString();
+                        lunchstarttime = dtm.Date.ToString("yyyy-MM-dd") + " " + shifttimestarttime;
 
                         shifttimestarttime = CommonFunctions.FmtTime(drShift[0]["Break1End"].ToString());
 
-                        lunchendtime = dtm.Date.ToString("yyyy-MM-dd") + " " + shifttimestarttime.ToString();
+                        lunchendtime = dtm.Date.ToString("yyyy-MM-dd") + " " + shifttimestarttime;
 
                         // A break that crosses midnight ends on the following day.
                         if (decimal.Parse(drShift[0]["Break1End"].ToString()) < decimal.Parse(drShift[0]["Break1Begun"].ToString()))

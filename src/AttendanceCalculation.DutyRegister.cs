@@ -225,7 +225,7 @@ public static partial class AttendanceCalculation
                             PatternID = 1;
                         }
                         // A blank slot in the pattern also sends the walk back to the first code.
-                        if (TempShiftID.ToString().Trim().Substring(PatternID - 1, 3) == "   ")
+                        if (TempShiftID.Trim().Substring(PatternID - 1, 3) == "   ")
                         {
                             PatternID = 1;
                         }

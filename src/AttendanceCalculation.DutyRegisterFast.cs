@@ -259,7 +259,7 @@ public static partial class AttendanceCalculation
                             Loc1 = 1;
                         }
                         // A blank entry in the pattern also wraps back to the first code.
-                        if (bShift.ToString().Trim().Substring(Loc1 - 1, 3) == "   ")
+                        if (bShift.Trim().Substring(Loc1 - 1, 3) == "   ")
                         {
                             Loc1 = 1;
                         }

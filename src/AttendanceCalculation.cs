@@ -249,7 +249,7 @@ public static partial class AttendanceCalculation
                         if (nStart > nShifts.Length)
                             nStart = 1;
                         // A blank three-character slot also wraps the rotation to the first code.
-                        if (nShifts.ToString().Trim().Substring(nStart - 1, 3) == "   ")
+                        if (nShifts.Trim().Substring(nStart - 1, 3) == "   ")
                         {
                             nStart = 1;
                         }
@@ -434,7 +434,7 @@ public static partial class AttendanceCalculation
                         nStart = nStart + 4;
                         if (nStart > nShifts.Length)
                             nStart = 1;
-                        if (nShifts.ToString().Trim().Substring(nStart - 1, 3) == "   ")
+                        if (nShifts.Trim().Substring(nStart - 1, 3) == "   ")
                         {
                             nStart = 1;
                         }
@@ -743,7 +743,7 @@ public static partial class AttendanceCalculation
                         // blank-slot check below does the same for padded patterns.
                         if (nStart > nShifts.Length)
                             nStart = 1;
-                        if (nShifts.ToString().Trim().Substring(nStart - 1, 3) == "   ")
+                        if (nShifts.Trim().Substring(nStart - 1, 3) == "   ")
                         {
                             nStart = 1;
                         }
