@@ -208,10 +208,10 @@ public partial class Download52 : System.Web.UI.Page
             webConnection.Open();
 
 
-            select_device(Device_List.SelectedValue.ToString());
+            select_device(Device_List.SelectedValue);
             string strSql = "select connected,last_update_time from tbl_fkdevice_status where device_id=@device_id";
             SqlCommand cmd = new SqlCommand(strSql, webConnection);
-            cmd.Parameters.AddWithValue("@device_id", Device_List.SelectedValue.ToString());
+            cmd.Parameters.AddWithValue("@device_id", Device_List.SelectedValue);
             System.Data.SqlClient.SqlDataReader sdr = cmd.ExecuteReader();
             int result = 1;
             try
@@ -228,7 +228,7 @@ public partial class Download52 : System.Web.UI.Page
                         Button4.Visible = true;
                         {
                             string jsScript = "<script> alert('Message:  Device Connected Successfully')</script>";
-                            Page.RegisterStartupScript("vv", jsScript.ToString());
+                            Page.RegisterStartupScript("vv", jsScript);
                         }
 
                     }
@@ -247,8 +247,8 @@ public partial class Download52 : System.Web.UI.Page
         }
 
         // The WebSocket session is keyed by the device IP selected in Device_List.
-        WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
-        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
+        WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
+        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
 
 
 
@@ -261,7 +261,7 @@ public partial class Download52 : System.Web.UI.Page
         }
         {
             string jsScript = "<script> alert('Message:  Device Connected Successfully')</script>";
-            Page.RegisterStartupScript("vv", jsScript.ToString());
+            Page.RegisterStartupScript("vv", jsScript);
         }
 
 
@@ -273,8 +273,8 @@ public partial class Download52 : System.Web.UI.Page
     protected void btnrefreash_Click(object sender, EventArgs e)
     {
 
-        WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
-        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue.ToString());
+        WebSocketSession session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
+        session = WebSocketLoader.GetSessionByID(Device_List.SelectedValue);
 
         if (session == null)
         {
@@ -284,7 +284,7 @@ public partial class Download52 : System.Web.UI.Page
         }
 
         LDev_ID.Text = Device_List.Text;
-        LDev_Name.Text = Device_List.SelectedValue.ToString();
+        LDev_Name.Text = Device_List.SelectedValue;
 
         StatusImg.ImageUrl = "~/images/greenon.png";
     }
@@ -347,7 +347,7 @@ public partial class Download52 : System.Web.UI.Page
                     sqlConnection1.Open();
                     // This queues a GET_LOG_DATA command for the device and shows the returned
                     // transaction id. The device collects the command on its own schedule.
-                    mTransIdTxt.Text = FKWebTools.MakeCmd(sqlConnection1, "GET_LOG_DATA", Device_List.SelectedValue.ToString(), binData1);
+                    mTransIdTxt.Text = FKWebTools.MakeCmd(sqlConnection1, "GET_LOG_DATA", Device_List.SelectedValue, binData1);
 
                     sqlConnection1.Close();
 
@@ -368,7 +368,7 @@ public partial class Download52 : System.Web.UI.Page
                 string fromdate1 = txtdate.Text.Substring(3, 2) + "/" + txtdate.Text.Substring(0, 2) + "/" + txtdate.Text.Substring(6, 4);
                 string todate1 = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
                 DataTable dtstu = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
-                    "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate1.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate1.Trim())) + "',101) and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "')" +
+                    "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate1.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate1.Trim())) + "',101) and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue) + "')" +
                     "  order by  t1.PunchDateTime");
 
                 Grid1.DataSource = dtstu;
@@ -382,7 +382,7 @@ public partial class Download52 : System.Web.UI.Page
                     System.Threading.Thread.Sleep(200);
 
                     string jsScript = "<script> alert('Message: Data Download Complete')</script>";
-                    Page.RegisterStartupScript("vv", jsScript.ToString());
+                    Page.RegisterStartupScript("vv", jsScript);
                 }
             }
 
@@ -407,12 +407,12 @@ public partial class Download52 : System.Web.UI.Page
             // Database.fromdate/todate are static, so they are shared across all requests.
             System.Threading.Thread.Sleep(7000);
             Database.tempconstr = HttpContext.Current.Session["con"].ToString(); // getalllog's answer writes the punches there
-            WebSocketLoader.getalllog(Device_List.SelectedValue.ToString());
+            WebSocketLoader.getalllog(Device_List.SelectedValue);
 
             Database.fromdate = DateTime.Parse(fromdate);
             Database.todate = DateTime.Parse(todate);
             DataTable dtstu = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
-                "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) + "',101)  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  t1.PunchDateTime");
+                "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) + "',101)  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue) + "') order by  t1.PunchDateTime");
 
             Grid1.DataSource = dtstu;
             Grid1.EmptyDataText = "No Data Found";
@@ -421,7 +421,7 @@ public partial class Download52 : System.Web.UI.Page
             // that arrived in the meantime.
             System.Threading.Thread.Sleep(12000);
             DataTable dtstu1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
-                "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) + "',101) and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "')" +
+                "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) + "',101) and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue) + "')" +
                 "  order by  t1.PunchDateTime");
 
             Grid1.DataSource = dtstu1;
@@ -430,7 +430,7 @@ public partial class Download52 : System.Web.UI.Page
 
 
             string jsScript = "<script> alert('Message: Data Download Complete')</script>";
-            Page.RegisterStartupScript("vv", jsScript.ToString());
+            Page.RegisterStartupScript("vv", jsScript);
 
 
         }
@@ -439,7 +439,7 @@ public partial class Download52 : System.Web.UI.Page
         else
         {
             string jsScript = "<script> alert('Message:  Please Select from Date & To Date First')</script>";
-            Page.RegisterStartupScript("vv", jsScript.ToString());
+            Page.RegisterStartupScript("vv", jsScript);
         }
     }
     protected void Button4_Click(object sender, EventArgs e)
@@ -463,13 +463,13 @@ public partial class Download52 : System.Web.UI.Page
             // getnewlog fetches only the logs the device has not yet sent; the rest mirrors
             // Button3's flow.
             Database.tempconstr = HttpContext.Current.Session["con"].ToString(); // getnewlog's answer writes the punches there
-            WebSocketLoader.getnewlog(Device_List.SelectedValue.ToString());
+            WebSocketLoader.getnewlog(Device_List.SelectedValue);
             Database.fromdate = DateTime.Parse(fromdate);
             Database.todate = DateTime.Parse(todate);
             DataTable dtstu4 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()
                 , "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
                     "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim())) +
-                    "',101)  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  t1.PunchDateTime");
+                    "',101)  and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue) + "') order by  t1.PunchDateTime");
 
             Grid1.DataSource = dtstu4;
             Grid1.EmptyDataText = "No Data Found";
@@ -478,7 +478,7 @@ public partial class Download52 : System.Web.UI.Page
             DataTable dtstu1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()
                 , "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime from  dbo.tran_machinerawpunch t1 where" +
                 "   convert(datetime,convert(varchar(10),PunchDateTime,101),101)  between convert(datetime,'" + (SqlQuote(fromdate.Trim()) + "',101) and convert(datetime,'" + SqlQuote(todate.Trim()))
-                + "',101)   and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue.ToString()) + "') order by  t1.PunchDateTime");
+                + "',101)   and t1.MachineNo in (select MachineNo  from mst_machineType1 where  MachineIp ='" + SqlQuote(Device_List.SelectedValue) + "') order by  t1.PunchDateTime");
 
             Grid1.DataSource = dtstu1;
             Grid1.EmptyDataText = "No Data Found";
@@ -486,7 +486,7 @@ public partial class Download52 : System.Web.UI.Page
 
 
             string jsScript = "<script> alert('Message: Data Download Complete')</script>";
-            Page.RegisterStartupScript("vv", jsScript.ToString());
+            Page.RegisterStartupScript("vv", jsScript);
 
 
         }
@@ -494,7 +494,7 @@ public partial class Download52 : System.Web.UI.Page
         else
         {
             string jsScript = "<script> alert('Message:  Please Select from Date & To Date First')</script>";
-            Page.RegisterStartupScript("vv", jsScript.ToString());
+            Page.RegisterStartupScript("vv", jsScript);
         }
     }
     /// <summary>
@@ -505,7 +505,7 @@ public partial class Download52 : System.Web.UI.Page
     {
         try
         {
-            String Machineno = Device_List.SelectedValue.ToString();
+            String Machineno = Device_List.SelectedValue;
             DataTable dtup = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()
                 , " select  MachineIP,MachineType,MachineNo  from dbo.mst_machineType1  where   MachineIP='" + SqlQuote(Machineno) + "'");
 
@@ -524,7 +524,7 @@ public partial class Download52 : System.Web.UI.Page
     {
         try
         {
-            String Machineno = Device_List.SelectedValue.ToString();
+            String Machineno = Device_List.SelectedValue;
             DataTable dtup = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()
                 , " select  MachineIP,MachineType,MachineNo  from dbo.mst_machineType1  where   MachineIP='" + SqlQuote(Machineno) + "'");
 

@@ -822,7 +822,7 @@ public partial class Emp_Daily : System.Web.UI.Page
                 if (qry.Trim().ToString().Equals(""))
                 {
                     string MsgStr = "<script> alert('Message: Please select employee name')</script>";
-                    this.Page.RegisterStartupScript("vv", MsgStr.ToString());
+                    this.Page.RegisterStartupScript("vv", MsgStr);
                     return;
                 }
                 else

@@ -234,13 +234,13 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
                     string message = "<script> alert('Message: Enroll from Photo complete')</script>";
                     txtuserid.Text = "";
                     txtusername.Text = "";
-                    this.Page.RegisterStartupScript("vv", message.ToString());
+                    this.Page.RegisterStartupScript("vv", message);
                 }
                 else
                 {
 
                     string message = "<script> alert('Message: Enroll from Photo  Failed')</script>";
-                    this.Page.RegisterStartupScript("vv", message.ToString());
+                    this.Page.RegisterStartupScript("vv", message);
                 }
             }
             catch { }
@@ -320,13 +320,13 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
             Database._WF_APPLICATION = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             myConn = new SqlConnection(Database._WF_APPLICATION);
             myConn.Open();
-            select_device(Device_List.SelectedValue.ToString());
+            select_device(Device_List.SelectedValue);
 
             strSQL = "select connected,last_update_time from tbl_fkdevice_status where device_id=@device_id";
 
             int flag = 1;
             SqlCommand myCmd = new SqlCommand(strSQL, myConn);
-            myCmd.Parameters.AddWithValue("@device_id", Device_List.SelectedValue.ToString());
+            myCmd.Parameters.AddWithValue("@device_id", Device_List.SelectedValue);
             SqlDataReader myReader = myCmd.ExecuteReader();
             try
             {
@@ -335,17 +335,17 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
                     flag = myReader.GetInt32(0);
                     if (flag == 1)
                     {
-                        Session["dev_id"] = Device_List.SelectedValue.ToString();
-                        LDev_Name.Text = Device_List.SelectedValue.ToString();
-                        deviceSRno.Text = Device_List.SelectedValue.ToString();
+                        Session["dev_id"] = Device_List.SelectedValue;
+                        LDev_Name.Text = Device_List.SelectedValue;
+                        deviceSRno.Text = Device_List.SelectedValue;
                         StatusImg.ImageUrl = "~/images/greenon.png";
                         string addclient = "<script> alert('Message:  Device Connected Successfully')</script>";
-                        this.Page.RegisterStartupScript("vv", addclient.ToString());
+                        this.Page.RegisterStartupScript("vv", addclient);
                     }
                     else
                     {
                         string addclient = "<script> alert('Message:  Device Not Connected')</script>";
-                        this.Page.RegisterStartupScript("vv", addclient.ToString());
+                        this.Page.RegisterStartupScript("vv", addclient);
                         StatusImg.ImageUrl = "~/images/redon.png";
                     }
                 }
@@ -360,19 +360,19 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
         if (LDev_ID.Text.Trim() == "Pro2k")
         {
             string machineIp = "";
-            bool successd = DataMonitoring.Model.ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue.ToString(), out machineIp);
+            bool successd = DataMonitoring.Model.ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue, out machineIp);
             if (successd)
             {
-                LDev_Name.Text = Device_List.SelectedValue.ToString();
-                deviceSRno.Text = Device_List.SelectedValue.ToString();
+                LDev_Name.Text = Device_List.SelectedValue;
+                deviceSRno.Text = Device_List.SelectedValue;
                 StatusImg.ImageUrl = "~/images/greenon.png";
                 string addclient = "<script> alert('Message:  Device Connected Successfully')</script>";
-                this.Page.RegisterStartupScript("vv", addclient.ToString());
+                this.Page.RegisterStartupScript("vv", addclient);
             }
             else
             {
                 string addclient = "<script> alert('Message:  Device Not Connected')</script>";
-                this.Page.RegisterStartupScript("vv", addclient.ToString());
+                this.Page.RegisterStartupScript("vv", addclient);
                 StatusImg.ImageUrl = "~/images/redon.png";
             }
         }
@@ -382,7 +382,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
     {
         try
         {
-            string asd = Device_List.SelectedValue.ToString();
+            string asd = Device_List.SelectedValue;
             System.Data.DataTable dt = DataMonitoring.Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), " select  MachineIP,MachineType,MachineNo  from dbo.mst_machineType1  where   MachineIP='" + asd.Replace("'", "''") + "'");
             if (dt.Rows.Count > 0)
             {
@@ -416,7 +416,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
             if (txtusername.Text.Trim() == "")
             {
                 string message = "<script> alert('Message: Required User Name')</script>";
-                this.Page.RegisterStartupScript("vv", message.ToString());
+                this.Page.RegisterStartupScript("vv", message);
                 return;
             }
             msqlConn = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString);
@@ -437,7 +437,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
 
                 string base64 = System.Convert.ToBase64String(bytes, 0, bytes.Length);
 
-                string mDevId = Device_List.SelectedValue.ToString();
+                string mDevId = Device_List.SelectedValue;
 
                 try
                 {
@@ -625,13 +625,13 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
                         txtuserid.Text = "";
                         txtusername.Text = "";
                         StatusTxt.Text = "Enroll from Photo complete";
-                        this.Page.RegisterStartupScript("vv", message.ToString());
+                        this.Page.RegisterStartupScript("vv", message);
                     }
                     else
                     {
                         StatusTxt.Text = "Enroll from Photo  Failed";
                         string message = "<script> alert('Message: Enroll from Photo  Failed')</script>";
-                        this.Page.RegisterStartupScript("vv", message.ToString());
+                        this.Page.RegisterStartupScript("vv", message);
                     }
                 }
                 catch
@@ -722,7 +722,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
             if (txtusername.Text.Trim() == "")
             {
                 string message = "<script> alert('Message: Required User Name')</script>";
-                this.Page.RegisterStartupScript("vv", message.ToString());
+                this.Page.RegisterStartupScript("vv", message);
             }
             msqlConn = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString);
             if (msqlConn.State == System.Data.ConnectionState.Open)
@@ -736,7 +736,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
 
             string base64 = System.Convert.ToBase64String(bytes, 0, bytes.Length);
 
-            string mDevId = Device_List.SelectedValue.ToString();
+            string mDevId = Device_List.SelectedValue;
 
             string mDevId1 = mDevId;
             try

@@ -245,7 +245,7 @@ public class MachineManagement : System.Web.UI.Page
             if (txtmachineno.Text.Length <= 0)
             {
                 message = "<script> alert('Message:Required Machine No!')</script>";
-                this.Page.RegisterStartupScript("vv", message.ToString());
+                this.Page.RegisterStartupScript("vv", message);
                 txtmachineno.Focus(); return;
             }
 
@@ -253,22 +253,22 @@ public class MachineManagement : System.Web.UI.Page
             if (txtmachineip.Text.Length <= 0)
             {
                 message1 = "<script> alert('Message:Required Machine Serial No!')</script>";
-                this.Page.RegisterStartupScript("vv", message1.ToString());
+                this.Page.RegisterStartupScript("vv", message1);
                 txtmachineip.Focus(); return;
             }
 
-            if (CboBranch.SelectedValue.ToString().Trim() == "")
+            if (CboBranch.SelectedValue.Trim() == "")
             {
                 message2 = "<script> alert('Message: Please create Company & Branch First!')</script>";
-                this.Page.RegisterStartupScript("vv", message2.ToString());
+                this.Page.RegisterStartupScript("vv", message2);
                 txtmachineip.Focus(); return;
             }
             
             if (Convert.ToInt32(Request.QueryString["RowId"].ToString()) == 0)
             {
-                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Insert into dbo.mst_machineType1(MachineNo,MachineType,MachineIp,Port,pwd,BranchId,UserId,IsDyndns,In_out,TimeZone1) Values('" + SqlText(txtmachineno.Text.Trim()) + "','" + SqlText(cbomachinetype.Text) + "','" + SqlText(txtmachineip.Text) + "','" + SqlText(txtportno.Text) + "','" + SqlText(txtpwd.Text) + "','" + SqlText(CboBranch.SelectedValue.ToString()) + "'," + Convert.ToInt32(Session["uid"].ToString()) + ",'" + SqlText(txtDeviceId.Text.Trim()) + "','"+SqlText(DropDownList1.Text)+"','"+SqlText(DropDownList2.Text.Trim())+"')");
+                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Insert into dbo.mst_machineType1(MachineNo,MachineType,MachineIp,Port,pwd,BranchId,UserId,IsDyndns,In_out,TimeZone1) Values('" + SqlText(txtmachineno.Text.Trim()) + "','" + SqlText(cbomachinetype.Text) + "','" + SqlText(txtmachineip.Text) + "','" + SqlText(txtportno.Text) + "','" + SqlText(txtpwd.Text) + "','" + SqlText(CboBranch.SelectedValue) + "'," + Convert.ToInt32(Session["uid"].ToString()) + ",'" + SqlText(txtDeviceId.Text.Trim()) + "','"+SqlText(DropDownList1.Text)+"','"+SqlText(DropDownList2.Text.Trim())+"')");
                 message3 = "<script> alert('Message:Record Successfully Save!)</script>";
-                this.Page.RegisterStartupScript("vv", message3.ToString());
+                this.Page.RegisterStartupScript("vv", message3);
                 Response.Redirect("MachineList.aspx");
             }
             else if (Convert.ToInt32(Request.QueryString["RowId"].ToString()) > 0)
@@ -277,10 +277,10 @@ public class MachineManagement : System.Web.UI.Page
                 
                 int RowId = Convert.ToInt32(Request.QueryString["RowId"].ToString());
                 if (Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select MachineId from dbo.mst_machineType1 Where MachineId=" + RowId + " and BranchId in (select Item from dbo.SplitString(@per, ','))", new System.Data.SqlClient.SqlParameter("@per", Session["Branch_per"].ToString())).Rows.Count > 0)
-                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Update dbo.mst_machineType1 Set In_out='" + SqlText(DropDownList1.Text) + "' ,MachineNo='" + SqlText(txtmachineno.Text) + "',MachineType='" + SqlText(cbomachinetype.Text) + "',MachineIp='" + SqlText(txtmachineip.Text) + "',Port='" + SqlText(txtportno.Text) + "',pwd='" + SqlText(txtpwd.Text) + "',BranchId='" + SqlText(CboBranch.SelectedValue.ToString()) + "',IsDyndns='" + SqlText(txtDeviceId.Text.Trim()) + "' ,TimeZone1='" + SqlText(DropDownList2.Text.Trim()) + "' Where MachineId=" + RowId + "");
+                Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Update dbo.mst_machineType1 Set In_out='" + SqlText(DropDownList1.Text) + "' ,MachineNo='" + SqlText(txtmachineno.Text) + "',MachineType='" + SqlText(cbomachinetype.Text) + "',MachineIp='" + SqlText(txtmachineip.Text) + "',Port='" + SqlText(txtportno.Text) + "',pwd='" + SqlText(txtpwd.Text) + "',BranchId='" + SqlText(CboBranch.SelectedValue) + "',IsDyndns='" + SqlText(txtDeviceId.Text.Trim()) + "' ,TimeZone1='" + SqlText(DropDownList2.Text.Trim()) + "' Where MachineId=" + RowId + "");
                 lbloldsrno.Text = "";
                 message3 = "<script> alert('Message:Record Successfully UpDated!')</script>";
-                this.Page.RegisterStartupScript("vv", message3.ToString());
+                this.Page.RegisterStartupScript("vv", message3);
                 Response.Redirect("MachineList.aspx");
             }
 
@@ -288,7 +288,7 @@ public class MachineManagement : System.Web.UI.Page
         catch (Exception ex)
         {
             String message4 = "<script> alert('Message:Record could not be saved!')</script>";
-            this.Page.RegisterStartupScript("vv", message4.ToString());
+            this.Page.RegisterStartupScript("vv", message4);
         }
     }
 

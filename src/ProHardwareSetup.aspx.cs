@@ -145,21 +145,21 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         if ((LDev_ID.Text.Trim() == "Pro2k") || (LDev_ID.Text.Trim() == "CR-200") || (LDev_ID.Text.Trim() == "CR-300"))
         {
             String sStatus = "";
-            bool b = ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue.ToString(), out sStatus);
+            bool b = ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue, out sStatus);
             if (b)
             {
 
-                LDev_Name.Text = Device_List.SelectedValue.ToString();
+                LDev_Name.Text = Device_List.SelectedValue;
                 StatusImg.ImageUrl = "~/images/greenon.png";
 
                 String csname4 = "<script> alert('Message:  Device Connected Successfully')</script>";
-                this.Page.RegisterStartupScript("vv", csname4.ToString());
+                this.Page.RegisterStartupScript("vv", csname4);
 
             }
             else
             {
                 String csname4 = "<script> alert('Message:  Device Not Connected')</script>";
-                this.Page.RegisterStartupScript("vv", csname4.ToString());
+                this.Page.RegisterStartupScript("vv", csname4);
                 StatusImg.ImageUrl = "~/images/redon.png";
             }
         }
@@ -204,7 +204,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
         try
         {
-            string scon = Device_List.SelectedValue.ToString();
+            string scon = Device_List.SelectedValue;
             DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), " select  MachineIP,MachineType,MachineNo  from dbo.mst_machineType1  where   MachineIP='" + SqlQuote(scon) + "'");
             if (dt.Rows.Count > 0)
             {
@@ -291,8 +291,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                     CardHashTable = new HashSet<uint>();
 
                     string[] words = ValueType.Split(':');
-                    string ip = words[0].ToString();
-                    string port = words[1].ToString();
+                    string ip = words[0];
+                    string port = words[1];
                     ConnectorModel sss1 = new ConnectorModel();
                     sss1.Password = "FFFFFFFF";
                     sss1.RemoteIP = ip;
@@ -407,7 +407,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
     {
 
 
-        string srno = Device_List.SelectedValue.ToString();
+        string srno = Device_List.SelectedValue;
         DownloadUser(srno);
         Thread.Sleep(5000);
         System.Data.DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), " select cast(1 as bit) as [Select], id,UserNo,UserName,UserDepartment,UserPosition,CardNo,Password_1,Face ,Numberoffingerprint,UserID,ExpirationDate,OpeningTimePeriod,EffectiveTimes,status from  user_info  order by UserNo");
@@ -417,7 +417,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         Grid1.EmptyDataText = "No Data Found";
 
         String csname1 = "<script> alert('Message: All user Download Successfully')</script>";
-        this.Page.RegisterStartupScript("vv", csname1.ToString());
+        this.Page.RegisterStartupScript("vv", csname1);
     }
 
   
@@ -529,7 +529,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
 
 
-        string srno = Device_List.SelectedValue.ToString();
+        string srno = Device_List.SelectedValue;
         if (ConnectorModel._NewegisteredDevices.ContainsKey(srno))
         {
 
@@ -626,8 +626,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
                 }
                 string[] words = ValueType.Split(':');
-                string ip = words[0].ToString();
-                string port = words[1].ToString();
+                string ip = words[0];
+                string port = words[1];
                 ConnectorModel sss1 = new ConnectorModel();
                 sss1.Password = "FFFFFFFF";
                 sss1.RemoteIP = ip;
@@ -668,7 +668,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
                         cmd.getResult();
                         String csname3 = "<script> alert('Message: User List uploaded successfully :')</script>";
-                        this.Page.RegisterStartupScript("vv", csname3.ToString());
+                        this.Page.RegisterStartupScript("vv", csname3);
 
                         return;
                     };
@@ -692,7 +692,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
         string results = "";
 
-        string srno = Device_List.SelectedValue.ToString();
+        string srno = Device_List.SelectedValue;
         if (ConnectorModel._NewegisteredDevices.ContainsKey(srno))
         {
 
@@ -772,8 +772,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
                 }
                 string[] words = ValueType.Split(':');
-                string ip = words[0].ToString();
-                string port = words[1].ToString();
+                string ip = words[0];
+                string port = words[1];
                 ConnectorModel sss1 = new ConnectorModel();
                 sss1.Password = "FFFFFFFF";
                 sss1.RemoteIP = ip;
@@ -891,7 +891,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                 }
             }
             string csname4 = "<script> alert('Message: Admin Remove Successfully')</script>";
-                this.Page.RegisterStartupScript("vv", csname4.ToString());
+                this.Page.RegisterStartupScript("vv", csname4);
         }
     }
     protected void Button6_Click(object sender, EventArgs e)
@@ -924,7 +924,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                 DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "select UserNo ,Imagedata,UserName from user_info  where id='" + idval + "' and len(Imagedata)>200");
                 if (dt.Rows.Count > 0)
                 {
-                    String scon = Device_List.SelectedValue.ToString();
+                    String scon = Device_List.SelectedValue;
                     if (ConnectorModel._NewegisteredDevices.ContainsKey(scon))
                     {
 
@@ -934,8 +934,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                         {
 
                             string[] words2 = ValueType.Split(':');
-                            string ip = words2[0].ToString();
-                            string port = words2[1].ToString();
+                            string ip = words2[0];
+                            string port = words2[1];
                             ConnectorModel sss12 = new ConnectorModel();
                             sss12.Password = "FFFFFFFF";
                             sss12.RemoteIP = ip;
@@ -986,7 +986,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
     {
 
 
-        string srno = Device_List.SelectedValue.ToString();
+        string srno = Device_List.SelectedValue;
         if (ConnectorModel._NewegisteredDevices.ContainsKey(srno))
         {
 
@@ -1007,8 +1007,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                         Database.ExecuteText(conn1, "Delete  from user_info_temp  where UserNo=" + dtsrno.Rows[0]["UserNo"].ToString() + "");
 
                         string[] words2 = ValueType.Split(':');
-                        string ip = words2[0].ToString();
-                        string port = words2[1].ToString();
+                        string ip = words2[0];
+                        string port = words2[1];
                         ConnectorModel sss12 = new ConnectorModel();
                         sss12.Password = "FFFFFFFF";
                         sss12.RemoteIP = ip;
@@ -1072,7 +1072,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
             {
                 try
                 {
-                    string srno = Device_List.SelectedValue.ToString();
+                    string srno = Device_List.SelectedValue;
                     BioServcie a = new BioServcie();
                     a.DdownloadEnrollPhoto(srno,  dtsrno.Rows[icnt]["Userno"].ToString(), "");
                     a.Dispose();
@@ -1080,14 +1080,14 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                 catch (Exception ex)
                 { 
                     string error_msg1 = "<script> alert('Message: " + HttpUtility.JavaScriptStringEncode(ex.Message) + "')</script>";
-                     this.Page.RegisterStartupScript("vv", error_msg1.ToString());
+                     this.Page.RegisterStartupScript("vv", error_msg1);
                      return; }
                 Thread.Sleep(2000);
             }
 
 
             String error_msg = "<script> alert('Message: Download Photo data complete')</script>";
-            this.Page.RegisterStartupScript("vv", error_msg.ToString());
+            this.Page.RegisterStartupScript("vv", error_msg);
         }
 
     }

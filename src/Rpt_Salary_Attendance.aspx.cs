@@ -1351,7 +1351,7 @@ public partial class SalaryProcess : System.Web.UI.Page
             }
             Label2.Text = "Salary Process Complete";
             string csname1 = "<script> alert('Salary Process Complete')</script>";
-            this.Page.RegisterStartupScript("vv", csname1.ToString());
+            this.Page.RegisterStartupScript("vv", csname1);
 
         }
 

@@ -190,7 +190,7 @@ public partial class SiftDetailsList : System.Web.UI.Page
                 {
                     Label2.Text = "Some record are used can not be deleted.";
                     strrs = "<script> alert('Message: This Shift Can\\'t be Delete')</script>";
-                    Page.RegisterStartupScript("vv", strrs.ToString());
+                    Page.RegisterStartupScript("vv", strrs);
                     return;
                 }
                 else

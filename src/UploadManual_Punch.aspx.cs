@@ -210,7 +210,7 @@ public partial class UploadManual_Punch : System.Web.UI.Page
 
     private void LoadDataIntoGridView(string filename)
     {
-        String sPath = Server.MapPath("~/Databasebackup").ToString() + "/" +filename.Trim();
+        String sPath = Server.MapPath("~/Databasebackup") + "/" +filename.Trim();
         StreamReader reader = new StreamReader(sPath);
         string first_line = reader.ReadLine();
         string[] columnNames = first_line.Split(',');
@@ -259,7 +259,7 @@ public partial class UploadManual_Punch : System.Web.UI.Page
         {
             msg.Text = "Select Excel File First...";
             string alert = "<script> alert('Message: Please Select CSV. File First')</script>";
-            this.Page.RegisterStartupScript("vv", alert.ToString());
+            this.Page.RegisterStartupScript("vv", alert);
         }
     }
 
@@ -268,20 +268,20 @@ public partial class UploadManual_Punch : System.Web.UI.Page
        
         for (int i = 0; i <= GridView1.Rows.Count - 1; i++)
         {
-            string TempDate = GridView1.Rows[i].Cells[0].Text.ToString();
+            string TempDate = GridView1.Rows[i].Cells[0].Text;
             TempDate = TempDate.Replace("&nbsp;", "");
             if (TempDate.Trim().Length>0)
             {
                 try
                 {
                     //Convert IN Out Date Format and Append 0 in Cardno
-                    string InOutdate = GridView1.Rows[i].Cells[0].Text.ToString().Substring(3, 2) + "/" + GridView1.Rows[i].Cells[0].Text.ToString().Substring(0, 2) + "/" + GridView1.Rows[i].Cells[0].Text.ToString().Substring(6, 4);
+                    string InOutdate = GridView1.Rows[i].Cells[0].Text.Substring(3, 2) + "/" + GridView1.Rows[i].Cells[0].Text.Substring(0, 2) + "/" + GridView1.Rows[i].Cells[0].Text.Substring(6, 4);
                     InOutdate = InOutdate.Replace("&nbsp;", "").Replace("'", "''");
-                    string cardno = sReplicate(GridView1.Rows[i].Cells[3].Text.ToString(), 8);
+                    string cardno = sReplicate(GridView1.Rows[i].Cells[3].Text, 8);
                     cardno = cardno.Replace("&nbsp;", "").Replace("'", "''");
-                    string INtimrs = GridView1.Rows[i].Cells[6].Text.ToString().Trim();
+                    string INtimrs = GridView1.Rows[i].Cells[6].Text.Trim();
                     INtimrs = INtimrs.Replace("&nbsp;", "").Replace("'", "''");
-                    string Outtimrs = GridView1.Rows[i].Cells[7].Text.ToString().Trim();
+                    string Outtimrs = GridView1.Rows[i].Cells[7].Text.Trim();
                     Outtimrs = Outtimrs.Replace("&nbsp;", "").Replace("'", "''");
                     if (INtimrs.Length>0)
                     {
@@ -299,7 +299,7 @@ public partial class UploadManual_Punch : System.Web.UI.Page
                 catch (Exception ex)
                 {
                     string alert1 = "<script> alert('Message:" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "')</script>";
-                    this.Page.RegisterStartupScript("vv", alert1.ToString());
+                    this.Page.RegisterStartupScript("vv", alert1);
                     return;
                 }
             }
@@ -308,7 +308,7 @@ public partial class UploadManual_Punch : System.Web.UI.Page
         }
 
         string alert = "<script> alert('Message: CSV Log Upload Successfully')</script>";
-        this.Page.RegisterStartupScript("vv", alert.ToString());
+        this.Page.RegisterStartupScript("vv", alert);
 
     }
     protected void btnClose_Click(object sender, EventArgs e)

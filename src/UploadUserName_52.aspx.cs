@@ -84,7 +84,7 @@ public partial class uploadUserName_52 : System.Web.UI.Page
         bindData();
 
         String cstext2 = "<script> alert('Message:Employee Name Transfer in Device')</script>";
-        this.Page.RegisterStartupScript("vv", cstext2.ToString());
+        this.Page.RegisterStartupScript("vv", cstext2);
 
 
     }
