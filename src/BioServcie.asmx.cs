@@ -222,8 +222,8 @@ public class BioServcie : System.Web.Services.WebService, INMain
 
 
                     string[] values = deviceIpAndPort.Split(':');//把value划分为ip和端口
-                    string ip = values[0].ToString();
-                    string port = values[1].ToString();
+                    string ip = values[0];
+                    string port = values[1];
                     ConnectorModel connector = new ConnectorModel();
                     connector.Password = "FFFFFFFF";
                     connector.RemoteIP = ip;
@@ -366,8 +366,8 @@ public class BioServcie : System.Web.Services.WebService, INMain
 
 
                         string[] values = deviceIpAndPort.Split(':');//把value划分为ip和端口
-                        string ip = values[0].ToString();
-                        string port = values[1].ToString();
+                        string ip = values[0];
+                        string port = values[1];
                         ConnectorModel connector = new ConnectorModel();
                         connector.Password = "FFFFFFFF";
                         connector.RemoteIP = ip;

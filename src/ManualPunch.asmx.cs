@@ -23,7 +23,7 @@ public class ManualPunch : System.Web.Services.WebService
             DataTable dt = Database.ExecuteTextDataTable(Database._WF_APPLICATION, "Select * from  dbo.Mst_Employee Where CardNo='" + Cardno.Trim().Replace("'", "''") + "'");
             if (dt.Rows.Count > 0)
             {
-                Database.ExecuteText(Database._WF_APPLICATION, "Insert into dbo.Tran_MachineRawPunch(cardno,PunchDateTime,p_Day,IsManual,MachineNo) Values('" + Cardno.Trim().Replace("'", "''") + "','" + PunchDateTime.ToString().Trim().Replace("'", "''") + "','N','Y','0')");
+                Database.ExecuteText(Database._WF_APPLICATION, "Insert into dbo.Tran_MachineRawPunch(cardno,PunchDateTime,p_Day,IsManual,MachineNo) Values('" + Cardno.Trim().Replace("'", "''") + "','" + PunchDateTime.Trim().Replace("'", "''") + "','N','Y','0')");
                 msg = " Manual Punch Insert Successfully";
             }
             else { msg = "This  Employee Cardno does not exist in Database"; }

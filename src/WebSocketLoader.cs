@@ -511,9 +511,9 @@ public class WebSocketLoader
 
 								foreach (KeyValuePair<string, string> item in _registeredDevices)
 								{
-									if (item.Value.ToString() == w1.ToString())
+									if (item.Value == w1)
 									{
-										sn1 = item.Key.ToString();
+										sn1 = item.Key;
 										try
 										{
 											_registeredDevices.Remove(sn1);
@@ -990,9 +990,9 @@ public class WebSocketLoader
 
 								foreach (KeyValuePair<string, string> item in _registeredDevices)
 								{
-									if (item.Value.ToString() == w1.ToString())
+									if (item.Value == w1)
 									{
-										sn1 = item.Key.ToString();
+										sn1 = item.Key;
 										try
 										{
 											_registeredDevices.Remove(sn1);
@@ -1149,9 +1149,9 @@ public class WebSocketLoader
 
 								foreach (KeyValuePair<string, string> item in _registeredDevices)
 								{
-									if (item.Value.ToString() == w1.ToString())
+									if (item.Value == w1)
 									{
-										sn1 = item.Key.ToString();
+										sn1 = item.Key;
 										try
 										{
 											_registeredDevices.Remove(sn1);
