@@ -111,7 +111,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
             string enroll_data = jobj_enroll_data["enroll_data"].ToString();
             position = FKWebTools.GetBinIndex(enroll_data) - 1;
             nEnrollIndex[position] = number;
-            StatusText = StatusText + ":" + Convert.ToInt32(position) + "-" + Convert.ToInt32(number);
+            StatusText = StatusText + ":" + position + "-" + number;
         }
         Fp.Checked = false;
         Face.Checked = false;

@@ -261,7 +261,7 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         CommandDetailFactory.ControllerType dtype; 
         dtype = CommandDetailFactory.ControllerType.PROXIMITY;
 
-        INCommandDetail commandBase = (INCommandDetail)CommandDetailFactory.CreateDetail(ctype, connector.RemoteIP, connector.RemotePort, dtype, connector.SN, connector.Password);
+        INCommandDetail commandBase = CommandDetailFactory.CreateDetail(ctype, connector.RemoteIP, connector.RemotePort, dtype, connector.SN, connector.Password);
 
         var udpDetail = commandBase.Connector as UDPClientDetail;
         string strHostName = System.Net.Dns.GetHostName();
