@@ -264,7 +264,7 @@ public class BioServcie : System.Web.Services.WebService, INMain
                         {
                             // Persons whose CardData is at or above 4294967295 (UInt32.MaxValue)
                             // are not sent. The fixed 56403052 above passes.
-                            if (pUI.Person.CardData < 4294967295)
+                            if (pUI.Person.CardData < UInt32.MaxValue)
                             { personList.Add(pUI.Person); }
                         }
                         // cmd stays null when no person passed the filter.
