@@ -15,11 +15,10 @@ public static partial class AttendanceCalculation
 {
     public static void GenerateDutyRegister(double eEmpId, DateTime mNDate, DateTime MxDate, String con)
     {
-        string _connection1 = con;
         DataTable dt121;
         // An employee with any record in the year is skipped entirely, so the roster is built only
         // once per year.
-        dt121 = Database.ExecuteTextDataTable(_connection1, "select empid from Tran_Attendance where year(dateoffice) =" + mNDate.Year + " and empid='" + eEmpId + "'");
+        dt121 = Database.ExecuteTextDataTable(con, "select empid from Tran_Attendance where year(dateoffice) =" + mNDate.Year + " and empid='" + eEmpId + "'");
         if (dt121.Rows.Count > 0)
         {
             return;

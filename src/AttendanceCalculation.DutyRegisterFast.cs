@@ -16,10 +16,9 @@ public static partial class AttendanceCalculation
     /// <param name="con">Connection String</param>
     public static void GenerateDutyRegisterforMonthFast(double eEmpId, DateTime mNDate, DateTime MxDate, string con)
     {
-        string pc = con;
         // Any existing record for this employee in the month stops generation, so running again
         // never duplicates rows.
-        DataTable EmpTable = Database.ExecuteTextDataTable(pc, "select empid from Tran_Attendance " +
+        DataTable EmpTable = Database.ExecuteTextDataTable(con, "select empid from Tran_Attendance " +
             "where year(dateoffice) =" + mNDate.Year.ToString() + " and empid=" + eEmpId + ""
             + " and month(dateoffice) =" + mNDate.Month.ToString() + "");
         if (EmpTable.Rows.Count > 0)

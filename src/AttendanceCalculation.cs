@@ -38,9 +38,7 @@ public static partial class AttendanceCalculation
     {
         Random rand = new Random();
 
-        int randomNum = rand.Next(min, max);
-
-        return randomNum;
+        return rand.Next(min, max);
     }
 
     /// <summary>

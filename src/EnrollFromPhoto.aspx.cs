@@ -738,7 +738,6 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
 
             string mDevId = Device_List.SelectedValue;
 
-            string mDevId1 = mDevId;
             try
             {
                 Session["operation"] = SET_USER_INFO;
@@ -809,7 +808,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
                 FKWebTools.ConcateByteArray(ref bytCmdData, binData);
 
                 Timer.Enabled = true;
-                mTransIdTxt.Text = FKWebTools.MakeCmd(msqlConn, "SET_USER_INFO", mDevId1, bytCmdData);
+                mTransIdTxt.Text = FKWebTools.MakeCmd(msqlConn, "SET_USER_INFO", mDevId, bytCmdData);
 
 
                 string txtEmpCode = sReplicate1(txtuserid.Text, 8);

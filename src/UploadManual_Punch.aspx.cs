@@ -247,13 +247,12 @@ public partial class UploadManual_Punch : System.Web.UI.Page
             string datetime = DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss");
             string timestamp = datetime + System.IO.Path.GetFileName(FileUpload1.PostedFile.FileName);
             string folderPath = "Databasebackup";
-            string tempPath = timestamp;
             pathToCheck = System.IO.Path.Combine(Request.PhysicalApplicationPath, folderPath);
-            path = System.IO.Path.Combine(pathToCheck, System.IO.Path.GetFileName(tempPath));
+            path = System.IO.Path.Combine(pathToCheck, System.IO.Path.GetFileName(timestamp));
             FileUpload1.PostedFile.SaveAs(path);
 
             msg.Text = "file successfully uploaded....";
-            LoadDataIntoGridView(tempPath);
+            LoadDataIntoGridView(timestamp);
         }
         else
         {

@@ -104,8 +104,7 @@ public class WebSocketLoader
 
 	public static string GetCountryTime(string country)
 	{
-		DateTime dt = new DateTime();
-		dt = DateTime.Now.AddMinutes(-330);
+		DateTime dt = DateTime.Now.AddMinutes(-330);
 		switch (country)
 		{
 			//GMT+5.5
@@ -413,8 +412,7 @@ public class WebSocketLoader
 							//公有云对时
 							DataTable dt = null;
 
-							string strCon = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-							string connstr = strCon;
+							string connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
 
 							dt = Database.ExecuteTextDataTable(connstr, "select * from Mst_MachineType1 where MAchineip='" + (sn ?? "").Replace("'", "''") + "'");
 
@@ -556,9 +554,8 @@ public class WebSocketLoader
 										{
 											string strempid = sReplicate1(enrollid.ToString(), 8);
 
-											string strCon = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+											string connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
 
-											string connstr = strCon;
 
 											string machineno = "0";
 											dt = Database.ExecuteTextDataTable(connstr, "select * from Mst_MachineType1 where MAchineip='" + sn1.Replace("'", "''") + "'");

@@ -15,8 +15,7 @@ public class getAttandance : System.Web.Services.WebService
     [WebMethod]
     public DataTable GetAttendance(string constr)
     {
-        DataTable dt = new DataTable();
-        dt = Database.ExecuteTextDataTable(constr, "select * from DailyAttandance Where UpdateStatus=1");
+        DataTable dt = Database.ExecuteTextDataTable(constr, "select * from DailyAttandance Where UpdateStatus=1");
         Database.ExecuteTextDataTable(constr, "Update  DailyAttandance Set  UpdateStatus=2  where UpdateStatus=1");
         dt.TableName = "ss";
         return dt;
