@@ -30,7 +30,7 @@ public static partial class AttendanceCalculation
         string bSts;	//Status of reocord [ WO / H / A / P / LV / OD ]
         int abVal;
         int secondoffday;
-        string doffice;
+        string weekDay;
         string shiftcode;
         string bShift;
         string batchQuery;
@@ -40,7 +40,7 @@ public static partial class AttendanceCalculation
         DateTime lDate = DateTime.Today;
         int mdays = 7;
 
-        string str2 = "";
+        string dayShift = "";
         int Loc1 = 0;
         string Remarks = "N";
 
@@ -48,7 +48,7 @@ public static partial class AttendanceCalculation
         bSts = "";
         abVal = 0;
         secondoffday = 0;
-        doffice = "";
+        weekDay = "";
         shiftcode = "";
         bShift = "";
         batchQuery = "";
@@ -131,10 +131,10 @@ public static partial class AttendanceCalculation
                                 //Reset second Off Counter 
                                 secondoffday = 0;
                             }
-                            doffice = cDate.ToString("dddd");
-                            if (doffice == dt.Rows[i]["FirstOffDay"].ToString().Trim())
+                            weekDay = cDate.ToString("dddd");
+                            if (weekDay == dt.Rows[i]["FirstOffDay"].ToString().Trim())
                             {
-                                str2 = "OFF";
+                                dayShift = "OFF";
                                 if (Remarks != "Y")
                                 {
                                     // An off day adds one to the block counter, so off days do not
@@ -143,7 +143,7 @@ public static partial class AttendanceCalculation
                                     mdays = mdays + 1;
                                 }
                             }
-                            else if (doffice == dt.Rows[i]["SecondOffDay"].ToString().Trim())
+                            else if (weekDay == dt.Rows[i]["SecondOffDay"].ToString().Trim())
                             {
                                 // Counts occurrences of the second off weekday within the month;
                                 // the count is matched as a substring of SecondWeekOffDays, so "1"
@@ -153,11 +153,11 @@ public static partial class AttendanceCalculation
                                 {
                                     if (dt.Rows[i]["SecondOffDayType"].ToString().Trim() == "Half")
                                     {
-                                        str2 = dt.Rows[i]["HalfDayShiftCode"].ToString().Trim();
+                                        dayShift = dt.Rows[i]["HalfDayShiftCode"].ToString().Trim();
                                     }
                                     else
                                     {
-                                        str2 = "OFF";
+                                        dayShift = "OFF";
                                     }
                                     if (Remarks != "Y")
                                     {
@@ -172,19 +172,19 @@ public static partial class AttendanceCalculation
                                         {
                                             if (Strings.InStr(dt.Rows[i]["SecondWeekOffDays"].ToString().Trim(), secondoffday.ToString(), CompareMethod.Text) > 0)
                                             {
-                                                str2 = dt.Rows[i]["HalfDayShiftCode"].ToString().Trim();
+                                                dayShift = dt.Rows[i]["HalfDayShiftCode"].ToString().Trim();
                                             }
                                             else
                                             {
-                                                str2 = bShift.Substring(Loc1 - 1, 3);
+                                                dayShift = bShift.Substring(Loc1 - 1, 3);
                                             }
                                         }
                                         else
                                         {
                                             // This reads from Loc1 - 1, the same start as the
                                             // ordinary-day read; any exception is swallowed and
-                                            // str2 keeps its previous day's value.
-                                            str2 = bShift.Substring(Loc1 - 1, 3);
+                                            // dayShift keeps its previous day's value.
+                                            dayShift = bShift.Substring(Loc1 - 1, 3);
                                         }
                                     }
                                     catch (Exception)
@@ -196,9 +196,9 @@ public static partial class AttendanceCalculation
                             {
                                 // Loc1 is 1-based, so Loc1 - 1 is the 0-based start of the current
                                 // three-character shift code in bShift.
-                                str2 = bShift.Substring(Loc1 - 1, 3);
+                                dayShift = bShift.Substring(Loc1 - 1, 3);
                             }
-                            if (str2 == "OFF")
+                            if (dayShift == "OFF")
                             {
                                 // Off days are written with status WO and WO_Value 1; every other
                                 // day is written absent, with AbsentValue 1 in both cases.
@@ -217,20 +217,20 @@ public static partial class AttendanceCalculation
                             // A code still holding a comma is not a clean three-character code;
                             // the trailing character is dropped and Mst_Shift is searched for a
                             // code ending with the rest.
-                            if (str2.Contains(","))
+                            if (dayShift.Contains(","))
                             {
-                                string str3 = str2;
-                                str3 = str3.Remove(str3.Length - 1);
+                                string trimmedCode = dayShift;
+                                trimmedCode = trimmedCode.Remove(trimmedCode.Length - 1);
 
-                                DataTable dt1 = Database.ExecuteTextDataTable(con, "Select ShiftCode from  Mst_Shift  Where ShiftCode  like '%" + str3.Trim().Replace("'", "''") + "'");
+                                DataTable dt1 = Database.ExecuteTextDataTable(con, "Select ShiftCode from  Mst_Shift  Where ShiftCode  like '%" + trimmedCode.Trim().Replace("'", "''") + "'");
                                 if (dt1.Rows.Count > 0)
                                 {
-                                    str2 = dt1.Rows[0]["ShiftCode"].ToString();
+                                    dayShift = dt1.Rows[0]["ShiftCode"].ToString();
                                 }
                             }
                             // Single quotes are doubled so the shift code cannot end the SQL
                             // string literal.
-                            string safeShift = str2.Replace("'", "''");
+                            string safeShift = dayShift.Replace("'", "''");
                             // The date is formatted as e.g. "Mar 05 2024", a text form SQL Server
                             // converts to a date.
                             query = "Insert Into Tran_Attendance (EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dt.Rows[i]["EmpId"].ToString() + ",'" + cDate.ToString("MMM dd yyyy") + "','" + safeShift + "'," +
