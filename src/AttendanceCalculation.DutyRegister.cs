@@ -15,11 +15,11 @@ public static partial class AttendanceCalculation
 {
     public static void GenerateDutyRegister(double eEmpId, DateTime mNDate, DateTime MxDate, String con)
     {
-        DataTable dt121;
+        DataTable dtExisting;
         // An employee with any record in the year is skipped entirely, so the roster is built only
         // once per year.
-        dt121 = Database.ExecuteTextDataTable(con, "select empid from Tran_Attendance where year(dateoffice) =" + mNDate.Year + " and empid='" + eEmpId + "'");
-        if (dt121.Rows.Count > 0)
+        dtExisting = Database.ExecuteTextDataTable(con, "select empid from Tran_Attendance where year(dateoffice) =" + mNDate.Year + " and empid='" + eEmpId + "'");
+        if (dtExisting.Rows.Count > 0)
         {
             return;
         }
@@ -35,8 +35,8 @@ public static partial class AttendanceCalculation
         int mShiftCycle = 7;
 
         string TempShiftCode = "";
-        string TempShiftID = "";
-        int PatternID = 0;
+        string shiftPattern = "";
+        int patternPos = 0;
 
         string wDay = "";
         string tempShift = "";
@@ -46,11 +46,11 @@ public static partial class AttendanceCalculation
 
         // The span between the two dates is computed but the loops run by calendar year, not by
         // these days.
-        TimeSpan FromDate = MxDate - mNDate;
-        int days = FromDate.Days;
+        TimeSpan dateSpan = MxDate - mNDate;
+        int days = dateSpan.Days;
 
         sDate = mNDate;
-        var JoinDate = Microsoft.VisualBasic.DateAndTime.DateSerial(mNDate.Year, 1, 1);
+        var rosterStart = Microsoft.VisualBasic.DateAndTime.DateSerial(mNDate.Year, 1, 1);
         query = "select a.empid,a.ShiftId,a.active,a.DateofJoin,null as DateofConfirm,null as DateofLeaving,a.EmpCode,a.CardNo,a.CompanyId,a.DeptId, a.DesigId,a.BranchId,a.OTimePoliceId,a.ShiftId,a.ShiftType,a.ShiftPatternId,a.IsAutoShift,a.Auto_Shifts,a.FirstOffDay,a.SecondOffDayType,a.SecondOffDay,a.HalfDayShiftId,a.SecondWeekOffDays,a.ShiftRemaindays,a.CDays,ShiftStartDate,b.LateHour,EarlyHour,b.DayMaxworkHour,b.PresentDuration,b.HalfDayWorkHour,b.HalfDayAbsentHour,b.RoundClock,b.TimeLoss,b.HalfDay,b.ShortLeave,b.OverStay,b.OverTime,b.OTRate,b.RequiredPunch,b.SinglePunchValue,s1.DuplidatePunchMin,s1.MaxEarlyComming,s1.MaxLateGoing,s1.MinPresentForWO,AWAasAAA,a.ShiftCode,a.HalfDayShiftCode from dbo.mst_employee a,mst_shift s1,Mst_EmpOfficeTime b where a.OTimePoliceId =b.OTimePoliceId and a.[Active]=1 and a.shiftid=s1.shiftid and a.Empid =" + eEmpId;
         try
         {
@@ -61,50 +61,50 @@ public static partial class AttendanceCalculation
                 {
                     // Generation starts at 1 January of the requested year, or at the shift start
                     // date if that is later in time.
-                    if (JoinDate < DateTime.Parse(dt.Rows[i]["ShiftStartDate"].ToString()))
+                    if (rosterStart < DateTime.Parse(dt.Rows[i]["ShiftStartDate"].ToString()))
                     {
-                        JoinDate = DateTime.Parse(dt.Rows[i]["ShiftStartDate"].ToString());
+                        rosterStart = DateTime.Parse(dt.Rows[i]["ShiftStartDate"].ToString());
                     }
                     mShiftCycle = 7;
                     TempShiftCode = dt.Rows[i]["ShiftCode"].ToString();
                     if (dt.Rows[i]["ShiftType"].ToString() == "Fixed")
                     {
                         mShiftCycle = 7;
-                        TempShiftID = TempShiftCode + "," + TempShiftCode + "," + TempShiftCode;
+                        shiftPattern = TempShiftCode + "," + TempShiftCode + "," + TempShiftCode;
                     }
                     else if (dt.Rows[i]["ShiftType"].ToString() == "Rotational")
                     {
                         mShiftCycle = int.Parse(dt.Rows[i]["ShiftRemaindays"].ToString());
-                        TempShiftID = dt.Rows[i]["ShiftPatternId"].ToString();
+                        shiftPattern = dt.Rows[i]["ShiftPatternId"].ToString();
                     }
                     else
                     {
                         // Shift types other than Fixed or Rotational produce the placeholder code
                         // IGN on every working day.
-                        TempShiftID = "IGN,IGN,IGN";
+                        shiftPattern = "IGN,IGN,IGN";
                         TempShiftCode = "IGN";
                     }
 
                     // InStr is 1-based and case-insensitive; 0 means the employee's own shift code
                     // is not in the pattern, so the walk starts at the first slot instead.
-                    PatternID = Microsoft.VisualBasic.Strings.InStr(TempShiftID, TempShiftCode, Microsoft.VisualBasic.CompareMethod.Text);
-                    if (PatternID <= 0)
+                    patternPos = Microsoft.VisualBasic.Strings.InStr(shiftPattern, TempShiftCode, Microsoft.VisualBasic.CompareMethod.Text);
+                    if (patternPos <= 0)
                     {
-                        PatternID = 1;
+                        patternPos = 1;
                     }
 
 
-                    sDate = JoinDate;
+                    sDate = rosterStart;
                     mStatus = "";
                     mNormalDays = 0;
                     mWOvalue = 0;
                     mSeconddayCount = 0;
 
-                    // The roster covers only the rest of the year of JoinDate; both loops stop at
+                    // The roster covers only the rest of the year of rosterStart; both loops stop at
                     // the first date of the next year.
-                    while (sDate.Year == JoinDate.Year)
+                    while (sDate.Year == rosterStart.Year)
                     {
-                        while (mShiftCycle > 0 && sDate.Year == JoinDate.Year)
+                        while (mShiftCycle > 0 && sDate.Year == rosterStart.Year)
                         {
                             // The second-off-day count restarts each month so that occurrences are
                             // numbered within the month.
@@ -152,7 +152,7 @@ public static partial class AttendanceCalculation
                                         // This reads the same slot as the normal-day read; when
                                         // that runs past the end, tempShift keeps the previous
                                         // day's value.
-                                        tempShift = TempShiftID.Substring(PatternID - 1, 3);
+                                        tempShift = shiftPattern.Substring(patternPos - 1, 3);
                                     }
                                     catch (Exception)
                                     {
@@ -161,9 +161,9 @@ public static partial class AttendanceCalculation
                             }
                             else
                             {
-                                // PatternID is 1-based while Substring is 0-based, hence the minus
+                                // patternPos is 1-based while Substring is 0-based, hence the minus
                                 // one; this takes the three-letter code for the current slot.
-                                tempShift = TempShiftID.Substring(PatternID - 1, 3);
+                                tempShift = shiftPattern.Substring(patternPos - 1, 3);
                             }
 
                             if (tempShift == "OFF")
@@ -218,15 +218,15 @@ public static partial class AttendanceCalculation
                         // Each pattern slot is a three-letter code plus a comma, so adding 4 steps
                         // to the next code. Example: "GEN,NGT,DAY" has slots at 1, 5 and 9, and 9
                         // + 4 = 13 is past its length of 11, so the walk wraps back to 1.
-                        PatternID = PatternID + 4;
-                        if (PatternID > TempShiftID.Length)
+                        patternPos = patternPos + 4;
+                        if (patternPos > shiftPattern.Length)
                         {
-                            PatternID = 1;
+                            patternPos = 1;
                         }
                         // A blank slot in the pattern also sends the walk back to the first code.
-                        if (TempShiftID.Trim().Substring(PatternID - 1, 3) == "   ")
+                        if (shiftPattern.Trim().Substring(patternPos - 1, 3) == "   ")
                         {
-                            PatternID = 1;
+                            patternPos = 1;
                         }
                     }
                 }
