@@ -279,8 +279,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         string results = "";
         if (ConnectorModel._NewegisteredDevices.ContainsKey(DeviceSrno))
         {
-            String ValueType = "";
-            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(DeviceSrno, out ValueType);
+            String deviceIpAndPort = "";
+            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(DeviceSrno, out deviceIpAndPort);
 
             if (b)
             {
@@ -290,15 +290,15 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                     PersonList = new BindingList<Person_UI>();
                     CardHashTable = new HashSet<uint>();
 
-                    string[] words = ValueType.Split(':');
+                    string[] words = deviceIpAndPort.Split(':');
                     string ip = words[0];
                     string port = words[1];
-                    ConnectorModel sss1 = new ConnectorModel();
-                    sss1.Password = "FFFFFFFF";
-                    sss1.RemoteIP = ip;
-                    sss1.RemotePort = int.Parse(port);
-                    sss1.SN = DeviceSrno;
-                    INCommandDetail commandBase1 = GetCommandDetail(sss1);
+                    ConnectorModel connector = new ConnectorModel();
+                    connector.Password = "FFFFFFFF";
+                    connector.RemoteIP = ip;
+                    connector.RemotePort = int.Parse(port);
+                    connector.SN = DeviceSrno;
+                    INCommandDetail commandBase1 = GetCommandDetail(connector);
 
                     ReadPersonDataBase cmd = new ReadPersonDataBase(commandBase1);
                   
@@ -362,9 +362,9 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                                      {
 
 
-                                         BioServcie a = new BioServcie();
-                                         a.DdownloadEnrollPhoto(DeviceSrno, person.UserCode.ToString(), person.PName);
-                                         a.Dispose();
+                                         BioServcie service = new BioServcie();
+                                         service.DdownloadEnrollPhoto(DeviceSrno, person.UserCode.ToString(), person.PName);
+                                         service.Dispose();
                                         
 
 
@@ -533,8 +533,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         if (ConnectorModel._NewegisteredDevices.ContainsKey(srno))
         {
 
-            String ValueType = "";
-            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out ValueType);
+            String deviceIpAndPort = "";
+            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out deviceIpAndPort);
             if (b)
             {
 
@@ -625,15 +625,15 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
 
                 }
-                string[] words = ValueType.Split(':');
+                string[] words = deviceIpAndPort.Split(':');
                 string ip = words[0];
                 string port = words[1];
-                ConnectorModel sss1 = new ConnectorModel();
-                sss1.Password = "FFFFFFFF";
-                sss1.RemoteIP = ip;
-                sss1.RemotePort = int.Parse(port);
-                sss1.SN = srno;
-                INCommandDetail commandBase1 = GetCommandDetail(sss1);
+                ConnectorModel connector = new ConnectorModel();
+                connector.Password = "FFFFFFFF";
+                connector.RemoteIP = ip;
+                connector.RemotePort = int.Parse(port);
+                connector.SN = srno;
+                INCommandDetail commandBase1 = GetCommandDetail(connector);
 
                 ReadPersonDataBase cmd = new ReadPersonDataBase(commandBase1);
                 commandBase1.Timeout = 15000;
@@ -696,8 +696,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         if (ConnectorModel._NewegisteredDevices.ContainsKey(srno))
         {
 
-            String ValueType = "";
-            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out ValueType);
+            String deviceIpAndPort = "";
+            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out deviceIpAndPort);
             if (b)
             {
                 foreach (GridViewRow rows in Grid1.Rows)
@@ -771,15 +771,15 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
 
                 }
-                string[] words = ValueType.Split(':');
+                string[] words = deviceIpAndPort.Split(':');
                 string ip = words[0];
                 string port = words[1];
-                ConnectorModel sss1 = new ConnectorModel();
-                sss1.Password = "FFFFFFFF";
-                sss1.RemoteIP = ip;
-                sss1.RemotePort = int.Parse(port);
-                sss1.SN = srno;
-                INCommandDetail commandBase1 = GetCommandDetail(sss1);
+                ConnectorModel connector = new ConnectorModel();
+                connector.Password = "FFFFFFFF";
+                connector.RemoteIP = ip;
+                connector.RemotePort = int.Parse(port);
+                connector.SN = srno;
+                INCommandDetail commandBase1 = GetCommandDetail(connector);
 
                 ReadPersonDataBase cmd = new ReadPersonDataBase(commandBase1);
                 commandBase1.Timeout = 1500;
@@ -831,11 +831,11 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                                     Thread.Sleep(2000);
                                     if (dtsrno.Rows.Count > 0)
                                     {
-                                        sss1.Password = "FFFFFFFF";
-                                        sss1.RemoteIP = ip;
-                                        sss1.RemotePort = int.Parse(port);
-                                        sss1.SN = srno;
-                                        INCommandDetail commandBaseimage = GetCommandDetail(sss1);
+                                        connector.Password = "FFFFFFFF";
+                                        connector.RemoteIP = ip;
+                                        connector.RemotePort = int.Parse(port);
+                                        connector.SN = srno;
+                                        INCommandDetail commandBaseimage = GetCommandDetail(connector);
 
                                         if (commandBaseimage == null) return;
                                         int cardIndex = 0;
@@ -928,21 +928,21 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                     if (ConnectorModel._NewegisteredDevices.ContainsKey(scon))
                     {
 
-                        String ValueType = "";
-                        Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(scon, out ValueType);
+                        String deviceIpAndPort = "";
+                        Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(scon, out deviceIpAndPort);
                         if (b)
                         {
 
-                            string[] words2 = ValueType.Split(':');
+                            string[] words2 = deviceIpAndPort.Split(':');
                             string ip = words2[0];
                             string port = words2[1];
-                            ConnectorModel sss12 = new ConnectorModel();
-                            sss12.Password = "FFFFFFFF";
-                            sss12.RemoteIP = ip;
+                            ConnectorModel connector = new ConnectorModel();
+                            connector.Password = "FFFFFFFF";
+                            connector.RemoteIP = ip;
 
-                            sss12.RemotePort = int.Parse(port);
-                            sss12.SN = scon;
-                            INCommandDetail commandBaseimage = GetCommandDetail(sss12);
+                            connector.RemotePort = int.Parse(port);
+                            connector.SN = scon;
+                            INCommandDetail commandBaseimage = GetCommandDetail(connector);
 
                             Person person1 = null;
                             person1 = new Person(uint.Parse(dt.Rows[0]["UserNo"].ToString()), dt.Rows[0]["UserName"].ToString());
@@ -990,8 +990,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         if (ConnectorModel._NewegisteredDevices.ContainsKey(srno))
         {
 
-            String ValueType = "";
-            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out ValueType);
+            String deviceIpAndPort = "";
+            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out deviceIpAndPort);
             if (b)
             {
                 try
@@ -1006,15 +1006,15 @@ public partial class ProHardwareSetup :System.Web.UI.Page
 
                         Database.ExecuteText(conn1, "Delete  from user_info_temp  where UserNo=" + dtsrno.Rows[0]["UserNo"].ToString() + "");
 
-                        string[] words2 = ValueType.Split(':');
+                        string[] words2 = deviceIpAndPort.Split(':');
                         string ip = words2[0];
                         string port = words2[1];
-                        ConnectorModel sss12 = new ConnectorModel();
-                        sss12.Password = "FFFFFFFF";
-                        sss12.RemoteIP = ip;
-                        sss12.RemotePort = int.Parse(port);
-                        sss12.SN = srno;
-                        INCommandDetail commandBaseimage = GetCommandDetail(sss12);
+                        ConnectorModel connector = new ConnectorModel();
+                        connector.Password = "FFFFFFFF";
+                        connector.RemoteIP = ip;
+                        connector.RemotePort = int.Parse(port);
+                        connector.SN = srno;
+                        INCommandDetail commandBaseimage = GetCommandDetail(connector);
                         if (commandBaseimage == null) return;
                         int cardIndex = 0;
 
@@ -1073,9 +1073,9 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                 try
                 {
                     string srno = Device_List.SelectedValue;
-                    BioServcie a = new BioServcie();
-                    a.DdownloadEnrollPhoto(srno,  dtsrno.Rows[icnt]["Userno"].ToString(), "");
-                    a.Dispose();
+                    BioServcie service = new BioServcie();
+                    service.DdownloadEnrollPhoto(srno,  dtsrno.Rows[icnt]["Userno"].ToString(), "");
+                    service.Dispose();
                 }
                 catch (Exception ex)
                 { 
