@@ -122,7 +122,7 @@ public partial class DailyPresentEmployee : System.Web.UI.Page
 
     /// <summary>
     /// This page needs right 8 in Mst_user.per. Only numbers followed by a comma count. For
-    /// example, "2,8," passes and "2,8" does not. Two adjacent commas leave s1 empty and make the
+    /// example, "2,8," passes and "2,8" does not. Two adjacent commas leave token empty and make the
     /// conversion throw.
     /// </summary>
     private void CheckRights()
@@ -130,27 +130,27 @@ public partial class DailyPresentEmployee : System.Web.UI.Page
         System.Data.DataTable dtr = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim());
         if (dtr.Rows.Count > 0)
         {
-            string s1;
-            s1 = "";
-            int f = 8;
-            bool r = false;
-            object s;
+            string token;
+            token = "";
+            int rightId = 8;
+            bool hasRight = false;
+            object ch;
             for (int i = 0; i < dtr.Rows[0]["per"].ToString().Length; i++)
             {
-                s = dtr.Rows[0]["per"].ToString()[i];
-                if (s.ToString() == ",")
+                ch = dtr.Rows[0]["per"].ToString()[i];
+                if (ch.ToString() == ",")
                 {
-                    if (f == Convert.ToInt32(s1))
-                    { r = true; }
-                    s1 = "";
+                    if (rightId == Convert.ToInt32(token))
+                    { hasRight = true; }
+                    token = "";
                 }
                 else
                 {
-                    s1 = s1 + s.ToString().Trim();
+                    token = token + ch.ToString().Trim();
                 }
             }
 
-            if (!r)
+            if (!hasRight)
             {
                 Response.Redirect("welcome.aspx");
             }

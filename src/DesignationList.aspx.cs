@@ -87,34 +87,34 @@ public partial class DesignationList : System.Web.UI.Page
         DataTable dtr = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim());
         if (dtr.Rows.Count > 0)
         {
-            string s1;
-            s1 = "";
-            int f = 4;
-            bool r = false;
-            object s;
-            // Walks per one character at a time, building each number in s1 until a comma is
+            string token;
+            token = "";
+            int rightId = 4;
+            bool hasRight = false;
+            object ch;
+            // Walks per one character at a time, building each number in token until a comma is
             // reached.
             for (int i = 0; i < dtr.Rows[0]["per"].ToString().Length; i++)
             {
-                s = dtr.Rows[0]["per"].ToString()[i];
-                if (s.ToString() == ",")
+                ch = dtr.Rows[0]["per"].ToString()[i];
+                if (ch.ToString() == ",")
                 {
                     // A number is compared only when a comma follows it. For example, "1,4,9,"
                     // grants right 4, while in "1,9,4" the final 4 has no comma after it and is
-                    // never checked. Two commas in a row would make s1 empty and Convert.ToInt32
+                    // never checked. Two commas in a row would make token empty and Convert.ToInt32
                     // would throw.
-                    if (f == Convert.ToInt32(s1))
-                    { r = true; }
-                    s1 = "";
+                    if (rightId == Convert.ToInt32(token))
+                    { hasRight = true; }
+                    token = "";
                 }
                 else
                 {
                     // Whitespace is trimmed per character, so "1, 4," still gives 4.
-                    s1 = s1 + s.ToString().Trim();
+                    token = token + ch.ToString().Trim();
                 }
             }
 
-            if (!r)
+            if (!hasRight)
             {
                 Response.Redirect("welcome.aspx");
             }

@@ -69,22 +69,22 @@ using TelreVo;
              if (dt.Rows.Count > 0)
                 {
                     string per = dt.Rows[0]["per"].ToString();
-                    string bb1="";
-                    int vv1=101;
+                    string token="";
+                    int rightId=101;
                     bool icheckrights=false;
                     foreach (char nextchar in per)
                         {
                             if(nextchar.ToString()==",")
                                 {                       
-                                if(vv1==Convert.ToInt32(bb1))
+                                if(rightId==Convert.ToInt32(token))
                                         {
                                         icheckrights=true;
 
                                 }
-                                bb1="";
+                                token="";
                             }  else
                             {
-                                bb1=bb1+nextchar.ToString().Trim();
+                                token=token+nextchar.ToString().Trim();
                             }
                         }
 

@@ -96,11 +96,11 @@ public partial class Download52 : System.Web.UI.Page
             // list, so each number must be followed by a comma.
             int numbertocheck = 101;
             bool gotit = false;
-            string rr1 = dt.Rows[0]["per"].ToString();
-            for (int i = 0; i < rr1.Length; i++)
+            string per = dt.Rows[0]["per"].ToString();
+            for (int i = 0; i < per.Length; i++)
             {
                 char c;
-                c = rr1[i];
+                c = per[i];
                 if (c.ToString() == ",")
                 {
                     if (numbertocheck == Convert.ToInt32(tempstring))

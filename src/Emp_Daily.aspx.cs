@@ -463,9 +463,9 @@ public partial class Emp_Daily : System.Web.UI.Page
                 per = "21,42,43,52,27";
 
             }
-            string str1 = "";
-            int n = 42;
-            Boolean pr = false;
+            string token = "";
+            int rightId = 42;
+            Boolean hasRight = false;
 
 
             foreach (char ch in per)
@@ -473,18 +473,18 @@ public partial class Emp_Daily : System.Web.UI.Page
 
                 if (ch.ToString() == ",")
                 {
-                    if (n == Convert.ToInt32(str1))
+                    if (rightId == Convert.ToInt32(token))
                     {
-                        pr = true;
+                        hasRight = true;
                     }
-                    str1 = "";
+                    token = "";
                 }
                 else
                 {
-                    str1 = str1 + ch.ToString().Trim();
+                    token = token + ch.ToString().Trim();
                 }
             }
-            if (pr == false)
+            if (hasRight == false)
             {
                 Response.Redirect("welcome.aspx");
             }

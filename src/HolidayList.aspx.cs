@@ -77,31 +77,31 @@ public partial class HolidayList : System.Web.UI.Page
     private void CheckRights()
     {
         int userId = Convert.ToInt32(Session["uid"].ToString().Trim());
-        DataTable a = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), ("Select * from  Mst_user Where  User_Id=" + userId.ToString()));
-        if ((a.Rows.Count > 0))
+        DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), ("Select * from  Mst_user Where  User_Id=" + userId.ToString()));
+        if ((dt.Rows.Count > 0))
         {
-            String value = "";
-            int sabteVahed = 10;
-            bool f = false;
+            String token = "";
+            int rightId = 10;
+            bool hasRight = false;
             char c;
-            String x = a.Rows[0]["per"].ToString();
-            for (int i = 0; (i < x.Length); i = (i + 1))
+            String per = dt.Rows[0]["per"].ToString();
+            for (int i = 0; (i < per.Length); i = (i + 1))
             {
-                c = x[i];
+                c = per[i];
                 if ((c.ToString() == ","))
                 {
-                    if ((sabteVahed == Convert.ToInt32(value)))
+                    if ((rightId == Convert.ToInt32(token)))
                     {
-                        f = true;
+                        hasRight = true;
                     }
-                    value = "";
+                    token = "";
                 }
                 else
                 {
-                    value = (value + c.ToString().Trim());
+                    token = (token + c.ToString().Trim());
                 }
             }
-            if (f)
+            if (hasRight)
             {
                 return;
             }

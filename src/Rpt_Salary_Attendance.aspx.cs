@@ -285,7 +285,7 @@ public partial class SalaryProcess : System.Web.UI.Page
     {
         DataTable dt;
         String Per = "";
-        bool fg = false;
+        bool hasRight = false;
         if (Session["uid"] == null)
         { return; }
         try
@@ -299,28 +299,28 @@ public partial class SalaryProcess : System.Web.UI.Page
             {
                 Per = "21,42,43,52,27";
             }
-            String ks = "";
-            int exm = 35;
+            String token = "";
+            int rightId = 35;
             foreach (char c in Per)
             {
                 if (c.ToString() == ",")
                 {
 
                     int pid;
-                    if (int.TryParse(ks, out pid) && exm == pid)
-                    { fg = true; }
-                    ks = "";
+                    if (int.TryParse(token, out pid) && rightId == pid)
+                    { hasRight = true; }
+                    token = "";
 
                 }
                 else
                 {
-                    ks += c.ToString().Trim();
+                    token += c.ToString().Trim();
                 }
             }
         }
         catch (Exception ex)
         { }
-        if (fg != true)
+        if (hasRight != true)
         { Response.Redirect("welcome.aspx"); }
 
     }

@@ -101,30 +101,30 @@ public partial class SiftDetailsList : System.Web.UI.Page
         DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Convert.ToInt32(Session["uid"].ToString().Trim()) + "");
         if (dt.Rows.Count > 0)
         {
-            string s = "";
-            int ii = 7;
-            bool res = false;
-            object a;
-            string str = dt.Rows[0]["per"].ToString();
-            for (int i = 0; i < str.Length; i++)
+            string token = "";
+            int rightId = 7;
+            bool hasRight = false;
+            object ch;
+            string per = dt.Rows[0]["per"].ToString();
+            for (int i = 0; i < per.Length; i++)
             {
-                a = str[i];
-                if (a.ToString() == ",")
+                ch = per[i];
+                if (ch.ToString() == ",")
                 {
-                    if (ii == Convert.ToInt32(s))
+                    if (rightId == Convert.ToInt32(token))
                     {
-                        res = true;
+                        hasRight = true;
                     }
-                    s = "";
+                    token = "";
 
                 }
                 else
                 {
-                    s = s + (a.ToString().Trim());
+                    token = token + (ch.ToString().Trim());
 
                 }
             }
-            if (res == true)
+            if (hasRight == true)
             {
                 return;
             }
