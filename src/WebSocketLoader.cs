@@ -439,7 +439,7 @@ public class WebSocketLoader
 
 
 							//begin 注册设备
-							String w10 = session.SessionID;
+							String sessionId = session.SessionID;
 							try
 							{
 								_registeredDevices.Remove(sn);
@@ -449,14 +449,14 @@ public class WebSocketLoader
 
 							}
 
-							_registeredDevices.Add(sn, w10);
+							_registeredDevices.Add(sn, sessionId);
 							//end
 						}
 						break;
 					case "sendlog":
 						//发送记录
 
-						string time2 = "";
+						string logCount = "";
 						bool logsaved = true;
 						try
 						{
@@ -464,7 +464,7 @@ public class WebSocketLoader
 							DataTable dt = null;
 							String count = jo.Value<string>("count");
 
-							time2 = count; JToken record = jo["record"];
+							logCount = count; JToken record = jo["record"];
 
 							string sn1 = "";
 							try
@@ -480,7 +480,7 @@ public class WebSocketLoader
 							//注册设备
 							//begin
 
-							string w1 = session.SessionID;
+							string sessionId = session.SessionID;
 							try
 							{
 								if (sn1.Length > 1)
@@ -496,7 +496,7 @@ public class WebSocketLoader
 
 									try
 									{
-										_registeredDevices.Add(sn1, w1);
+										_registeredDevices.Add(sn1, sessionId);
 									}
 									catch (System.Exception ex)
 									{
@@ -509,7 +509,7 @@ public class WebSocketLoader
 
 								foreach (KeyValuePair<string, string> item in _registeredDevices)
 								{
-									if (item.Value == w1)
+									if (item.Value == sessionId)
 									{
 										sn1 = item.Key;
 										try
@@ -523,7 +523,7 @@ public class WebSocketLoader
 
 										try
 										{
-											_registeredDevices.Add(sn1, w1);
+											_registeredDevices.Add(sn1, sessionId);
 										}
 										catch (System.Exception ex1)
 										{
@@ -638,7 +638,7 @@ public class WebSocketLoader
 						try
 						{
 							string logindex = jo.Value<string>("logindex");
-							sendmsg = "{\"ret\":\"sendlog\",\"result\":" + (logsaved ? "true" : "false") + ",\"count\":" + time2.ToString() + ",\"logindex\":" + logindex.ToString() + "}";
+							sendmsg = "{\"ret\":\"sendlog\",\"result\":" + (logsaved ? "true" : "false") + ",\"count\":" + logCount.ToString() + ",\"logindex\":" + logindex.ToString() + "}";
 						}
 						catch (System.Exception ex)
 						{
@@ -958,7 +958,7 @@ public class WebSocketLoader
 							catch (System.Exception ex) { }
 							//begin
 							//注册设备
-							string w1 = session.SessionID;
+							string sessionId = session.SessionID;
 							try
 							{
 								if (sn1.Length > 1)
@@ -974,7 +974,7 @@ public class WebSocketLoader
 
 									try
 									{
-										_registeredDevices.Add(sn1, w1);
+										_registeredDevices.Add(sn1, sessionId);
 									}
 									catch (System.Exception ex)
 									{
@@ -987,7 +987,7 @@ public class WebSocketLoader
 
 								foreach (KeyValuePair<string, string> item in _registeredDevices)
 								{
-									if (item.Value == w1)
+									if (item.Value == sessionId)
 									{
 										sn1 = item.Key;
 										try
@@ -1001,7 +1001,7 @@ public class WebSocketLoader
 
 										try
 										{
-											_registeredDevices.Add(sn1, w1);
+											_registeredDevices.Add(sn1, sessionId);
 										}
 										catch (System.Exception ex1)
 										{
@@ -1117,7 +1117,7 @@ public class WebSocketLoader
 
 							//begin
 							//注册设备
-							string w1 = session.SessionID;
+							string sessionId = session.SessionID;
 							try
 							{
 								if (sn1.Length > 1)
@@ -1133,7 +1133,7 @@ public class WebSocketLoader
 
 									try
 									{
-										_registeredDevices.Add(sn1, w1);
+										_registeredDevices.Add(sn1, sessionId);
 									}
 									catch (System.Exception ex)
 									{
@@ -1146,7 +1146,7 @@ public class WebSocketLoader
 
 								foreach (KeyValuePair<string, string> item in _registeredDevices)
 								{
-									if (item.Value == w1)
+									if (item.Value == sessionId)
 									{
 										sn1 = item.Key;
 										try
@@ -1160,7 +1160,7 @@ public class WebSocketLoader
 
 										try
 										{
-											_registeredDevices.Add(sn1, w1);
+											_registeredDevices.Add(sn1, sessionId);
 										}
 										catch (System.Exception ex1)
 										{
