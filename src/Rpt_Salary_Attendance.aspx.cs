@@ -678,17 +678,17 @@ public partial class SalaryProcess : System.Web.UI.Page
         catch (Exception ex)
         { }
 
-        string fromdt = "";
-        string todt = "";
+        string monthNo = "";
+        string yearNo = "";
         try
         {
-            fromdt = txtfromdates.Text.Substring(3, 2);
-            todt = txtfromdates.Text.Substring(6, 4);
+            monthNo = txtfromdates.Text.Substring(3, 2);
+            yearNo = txtfromdates.Text.Substring(6, 4);
         }
         catch (Exception ex)
         {
-            fromdt = txtdate.Text.Substring(3, 2);
-            todt = txtdate.Text.Substring(6, 4);
+            monthNo = txtdate.Text.Substring(3, 2);
+            yearNo = txtdate.Text.Substring(6, 4);
         }
         qry4 = "";
         if (optFewEmployee.Checked == true)
@@ -721,8 +721,8 @@ public partial class SalaryProcess : System.Web.UI.Page
         {
             Page.RegisterStartupScript("vv", "<script>alert('Message: Please select to Date')</script>"); return;
         }
-        string sql = System.Web.HttpContext.Current.Session["con"].ToString();
-        Database.ExecuteText(sql, "Delete  from [Tran_PaidSalaryDetail] Where Empid in(Select Empid from [Temp_EmpId]) And Monthno=" + Convert.ToInt32(fromdt) + " ANd YEarno=" + Convert.ToInt32(todt) + "");
+        string con = System.Web.HttpContext.Current.Session["con"].ToString();
+        Database.ExecuteText(con, "Delete  from [Tran_PaidSalaryDetail] Where Empid in(Select Empid from [Temp_EmpId]) And Monthno=" + Convert.ToInt32(monthNo) + " ANd YEarno=" + Convert.ToInt32(yearNo) + "");
 
 
         DataTable dtbemployee1 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), " select b.*,c.shiftduration ,a.TourAmt  from Mst_Employee a,dbo.Mst_SalaryDetail b,Mst_Shift C ,TEmp_empid  t where a.active=1 and a.EmpId=b.Empid and a.shiftid=c.shiftid  And a.empid=t.empid order by a.empcode   ");
@@ -735,8 +735,8 @@ public partial class SalaryProcess : System.Web.UI.Page
                 DataTable dtb1 = null;
                 if (rdmonthly.Checked == true)
                 {
-                    dtb = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), " select isnull(sum(HoursWorked),0) as HoursWorked,isnull(sum(otduration),0) as OTMintus,isnull(sum(Presentvalue),0) as Present,isnull(sum(absentvalue),0) as Absent, isnull(sum(Wo_Value),0) as Weekoff,isnull(sum(Holiday_Value),0) as Holiday,isnull(sum(LeaveAmount),0) as Leave      from Tran_Attendance where empid =" + decimal.Parse(dtbemployee1.Rows[abc]["empid"].ToString()) + " and month(dateoffice)=" + Convert.ToInt32(fromdt) + " and year(dateoffice) =" + Convert.ToInt32(todt) + "  ");
-                    dtb1 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), " select isnull(sum(LeaveAmount),0) as Leave      from Tran_Attendance where LeaveCOde= 'TR'  and  empid =" + decimal.Parse(dtbemployee1.Rows[abc]["empid"].ToString()) + " and month(dateoffice)=" + Convert.ToInt32(fromdt) + " and year(dateoffice) =" + Convert.ToInt32(todt) + "  ");
+                    dtb = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), " select isnull(sum(HoursWorked),0) as HoursWorked,isnull(sum(otduration),0) as OTMintus,isnull(sum(Presentvalue),0) as Present,isnull(sum(absentvalue),0) as Absent, isnull(sum(Wo_Value),0) as Weekoff,isnull(sum(Holiday_Value),0) as Holiday,isnull(sum(LeaveAmount),0) as Leave      from Tran_Attendance where empid =" + decimal.Parse(dtbemployee1.Rows[abc]["empid"].ToString()) + " and month(dateoffice)=" + Convert.ToInt32(monthNo) + " and year(dateoffice) =" + Convert.ToInt32(yearNo) + "  ");
+                    dtb1 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), " select isnull(sum(LeaveAmount),0) as Leave      from Tran_Attendance where LeaveCOde= 'TR'  and  empid =" + decimal.Parse(dtbemployee1.Rows[abc]["empid"].ToString()) + " and month(dateoffice)=" + Convert.ToInt32(monthNo) + " and year(dateoffice) =" + Convert.ToInt32(yearNo) + "  ");
 
                 }
                 else
@@ -755,11 +755,11 @@ public partial class SalaryProcess : System.Web.UI.Page
                     enddate = txttodates.Text.Substring(6, 4) + txttodates.Text.Substring(3, 2) + txttodates.Text.Substring(0, 2);
 
                     dtb = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), " select isnull(sum(HoursWorked),0) as HoursWorked,isnull(sum(otduration),0) as OTMintus,isnull(sum(Presentvalue),0) as Present,isnull(sum(absentvalue),0) as Absent, isnull(sum(Wo_Value),0) as Weekoff,isnull(sum(Holiday_Value),0) as Holiday,isnull(sum(LeaveAmount),0) as Leave      from Tran_Attendance where empid =" + decimal.Parse(dtbemployee1.Rows[abc]["empid"].ToString()) + " and convert(char(10),dateoffice,112) between '" + st.Replace("'", "''") + "' and  '" + enddate.Replace("'", "''") + "'  ");
-                    dtb1 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), " select isnull(sum(LeaveAmount),0) as Leave      from Tran_Attendance where  LeaveCOde= 'TR' and  empid =" + decimal.Parse(dtbemployee1.Rows[abc]["empid"].ToString()) + " and month(dateoffice)=" + Convert.ToInt32(fromdt) + " and year(dateoffice) =" + Convert.ToInt32(todt) + "  ");
+                    dtb1 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), " select isnull(sum(LeaveAmount),0) as Leave      from Tran_Attendance where  LeaveCOde= 'TR' and  empid =" + decimal.Parse(dtbemployee1.Rows[abc]["empid"].ToString()) + " and month(dateoffice)=" + Convert.ToInt32(monthNo) + " and year(dateoffice) =" + Convert.ToInt32(yearNo) + "  ");
                 }
                 if (dtb.Rows.Count > 0)
                 {
-                    DataTable dtb2 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select TranID,COnvert(char(10),t.On_Date,101) as Date,t.Amount ,t.LoanId ,l.loan_Name,l.loan_type from Loan_Transaction t ,mst_loan l Where l.loanid=t.loanId ANd  t.Empid=" + dtbemployee1.Rows[abc]["empid"].ToString().Trim() + " And Month(t.On_Date)=" + fromdt + "  And year(t.On_Date)=" + todt + " ");
+                    DataTable dtb2 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select TranID,COnvert(char(10),t.On_Date,101) as Date,t.Amount ,t.LoanId ,l.loan_Name,l.loan_type from Loan_Transaction t ,mst_loan l Where l.loanid=t.loanId ANd  t.Empid=" + dtbemployee1.Rows[abc]["empid"].ToString().Trim() + " And Month(t.On_Date)=" + monthNo + "  And year(t.On_Date)=" + yearNo + " ");
                     int Month = 0;
                     int year = 0;
                     int inmonth = 0;
@@ -805,8 +805,8 @@ public partial class SalaryProcess : System.Web.UI.Page
 
                     decimal Tourday = 0;
 
-                    Month = Convert.ToInt32(fromdt);
-                    year = Convert.ToInt32(todt);
+                    Month = Convert.ToInt32(monthNo);
+                    year = Convert.ToInt32(yearNo);
                     inmonth = DateTime.DaysInMonth(year, Month);
 
                     try
@@ -1342,7 +1342,7 @@ public partial class SalaryProcess : System.Web.UI.Page
                         try
                         {
 
-                            Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "update   Loan_Transaction Set IsPaid='1'  Where Empid=" + dtbemployee1.Rows[abc]["empid"].ToString() + " And Month(On_Date)=" + fromdt + " And Year(On_Date)=" + todt);
+                            Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "update   Loan_Transaction Set IsPaid='1'  Where Empid=" + dtbemployee1.Rows[abc]["empid"].ToString() + " And Month(On_Date)=" + monthNo + " And Year(On_Date)=" + yearNo);
                         }
                         catch (Exception ex)
                         { }
