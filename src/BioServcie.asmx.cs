@@ -382,7 +382,7 @@ public class BioServcie : System.Web.Services.WebService, INMain
                         INCommand cmd = new ReadFeatureCode(cmdDtl, paramt);
 
                         // the users a page lists are on the company database of the signed-in user
-                        string sss11 = HttpContext.Current != null && HttpContext.Current.Session != null ? HttpContext.Current.Session["con"].ToString() : System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+                        string con = HttpContext.Current != null && HttpContext.Current.Session != null ? HttpContext.Current.Session["con"].ToString() : System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
                         frmMain.mAllocator.AddCommand(cmd);
                     cmdDtl.CommandCompleteEvent += new DoNetDrive.Core.Command.INCommandEvent.CommandCompleteEventEventHandler(delegate (object sdrr, CommandEventArgs cmdee) {
 
@@ -392,7 +392,7 @@ public class BioServcie : System.Web.Services.WebService, INMain
                         // request's enrollnumber.
                         string UserCode = getResult.UserCode.ToString();
                        
-                        Database.ExecuteTextDataTable(sss11, "update  user_info  set imagedata = '"+ ImgData+"'  Where    userno="+ UserCode+"   ");
+                        Database.ExecuteTextDataTable(con, "update  user_info  set imagedata = '"+ ImgData+"'  Where    userno="+ UserCode+"   ");
 
                 });
                        
