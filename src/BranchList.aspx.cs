@@ -137,7 +137,7 @@ public partial class BranchList : System.Web.UI.Page
                 if(dtt.Rows.Count > 0)
                 {
                     string alert = "<script> alert('Message:This Branch Already Use in Machine List First Delete Machine from this branch!')</script>";
-                    this.Page.RegisterStartupScript("vv", alert.ToString());
+                    this.Page.RegisterStartupScript("vv", alert);
                     return;
                 }
 

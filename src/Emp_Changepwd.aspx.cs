@@ -82,18 +82,18 @@ using System.Web.UI.HtmlControls;
                     {
                         TelreVo.BusinessObject.ChangePassword(txtNew.Text, int.Parse(Session["uid"].ToString()));
                         string ab = "<script> alert('Message: Your Password Successfully Changed')</script>";
-                        this.Page.RegisterStartupScript("vv", ab.ToString());
+                        this.Page.RegisterStartupScript("vv", ab);
                     }
                     else
                     {
                         string ab = "<script> alert('Error: Your Old Password not matched to database please try again ')</script>";
-                        this.Page.RegisterStartupScript("vv", ab.ToString());
+                        this.Page.RegisterStartupScript("vv", ab);
                     }
                 }
                 catch (Exception ex)
                 {
                     string ab = "<script> alert('" + HttpUtility.JavaScriptStringEncode(ex.Message.ToString()) + " ')</script>";
-                    this.Page.RegisterStartupScript("vv", ab.ToString());
+                    this.Page.RegisterStartupScript("vv", ab);
                 }
             }
             else
@@ -105,18 +105,18 @@ using System.Web.UI.HtmlControls;
                     {
                         TelreVo.BusinessObject.Update_EmpPassword(txtNew.Text, Session["empcode"].ToString());
                         string ab = "<script> alert('Message: Your Password Successfully Changed')</script>";
-                        this.Page.RegisterStartupScript("vv", ab.ToString());
+                        this.Page.RegisterStartupScript("vv", ab);
                     }
                     else
                     {
                         string ab = "<script> alert('Error: Your Old Password not matched to database please try again ')</script>";
-                        this.Page.RegisterStartupScript("vv", ab.ToString());
+                        this.Page.RegisterStartupScript("vv", ab);
                     }
                 }
                 catch (Exception ex)
                 {
                     string ab = "<script> alert('" + HttpUtility.JavaScriptStringEncode(ex.Message.ToString()) + " ')</script>";
-                    this.Page.RegisterStartupScript("vv", ab.ToString());
+                    this.Page.RegisterStartupScript("vv", ab);
                 }
             }
         }

@@ -762,10 +762,10 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                     empIds = empIds + item.Value + "|";
                 }
             }
-            if (empIds.Trim().ToString().Equals(""))
+            if (empIds.Trim().Equals(""))
             {
                 string script = "<script> alert('Message: Please select employee name')</script>";
-                this.Page.RegisterStartupScript("vv", script.ToString());
+                this.Page.RegisterStartupScript("vv", script);
                 return;
             }
             TelreVo.BusinessObject.InsertEmpId(empIds);
@@ -889,7 +889,7 @@ public partial class Emp_LeaveReport : System.Web.UI.Page
                 if (Session["utype"].ToString() != "emp")
                 {
                     string script = "<script> alert('Message: Please select valid filter options')</script>";
-                    this.Page.RegisterStartupScript("vv", script.ToString());
+                    this.Page.RegisterStartupScript("vv", script);
                     return;
                 }
             }

@@ -323,7 +323,7 @@ public partial class Holiday : System.Web.UI.Page
                 foreach (ListItem chklist in chkemployeelist.Items)
                 {
 
-                    if ((" " + holidayid.ToString().Trim() + " ").Contains(" " + chklist.Value.Trim() + " "))
+                    if ((" " + holidayid.Trim() + " ").Contains(" " + chklist.Value.Trim() + " "))
                     {
                         chklist.Selected = true;
                     }
@@ -630,7 +630,7 @@ public partial class Holiday : System.Web.UI.Page
 
                         result = 9;
                         Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), " INSERT INTO [Mst_Holiday]([HolidayName],[HolidayDate],[CompId],[Description],[IsAdjustment],[AdjustmentDate],[By_User],Empid)"
-                    + " VALUES (N'" + txtholidayname.Text.ToString().Trim().Replace("'", "''") + "','" + strHolidayDt + "',1,'" + txtholidaydesc.Text.ToString().Replace("'", "''") + "'," + x + ",'" + strd + "'," + Convert.ToInt32(Session["uid"].ToString()) + ",'" + Empid.ToString()
+                    + " VALUES (N'" + txtholidayname.Text.Trim().Replace("'", "''") + "','" + strHolidayDt + "',1,'" + txtholidaydesc.Text.Replace("'", "''") + "'," + x + ",'" + strd + "'," + Convert.ToInt32(Session["uid"].ToString()) + ",'" + Empid
                     + "')");
                         result = 0;
 
@@ -645,7 +645,7 @@ public partial class Holiday : System.Web.UI.Page
                 {
                     string msg = "<script> alert('Message: Please check your input')</script>";
 
-                    this.Page.RegisterStartupScript("vv", msg.ToString());
+                    this.Page.RegisterStartupScript("vv", msg);
                 }
 
 
@@ -659,7 +659,7 @@ public partial class Holiday : System.Web.UI.Page
 
 
                     result = 9;
-                    result = TelreVo.BusinessObject.UpdateMst_Holiday(txtholidayname.Text, strHolidayDt, int.Parse("1"), txtholidaydesc.Text.ToString(),
+                    result = TelreVo.BusinessObject.UpdateMst_Holiday(txtholidayname.Text, strHolidayDt, int.Parse("1"), txtholidaydesc.Text,
                                        chkadjust.Checked, strd, Convert.ToInt32(Session["uid"].ToString()), RowId);
 
                     Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Update dbo.Mst_Holiday Set Empid='" + Empid + "'  Where HolidayId=" + RowId + "");
@@ -675,7 +675,7 @@ public partial class Holiday : System.Web.UI.Page
                 {
                     string msg = "<script> alert('Message: Please check your input')</script>";
 
-                    this.Page.RegisterStartupScript("vv", msg.ToString());
+                    this.Page.RegisterStartupScript("vv", msg);
                 }
             }
 
@@ -685,7 +685,7 @@ public partial class Holiday : System.Web.UI.Page
 
                 s = "<script> alert('Message: This Record Alaready Exist')</script>";
 
-                this.Page.RegisterStartupScript("vv", s.ToString());
+                this.Page.RegisterStartupScript("vv", s);
                 txtholidayname.Focus();
             }
             else if (result == 9)
@@ -694,7 +694,7 @@ public partial class Holiday : System.Web.UI.Page
 
                 s = "<script> alert('Message: Error In Executing Query')</script>";
 
-                this.Page.RegisterStartupScript("vv", s.ToString());
+                this.Page.RegisterStartupScript("vv", s);
                 txtholidayname.Focus();
             }
 
@@ -703,7 +703,7 @@ public partial class Holiday : System.Web.UI.Page
             {
                 s = "<script> alert('Message: Your Record Successfully Saved')</script>";
 
-                this.Page.RegisterStartupScript("vv", s.ToString());
+                this.Page.RegisterStartupScript("vv", s);
 
                 Response.Redirect("HolidayList.aspx");
 

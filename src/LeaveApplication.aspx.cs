@@ -84,7 +84,7 @@ public partial class LeaveApplication : System.Web.UI.Page
             cboleavename.DataBind();
             txtdateto.Text = DateTime.Today.ToString("dd/MM/yyyy");
             empid = Convert.ToInt32(Request.QueryString["Empid"].ToString());
-            string sl = txtfromdate.Text.Substring(6, 4).ToString();
+            string sl = txtfromdate.Text.Substring(6, 4);
             DataTable dt1 = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select m.Opening,(select isnull(sum(LeaveAmount),0) as TotalConsume  from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid=" + empid + " and year(DateOffice)=" + sl + ") as Consume,m.Opening-(select isnull(sum(LeaveValue),0) as TotalConsume  from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid=" + empid + " and year(DateOffice)=" + sl + ") as Balance, m.LTypeCode as Leave from  Mst_LeaveOpening m  where Empid=" + empid + " and YearNo=" + sl + "");
 
             GridView1.EmptyDataText = "No Data Found";
@@ -188,9 +188,9 @@ public partial class LeaveApplication : System.Web.UI.Page
         {
 
         } int excessDays = 0;
-        d1 = txtfromdate.Text.ToString().Substring(6, 4) + "/" + txtfromdate.Text.ToString().Substring(3, 2) + "/" + txtfromdate.Text.ToString().Substring(0, 2); //format correction
+        d1 = txtfromdate.Text.Substring(6, 4) + "/" + txtfromdate.Text.Substring(3, 2) + "/" + txtfromdate.Text.Substring(0, 2); //format correction
         d2 = txtdateto.Text.Substring(6, 4) + "/" + txtdateto.Text.Substring(3, 2) + "/" + txtdateto.Text.Substring(0, 2);
-        DateTime from = DateTime.Parse(txtfromdate.Text.ToString().Substring(6, 4) + "/" + txtfromdate.Text.ToString().Substring(3, 2) + "/" + txtfromdate.Text.ToString().Substring(0, 2));
+        DateTime from = DateTime.Parse(txtfromdate.Text.Substring(6, 4) + "/" + txtfromdate.Text.Substring(3, 2) + "/" + txtfromdate.Text.Substring(0, 2));
         DateTime to = DateTime.Parse(txtdateto.Text.Substring(6, 4) + "/" + txtdateto.Text.Substring(3, 2) + "/" + txtdateto.Text.Substring(0, 2));
         TimeSpan t = to - from;
         int d3 = Convert.ToInt32(t.TotalDays) + 1;
@@ -202,7 +202,7 @@ public partial class LeaveApplication : System.Web.UI.Page
             {
                 excessDays = d3 - Convert.ToInt32(dt2.Rows[x]["Balance"]);
                 string strScript1 = "<script> alert('Message: you can not apply leave more than balance. ')</script>";
-                Page.RegisterStartupScript("vv", strScript1.ToString());
+                Page.RegisterStartupScript("vv", strScript1);
                 DateTime date = from.AddDays(d3 - excessDays - 1); // the leave is cut to the balance
                 d2 = date.ToString("yyyy/MM/dd");
                 break;
@@ -220,7 +220,7 @@ public partial class LeaveApplication : System.Web.UI.Page
                                 "<br><br><br><b>Employee Code:</b> </br> " + txtpaycode.Text +
                                 "<br><br><b>Employee Name: </b>" + txtName.Text +
                                  "<br><br><b>Department:</b>" + txtdepartment.Text +
-                                  "<br>Leave Name " + cboleavename.SelectedItem.Text.ToString() +
+                                  "<br>Leave Name " + cboleavename.SelectedItem.Text +
                                   " <br>Reason " + txtreason.Text +
                               "<br><br><br>Thanks.<br><br>Regard <br>" + txtName.Text + "";
 
@@ -322,14 +322,14 @@ public partial class LeaveApplication : System.Web.UI.Page
             {
                 int empid = Convert.ToInt32(Request.QueryString["Empid"].ToString());
                 string strsql = " INSERT INTO Mst_LeaveApplication (EmpId,Fromdate,Todate,Reason,Leaveid,Dur1, Dur2, Dur3, Dur4, ApprovedStatus, ApprovedBy, ApplicationDate)  ";
-                string insrt1 = " VALUES  (" + empid + ",'" + d1.Replace("'", "''") + "','" + d2.Replace("'", "''") + "','" + txtreason.Text.ToString().Replace("'", "''") + "'," + int.Parse(cboleavename.SelectedValue) + ",'" + quarter + "', '" + halfday + "', '" + threefourth + "', '" + fullday + "','UnApproved', " + Superiorid + ", getdate())";
+                string insrt1 = " VALUES  (" + empid + ",'" + d1.Replace("'", "''") + "','" + d2.Replace("'", "''") + "','" + txtreason.Text.Replace("'", "''") + "'," + int.Parse(cboleavename.SelectedValue) + ",'" + quarter + "', '" + halfday + "', '" + threefourth + "', '" + fullday + "','UnApproved', " + Superiorid + ", getdate())";
                 string insrt = strsql + insrt1;
                 Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), insrt);
                 txtfromdate.Text = "";
                 txtdateto.Text = "";
                 txtreason.Text = "";
                 string strScript = "<script> alert('Message: Leave Application Send Successfully')</script>";
-                Page.RegisterStartupScript("vv", strScript.ToString());
+                Page.RegisterStartupScript("vv", strScript);
 
             }
             catch (Exception ex)
@@ -366,7 +366,7 @@ public partial class LeaveApplication : System.Web.UI.Page
             Superiorid = 0;
             txtdepartment.Text = "";
             string strScript = "<script> alert('Message: No Employee Found')</script>";
-            Page.RegisterStartupScript("vv", strScript.ToString());
+            Page.RegisterStartupScript("vv", strScript);
 
         }
 

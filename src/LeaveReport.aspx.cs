@@ -799,7 +799,7 @@ public partial class LeaveReport : System.Web.UI.Page
         catch (Exception e1)
         {
             string message = "<script> alert('Message: Please select fromdate to Todate')</script>";
-            this.Page.RegisterStartupScript("vv", message.ToString());
+            this.Page.RegisterStartupScript("vv", message);
             return;
         }
 
@@ -808,7 +808,7 @@ public partial class LeaveReport : System.Web.UI.Page
             !DateTime.TryParseExact(txttodate.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out toDate))
         {
             string message = "<script> alert('Message: Please select fromdate to Todate')</script>";
-            this.Page.RegisterStartupScript("vv", message.ToString());
+            this.Page.RegisterStartupScript("vv", message);
             return;
         }
 
@@ -826,10 +826,10 @@ public partial class LeaveReport : System.Web.UI.Page
                     empid = empid + lst1.Value + '|';
                 }
             }
-            if (empid.Trim().ToString().Equals(""))
+            if (empid.Trim().Equals(""))
             {
                 string message = "<script> alert('Message: Please select employee name')</script>";
-                this.Page.RegisterStartupScript("vv", message.ToString());
+                this.Page.RegisterStartupScript("vv", message);
                 return;
             }
 
@@ -970,7 +970,7 @@ public partial class LeaveReport : System.Web.UI.Page
             catch (Exception e2)
             {
                 string message = "<script> alert('Message: Unable to prepare employee list')</script>";
-                this.Page.RegisterStartupScript("vv", message.ToString());
+                this.Page.RegisterStartupScript("vv", message);
                 return;
             }
 

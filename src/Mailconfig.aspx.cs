@@ -116,7 +116,7 @@ public partial class Mailconfig : System.Web.UI.Page
         Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "Insert INto mail_confi(mobile_notification ,activestate) values('" + TextBox3.Text.Replace("'", "''") + "'," + tint + ")");
 
         String MessageDetail = "<script> alert('Message: Data Saved Successfully')</script>";
-        this.Page.RegisterStartupScript("vv", MessageDetail.ToString());
+        this.Page.RegisterStartupScript("vv", MessageDetail);
 
 
     }
@@ -138,21 +138,21 @@ public partial class Mailconfig : System.Web.UI.Page
             {
                 //------------------Check Folder Availability
 
-                if (System.IO.Directory.Exists(Server.MapPath("~/Databasebackup").ToString() + "/" + Session["DbName"].ToString()) == false)
+                if (System.IO.Directory.Exists(Server.MapPath("~/Databasebackup") + "/" + Session["DbName"].ToString()) == false)
                 {
-                    System.IO.Directory.CreateDirectory(Server.MapPath("~/Databasebackup").ToString() + "/" + Session["DbName"].ToString());
+                    System.IO.Directory.CreateDirectory(Server.MapPath("~/Databasebackup") + "/" + Session["DbName"].ToString());
                 }
                 //---------------------
                 sgMessageDetail = "<script> alert('Database Backup Complete !')</script>";
-                sBackupPath = Server.MapPath("~/Databasebackup").ToString() + "\\" + Session["DbName"].ToString();
+                sBackupPath = Server.MapPath("~/Databasebackup") + "\\" + Session["DbName"].ToString();
                 sql = "backup database " + Session["DbName"].ToString() + " to disk='" + (sBackupPath) + "\\" + Session["DbName"].ToString() + ".Bak'";
                 Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), sql);
-                this.Page.RegisterStartupScript("vv", sgMessageDetail.ToString());
+                this.Page.RegisterStartupScript("vv", sgMessageDetail);
             }
             catch (Exception ex)
             {
                 sgMessageDetail = "<script> alert('Error During creating Backup !')</script>";
-                this.Page.RegisterStartupScript("vv", sgMessageDetail.ToString());
+                this.Page.RegisterStartupScript("vv", sgMessageDetail);
                 return;
             }
         }

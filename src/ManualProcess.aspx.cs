@@ -1735,10 +1735,10 @@ public partial class ManualProcess : System.Web.UI.Page
                     Empno = Empno + item.Value + "|";
                 }
             }
-            if (Empno.Trim().ToString().Equals(""))
+            if (Empno.Trim().Equals(""))
             {
                 message10 = "<script> alert('Message: Please select employee name')</script>";
-                this.Page.RegisterStartupScript("vv", message10.ToString());
+                this.Page.RegisterStartupScript("vv", message10);
                 return;
             }
             TelreVo.BusinessObject.InsertEmpId(Empno);
@@ -1930,7 +1930,7 @@ public partial class ManualProcess : System.Web.UI.Page
                                                     //End Attendance Process
                                                     message10 = "<script> alert('Message: Attendance Process Complete')</script>";
 
-                                                    this.Page.RegisterStartupScript("vv", message10.ToString());
+                                                    this.Page.RegisterStartupScript("vv", message10);
                                                 }
                                             }
                                         }

@@ -130,7 +130,7 @@ public class SendSmsPage : System.Web.UI.Page
 
     private void LoadDataIntoGridView(string filename)
     {
-        string path1 = Server.MapPath("~/Databasebackup").ToString() + "/" + filename.Trim();
+        string path1 = Server.MapPath("~/Databasebackup") + "/" + filename.Trim();
         using (StreamReader sr = new StreamReader(path1))
         {
         string line = sr.ReadLine();
@@ -194,7 +194,7 @@ public class SendSmsPage : System.Web.UI.Page
             msg.Text = "Select Excel File First...";
             string str = "<script> alert('Message: Please Select Excel File First')</script>";
 
-            this.Page.RegisterStartupScript("vv", str.ToString());
+            this.Page.RegisterStartupScript("vv", str);
         }
 
     }

@@ -134,7 +134,7 @@ public partial class User : System.Web.UI.Page
             catch (Exception ex)
             {
                 string url = "<script> alert('Message: Create Branch First  !')</script>";
-                this.Page.RegisterStartupScript("vv", url.ToString());
+                this.Page.RegisterStartupScript("vv", url);
             }
             string query2 = "";
             if (Session["Company_per"].ToString().Length > 0)
@@ -152,7 +152,7 @@ public partial class User : System.Web.UI.Page
             catch (Exception ex)
             {
                 string url = "<script> alert('Message: Create Company First  !')</script>";
-                this.Page.RegisterStartupScript("vv", url.ToString());
+                this.Page.RegisterStartupScript("vv", url);
             }
 
             if (Request.QueryString["RowId"].ToString() == "0")
@@ -346,7 +346,7 @@ public partial class User : System.Web.UI.Page
 
                             foreach (ListItem items in CheckBoxList1.Items)
                             {
-                                if (cstring2.ToString() == items.Value.ToString())
+                                if (cstring2 == items.Value)
                                 {
                                     items.Selected = true;
                                 }
@@ -368,7 +368,7 @@ public partial class User : System.Web.UI.Page
 
                             foreach (ListItem items in CheckBoxList2.Items)
                             {
-                                if (cstring0.ToString() == items.Value.ToString())
+                                if (cstring0 == items.Value)
                                 {
                                     items.Selected = true;
                                 }
@@ -546,7 +546,7 @@ public partial class User : System.Web.UI.Page
         if (txtNew2.Value.Trim() =="")
         {
             string url = "<script> alert('Message: Required Password')</script>";
-            this.Page.RegisterStartupScript("vv", url.ToString());
+            this.Page.RegisterStartupScript("vv", url);
             return;
         }
 
@@ -646,7 +646,7 @@ public partial class User : System.Web.UI.Page
                     {
                         if ((Branch != "") && (Cpy != ""))
                         {
-                            n = TelreVo.BusinessObject.InsertMst_User(txtuserid.Text.ToString(), txtusername.Text.ToString(), txtNew2.Value.ToString(), 0, true, txtemail.Text.ToString(), txtmobile.Text.ToString(),Session["SetPer"].ToString(),Branch,Cpy);
+                            n = TelreVo.BusinessObject.InsertMst_User(txtuserid.Text, txtusername.Text, txtNew2.Value, 0, true, txtemail.Text, txtmobile.Text,Session["SetPer"].ToString(),Branch,Cpy);
                         
                             Cpy = "";
                             Branch = "";
@@ -751,7 +751,7 @@ public partial class User : System.Web.UI.Page
                         else
                         {
                             string url = "<script> alert('Message: Create Comapany and Branch First')</script>";
-                            this.Page.RegisterStartupScript("vv", url.ToString());
+                            this.Page.RegisterStartupScript("vv", url);
                             return;
                         }
                     }
@@ -761,7 +761,7 @@ public partial class User : System.Web.UI.Page
                 catch (Exception ex)
                 {
                     string url = "<script> alert('Message: Please check your input')</script>";
-                    this.Page.RegisterStartupScript("vv", url.ToString());
+                    this.Page.RegisterStartupScript("vv", url);
                 }
                
 
@@ -782,11 +782,11 @@ public partial class User : System.Web.UI.Page
                                 DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select * from Mst_User where User_Id='" + new1 + "'");
                                 if (chkasAdmin.Checked == true)
                                 {
-                                    n = TelreVo.BusinessObject.UpdateMst_User(txtuserid.Text.ToString(), txtusername.Text.ToString(), txtNew2.Value.ToString(), 1, true, txtemail.Text.ToString(), txtmobile.Text.ToString(), System.DateTime.Now.ToShortDateString().ToString(), new1, Session["SetPer"].ToString(), Branch, Cpy);
+                                    n = TelreVo.BusinessObject.UpdateMst_User(txtuserid.Text, txtusername.Text, txtNew2.Value, 1, true, txtemail.Text, txtmobile.Text, System.DateTime.Now.ToShortDateString(), new1, Session["SetPer"].ToString(), Branch, Cpy);
                                 }
                                 else
                                 {
-                                    n = TelreVo.BusinessObject.UpdateMst_User(txtuserid.Text.ToString(), txtusername.Text.ToString(), txtNew2.Value.ToString(), 0, true, txtemail.Text.ToString(), txtmobile.Text.ToString(), System.DateTime.Now.ToShortDateString().ToString(), new1, Session["SetPer"].ToString(), Branch, Cpy);
+                                    n = TelreVo.BusinessObject.UpdateMst_User(txtuserid.Text, txtusername.Text, txtNew2.Value, 0, true, txtemail.Text, txtmobile.Text, System.DateTime.Now.ToShortDateString(), new1, Session["SetPer"].ToString(), Branch, Cpy);
                                 }
                                 try
                                 {
@@ -852,7 +852,7 @@ public partial class User : System.Web.UI.Page
                         else
                         {
                             string url = "<script> alert('Message: Create Comapany and Branch First')</script>";
-                            this.Page.RegisterStartupScript("vv", url.ToString());
+                            this.Page.RegisterStartupScript("vv", url);
                             return;
                         }
                     }
@@ -861,7 +861,7 @@ public partial class User : System.Web.UI.Page
                 catch (Exception ex)
                 {
                     string url = "<script> alert('Message: Please check your input')</script>";
-                    this.Page.RegisterStartupScript("vv", url.ToString());
+                    this.Page.RegisterStartupScript("vv", url);
                 }
 
              
@@ -882,20 +882,20 @@ public partial class User : System.Web.UI.Page
             if (n == 1)
             {
                 string url = "<script> alert('Message: This Record Alaready Exist')</script>";
-                this.Page.RegisterStartupScript("vv", url.ToString());
+                this.Page.RegisterStartupScript("vv", url);
                 txtuserid.Focus();
             }
             else
                 if (n == 9)
                 {
                     string url = "<script> alert('Message: Error In Executing Query')</script>";
-                    this.Page.RegisterStartupScript("vv", url.ToString());
+                    this.Page.RegisterStartupScript("vv", url);
                     txtuserid.Focus();
                 }
                 else
                 {
                     string url = "<script> alert('Message: Your Record Successfully Saved')</script>";
-                    this.Page.RegisterStartupScript("vv", url.ToString());
+                    this.Page.RegisterStartupScript("vv", url);
                     Response.Redirect("usersList.aspx");
                 }
             Session["pwd"] = "";

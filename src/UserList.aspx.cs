@@ -176,7 +176,7 @@ public partial class usersList : System.Web.UI.Page
                 if (test == 1)
                 {
                     String script1 = "<script> alert('Message: This Record Can not be delete')</script>";
-                    this.Page.RegisterStartupScript("vv", script1.ToString());
+                    this.Page.RegisterStartupScript("vv", script1);
                     return;
                 }
                     int RecordsAffected = TelreVo.BusinessObject.DeleteMst_User( Convert.ToInt32(Grid1.DataKeys[row.RowIndex].Value));

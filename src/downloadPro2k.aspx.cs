@@ -708,7 +708,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
             String msg = "<script> alert('Message:  Device Connected Successfully')</script>";
                 // Both branches register under the script key "vv", so only one alert is
                 // registered per request.
-                this.Page.RegisterStartupScript("vv", msg.ToString());
+                this.Page.RegisterStartupScript("vv", msg);
         }
         else
         {
@@ -716,7 +716,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
             Button5.Visible = false;
             
             String msg = "<script> alert('Message:  Device Not Connected')</script>";
-            this.Page.RegisterStartupScript("vv", msg.ToString());
+            this.Page.RegisterStartupScript("vv", msg);
 
             StatusImg.ImageUrl = "~/images/redon.png";
 
@@ -807,8 +807,8 @@ public partial class DownloadPro2k : System.Web.UI.Page
         if (status == true)
         {
             string[] myIps1 = value1.Split(':');
-            string ip1 = myIps1[0].ToString();
-            string port1 = myIps1[1].ToString();
+            string ip1 = myIps1[0];
+            string port1 = myIps1[1];
 
 
             DataMonitoring.Model.ConnectorModel sss1 = new DataMonitoring.Model.ConnectorModel();
@@ -999,8 +999,8 @@ public partial class DownloadPro2k : System.Web.UI.Page
             // The registry value has the form "ip:port". A value without a colon makes the [1]
             // index throw, and a non-numeric port makes int.Parse throw.
             string[] myIps1 = value1.Split(':');
-            string ip1 = myIps1[0].ToString();
-            string port1 = myIps1[1].ToString();
+            string ip1 = myIps1[0];
+            string port1 = myIps1[1];
 
 
 
@@ -1021,7 +1021,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
             if (txtReadTransactionDatabasePacketSize.Text != "")
             {
 
-                vp = Int32.Parse(txtReadTransactionDatabasePacketSize.Text.ToString());
+                vp = Int32.Parse(txtReadTransactionDatabasePacketSize.Text);
             }
 
             INCommandDetail commandDetail1 = GetCommandDetail(sss1);
@@ -1108,7 +1108,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                 if (txtReadTransactionDatabasePacketSize.Text != "")
                 {
 
-                    vp1 = Int32.Parse(txtReadTransactionDatabasePacketSize.Text.ToString());
+                    vp1 = Int32.Parse(txtReadTransactionDatabasePacketSize.Text);
                 }
 
                 INCommandDetail commandDetail11 = GetCommandDetail(sss1);
@@ -1342,8 +1342,8 @@ public partial class DownloadPro2k : System.Web.UI.Page
                         try
                         {
                             string[] myIps1 = value1.Split(':');
-                            string ip1 = myIps1[0].ToString();
-                            string port1 = myIps1[1].ToString();
+                            string ip1 = myIps1[0];
+                            string port1 = myIps1[1];
 
                             DataMonitoring.Model.ConnectorModel sss = new DataMonitoring.Model.ConnectorModel();
                             sss.Password = "FFFFFFFF";

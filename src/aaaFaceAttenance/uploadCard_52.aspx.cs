@@ -64,7 +64,7 @@ namespace aaaFaceAttenance
 							empCode = sReplicate(empCode, 8);
 							try
 							{
-								Database.ExecuteText(Database._WF_APPLICATION, "Update  Mst_employee  Set cardno= '" + GridView1.Rows[Database.result1].Cells[2].Text + "'  WHere Cardno='" + sReplicate(GridView1.Rows[Database.result1].Cells[1].Text.ToString(), 8) + "'");
+								Database.ExecuteText(Database._WF_APPLICATION, "Update  Mst_employee  Set cardno= '" + GridView1.Rows[Database.result1].Cells[2].Text + "'  WHere Cardno='" + sReplicate(GridView1.Rows[Database.result1].Cells[1].Text, 8) + "'");
 							}
 							catch (Exception ex)
 							{
@@ -87,7 +87,7 @@ namespace aaaFaceAttenance
 				System.Threading.Thread.Sleep(2000);
 				WebSocketLoader.enabledevice(srno);
 				String cstext6 = "<script> alert('Message: Card  Upload Successfully')</script>";
-				Page.RegisterStartupScript("vv", cstext6.ToString());
+				Page.RegisterStartupScript("vv", cstext6);
 			}
 			catch (Exception ex)
 			{
@@ -96,7 +96,7 @@ namespace aaaFaceAttenance
 				srno = Request.QueryString["srno"].ToString();
 				WebSocketLoader.enabledevice(srno);
 				String cstext6 = "<script> alert('Message: Card  Upload Successfully')</script>";
-				Page.RegisterStartupScript("vv", cstext6.ToString());
+				Page.RegisterStartupScript("vv", cstext6);
 			}
 		}
 		public System.Data.DataSet ImportFromExcel(string file)
@@ -176,7 +176,7 @@ namespace aaaFaceAttenance
 		}
 		private void LoadDataIntoGridView(string filename)
 		{
-			string s = Server.MapPath("~/Databasebackup").ToString() + "/" + filename.Trim();
+			string s = Server.MapPath("~/Databasebackup") + "/" + filename.Trim();
 			StreamReader sr = new StreamReader(s);
 			string line = sr.ReadLine();
 			string[] values = line.Split(',');
@@ -222,7 +222,7 @@ namespace aaaFaceAttenance
 				msg.Text = "Select Excel File First...";
 				{
 					String cstext6 = "<script> alert('Message: Please Select Excel File First')</script>";
-					Page.RegisterStartupScript("vv", cstext6.ToString());
+					Page.RegisterStartupScript("vv", cstext6);
 				}
 			}
 		}
