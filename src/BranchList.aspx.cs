@@ -67,9 +67,9 @@ public partial class BranchList : System.Web.UI.Page
         DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim());
         if (dt.Rows.Count > 0)
         {
-            string s = "";
+            string token = "";
             int pageno = 2;
-            bool flag = false;
+            bool hasRight = false;
             char c;
             string per = dt.Rows[0]["per"].ToString();
             for (int i = 0; i < per.Length; i++)
@@ -77,18 +77,18 @@ public partial class BranchList : System.Web.UI.Page
                 c = per[i];
                 if (c.ToString() == ",")
                 {
-                    if (pageno == Convert.ToInt32(s))
+                    if (pageno == Convert.ToInt32(token))
                     {
-                        flag = true;
+                        hasRight = true;
                     }
-                    s = "";
+                    token = "";
                 }
                 else
                 {
-                    s = s + c.ToString().Trim();
+                    token = token + c.ToString().Trim();
                 }
             }
-            if (flag == true)
+            if (hasRight == true)
             {
             }
             else

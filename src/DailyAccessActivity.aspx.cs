@@ -89,8 +89,8 @@ public class DailyAccessActivity : System.Web.UI.Page
 
             m_RightsStr = ds.Rows[0]["per"].ToString();
 
-            string to_find = "";
-            int ss1 = 333;
+            string token = "";
+            int rightId = 333;
 
             bool Isfound = false;
 
@@ -99,15 +99,15 @@ public class DailyAccessActivity : System.Web.UI.Page
                 if (chr.ToString() == ",")
                 {
 
-                    if (ss1 == Convert.ToInt32(to_find))
+                    if (rightId == Convert.ToInt32(token))
                     {
                         Isfound = true;
                     }
-                    to_find = "";
+                    token = "";
 
                 }
                 else
-                    to_find += chr.ToString().Trim();
+                    token += chr.ToString().Trim();
             }
 
 

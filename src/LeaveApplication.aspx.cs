@@ -117,24 +117,24 @@ public partial class LeaveApplication : System.Web.UI.Page
     private void CheckRights()
     {
         //'<-- CHECK USER RIGHTS START HERE  --->
-        DataTable dr1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim() + "");
-        if (dr1.Rows.Count > 0)
+        DataTable dtUser = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim() + "");
+        if (dtUser.Rows.Count > 0)
         {
 
-            string men = "";
+            string token = "";
             int rightId = 28;
             bool hasRight = false;
-            foreach (char ch in dr1.Rows[0]["per"].ToString())
+            foreach (char ch in dtUser.Rows[0]["per"].ToString())
             {
                 if (ch.ToString() == ",")
                 {
-                    if (rightId == Convert.ToInt32(men))
+                    if (rightId == Convert.ToInt32(token))
                         hasRight = true;
-                    men = "";
+                    token = "";
                 }
                 else
                 {
-                    men = men + ch.ToString().Trim();
+                    token = token + ch.ToString().Trim();
                 }
             }
             if (!(hasRight))

@@ -345,8 +345,8 @@ public partial class LeaveReport : System.Web.UI.Page
     {
 
         DataTable dt;
-        string s = "";
-        bool flag = false;
+        string permissions = "";
+        bool hasRight = false;
 
         #region checking menu Rights
         try
@@ -356,40 +356,40 @@ public partial class LeaveReport : System.Web.UI.Page
             if (Session["uid"].ToString() != "emp")
             {
                 dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim() + "");
-                s = dt.Rows[0]["per"].ToString();
+                permissions = dt.Rows[0]["per"].ToString();
 
             }
             else
             {
-                s = "21,42,43,52,27";
+                permissions = "21,42,43,52,27";
             }
 
-            string tmp1 = "";
-            int menu = 44;
+            string token = "";
+            int rightId = 44;
 
-            foreach (char ch in s)
+            foreach (char ch in permissions)
             {
 
                 if (ch.ToString() == ",")
                 {
-                    if (menu == Convert.ToInt32(tmp1))
+                    if (rightId == Convert.ToInt32(token))
                     {
-                        flag = true;
+                        hasRight = true;
                     }
-                    tmp1 = "";
+                    token = "";
                 }
 
                 else
                 {
-                    tmp1 = tmp1 + ch.ToString().Trim(); ;
+                    token = token + ch.ToString().Trim(); ;
                 }
             }
         }
         catch (Exception e1)
         {
-            flag = false;
+            hasRight = false;
         }
-        if (flag == false && Session["uid"] != null)
+        if (hasRight == false && Session["uid"] != null)
         {
             Response.Redirect("welcome.aspx");
         }

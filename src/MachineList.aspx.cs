@@ -95,8 +95,8 @@ public partial class MachineList : System.Web.UI.Page
         if (dt.Rows.Count > 0)
         {
 
-            string temp1 = "";
-            int temp = 100;
+            string token = "";
+            int rightId = 100;
             bool IsRight = false;
 
             string storeperstring;
@@ -113,12 +113,12 @@ public partial class MachineList : System.Web.UI.Page
                 {
                     // An empty segment (two commas in a row) makes Convert.ToInt32 throw on the
                     // empty string.
-                    if (temp == Convert.ToInt32(temp1)) { IsRight = true; }
-                    temp1 = "";
+                    if (rightId == Convert.ToInt32(token)) { IsRight = true; }
+                    token = "";
                 }
                 else
                 {
-                    temp1 = temp1 + letter.ToString().Trim();
+                    token = token + letter.ToString().Trim();
                 }
             }
 

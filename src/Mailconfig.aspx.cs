@@ -61,10 +61,10 @@ public partial class Mailconfig : System.Web.UI.Page
         DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim());
         if (dt.Rows.Count > 0)
         {
-            String strper1 = "";
+            String token = "";
 
-            int buttonno = 54;
-            bool value = false;
+            int rightId = 54;
+            bool hasRight = false;
 
             string sStrper = dt.Rows[0]["per"].ToString();
 
@@ -73,19 +73,19 @@ public partial class Mailconfig : System.Web.UI.Page
                 object ch = sStrper[i];
                 if (ch.ToString() == ",")
                 {
-                    if (buttonno == Convert.ToInt32(strper1))
+                    if (rightId == Convert.ToInt32(token))
                     {
-                        value = true;
+                        hasRight = true;
                     }
-                    strper1 = "";
+                    token = "";
                 }
                 else
                 {
-                    strper1 = strper1 + ch.ToString().Trim();
+                    token = token + ch.ToString().Trim();
                 }
             }
 
-            if (value == false)
+            if (hasRight == false)
             {
                 Response.Redirect("welcome.aspx");
             }

@@ -20,41 +20,41 @@ public partial class ManualProcess : System.Web.UI.Page
     private void CheckRights()
     {
         DataTable MyDataTable;
-        String abc = "";
+        String permissions = "";
 
         try
         {
             if (Session["uid"].ToString() != "emp")
             {
                 MyDataTable = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim());
-                abc = MyDataTable.Rows[0]["per"].ToString();
+                permissions = MyDataTable.Rows[0]["per"].ToString();
             }
             else
             {
-                abc = "21,42,43,52,27";
+                permissions = "21,42,43,52,27";
             }
             
           
 
-            Int32 intcheck = 33;
-            string tot1 = "";
-            bool abcd = false;
-            foreach (var item in abc)
+            Int32 rightId = 33;
+            string token = "";
+            bool hasRight = false;
+            foreach (var item in permissions)
             {
                 if (item.ToString() == ",")
                 {
-                    if (intcheck == (Convert.ToInt32(tot1)))
+                    if (rightId == (Convert.ToInt32(token)))
                     {
-                        abcd = true;
+                        hasRight = true;
                     }
-                    tot1 = "";
+                    token = "";
                 }
                 else
                 {
-                    tot1 = tot1 + item.ToString().Trim();
+                    token = token + item.ToString().Trim();
                 }
             }
-            if (abcd == false)
+            if (hasRight == false)
             {
                 Response.Redirect("welcome.aspx");
             }

@@ -19,30 +19,30 @@ public partial class usersList : System.Web.UI.Page
 
         if (dtper.Rows.Count > 0)
         {
-            string ss = "";
-            int uimenu = 51;
-            bool h_rights = false;
-            string q = dtper.Rows[0]["per"].ToString();
-            foreach (object ob in q)
+            string token = "";
+            int rightId = 51;
+            bool hasRight = false;
+            string permissions = dtper.Rows[0]["per"].ToString();
+            foreach (object ob in permissions)
             {
                 if (ob.ToString() == ",")
                 {
-                    if (uimenu == Convert.ToInt32(ss))
+                    if (rightId == Convert.ToInt32(token))
                     {
-                        h_rights = true;
+                        hasRight = true;
                     }
 
-                    ss = "";
+                    token = "";
 
                 }
                 else
                 {
 
-                    ss = ss + ob.ToString().Trim();
+                    token = token + ob.ToString().Trim();
 
                 }
             }
-            if (h_rights == true)
+            if (hasRight == true)
             {
             }
             else

@@ -658,28 +658,28 @@ public partial class DownloadPro2k : System.Web.UI.Page
             new SqlParameter("@uid", Session["uid"].ToString().Trim()));
         if (dtRights.Rows.Count > 0)
         {
-            string p = "";
-            int iPer = 101;
-            Boolean status = false;
+            string token = "";
+            int rightId = 101;
+            Boolean hasRight = false;
 
             string strPer = dtRights.Rows[0]["per"].ToString();
             foreach (char ch in strPer)
             {
                 if (ch.ToString() == ",")
                 {
-                    if (iPer == Convert.ToInt32(p))
+                    if (rightId == Convert.ToInt32(token))
                     {
-                        status = true;
+                        hasRight = true;
                     }
-                    p = "";
+                    token = "";
                 }
                 else
                 {
                     // Spaces inside the list are dropped, so "101, 205," reads as 101 and 205.
-                    p += ch.ToString().Trim();
+                    token += ch.ToString().Trim();
                 }
             }
-            if (!status)
+            if (!hasRight)
             {
                 Response.Redirect("welcome.aspx");
             }

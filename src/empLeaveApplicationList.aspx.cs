@@ -22,26 +22,26 @@ public partial class empLeaveApplicationList : System.Web.UI.Page
             DataTable dt = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Convert.ToInt32(Session["uid"].ToString().Trim()));
             if (dt.Rows.Count > 0)
             {
-                string temp = "";
-                int value = 29;
-                bool bln = false;
+                string token = "";
+                int rightId = 29;
+                bool hasRight = false;
                 char ch;
-                string strname = dt.Rows[0]["per"].ToString();
-                for (int i = 0; i < strname.Length; i++)
+                string permissions = dt.Rows[0]["per"].ToString();
+                for (int i = 0; i < permissions.Length; i++)
                 {
-                    ch = (char)strname[i];
+                    ch = (char)permissions[i];
                     if (ch.ToString() == ",")
                     {
-                        if (value == Convert.ToInt32(temp))
-                            bln = true;
-                        temp = "";
+                        if (rightId == Convert.ToInt32(token))
+                            hasRight = true;
+                        token = "";
                     }
                     else
                     {
-                        temp = temp + ch.ToString().Trim();
+                        token = token + ch.ToString().Trim();
                     }
                 }
-                if (!bln)
+                if (!hasRight)
                     Response.Redirect("welcome.aspx");
             }
             else
