@@ -336,7 +336,7 @@ public partial class DownloadFingerFromFace : System.Web.UI.Page
      //********************* Request the user id list from the device
      public void emptyUserListTable()
      {
-         Session["trans_id"] = (string)FKWebTools.MakeCmd(msqlConn, "GET_USER_ID_LIST", mDeviceId, null);
+         Session["trans_id"] = FKWebTools.MakeCmd(msqlConn, "GET_USER_ID_LIST", mDeviceId, null);
      }
 
 

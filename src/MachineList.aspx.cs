@@ -100,7 +100,7 @@ public partial class MachineList : System.Web.UI.Page
             bool IsRight = false;
 
             string storeperstring;
-            object letter;
+            char letter;
             storeperstring = dt.Rows[0]["per"].ToString();
 
             // The permission string is read as comma-terminated numbers; a trailing number with no

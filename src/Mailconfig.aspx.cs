@@ -70,7 +70,7 @@ public partial class Mailconfig : System.Web.UI.Page
 
             for (int i = 0; i < sStrper.Length; i++)
             {
-                object ch = sStrper[i];
+                char ch = sStrper[i];
                 if (ch.ToString() == ",")
                 {
                     if (rightId == Convert.ToInt32(token))

@@ -23,7 +23,7 @@ public partial class usersList : System.Web.UI.Page
             int rightId = 51;
             bool hasRight = false;
             string permissions = dtper.Rows[0]["per"].ToString();
-            foreach (object ob in permissions)
+            foreach (char ob in permissions)
             {
                 if (ob.ToString() == ",")
                 {

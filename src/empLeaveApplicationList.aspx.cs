@@ -29,7 +29,7 @@ public partial class empLeaveApplicationList : System.Web.UI.Page
                 string permissions = dt.Rows[0]["per"].ToString();
                 for (int i = 0; i < permissions.Length; i++)
                 {
-                    ch = (char)permissions[i];
+                    ch = permissions[i];
                     if (ch.ToString() == ",")
                     {
                         if (rightId == Convert.ToInt32(token))
