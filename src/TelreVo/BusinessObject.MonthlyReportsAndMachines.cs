@@ -41,8 +41,7 @@ namespace TelreVo
             sqlParameters[0].Value = reportdate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_DailyDeptSummaryReport", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_DailyDeptSummaryReport", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -80,8 +79,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_ManualPunch", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_ManualPunch", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -110,8 +108,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MonthlyMissPunch", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MonthlyMissPunch", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -139,8 +136,7 @@ namespace TelreVo
 
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_DailyMissPunch", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_DailyMissPunch", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -172,8 +168,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MachinerawData", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MachinerawData", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -202,8 +197,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MonthlyPerformanceReport", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MonthlyPerformanceReport", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -231,8 +225,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MonthlySubPerformanceReport", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MonthlySubPerformanceReport", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -264,8 +257,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MonthlySubPerformanceReport_Bravonia", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MonthlySubPerformanceReport_Bravonia", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -294,8 +286,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MonthlyEarlydeparture", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MonthlyEarlydeparture", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -324,8 +315,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_latearrival", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_latearrival", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -357,8 +347,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MonthlyAbsentReport", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MonthlyAbsentReport", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -391,8 +380,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MonthlyPersentReport", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MonthlyPersentReport", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -421,8 +409,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MonthlyOTSummary", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MonthlyOTSummary", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -455,8 +442,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MonthlyDeptSummaryReport", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MonthlyDeptSummaryReport", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -485,8 +471,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_DailyMachinePunch", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_DailyMachinePunch", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -515,11 +500,10 @@ namespace TelreVo
             ldSQLParams[1].Value = todate;
             try
             {
-                DataTable ldDataTable = Database.ExecuteDataTable(
+                return Database.ExecuteDataTable(
                     ldStrConnectionString,
                     "Select_Monthly_MAchinePunch",
                     ldSQLParams);
-                return ldDataTable;
             }
             catch (SqlException ex)
             {
@@ -547,11 +531,10 @@ namespace TelreVo
             ldSQLParams[1].Value = todate;
             try
             {
-                DataTable ldDataTable = Database.ExecuteDataTable(
+                return Database.ExecuteDataTable(
                     ldStrConnectionString,
                     "Select_DailyManuualPunch",
                     ldSQLParams);
-                return ldDataTable;
             }
             catch (SqlException ex)
             {
@@ -585,8 +568,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MonthlyMachinePunch", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MonthlyMachinePunch", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -615,8 +597,7 @@ namespace TelreVo
             sqlParameters[1].Value = todate;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_MonthlyManualPunch", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_MonthlyManualPunch", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -647,11 +628,10 @@ namespace TelreVo
             ldSQLParams[1].Value = todate;
             try
             {
-                DataTable ldDataTable = Database.ExecuteDataTable(
+                return Database.ExecuteDataTable(
                     ldStrConnectionString,
                     "Select_LeaveDetail",
                     ldSQLParams);
-                return ldDataTable;
             }
             catch (SqlException ex)
             {
@@ -682,11 +662,10 @@ namespace TelreVo
             ldSQLParams[1].Value = todate;
             try
             {
-                DataTable ldDataTable = Database.ExecuteDataTable(
+                return Database.ExecuteDataTable(
                     ldStrConnectionString,
                     "Select_All_Temp_Lunch_Report_Print",
                     ldSQLParams);
-                return ldDataTable;
             }
             catch (SqlException ex)
             {
@@ -716,8 +695,7 @@ namespace TelreVo
 
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_YearlyAbsentReport", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_YearlyAbsentReport", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -745,8 +723,7 @@ namespace TelreVo
 
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_YearlyPresentReport", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_YearlyPresentReport", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -777,8 +754,7 @@ namespace TelreVo
 
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_YearlyLeaveBal", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_YearlyLeaveBal", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -808,8 +784,7 @@ namespace TelreVo
 
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_GetQuery", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_GetQuery", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -839,8 +814,7 @@ namespace TelreVo
 
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "InsertEmpId", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "InsertEmpId", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -857,8 +831,7 @@ namespace TelreVo
                 // Passing null means the proc is run with no parameters; the connection string is
                 // read from the session inline, so a missing session fails here inside the try,
                 // but as a non-SQL exception.
-                DataTable dtb = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_MachineType_List", null);
-                return dtb;
+                return Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_MachineType_List", null);
             }
             catch (SqlException ex)
             {
@@ -885,8 +858,7 @@ namespace TelreVo
             sqlParameters[0].Value = McTypeId;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_Mst_MachineType", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_Mst_MachineType", sqlParameters);
             }
             catch (SqlException ex)
             {
@@ -953,8 +925,7 @@ namespace TelreVo
             {
                 // Same pattern as the machine type list: no parameters, and the connection string
                 // is taken from the session for each call.
-                DataTable dtb = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Tran_MachineSetup_All", null);
-                return dtb;
+                return Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Tran_MachineSetup_All", null);
             }
             catch (SqlException ex)
             {
@@ -982,8 +953,7 @@ namespace TelreVo
             sqlParameters[0].Value = MCSetupId;
             try
             {
-                DataTable dtb = Database.ExecuteDataTable(str, "Select_Tran_MachineSetup", sqlParameters);
-                return dtb;
+                return Database.ExecuteDataTable(str, "Select_Tran_MachineSetup", sqlParameters);
             }
             catch (SqlException ex)
             {

@@ -198,11 +198,9 @@ namespace TelreVo
         {
             try
             {
-                DataTable adoTmp;
                 // Null is passed because this procedure takes no arguments. The session connection
                 // rule from the insert method applies here too.
-                adoTmp = ExecuteDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select_Mst_SalaryDetailforProcessAll", null);
-                return adoTmp;
+                return ExecuteDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select_Mst_SalaryDetailforProcessAll", null);
             }
             catch (SqlException ex)
             {
@@ -244,9 +242,7 @@ namespace TelreVo
 
             try
             {
-                DataTable adoTmp;
-                adoTmp = ExecuteDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select_Mst_SalaryDetailforProcess", arParms);
-                return adoTmp;
+                return ExecuteDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Select_Mst_SalaryDetailforProcess", arParms);
             }
             catch (SqlException ex)
             {
