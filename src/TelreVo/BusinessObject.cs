@@ -24,26 +24,26 @@ namespace TelreVo
             
 
 
-            string Provare;
-            string regidate;
+            string day;
+            string month;
             string year;
 
 
             // The fixed offsets expect a layout like "dd/MM/yyyy", with separators at positions 2
             // and 5. A string shorter than 10 characters makes Substring throw
             // ArgumentOutOfRangeException before any parsing happens.
-            regidate = mdate.Substring(3, 2);
-            Provare = mdate.Substring(0, 2);
+            month = mdate.Substring(3, 2);
+            day = mdate.Substring(0, 2);
             year = mdate.Substring(6, 4);
 
             // The separator is always rebuilt as "/", so the original separator characters are
             // ignored. Only positions 0-1, 3-4 and 6-9 are read.
-            string TDT = regidate + "/" + Provare + "/" + year;
+            string monthDayYear = month + "/" + day + "/" + year;
             DateTime regdate;
 
             // TryParse uses the current thread culture, so whether the swapped order parses
             // depends on that culture's day/month order.
-            if (DateTime.TryParse(TDT, out regdate))
+            if (DateTime.TryParse(monthDayYear, out regdate))
             {
                 return regdate;
             }
@@ -517,7 +517,7 @@ namespace TelreVo
         public static DataTable SelectMst_Department(int DeptId)
         {
             SqlParameter[] param = Database.GetCacheParameter("Select_Mst_Department");
-            DataTable dsMst_GLType;
+            DataTable dtDepartment;
             if (param == null)
             {
 
@@ -530,7 +530,7 @@ namespace TelreVo
             param[0].Value = DeptId;
             try
             {
-                dsMst_GLType = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Department", param);
+                dtDepartment = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Department", param);
             }
             catch (SqlException ex)
             {
@@ -538,7 +538,7 @@ namespace TelreVo
 
                 throw new DatabaseException("Error in Select_Mst_Department ", ex);
             }
-            return dsMst_GLType;
+            return dtDepartment;
         }
         /// <summary>
         /// Returns every department from Select_Mst_Department_All. It takes no parameters, so
@@ -547,10 +547,10 @@ namespace TelreVo
         public static DataTable SelectMst_DepartmentAll()
         {
          
-            DataTable dsMst_GLType;
+            DataTable dtDepartment;
             try
             {
-                dsMst_GLType = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Department_All");
+                dtDepartment = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Department_All");
             }
             catch (SqlException ex)
             {
@@ -558,7 +558,7 @@ namespace TelreVo
 
                 throw new DatabaseException("Error in getting Select_Mst_Department_All ", ex);
             }
-            return dsMst_GLType;
+            return dtDepartment;
         }
         
         /// <summary>
@@ -570,10 +570,10 @@ namespace TelreVo
 
         {
          
-            DataTable dsMst_GLType;
+            DataTable dtDepartment;
             try
             {
-                dsMst_GLType = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Department_List");
+                dtDepartment = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Department_List");
             }
             catch (SqlException ex)
             {
@@ -581,7 +581,7 @@ namespace TelreVo
 
                 throw new DatabaseException("Error in getting Select_Mst_Department_List ", ex);
             }
-            return dsMst_GLType;
+            return dtDepartment;
         }
         public static int UpdateMst_Department(string Dept_Name, string Dept_Description, int By_User,int DeptId)
         {
@@ -685,7 +685,7 @@ namespace TelreVo
         public static DataTable SelectMst_Designation(int DesigId)
         {
             SqlParameter[] param = Database.GetCacheParameter("Select_Mst_Designation");
-            DataTable dsMst_SalarySlabs;
+            DataTable dtDesignation;
             if (param == null)
             {
 
@@ -698,7 +698,7 @@ namespace TelreVo
             param[0].Value = DesigId;
             try
             {
-                dsMst_SalarySlabs = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Designation", param);
+                dtDesignation = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Designation", param);
             }
             catch (SqlException ex)
             {
@@ -706,7 +706,7 @@ namespace TelreVo
 
                 throw new DatabaseException("Error in Select_Mst_Designation ", ex);
             }
-            return dsMst_SalarySlabs;
+            return dtDesignation;
         }
         /// <summary>
         /// Returns every designation from Select_Mst_Designation_All, with no parameters.
@@ -714,10 +714,10 @@ namespace TelreVo
         public static DataTable SelectMst_DesignationAll()
         {
 
-            DataTable dsMst_SalarySlabs;
+            DataTable dtDesignation;
             try
             {
-                dsMst_SalarySlabs = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Designation_All");
+                dtDesignation = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Designation_All");
             }
             catch (SqlException ex)
             {
@@ -725,7 +725,7 @@ namespace TelreVo
 
                 throw new DatabaseException("Error in getting Select_Mst_Designation_All ", ex);
             }
-            return dsMst_SalarySlabs;
+            return dtDesignation;
         }
         /// <summary>
         /// Returns the designation list from Select_Mst_Designation_List.
@@ -735,10 +735,10 @@ namespace TelreVo
 
         {
 
-            DataTable dsMst_SalarySlabs;
+            DataTable dtDesignation;
             try
             {
-                dsMst_SalarySlabs = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Designation_List");
+                dtDesignation = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Designation_List");
             }
             catch (SqlException ex)
             {
@@ -746,7 +746,7 @@ namespace TelreVo
 
                 throw new DatabaseException("Error in getting Select_Mst_Designation_List ", ex);
             }
-            return dsMst_SalarySlabs;
+            return dtDesignation;
         }
         public static int UpdateMst_Designation(string Desig_Name, string Desig_Description, int By_User, int DesigId)
         {
@@ -845,7 +845,7 @@ namespace TelreVo
         public static DataTable SelectMst_Bank(int BankID)
         {
             SqlParameter[] param = Database.GetCacheParameter("Select_Mst_Bank");
-            DataTable dsMst_SalarySlabs;
+            DataTable dtBank;
             if (param == null)
             {
 
@@ -858,7 +858,7 @@ namespace TelreVo
             param[0].Value = BankID;
             try
             {
-                dsMst_SalarySlabs = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Bank", param);
+                dtBank = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Bank", param);
             }
             catch (SqlException ex)
             {
@@ -866,7 +866,7 @@ namespace TelreVo
 
                 throw new DatabaseException("Error in Select_Mst_Bank ", ex);
             }
-            return dsMst_SalarySlabs;
+            return dtBank;
         }
         /// <summary>
         /// Returns every bank from Select_Mst_Bank_All, with no parameters.
@@ -874,10 +874,10 @@ namespace TelreVo
         public static DataTable SelectMst_BankAll()
         {
 
-            DataTable dsMst_SalarySlabs;
+            DataTable dtBank;
             try
             {
-                dsMst_SalarySlabs = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Bank_All");
+                dtBank = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Bank_All");
             }
             catch (SqlException ex)
             {
@@ -885,7 +885,7 @@ namespace TelreVo
 
                 throw new DatabaseException("Error in getting Select_Mst_Bank_All ", ex);
             }
-            return dsMst_SalarySlabs;
+            return dtBank;
         }
         /// <summary>
         /// Returns the bank list from Select_Mst_Bank_List.
@@ -895,10 +895,10 @@ namespace TelreVo
 
         {
 
-            DataTable dsMst_SalarySlabs;
+            DataTable dtBank;
             try
             {
-                dsMst_SalarySlabs = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Bank_List");
+                dtBank = Database.ExecuteDataTable(HttpContext.Current.Session["con"].ToString(), "Select_Mst_Bank_List");
             }
             catch (SqlException ex)
             {
@@ -906,7 +906,7 @@ namespace TelreVo
 
                 throw new DatabaseException("Error in getting Select_Mst_Bank_List ", ex);
             }
-            return dsMst_SalarySlabs;
+            return dtBank;
         }
         public static int UpdateMst_Bank(string Bank_Name, string Bank_Description, int By_User, int BankID)
         {
