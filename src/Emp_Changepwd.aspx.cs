@@ -76,8 +76,8 @@ using System.Web.UI.HtmlControls;
             {
                 try
                 {
-                    int UserName = int.Parse(Session["uid"].ToString());
-                    DataTable dt = TelreVo.BusinessObject.ValidatePassword(UserName,txtOld.Text);
+                    int userId = int.Parse(Session["uid"].ToString());
+                    DataTable dt = TelreVo.BusinessObject.ValidatePassword(userId,txtOld.Text);
                     if (dt.Rows.Count > 0)
                     {
                         TelreVo.BusinessObject.ChangePassword(txtNew.Text, int.Parse(Session["uid"].ToString()));

@@ -179,7 +179,7 @@ public partial class EmployeeProfile : System.Web.UI.Page
                 {
                     try
                     {
-                        byte[] ss1 = (byte[])dt.Rows[0]["ProfilePic"];
+                        byte[] photo = (byte[])dt.Rows[0]["ProfilePic"];
                         System.Data.SqlClient.SqlConnectionStringBuilder cons = new System.Data.SqlClient.SqlConnectionStringBuilder(Session["con"].ToString());
                         string db1 = cons.InitialCatalog;
 
@@ -188,7 +188,7 @@ public partial class EmployeeProfile : System.Web.UI.Page
                         // folder must already exist, otherwise WriteAllBytes throws.
                         string path = Server.MapPath("~/UserPhoto/" + "" + db1 + "" + "/" + LblEmcode.Text.Trim() + ".Jpg");
 
-                        System.IO.File.WriteAllBytes(path, ss1);    //creating image and copying from variable to physical path
+                        System.IO.File.WriteAllBytes(path, photo);    //creating image and copying from variable to physical path
 
 
                         try

@@ -118,7 +118,7 @@ public partial class Holiday : System.Web.UI.Page
             }
            
           
-            fun1();
+            AddHolidayEmpidColumn();
 
 
 
@@ -316,14 +316,14 @@ public partial class Holiday : System.Web.UI.Page
                 chkemployeelist.DataValueField = dte.Columns[0].ToString();
 
                 chkemployeelist.DataBind();
-                string holidayid;
+                string holidayEmpIds;
 
-                holidayid = dtHoliday.Rows[0]["Empid"].ToString().Replace(',', ' ');
+                holidayEmpIds = dtHoliday.Rows[0]["Empid"].ToString().Replace(',', ' ');
 
                 foreach (ListItem chklist in chkemployeelist.Items)
                 {
 
-                    if ((" " + holidayid.Trim() + " ").Contains(" " + chklist.Value.Trim() + " "))
+                    if ((" " + holidayEmpIds.Trim() + " ").Contains(" " + chklist.Value.Trim() + " "))
                     {
                         chklist.Selected = true;
                     }
@@ -339,7 +339,7 @@ public partial class Holiday : System.Web.UI.Page
         }
     }
 
-    private void fun1()
+    private void AddHolidayEmpidColumn()
     {
         try
         {

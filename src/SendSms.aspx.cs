@@ -32,7 +32,7 @@ public class SendSmsPage : System.Web.UI.Page
     }
 
 
-    private void FillDataInTemp()
+    private void SendToListedNumbers()
     {
         bool failed = false;
 
@@ -204,6 +204,6 @@ public class SendSmsPage : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        FillDataInTemp();
+        SendToListedNumbers();
     }
 }

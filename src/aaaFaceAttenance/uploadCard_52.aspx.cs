@@ -34,7 +34,7 @@ namespace aaaFaceAttenance
 			sRR1 = sR1 + sVal.ToString().Trim();
 			return sRR1;
 		}
-		private void FillDataInTemp()
+		private void UploadCardsToDevice()
 		{
 			try
 			{
@@ -228,7 +228,7 @@ namespace aaaFaceAttenance
 		}
 		protected void cmdsave_Click(object sender, EventArgs e)
 		{
-			FillDataInTemp();
+			UploadCardsToDevice();
 		}
 		protected void cmdcancel_Click(object sender, EventArgs e)
 		{
