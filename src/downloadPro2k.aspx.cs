@@ -811,14 +811,14 @@ public partial class DownloadPro2k : System.Web.UI.Page
             string port1 = myIps1[1];
 
 
-            DataMonitoring.Model.ConnectorModel sss1 = new DataMonitoring.Model.ConnectorModel();
-            sss1.Password = "FFFFFFFF";
-            sss1.RemoteIP = ip1;
-            sss1.RemotePort = int.Parse(port1);
-            sss1.SN = Device_List.SelectedValue.ToString();
+            DataMonitoring.Model.ConnectorModel connector = new DataMonitoring.Model.ConnectorModel();
+            connector.Password = "FFFFFFFF";
+            connector.RemoteIP = ip1;
+            connector.RemotePort = int.Parse(port1);
+            connector.SN = Device_List.SelectedValue.ToString();
 
 
-            INCommandDetail commandDetail1 = GetCommandDetail(sss1);
+            INCommandDetail commandDetail1 = GetCommandDetail(connector);
             commandDetail1.Timeout = 2000;
 
             DoNetDrive.Protocol.Fingerprint.Transaction.ReadTransactionDatabaseDetail cmd1 = new DoNetDrive.Protocol.Fingerprint.Transaction.ReadTransactionDatabaseDetail(commandDetail1);
@@ -921,19 +921,19 @@ public partial class DownloadPro2k : System.Web.UI.Page
         }
         else if (tr.TransactionType == 4)//体温
         {
-            DoNetDrive.Protocol.Fingerprint.Data.Transaction.BodyTemperatureTransaction CardTransaction = tr as DoNetDrive.Protocol.Fingerprint.Data.Transaction.BodyTemperatureTransaction;
+            DoNetDrive.Protocol.Fingerprint.Data.Transaction.BodyTemperatureTransaction temperatureRecord = tr as DoNetDrive.Protocol.Fingerprint.Data.Transaction.BodyTemperatureTransaction;
 
-            sLogs.Append(" BodyTemperature：").Append(CardTransaction.BodyTemperature);
+            sLogs.Append(" BodyTemperature：").Append(temperatureRecord.BodyTemperature);
             sLogs.AppendLine();
 
             // The temperature record's serial number is matched against the id column, which
             // savelogindb filled from the card records' serial numbers. A temperature therefore
             // attaches only to a card punch with the same serial number on the same device.
-            int cardno = tr.SerialNumber;
-            string cardserialno = cardno.ToString();
-            string cardno1 = CardTransaction.BodyTemperature.ToString();
+            int serialNumber = tr.SerialNumber;
+            string cardserialno = serialNumber.ToString();
+            string temperature = temperatureRecord.BodyTemperature.ToString();
 
-            string sh = cardno1;
+            string sh = temperature;
             string kl = "";
 
             // The temperature's decimal digits are read as two whole digits and one tenth, so 365
@@ -941,7 +941,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
             // this statement is outside the try below.
             kl = sh.Substring(0, 2) + "." + sh.Substring(2, 1) + " C";
 
-            cardno1 = kl;
+            temperature = kl;
 
             try
             {
@@ -959,7 +959,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                     // it unchanged. Every such row for that id is updated, not only the newest one
                     // selected above.
                     ExecuteCommand(constr, "update  Tran_MachineRawPunch set temp=@temp Where id=@id  and    temp=''  and     DeviceIp_SRNo=@deviceSrno",
-                        new SqlParameter("@temp", cardno1),
+                        new SqlParameter("@temp", temperature),
                         new SqlParameter("@id", cardserialno),
                         new SqlParameter("@deviceSrno", Devicesrno));
 
@@ -1004,13 +1004,13 @@ public partial class DownloadPro2k : System.Web.UI.Page
 
 
 
-            DataMonitoring.Model.ConnectorModel sss1 = new DataMonitoring.Model.ConnectorModel();
-            sss1.Password = "FFFFFFFF";
-            sss1.RemoteIP = ip1;
-            sss1.RemotePort = int.Parse(port1);
+            DataMonitoring.Model.ConnectorModel connector = new DataMonitoring.Model.ConnectorModel();
+            connector.Password = "FFFFFFFF";
+            connector.RemoteIP = ip1;
+            connector.RemotePort = int.Parse(port1);
             // The dropdown value, the MachineIp column, serves as the device SN here and as
             // DeviceIp_SRNo in the punch table.
-            sss1.SN = Device_List.SelectedValue.ToString();
+            connector.SN = Device_List.SelectedValue.ToString();
 
             int Quantity = int.Parse("0");
 
@@ -1024,7 +1024,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                 vp = Int32.Parse(txtReadTransactionDatabasePacketSize.Text);
             }
 
-            INCommandDetail commandDetail1 = GetCommandDetail(sss1);
+            INCommandDetail commandDetail1 = GetCommandDetail(connector);
             commandDetail1.Timeout = 2000;
             // Overrides the 600 timeout and 3 restarts set in GetCommandDetail. The temperature
             // read below uses the same values.
@@ -1111,7 +1111,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                     vp1 = Int32.Parse(txtReadTransactionDatabasePacketSize.Text);
                 }
 
-                INCommandDetail commandDetail11 = GetCommandDetail(sss1);
+                INCommandDetail commandDetail11 = GetCommandDetail(connector);
 
                 commandDetail11.Timeout = 2000;
                 commandDetail11.RestartCount = 20;
@@ -1247,7 +1247,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
             {
                 Invoke(new Action(() =>
                 {
-                    string ff = "";
+                    string photoBase64 = "";
                     System.Drawing.Image originalImage = System.Drawing.Image.FromStream(new MemoryStream(iResult.FileDatas));
                     System.Drawing.Image newimage = ResizeImage(originalImage, new Size(140, 150));
 
@@ -1257,7 +1257,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                         {
                             newimg.Save(ms, ImageFormat.Jpeg);
                             string img = Convert.ToBase64String(ms.ToArray());
-                            ff = img;
+                            photoBase64 = img;
                             ms.Close();
                         }
                     }
@@ -1280,7 +1280,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                             return;
                         }
                         ExecuteCommand(con, "insert into Temprature_data( Imagedata , tran_machinerawpunch) Values(@imagedata,@punchId)",
-                            new SqlParameter("@imagedata", ff),
+                            new SqlParameter("@imagedata", photoBase64),
                             new SqlParameter("@punchId", Tran_MachineRawPunchId));
 
                     }
@@ -1345,13 +1345,13 @@ public partial class DownloadPro2k : System.Web.UI.Page
                             string ip1 = myIps1[0];
                             string port1 = myIps1[1];
 
-                            DataMonitoring.Model.ConnectorModel sss = new DataMonitoring.Model.ConnectorModel();
-                            sss.Password = "FFFFFFFF";
-                            sss.RemoteIP = ip1;
-                            sss.RemotePort = int.Parse(port1);
-                            sss.SN = deviceip;
+                            DataMonitoring.Model.ConnectorModel connector = new DataMonitoring.Model.ConnectorModel();
+                            connector.Password = "FFFFFFFF";
+                            connector.RemoteIP = ip1;
+                            connector.RemotePort = int.Parse(port1);
+                            connector.SN = deviceip;
 
-                            INCommandDetail commandDetail = GetCommandDetail(sss);
+                            INCommandDetail commandDetail = GetCommandDetail(connector);
 
                             // The punch's id, the device record serial number, selects the file.
                             // It must parse as int, or the catch below drops this row without a
@@ -1373,7 +1373,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                                 int FileHandle = iResult.FileHandle;
                                 if (iResult.Result && iResult.FileDatas != null)
                                 {
-                                    string ff = "";
+                                    string photoBase64 = "";
                                     System.Drawing.Image originalImage = System.Drawing.Image.FromStream(new MemoryStream(iResult.FileDatas));
                                     // The image is scaled to fit 140×150 with its aspect ratio
                                     // kept, then re-encoded as JPEG and stored as Base64 text.
@@ -1385,7 +1385,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                                         {
                                             newimg.Save(ms, ImageFormat.Jpeg);
                                             string img = Convert.ToBase64String(ms.ToArray());
-                                            ff = img;
+                                            photoBase64 = img;
                                             ms.Close();
                                         }
                                     }
@@ -1414,7 +1414,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                                             return;
                                         }
                                         ExecuteCommand(connString, "insert into Temprature_data( Imagedata , tran_machinerawpunch) Values(@imagedata,@punchId)",
-                                            new SqlParameter("@imagedata", ff),
+                                            new SqlParameter("@imagedata", photoBase64),
                                             new SqlParameter("@punchId", Tran_MachineRawPunchId));
                                     }
                                 }
