@@ -933,15 +933,10 @@ public partial class DownloadPro2k : System.Web.UI.Page
             string cardserialno = serialNumber.ToString();
             string temperature = temperatureRecord.BodyTemperature.ToString();
 
-            string sh = temperature;
-            string kl = "";
-
             // The temperature's decimal digits are read as two whole digits and one tenth, so 365
             // becomes "36.5 C". A value with fewer than three digits makes Substring throw, and
             // this statement is outside the try below.
-            kl = sh.Substring(0, 2) + "." + sh.Substring(2, 1) + " C";
-
-            temperature = kl;
+            temperature = temperature.Substring(0, 2) + "." + temperature.Substring(2, 1) + " C";
 
             try
             {
@@ -1079,12 +1074,11 @@ public partial class DownloadPro2k : System.Web.UI.Page
                         DateTime dtto = DateTime.Parse(dateto);
                         DateTime dtpunch = DateTime.Parse(Tr.TransactionDate.ToShortDateString());
                         if (dtpunch < df || dtpunch > dtto) continue;
-                        string constr = con;
 
                         // The device record serial number goes into the id column. The machine
                         // number is always 1 and the mark always "A" for these card records.
                         savelogindb("Reading card records", WebSocketLoader.sReplicate1(CardTransaction.UserCode.ToString(), 8),
-                            Tr.TransactionDate, "", Device_List.SelectedValue.ToString(), "A", Tr.SerialNumber.ToString(), 1, constr);
+                            Tr.TransactionDate, "", Device_List.SelectedValue.ToString(), "A", Tr.SerialNumber.ToString(), 1, con);
                     }
 
                 }
@@ -1137,8 +1131,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
 
                     foreach (DoNetDrive.Protocol.Transaction.AbstractTransaction tr in iRe11.TransactionList)
                     {
-                        string constr = con;
-                        PrintTransactionList(tr, sLogs, 1, 1, constr, Device_List.SelectedValue.ToString());
+                        PrintTransactionList(tr, sLogs, 1, 1, con, Device_List.SelectedValue.ToString());
                     }
                 };
                 #endregion
@@ -1170,11 +1163,10 @@ public partial class DownloadPro2k : System.Web.UI.Page
 
 
 
-            String connString = con;
 
             // The grid lists every punch stored for this device in the range, not only the ones
             // downloaded by this click.
-            System.Data.DataTable dt = QueryTable(connString, "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime ,temp as temperature  from  dbo.tran_machinerawpunch t1 where    convert(char(10),PunchDateTime,112)  between @from and @to"
+            System.Data.DataTable dt = QueryTable(con, "Select t1.Cardno,CONVERT(VARCHAR(26), PunchDateTime, 109) as PunchDateTime ,temp as temperature  from  dbo.tran_machinerawpunch t1 where    convert(char(10),PunchDateTime,112)  between @from and @to"
                  + "  and  DeviceIp_SRNo=@deviceSrno"
                  + " order by   CONVERT(VARCHAR(26), PunchDateTime, 109) desc ",
                  new SqlParameter("@from", datefrom1),
@@ -1256,8 +1248,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                         using (MemoryStream ms = new MemoryStream())
                         {
                             newimg.Save(ms, ImageFormat.Jpeg);
-                            string img = Convert.ToBase64String(ms.ToArray());
-                            photoBase64 = img;
+                            photoBase64 = Convert.ToBase64String(ms.ToArray());
                             ms.Close();
                         }
                     }
@@ -1384,8 +1375,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                                         using (MemoryStream ms = new MemoryStream())
                                         {
                                             newimg.Save(ms, ImageFormat.Jpeg);
-                                            string img = Convert.ToBase64String(ms.ToArray());
-                                            photoBase64 = img;
+                                            photoBase64 = Convert.ToBase64String(ms.ToArray());
                                             ms.Close();
                                         }
                                     }
