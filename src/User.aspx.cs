@@ -333,7 +333,6 @@ public partial class User : System.Web.UI.Page
                     zzz = 0;
                     string cstring = "";
                     string cstring0 = "";
-                    string cstring1 = MyString;
                     string cstring2 = "";
 
                     for (int i = 0; i <= dt.Rows[0]["Branch_per"].ToString().Length - 1; i++)
@@ -381,7 +380,7 @@ public partial class User : System.Web.UI.Page
                         }
                     }
 
-                    foreach (char c in cstring1)
+                    foreach (char c in MyString)
                     {
 
 
