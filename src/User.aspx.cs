@@ -15,8 +15,8 @@ public partial class User : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        int[] aa = new int[200];
-        int zzz = 0;
+        int[] rights = new int[200];
+        int position = 0;
         Title = "Admin-> Add/Edit User";
         Response.Cache.SetCacheability(HttpCacheability.NoCache);
         if (!IsPostBack)
@@ -324,16 +324,16 @@ public partial class User : System.Web.UI.Page
                     txtmobile.Text = dt.Rows[0]["Mobile"].ToString();
                     txtNew2.Value = "";
 
-                    string MyString = dt.Rows[0]["per"].ToString();
+                    string permissions = dt.Rows[0]["per"].ToString();
 
                     dt.Rows[0]["Company_per"] = dt.Rows[0]["Company_per"] + ",";
                     dt.Rows[0]["Branch_per"] = dt.Rows[0]["Branch_per"] + ",";
 
 
-                    zzz = 0;
-                    string cstring = "";
-                    string cstring0 = "";
-                    string cstring2 = "";
+                    position = 0;
+                    string rightToken = "";
+                    string companyToken = "";
+                    string branchToken = "";
 
                     for (int i = 0; i <= dt.Rows[0]["Branch_per"].ToString().Length - 1; i++)
                     {
@@ -345,16 +345,16 @@ public partial class User : System.Web.UI.Page
 
                             foreach (ListItem items in CheckBoxList1.Items)
                             {
-                                if (cstring2 == items.Value)
+                                if (branchToken == items.Value)
                                 {
                                     items.Selected = true;
                                 }
                             }
-                            cstring2 = "";
+                            branchToken = "";
                         }
                         else
                         {
-                            cstring2 = cstring2 + c;
+                            branchToken = branchToken + c;
                         }
                     }
 
@@ -367,39 +367,39 @@ public partial class User : System.Web.UI.Page
 
                             foreach (ListItem items in CheckBoxList2.Items)
                             {
-                                if (cstring0 == items.Value)
+                                if (companyToken == items.Value)
                                 {
                                     items.Selected = true;
                                 }
                             }
-                            cstring0 = "";
+                            companyToken = "";
                         }
                         else
                         {
-                            cstring0 = cstring0 + d;
+                            companyToken = companyToken + d;
                         }
                     }
 
-                    foreach (char c in MyString)
+                    foreach (char c in permissions)
                     {
 
 
                         if (c.ToString() == ",")
                         {
-                            aa[zzz] = Convert.ToInt32(cstring);
-                            cstring = "";
+                            rights[position] = Convert.ToInt32(rightToken);
+                            rightToken = "";
                         }
                         else
                         {
-                            cstring = cstring + c.ToString();
+                            rightToken = rightToken + c.ToString();
                         }
-                        zzz++;
+                        position++;
                     }
 
 
 
 
-                    if (MyString == "0")
+                    if (permissions == "0")
                     {
                         foreach (Control c2 in View1.Controls)
                         {
@@ -448,10 +448,10 @@ public partial class User : System.Web.UI.Page
                         {
                             if (c2 is CheckBox)
                             {
-                                for (int i = 0; i <= zzz - 1; i++)
+                                for (int i = 0; i <= position - 1; i++)
                                 {
                                     CheckBox ch = c2 as CheckBox;
-                                    if (ch.TabIndex.ToString() == aa[i].ToString())
+                                    if (ch.TabIndex.ToString() == rights[i].ToString())
                                     {
                                         ch.Checked = true;
                                     }
@@ -462,10 +462,10 @@ public partial class User : System.Web.UI.Page
                         {
                             if (c2 is CheckBox)
                             {
-                                for (int i = 0; i <= zzz - 1; i++)
+                                for (int i = 0; i <= position - 1; i++)
                                 {
                                     CheckBox ch = c2 as CheckBox;
-                                    if (ch.TabIndex.ToString() == aa[i].ToString())
+                                    if (ch.TabIndex.ToString() == rights[i].ToString())
                                     {
                                         ch.Checked = true;
                                     }
@@ -476,10 +476,10 @@ public partial class User : System.Web.UI.Page
                         {
                             if (c2 is CheckBox)
                             {
-                                for (int i = 0; i <= zzz - 1; i++)
+                                for (int i = 0; i <= position - 1; i++)
                                 {
                                     CheckBox ch = c2 as CheckBox;
-                                    if (ch.TabIndex.ToString() == aa[i].ToString())
+                                    if (ch.TabIndex.ToString() == rights[i].ToString())
                                     {
                                         ch.Checked = true;
                                     }
@@ -490,10 +490,10 @@ public partial class User : System.Web.UI.Page
                         {
                             if (c2 is CheckBox)
                             {
-                                for (int i = 0; i <= zzz - 1; i++)
+                                for (int i = 0; i <= position - 1; i++)
                                 {
                                     CheckBox ch = c2 as CheckBox;
-                                    if (ch.TabIndex.ToString() == aa[i].ToString())
+                                    if (ch.TabIndex.ToString() == rights[i].ToString())
                                     {
                                         ch.Checked = true;
                                     }
@@ -504,10 +504,10 @@ public partial class User : System.Web.UI.Page
                         {
                             if (c2 is CheckBox)
                             {
-                                for (int i = 0; i <= zzz - 1; i++)
+                                for (int i = 0; i <= position - 1; i++)
                                 {
                                     CheckBox ch = c2 as CheckBox;
-                                    if (ch.TabIndex.ToString() == aa[i].ToString())
+                                    if (ch.TabIndex.ToString() == rights[i].ToString())
                                     {
                                         ch.Checked = true;
                                     }
