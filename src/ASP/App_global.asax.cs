@@ -136,11 +136,10 @@ namespace ASP {
                     {
                         UserID = sReplicate1(UserID,8);
                         string connection = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-                        string conn1 = connection;
-                        System.Data.DataTable dtOfflinedata3 = Database.ExecuteTextDataTable(conn1, "Select * from  Tran_MachineRawPunch Where cardno='" + UserID.Replace("'", "''") + "' and punchdatetime= '" + Time.Replace("'", "''") + "'");
+                        System.Data.DataTable dtOfflinedata3 = Database.ExecuteTextDataTable(connection, "Select * from  Tran_MachineRawPunch Where cardno='" + UserID.Replace("'", "''") + "' and punchdatetime= '" + Time.Replace("'", "''") + "'");
                         if (dtOfflinedata3.Rows.Count <= 0)
                         {
-                            Database.ExecuteTextDataTable(conn1, "insert into Tran_MachineRawPunch(cardno,PunchDateTime,machineno,ISManual) values('" + UserID.Replace("'", "''")  + "','" + Time.Replace("'", "''") + "','" + TerminalID.Replace("'", "''") + "','N')" );
+                            Database.ExecuteTextDataTable(connection, "insert into Tran_MachineRawPunch(cardno,PunchDateTime,machineno,ISManual) values('" + UserID.Replace("'", "''")  + "','" + Time.Replace("'", "''") + "','" + TerminalID.Replace("'", "''") + "','N')" );
                         }
                     }
                    

@@ -14,11 +14,10 @@ namespace Zaltezo._7
         /// Builds a full HTML page: one header row of column names, then one row per data row. A
         /// table with no rows still gives the header row.
         /// </summary>
-        public static string ConvertDataTableToHTMLTable(DataTable dt1)
+        public static string ConvertDataTableToHTMLTable(DataTable dt)
         {
             StringBuilder strHTMLBuilder = new StringBuilder();
             strHTMLBuilder.Append("<html><head></head>" + "<title>Converting the datatable to a html table</title>" + "</head><body>" );
-            DataTable dt = dt1;
             strHTMLBuilder.Append("<table border=1><tr>");
             for (int j = 0; j < dt.Columns.Count; j++)
             {
@@ -51,11 +50,10 @@ namespace Zaltezo._7
             try
             {
                 string frommail = "notifications@company.example";
-                string to = toadd;
                 MailMessage mm = new MailMessage();
                 // Add accepts a comma-separated list of addresses. A malformed address throws here
                 // and ends in the outer catch.
-                mm.To.Add(to);
+                mm.To.Add(toadd);
                 // The subject also serves as the sender's display name, so the message shows it in
                 // both places.
                 mm.From = new MailAddress(frommail, sub, System.Text.Encoding.UTF8);
@@ -102,9 +100,8 @@ namespace Zaltezo._7
             try
             {
                 string frommail = "notifications@company.example";
-                    string to = toadd;
                     MailMessage mm = new MailMessage();
-                mm.To.Add(to);
+                mm.To.Add(toadd);
                 mm.CC.Add("cc.recipient@company.example");
 
                 mm.From = new MailAddress(frommail, sub, System.Text.Encoding.UTF8);
