@@ -659,7 +659,7 @@ public partial class Holiday : System.Web.UI.Page
 
 
                     result = 9;
-                    result = TelreVo.BusinessObject.UpdateMst_Holiday(txtholidayname.Text, strHolidayDt, int.Parse("1"), txtholidaydesc.Text,
+                    result = TelreVo.BusinessObject.UpdateMst_Holiday(txtholidayname.Text, strHolidayDt, 1, txtholidaydesc.Text,
                                        chkadjust.Checked, strd, Convert.ToInt32(Session["uid"].ToString()), RowId);
 
                     Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "Update dbo.Mst_Holiday Set Empid='" + Empid + "'  Where HolidayId=" + RowId + "");

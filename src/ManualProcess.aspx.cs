@@ -1673,7 +1673,7 @@ public partial class ManualProcess : System.Web.UI.Page
                                                     TelreVo.BusinessObject.Insert_Mst_LeaveApplication(Empid, date1, date1, 1, "Due To Late", "", "", "", "Full Day", "UnApproved", "1", System.DateTime.Now.ToShortDateString());
                                                 }
 
-                                                TelreVo.BusinessObject.updateLeaveApplication(date1, date1, "Approved", Int32.Parse("1"), "Due To Late", 1);
+                                                TelreVo.BusinessObject.updateLeaveApplication(date1, date1, "Approved", 1, "Due To Late", 1);
                                                 Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "Update  dbo.Tran_Attendance Set  PRESENTVALUE=0,ABSENTVALUE=0,HOLIDAY_VALUE=0,WO_VALUE=0 ,Status='P', remark='CL Due to Late Arrival',leavevalue=1,LeaveAmount=1 where RowId=" + MyDataTable1.Rows[i]["RowId"].ToString());
 
                                             }

@@ -1007,7 +1007,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
             // DeviceIp_SRNo in the punch table.
             connector.SN = Device_List.SelectedValue.ToString();
 
-            int Quantity = int.Parse("0");
+            int Quantity = 0;
 
             int vp = 0;
 
@@ -1095,7 +1095,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
 
                 #region 最后一项记录10
 
-                int Quantity1 = int.Parse("0");
+                int Quantity1 = 0;
 
                 int vp1 = 0;
 
