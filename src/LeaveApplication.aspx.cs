@@ -193,17 +193,17 @@ public partial class LeaveApplication : System.Web.UI.Page
         DateTime from = DateTime.Parse(txtfromdate.Text.Substring(6, 4) + "/" + txtfromdate.Text.Substring(3, 2) + "/" + txtfromdate.Text.Substring(0, 2));
         DateTime to = DateTime.Parse(txtdateto.Text.Substring(6, 4) + "/" + txtdateto.Text.Substring(3, 2) + "/" + txtdateto.Text.Substring(0, 2));
         TimeSpan t = to - from;
-        int d3 = Convert.ToInt32(t.TotalDays) + 1;
-        string ff = from.Year.ToString();
-        DataTable dt2 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), @"Select m.Opening,(select isnull(sum(LeaveValue),0) as TotalConsume  from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid=" + empid + " and year(DateOffice)=" + ff + ") as Consume,m.Opening-(select isnull(sum(LeaveValue),0) as TotalConsume  from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid=" + empid + " and year(DateOffice)=" + ff + ") as Balance, m.LTypeCode as Leave from  Mst_LeaveOpening m  where Empid=" + empid + " and YearNo=" + ff + " union all select isnull((select sum(cast(ISNULL(FLAG,0) as decimal(18,1))) from Tran_Attendance where  Empid=" + empid + " and  year(DateOffice)= " + ff + "),0) as Opening,Isnull((select sum(cast(ISNULL(ReasonCode,0) as decimal(18,1))) from Tran_Attendance where  Empid=" + empid + " and   year(DateOffice)= " + ff + "),0) as TotalConsume,ISNULL((select sum(cast(ISNULL(FLAG,0) as decimal(18,1))) from Tran_Attendance where  Empid=" + empid + " and  year(DateOffice)= " + ff + "),0)-Isnull((select sum(cast(ISNULL(ReasonCode,0) as decimal(18,1))) from Tran_Attendance where  Empid=" + empid + " and   year(DateOffice)= " + ff + "),0)as Balance,'cof' as Leave");
+        int leaveDays = Convert.ToInt32(t.TotalDays) + 1;
+        string year = from.Year.ToString();
+        DataTable dt2 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), @"Select m.Opening,(select isnull(sum(LeaveValue),0) as TotalConsume  from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid=" + empid + " and year(DateOffice)=" + year + ") as Consume,m.Opening-(select isnull(sum(LeaveValue),0) as TotalConsume  from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid=" + empid + " and year(DateOffice)=" + year + ") as Balance, m.LTypeCode as Leave from  Mst_LeaveOpening m  where Empid=" + empid + " and YearNo=" + year + " union all select isnull((select sum(cast(ISNULL(FLAG,0) as decimal(18,1))) from Tran_Attendance where  Empid=" + empid + " and  year(DateOffice)= " + year + "),0) as Opening,Isnull((select sum(cast(ISNULL(ReasonCode,0) as decimal(18,1))) from Tran_Attendance where  Empid=" + empid + " and   year(DateOffice)= " + year + "),0) as TotalConsume,ISNULL((select sum(cast(ISNULL(FLAG,0) as decimal(18,1))) from Tran_Attendance where  Empid=" + empid + " and  year(DateOffice)= " + year + "),0)-Isnull((select sum(cast(ISNULL(ReasonCode,0) as decimal(18,1))) from Tran_Attendance where  Empid=" + empid + " and   year(DateOffice)= " + year + "),0)as Balance,'cof' as Leave");
         for (int x = 0; x < dt2.Rows.Count; x++)
         {
-            if ((dt2.Rows[x]["Leave"].ToString() == cboleavename.SelectedItem.Text) && (d3 > Convert.ToInt32(dt2.Rows[x]["Balance"])))
+            if ((dt2.Rows[x]["Leave"].ToString() == cboleavename.SelectedItem.Text) && (leaveDays > Convert.ToInt32(dt2.Rows[x]["Balance"])))
             {
-                excessDays = d3 - Convert.ToInt32(dt2.Rows[x]["Balance"]);
+                excessDays = leaveDays - Convert.ToInt32(dt2.Rows[x]["Balance"]);
                 string strScript1 = "<script> alert('Message: you can not apply leave more than balance. ')</script>";
                 Page.RegisterStartupScript("vv", strScript1);
-                DateTime date = from.AddDays(d3 - excessDays - 1); // the leave is cut to the balance
+                DateTime date = from.AddDays(leaveDays - excessDays - 1); // the leave is cut to the balance
                 d2 = date.ToString("yyyy/MM/dd");
                 break;
             }
@@ -215,7 +215,7 @@ public partial class LeaveApplication : System.Web.UI.Page
             DataTable dtsend = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select Dept_description as Email from  Mst_Department  Where DeptId=(Select Distinct DeptId from  Mst_employee  Where   cardno='" + txtcardno.Text.Trim().Replace("'", "''") + "')");
             if (dtsend.Rows.Count > 0)
             {
-                string str25 = "<b>Dear Sir please Approve this Application:</b><br><br><br>" +
+                string mailBody = "<b>Dear Sir please Approve this Application:</b><br><br><br>" +
                                 "<b>Leave Application from:</b> " + txtfromdate.Text + " to " + txtdateto.Text + "</b>" +
                                 "<br><br><br><b>Employee Code:</b> </br> " + txtpaycode.Text +
                                 "<br><br><b>Employee Name: </b>" + txtName.Text +
@@ -224,20 +224,20 @@ public partial class LeaveApplication : System.Web.UI.Page
                                   " <br>Reason " + txtreason.Text +
                               "<br><br><br>Thanks.<br><br>Regard <br>" + txtName.Text + "";
 
-                string homepath1 = File.ReadAllText(MapPath("~/App_Data/Leaveapplication.txt"));
+                string mailText = File.ReadAllText(MapPath("~/App_Data/Leaveapplication.txt"));
                 string qry = "SELECT [EmpId],[EmpName],[SuperiourName],[FatherName],Mst_Department.Dept_name as Dept_Name, [EmpCode],[CardNo],e.[CompanyId],e.[DeptId],[DesigId],[BranchId],[OTimePoliceId],convert(char(10),[DateofJoin],103) as  [DateofJoin],[ShiftId],c.companyName ,[ShiftType],[ShiftPatternId],[IsAutoShift],[Auto_Shifts],[FirstOffDay],[SecondOffDayType],[SecondOffDay],[HalfDayShiftId],[SecondWeekOffDays],[ShiftRemaindays],[CDays],convert(char(10),[ShiftStartDate],103) as [ShiftStartDate] ,[ShiftCode],[HalfDayShiftCode] FROM dbo.mst_employee e ,Mst_Department,Mst_Company c  WHERE c.companyId=e.companyId and Mst_Department.Deptid=e.DEPTID and   e.[Empcode] ='" + txtpaycode.Text.Replace("'", "''") + "' ORDER BY [EmpId]  ";
 
                 DataTable dt25 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), qry);
                 if (dt25.Rows.Count > 0)
                 {
-                    homepath1 = homepath1.Replace("The Realtime Biometric Co.Limited", dt25.Rows[0]["CompanyName"].ToString());
+                    mailText = mailText.Replace("The Realtime Biometric Co.Limited", dt25.Rows[0]["CompanyName"].ToString());
 
                 }
-                homepath1 = homepath1.Replace("Codehere", str25);
+                mailText = mailText.Replace("Codehere", mailBody);
                 SendEmail sendemail = new SendEmail();
                 try
                 {
-                    sendemail.sendmail(dtsend.Rows[0]["Email"].ToString(), homepath1, "Leave Application Request of " + txtName.Text + "");
+                    sendemail.sendmail(dtsend.Rows[0]["Email"].ToString(), mailText, "Leave Application Request of " + txtName.Text + "");
 
                 }
                 catch (Exception EX)
@@ -248,7 +248,7 @@ public partial class LeaveApplication : System.Web.UI.Page
 
                     try
                     {
-                        sendemail.sendmail(dtsend1.Rows[0]["Email"].ToString(), homepath1, "Leave Application Request of " + txtName.Text + "");
+                        sendemail.sendmail(dtsend1.Rows[0]["Email"].ToString(), mailText, "Leave Application Request of " + txtName.Text + "");
                     }
                     catch (Exception EX1)
                     { }

@@ -1000,16 +1000,16 @@ public partial class LeaveReport : System.Web.UI.Page
             sd = txtdate.Text.Substring(3, 2) + "/" + txtdate.Text.Substring(0, 2) + "/" + txtdate.Text.Substring(6, 4);
             tod = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
 
-            DataTable DtMaxID = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select ROW_NUMBER() Over (Order by EmpCode) As SNo  ,EmpCode 'Employee Code' ,empname as 'Employee Name' ,'" + txttodate.Text.Trim() + "' as PayDate ,sum(AbsentValue) as LWP ,'' as Remarks  from  tran_Attendance t,mst_employee e where AbsentValue>0  and t.empid=e.empid  And  dateoffice >= @from and dateoffice < @to    and e.empid in (select empid from temp_empid)    and  LEN(ReginDate)<3 group by EmpCode,empname order by EmpCode ", new System.Data.SqlClient.SqlParameter("@from", fromDate), new System.Data.SqlClient.SqlParameter("@to", toDate.AddDays(1)));
+            DataTable lwpTable = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select ROW_NUMBER() Over (Order by EmpCode) As SNo  ,EmpCode 'Employee Code' ,empname as 'Employee Name' ,'" + txttodate.Text.Trim() + "' as PayDate ,sum(AbsentValue) as LWP ,'' as Remarks  from  tran_Attendance t,mst_employee e where AbsentValue>0  and t.empid=e.empid  And  dateoffice >= @from and dateoffice < @to    and e.empid in (select empid from temp_empid)    and  LEN(ReginDate)<3 group by EmpCode,empname order by EmpCode ", new System.Data.SqlClient.SqlParameter("@from", fromDate), new System.Data.SqlClient.SqlParameter("@to", toDate.AddDays(1)));
 
-            if (DtMaxID.Rows.Count > 0)
+            if (lwpTable.Rows.Count > 0)
             {
                 String strFileName = "LWPReport.xls";
                 System.IO.StringWriter stw = new System.IO.StringWriter();
                 System.Web.UI.HtmlTextWriter htextw = new System.Web.UI.HtmlTextWriter(stw);
                 System.Web.UI.WebControls.DataGrid dg = new System.Web.UI.WebControls.DataGrid();
 
-                dg.DataSource = DtMaxID;
+                dg.DataSource = lwpTable;
                 dg.DataBind();
                 dg.RenderControl(htextw);
 
@@ -1028,15 +1028,15 @@ public partial class LeaveReport : System.Web.UI.Page
             sd = txtdate.Text.Substring(3, 2) + "/" + txtdate.Text.Substring(0, 2) + "/" + txtdate.Text.Substring(6, 4);
             tod = txttodate.Text.Substring(3, 2) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
 
-            DataTable DtMaxID = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select ROW_NUMBER() Over (Order by EmpCode) As SNo  ,EmpCode 'Employee Code' ,empname as 'Employee Name' ,'" + txttodate.Text.Trim() + "' as PayDate ,sum(AbsentValue) as LWP ,'' as Remarks  from  tran_Attendance t,mst_employee e where AbsentValue>0  and t.empid=e.empid  And  dateoffice >= @from and dateoffice < @to    and e.empid in (select empid from temp_empid)    and  LEN(ReginDate)<3 group by EmpCode,empname order by EmpCode ", new System.Data.SqlClient.SqlParameter("@from", fromDate), new System.Data.SqlClient.SqlParameter("@to", toDate.AddDays(1)));
+            DataTable lwpTable = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select ROW_NUMBER() Over (Order by EmpCode) As SNo  ,EmpCode 'Employee Code' ,empname as 'Employee Name' ,'" + txttodate.Text.Trim() + "' as PayDate ,sum(AbsentValue) as LWP ,'' as Remarks  from  tran_Attendance t,mst_employee e where AbsentValue>0  and t.empid=e.empid  And  dateoffice >= @from and dateoffice < @to    and e.empid in (select empid from temp_empid)    and  LEN(ReginDate)<3 group by EmpCode,empname order by EmpCode ", new System.Data.SqlClient.SqlParameter("@from", fromDate), new System.Data.SqlClient.SqlParameter("@to", toDate.AddDays(1)));
 
-            if (DtMaxID.Rows.Count > 0)
+            if (lwpTable.Rows.Count > 0)
             {
                 System.Web.UI.WebControls.GridView GridView1 = new System.Web.UI.WebControls.GridView();
 
                 GridView1.AllowPaging = false;
                 GridView1.HeaderStyle.BackColor = System.Drawing.Color.Magenta;
-                GridView1.DataSource = DtMaxID;
+                GridView1.DataSource = lwpTable;
                 GridView1.DataBind();
 
                 Response.ContentType = "application/pdf";
