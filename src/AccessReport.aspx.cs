@@ -33,7 +33,7 @@ public partial class AccessReport : System.Web.UI.Page
             {
                 DataTable dt;
                 string UserPer = "";
-                if ((Session["uid"]).ToString() != "emp")
+                if (Session["uid"].ToString() != "emp")
                 {
                     dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim());
                     UserPer = dt.Rows[0]["per"].ToString();
@@ -79,7 +79,7 @@ public partial class AccessReport : System.Web.UI.Page
     private void checkall()
     {
         {
-            if ((SelectAllCommany).Checked)
+            if (SelectAllCommany.Checked)
             {
                 {
                     {
@@ -90,7 +90,7 @@ public partial class AccessReport : System.Web.UI.Page
                     }
                 }
             }
-            if ((Allshift).Checked)
+            if (Allshift.Checked)
             {
                 {
                     {
@@ -101,7 +101,7 @@ public partial class AccessReport : System.Web.UI.Page
                     }
                 }
             }
-            if ((AllDesignation).Checked)
+            if (AllDesignation.Checked)
             {
                 {
                     {
@@ -112,7 +112,7 @@ public partial class AccessReport : System.Web.UI.Page
                     }
                 }
             }
-            if ((RadioButton1).Checked)
+            if (RadioButton1.Checked)
             {
                 {
                     {
@@ -123,7 +123,7 @@ public partial class AccessReport : System.Web.UI.Page
                     }
                 }
             }
-            if ((optAllemployee).Checked)
+            if (optAllemployee.Checked)
             {
                 {
                     {
@@ -148,9 +148,9 @@ public partial class AccessReport : System.Web.UI.Page
                     totaltime1 = TimeSpan.Parse("00:00:00");
                     License l = new License();
                     l.SetLicense((Stream)null);
-                    (txttodate).Text = (txtdate).Text = DateTime.Now.ToString("dd/MM/yyyy");
+                    txttodate.Text = txtdate.Text = DateTime.Now.ToString("dd/MM/yyyy");
                     //to get first day of the month.
-                    (txtdate).Text = (txtdate).Text = "01" + DateTime.Now.ToString("/MM/yyyy");
+                    txtdate.Text = txtdate.Text = "01" + DateTime.Now.ToString("/MM/yyyy");
                     CheckRights();
                     if (Session["uid"] == null)
                     {
@@ -164,7 +164,7 @@ public partial class AccessReport : System.Web.UI.Page
                             string CompanyPer = "";
                             DataTable dt;
                             string qry;
-                            if ((Session["Company_per"]).ToString().Length > 0)
+                            if (Session["Company_per"].ToString().Length > 0)
                             {
                                 {
                                     CompanyPer = Session["Company_per"].ToString();
@@ -180,7 +180,7 @@ public partial class AccessReport : System.Web.UI.Page
                             {
                                 {
                                     BranchPer = Session["Branch_per"].ToString();
-                                    if ((BranchPer).Length == 0)
+                                    if (BranchPer.Length == 0)
                                     {
                                         {
                                             BranchPer = "0";
@@ -218,20 +218,20 @@ public partial class AccessReport : System.Web.UI.Page
                             qry1 = "";
                             qry2 = "";
                             qry3 = "";
-                            if ((optFewEmployee).Checked == true)
+                            if (optFewEmployee.Checked == true)
                             {
                                 {
                                     chkemployeelist.Enabled = true;
                                 }
                             }
                             DataTable dt3;                            
-                            if ((optAllemployee).Checked == true)
+                            if (optAllemployee.Checked == true)
                             {
                                 {
                                     chkemployeelist.Enabled = false;
                                 }
                             }
-                            if ((FewCompany).Checked == true)
+                            if (FewCompany.Checked == true)
                             {
                                 {
                                     qry1 = "companyid in(";
@@ -255,7 +255,7 @@ public partial class AccessReport : System.Web.UI.Page
                                     qry1 = "";
                                 }
                             }
-                            if ((Allshift1).Checked == true)
+                            if (Allshift1.Checked == true)
                             {
                                 {
                                     qry2 = "and BranchID in(";
@@ -279,7 +279,7 @@ public partial class AccessReport : System.Web.UI.Page
                                     qry2 = "";
                                 }
                             }
-                            if ((optfewDesignation).Checked == true)
+                            if (optfewDesignation.Checked == true)
                             {
                                 {
                                     qry3 = "and deptid in(";
@@ -319,7 +319,7 @@ public partial class AccessReport : System.Web.UI.Page
                                         {
                                             {
                                                 BranchPer = Session["Branch_per"].ToString();
-                                                if ((BranchPer).Length == 0)
+                                                if (BranchPer.Length == 0)
                                                 {
                                                     {
                                                         BranchPer = "0";
@@ -369,7 +369,7 @@ public partial class AccessReport : System.Web.UI.Page
         string tdt = txttodate.Text.Substring(2, 3) + "/" + txttodate.Text.Substring(0, 2) + "/" + txttodate.Text.Substring(6, 4);
 
         // check  if few employees are selected..
-        if ((optFewEmployee).Checked == true)
+        if (optFewEmployee.Checked == true)
         {
             {
                 empstr = "";
@@ -400,7 +400,7 @@ public partial class AccessReport : System.Web.UI.Page
             {
                 //Condition for  all Employees
                 empstr = "";
-                if ((FewCompany).Checked == true)
+                if (FewCompany.Checked == true)
                 {
                     {
                         qry1 = " And companyid in(";
@@ -433,7 +433,7 @@ public partial class AccessReport : System.Web.UI.Page
                         qry1 = qry1 + ")";
                     }
                 }
-                if ((Allshift1).Checked == true)
+                if (Allshift1.Checked == true)
                 {
                     {
 
@@ -469,7 +469,7 @@ public partial class AccessReport : System.Web.UI.Page
 
                     }
                 }
-                if ((optfewDesignation).Checked == true)
+                if (optfewDesignation.Checked == true)
                 {
                     {
 
@@ -505,7 +505,7 @@ public partial class AccessReport : System.Web.UI.Page
                     }
                 }
 
-                if ((optFewEmployee0).Checked == true)
+                if (optFewEmployee0.Checked == true)
                 {
                     {
                         qry4 = "and DesigID in(";
@@ -561,7 +561,7 @@ public partial class AccessReport : System.Web.UI.Page
             }
         }
         //check for login employee                                
-        if ((Session["utype"]).ToString() == "emp")
+        if (Session["utype"].ToString() == "emp")
         {
             {
                 empstr = Session["empid"].ToString() + "|";
@@ -569,7 +569,7 @@ public partial class AccessReport : System.Web.UI.Page
             }
         }
         {
-            if ((optmonthlyperformence).Checked == true)
+            if (optmonthlyperformence.Checked == true)
             {
                 
                 //REPORT HEADER VALUES
@@ -603,7 +603,7 @@ public partial class AccessReport : System.Web.UI.Page
             }
             else
             {
-                if ((optperformance).Checked == true)
+                if (optperformance.Checked == true)
                 {
                     Session["rptfrdt"] = txtdate.Text.Trim().Substring(3, 2) + "/" + txtdate.Text.Trim().Substring(0, 2) + "/" + txtdate.Text.Trim().Substring(6, 4);
                     Session["rpttodt"] = txttodate.Text.Trim().Substring(3, 2) + "/" + txttodate.Text.Trim().Substring(0, 2) + "/" + txttodate.Text.Trim().Substring(6, 4);
@@ -1213,7 +1213,7 @@ public partial class AccessReport : System.Web.UI.Page
     }
     protected void optFewEmployee_CheckedChanged(object sender, EventArgs e)
     {
-        if ((optFewEmployee).Checked == true)
+        if (optFewEmployee.Checked == true)
         {
             {
                 chkemployeelist.Enabled = true;
@@ -1223,7 +1223,7 @@ public partial class AccessReport : System.Web.UI.Page
     }
     protected void optAllemployee_CheckedChanged(object sender, EventArgs e)
     {
-        if ((optAllemployee).Checked == true)
+        if (optAllemployee.Checked == true)
         {
             {
                 {
@@ -1234,14 +1234,14 @@ public partial class AccessReport : System.Web.UI.Page
                 }
             }
         }
-        if ((optFewEmployee).Checked == true)
+        if (optFewEmployee.Checked == true)
         {
             {
                 chkemployeelist.Enabled = true;
             }
 
         }
-        if ((optAllemployee).Checked == true)
+        if (optAllemployee.Checked == true)
         {
             {
                 chkemployeelist.Enabled = false;
@@ -1255,7 +1255,7 @@ public partial class AccessReport : System.Web.UI.Page
         qry2 = "";
         qry3 = "";
         qry4 = "";
-        if ((FewCompany).Checked == true)
+        if (FewCompany.Checked == true)
         {
             {
                 qry1 = " And companyid in(";
@@ -1288,7 +1288,7 @@ public partial class AccessReport : System.Web.UI.Page
                 qry1 = qry1 + ")";
             }
         }
-        if ((Allshift1).Checked == true)
+        if (Allshift1.Checked == true)
         {
             {
                 qry2 = "and BranchID in(";
@@ -1321,7 +1321,7 @@ public partial class AccessReport : System.Web.UI.Page
 
             }
         }
-        if ((optfewDesignation).Checked == true)
+        if (optfewDesignation.Checked == true)
         {
             {
 
@@ -1355,7 +1355,7 @@ public partial class AccessReport : System.Web.UI.Page
 
             }
         }
-        if ((optFewEmployee0).Checked == true)
+        if (optFewEmployee0.Checked == true)
         {
             {
                 qry4 = "and DesigID in(";
@@ -1394,7 +1394,7 @@ public partial class AccessReport : System.Web.UI.Page
                 {
                     {
                         BranchPer = (Session["Branch_per"].ToString());
-                        if ((BranchPer).Length == 0)
+                        if (BranchPer.Length == 0)
                         {
                             {
 
@@ -1439,7 +1439,7 @@ public partial class AccessReport : System.Web.UI.Page
         qry1 = "";
         qry2 = "";
         qry3 = "";
-        if ((FewCompany).Checked == true)
+        if (FewCompany.Checked == true)
         {
             {
                 qry1 = "And companyid in(";
@@ -1472,7 +1472,7 @@ public partial class AccessReport : System.Web.UI.Page
                 qry1 = qry1 + ")";
             }
         }
-        if ((Allshift1).Checked == true)
+        if (Allshift1.Checked == true)
         {
             {
                 qry2 = "and BranchID in(";
@@ -1504,7 +1504,7 @@ public partial class AccessReport : System.Web.UI.Page
                 qry2 = qry2 + ")";
             }
         }
-        if ((optfewDesignation).Checked == true)
+        if (optfewDesignation.Checked == true)
         {
             {
                 qry3 = "and deptid in(";
@@ -1546,7 +1546,7 @@ public partial class AccessReport : System.Web.UI.Page
                 {
                     {
                         BranchPer = (Session["Branch_per"].ToString());
-                        if ((BranchPer).Length == 0)
+                        if (BranchPer.Length == 0)
                         {
                             {
 
@@ -1592,7 +1592,7 @@ public partial class AccessReport : System.Web.UI.Page
     }
     private void fillBranch()
     {
-        if ((FewCompany).Checked == true)
+        if (FewCompany.Checked == true)
         {
             {
                 qry1 = "CompanyID in(";
@@ -1643,7 +1643,7 @@ public partial class AccessReport : System.Web.UI.Page
     private void Filldepartment()
     {
         string BranchId = "";
-        if ((Allshift1).Checked == true)
+        if (Allshift1.Checked == true)
         {
             {
                 qry1 = "BranchID in(";
@@ -1657,7 +1657,7 @@ public partial class AccessReport : System.Web.UI.Page
 
                     }
                 }
-                if ((BranchId).Length > 1)
+                if (BranchId.Length > 1)
                 {
                     {
 
@@ -1714,7 +1714,7 @@ public partial class AccessReport : System.Web.UI.Page
     {
         {
             {
-                if ((SelectAllCommany).Checked)
+                if (SelectAllCommany.Checked)
                 {
                     {
                         {
@@ -1726,7 +1726,7 @@ public partial class AccessReport : System.Web.UI.Page
                     }
                 }
             }
-            if ((SelectAllCommany).Checked)
+            if (SelectAllCommany.Checked)
             {
                 {
                     DataTable dt;
@@ -1744,7 +1744,7 @@ public partial class AccessReport : System.Web.UI.Page
     }
     protected void Allshift_CheckedChanged(object sender, EventArgs e)
     {
-        if ((Allshift).Checked)
+        if (Allshift.Checked)
         {
             {
                 {
@@ -1760,7 +1760,7 @@ public partial class AccessReport : System.Web.UI.Page
     }
     protected void RadioButton1_CheckedChanged(object sender, EventArgs e)
     {
-        if ((RadioButton1).Checked)
+        if (RadioButton1.Checked)
         {
             {
                 {
@@ -1774,7 +1774,7 @@ public partial class AccessReport : System.Web.UI.Page
     }
     protected void CheckBox1_CheckedChanged(object sender, EventArgs e)
     {
-        if ((CheckBox1).Checked == true)
+        if (CheckBox1.Checked == true)
         {
             {
                 {
@@ -1799,7 +1799,7 @@ public partial class AccessReport : System.Web.UI.Page
     }
     protected void CheckBox2_CheckedChanged(object sender, EventArgs e)
     {
-        if ((CheckBox2).Checked == true)
+        if (CheckBox2.Checked == true)
         {
             {
                 {
@@ -1824,7 +1824,7 @@ public partial class AccessReport : System.Web.UI.Page
     }
     protected void CheckBox3_CheckedChanged(object sender, EventArgs e)
     {
-        if ((CheckBox3).Checked == true)
+        if (CheckBox3.Checked == true)
         {
             {
                 {
@@ -1849,7 +1849,7 @@ public partial class AccessReport : System.Web.UI.Page
     }
     protected void CheckBox4_CheckedChanged(object sender, EventArgs e)
     {
-        if ((CheckBox4).Checked == true)
+        if (CheckBox4.Checked == true)
         {
             {
                 {
@@ -1874,7 +1874,7 @@ public partial class AccessReport : System.Web.UI.Page
     }
     protected void CheckBox5_CheckedChanged(object sender, EventArgs e)
     {
-        if ((CheckBox5).Checked == true)
+        if (CheckBox5.Checked == true)
         {
             {
                 {
@@ -1908,7 +1908,7 @@ public partial class AccessReport : System.Web.UI.Page
     }
     protected void AllDesignation_CheckedChanged(object sender, EventArgs e)
     {
-        if ((AllDesignation).Checked)
+        if (AllDesignation.Checked)
         {
             {
                 {
