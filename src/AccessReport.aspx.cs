@@ -150,7 +150,7 @@ public partial class AccessReport : System.Web.UI.Page
                     l.SetLicense((Stream)null);
                     txttodate.Text = txtdate.Text = DateTime.Now.ToString("dd/MM/yyyy");
                     //to get first day of the month.
-                    txtdate.Text = txtdate.Text = "01" + DateTime.Now.ToString("/MM/yyyy");
+                    txtdate.Text = "01" + DateTime.Now.ToString("/MM/yyyy");
                     CheckRights();
                     if (Session["uid"] == null)
                     {
