@@ -152,7 +152,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
 
 
-        String mDevId = Device_List.SelectedValue.ToString();
+        String mDevId = Device_List.SelectedValue;
 
 
         foreach (GridViewRow row in Grid1.Rows)
@@ -231,7 +231,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
         // The alert text here is the delete message, whatever bFlag holds.
         string message = "<script> alert('Message: User Delete Successfully')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
     }
 
     public void devicestatus()
@@ -464,7 +464,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
                 CmdTrans.CreateBSCommBufferFromString(CmdStr, ref RecvBuffer);
 
-                String CmdTransId = FKWeb.FKWebTools.MakeCmd(msqlConn, "GET_USER_INFO", Device_List.SelectedValue.ToString(), RecvBuffer);
+                String CmdTransId = FKWeb.FKWebTools.MakeCmd(msqlConn, "GET_USER_INFO", Device_List.SelectedValue, RecvBuffer);
 
 
                 mTransIdTxt.Text = CmdTransId;
@@ -515,7 +515,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
     {
          binddata();
        string message = "<script> alert('Message: Load From Database Complete')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
 
     }
 
@@ -528,7 +528,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
     protected void Button4_Click(object sender, EventArgs e)
     {
 
-        string mDevId = Device_List.SelectedValue.ToString();
+        string mDevId = Device_List.SelectedValue;
 
         String findid = mDevId;
 
@@ -743,7 +743,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
             System.Threading.Thread.Sleep(3000);
         }
         string message = "<script> alert('Message: Admin Remove Successfully')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
     }
 
 
@@ -761,7 +761,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         string mDevId;
         try
         {
-            mDevId = Device_List.SelectedValue.ToString();
+            mDevId = Device_List.SelectedValue;
 
 
 
@@ -779,7 +779,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         System.Threading.Thread.Sleep(1200);
         string
          message = "<script> alert('Message: Log Clear Successfully')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
     }
 
 
@@ -982,15 +982,15 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
         if (type == 1)
         {
-            mCmdParamText = mCmdParamText.ToString().Replace("USER", "MANAGER");
-            mCmdParamText = mCmdParamText.ToString().Replace("OPERATOR", "MANAGER");
-            mCmdParamText = mCmdParamText.ToString().Replace("REGISTER", "MANAGER");
+            mCmdParamText = mCmdParamText.Replace("USER", "MANAGER");
+            mCmdParamText = mCmdParamText.Replace("OPERATOR", "MANAGER");
+            mCmdParamText = mCmdParamText.Replace("REGISTER", "MANAGER");
         }
         else
         {
-            mCmdParamText = mCmdParamText.ToString().Replace("MANAGER", "USER");
-            mCmdParamText = mCmdParamText.ToString().Replace("OPERATOR", "USER");
-            mCmdParamText = mCmdParamText.ToString().Replace("REGISTER", "USER");
+            mCmdParamText = mCmdParamText.Replace("MANAGER", "USER");
+            mCmdParamText = mCmdParamText.Replace("OPERATOR", "USER");
+            mCmdParamText = mCmdParamText.Replace("REGISTER", "USER");
         }
         JObject CmdParam;
         CmdParam = JObject.Parse(mCmdParamText);
@@ -1148,7 +1148,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
                     int nEnrollDataIndex = 1;
 
-                    getdata((byte[])ds.Tables[0].Rows[i]["user_data"], Device_List.SelectedValue.ToString(), user_id);
+                    getdata((byte[])ds.Tables[0].Rows[i]["user_data"], Device_List.SelectedValue, user_id);
 
                    
 
@@ -1278,7 +1278,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     if (msqlConn.State == System.Data.ConnectionState.Open) msqlConn.Close();
                     msqlConn.Open();
 
-                    String mDevId = Device_List.SelectedValue.ToString();
+                    String mDevId = Device_List.SelectedValue;
                     mTransIdTxt.Text = FKWeb.FKWebTools.MakeCmd(msqlConn, "SET_USER_INFO", mDevId, CmdBuffer);
 
                     System.Threading.Thread.Sleep(4000);
@@ -1374,7 +1374,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
     /// </summary>
     protected void Button6_Click(object sender, EventArgs e)
     {
-        string mDevId = Device_List.SelectedValue.ToString();
+        string mDevId = Device_List.SelectedValue;
 
         try
         {
@@ -1395,7 +1395,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         }
         System.Threading.Thread.Sleep(1200);
         string message = "<script> alert('Message: All user Delete Successfully')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
     }
 
 
@@ -1412,7 +1412,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
      
 
-        String mDevId = Device_List.SelectedValue.ToString();
+        String mDevId = Device_List.SelectedValue;
 
 
         foreach (GridViewRow row in Grid1.Rows)
@@ -1434,7 +1434,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         System.Threading.Thread.Sleep(3000);
         binddata();
         string message = "<script> alert('Message: Delete from DataBase Complete')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
 
     }
     /// <summary>
@@ -1464,13 +1464,13 @@ public partial class Pro_PHardware : System.Web.UI.Page
     /// </summary>
     protected void btnsettime_Click(object sender, EventArgs e)
     {
-        string mDevId = Device_List.SelectedValue.ToString();
+        string mDevId = Device_List.SelectedValue;
 
         if (TextBox3.Text.Trim().Length < 2)
         {
             string
               message = "<script> alert('Message: Please enter time first')</script>";
-            Page.RegisterStartupScript("vv", message.ToString());
+            Page.RegisterStartupScript("vv", message);
             return;
 
         }
@@ -1481,7 +1481,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         System.Threading.Thread.Sleep(2000);
         string
           message1 = "<script> alert('Message: Date-Time set Successfully')</script>";
-        Page.RegisterStartupScript("vv", message1.ToString());
+        Page.RegisterStartupScript("vv", message1);
     }
 
 
@@ -1499,7 +1499,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
     {
         Database.tempconstr = Session["con"].ToString();
 
-        String mDevId = Device_List.SelectedValue.ToString();
+        String mDevId = Device_List.SelectedValue;
 
 
         foreach (GridViewRow row in Grid1.Rows)
@@ -1530,7 +1530,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     if (msqlConn.State == System.Data.ConnectionState.Open) msqlConn.Close();
                     msqlConn.Open();
 
-                    String mDevId2 = Device_List.SelectedValue.ToString();
+                    String mDevId2 = Device_List.SelectedValue;
                     mTransIdTxt.Text = FKWeb.FKWebTools.MakeCmd(msqlConn, "DELETE_USER", mDevId2, CmdBuffer);
 
                     Enables(false);
@@ -1552,7 +1552,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         System.Threading.Thread.Sleep(2000);
 
         string message = "<script> alert('Message: User Delete Successfully')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
     }
 
     protected void btnsetuser_Click(object sender, EventArgs e)
@@ -1594,7 +1594,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         }
 
         string message = "<script> alert('Message: Load From Database Complete')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
 
 
     }
@@ -1608,7 +1608,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
         try
         {
-            string devid = Device_List.SelectedValue.ToString();
+            string devid = Device_List.SelectedValue;
 
 
         WebSocketLoader.RemoteEnroll(devid, int.Parse(txtcardno.Text.Trim()), int.Parse(cbobackupno.SelectedValue.Trim()), 0);
@@ -1621,7 +1621,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         {
             string
                   message1 = "<script> alert('Message: Please Enter Enroll ID or Backup Number')</script>";
-            Page.RegisterStartupScript("vv", message1.ToString());
+            Page.RegisterStartupScript("vv", message1);
         }
 
     }
@@ -1634,7 +1634,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
         try
         {
-            string mDevId = Device_List.SelectedValue.ToString();
+            string mDevId = Device_List.SelectedValue;
 
             DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(),
 
@@ -1758,12 +1758,12 @@ public partial class Pro_PHardware : System.Web.UI.Page
         SqlConnection conn = new SqlConnection(Database._WF_APPLICATION);
         conn.Open();
 
-        select_device(Device_List.SelectedValue.ToString());
+        select_device(Device_List.SelectedValue);
 
         String sels = "select connected,last_update_time from tbl_fkdevice_status where device_id=@device_id";
 
         SqlCommand lsqlCmd1 = new SqlCommand(sels, conn);
-        lsqlCmd1.Parameters.AddWithValue("@device_id", Device_List.SelectedValue.ToString());
+        lsqlCmd1.Parameters.AddWithValue("@device_id", Device_List.SelectedValue);
         SqlDataReader drReturn1; drReturn1 = lsqlCmd1.ExecuteReader();
 
         int status = 1;
@@ -1781,7 +1781,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
                         // Other handlers read the device id from the session once a connection has
                         // been confirmed.
-                        Session["dev_id"] = Device_List.SelectedValue.ToString();
+                        Session["dev_id"] = Device_List.SelectedValue;
                         StatusImg.ImageUrl = "~/images/greenon.png";
 
                   
@@ -1794,7 +1794,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
                         string
                        message = "<script> alert('Message:  Device Connected Successfully')</script>";
-                        Page.RegisterStartupScript("vv", message.ToString());
+                        Page.RegisterStartupScript("vv", message);
 
                         Btnadd.Visible = true;
 
@@ -1929,7 +1929,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         // at a time. Any other model goes through the websocket path further down.
         if (LDev_ID.Text.Trim() == "New FaceId 401" || LDev_ID.Text.Trim() == "RS-9" || LDev_ID.Text.Trim() == "Pro-1400" || LDev_ID.Text.Trim() == "Pro-1400T" || LDev_ID.Text.Trim() == "Pro-1100")
         {
-            string mDevId = Device_List.SelectedValue.ToString();
+            string mDevId = Device_List.SelectedValue;
             String findid = mDevId;
 
 
@@ -2195,7 +2195,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
 
 
-                                                string selDevId = Device_List.SelectedValue.ToString();
+                                                string selDevId = Device_List.SelectedValue;
                                                 refresh_page(selDevId);
 
                                                 end = 1;
@@ -2250,7 +2250,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
 
             string message = "<script> alert('Message: Card  Data upload')</script>";
-            Page.RegisterStartupScript("vv", message.ToString());
+            Page.RegisterStartupScript("vv", message);
             return;
 
 
@@ -2266,7 +2266,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
      
 
-        String mDevIds = Device_List.SelectedValue.ToString();
+        String mDevIds = Device_List.SelectedValue;
 
 
 
@@ -2415,7 +2415,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
 
         string message1 = "<script> alert('Message: Card  Data upload')</script>";
-        Page.RegisterStartupScript("vv", message1.ToString());
+        Page.RegisterStartupScript("vv", message1);
     }
 
 
@@ -2428,7 +2428,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
     /// </summary>
     protected void Button12_Click(object sender, EventArgs e)
     {
-        string mDevId = Device_List.SelectedValue.ToString();
+        string mDevId = Device_List.SelectedValue;
 
 
 
@@ -2628,7 +2628,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
             System.Threading.Thread.Sleep(5000);
         }
         string message = "<script> alert('Message: Admin Set Successfully')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
     }
 
     /// <summary>
@@ -2648,7 +2648,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
           
          // The static ptransactionid always overrides the textbox value. The session value is used
          // only when ptransactionid is empty.
-         cmdTransId = ptransactionid.ToString();
+         cmdTransId = ptransactionid;
          if (cmdTransId.Length == 0)
          {
              cmdTransId = (string)Session["trans_id"];
@@ -2686,7 +2686,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                                Timer.Enabled = false;
 
 
-                            DisplayUserInfo(Device_List.SelectedValue.ToString(),DropDownList1.Items[recordcount].Value, ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString);
+                            DisplayUserInfo(Device_List.SelectedValue,DropDownList1.Items[recordcount].Value, ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString);
                                
                                
                                Timer.Enabled=true;
@@ -2718,7 +2718,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                           if (drReturn.GetString(1) == "GET_USER_ID_LIST")
                           {
                                drReturn.Close();
-                                refresh_page(Device_List.SelectedValue.ToString());
+                                refresh_page(Device_List.SelectedValue);
 
                                 Timer.Enabled = false;
                                 Label16.Text = "GET_USER_LIST Download Complete";
@@ -2776,14 +2776,14 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
         // The old rows are removed first so the refreshed list holds only ids that the device
         // reports now.
-        Database.ExecuteText(Database._WF_APPLICATION, "delete from  tbl_user  where  dev_id='" + Device_List.SelectedValue.ToString().Replace("'", "''") + "'");
+        Database.ExecuteText(Database._WF_APPLICATION, "delete from  tbl_user  where  dev_id='" + Device_List.SelectedValue.Replace("'", "''") + "'");
 
 
 
 
 
 
-        emptyUserListTable(Device_List.SelectedValue.ToString());
+        emptyUserListTable(Device_List.SelectedValue);
 
 
 
@@ -2854,7 +2854,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                             int nEnrollDataIndex = 1;
 
 
-                            getdata((byte[])ds.Tables[0].Rows[0]["user_data"], Device_List.SelectedValue.ToString(), user_id);
+                            getdata((byte[])ds.Tables[0].Rows[0]["user_data"], Device_List.SelectedValue, user_id);
 
 
 
@@ -3025,7 +3025,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                             CardNum.Text = "";
                             UserName.Text = "";
 
-                            String mDevId = Device_List.SelectedValue.ToString();
+                            String mDevId = Device_List.SelectedValue;
                             mTransIdTxt.Text = FKWeb.FKWebTools.MakeCmd(msqlConn, "SET_USER_INFO", mDevId, CmdBuffer);
 
                             System.Threading.Thread.Sleep(3000);
@@ -3163,7 +3163,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                             int nEnrollDataIndex = 1;
 
 
-                            getdata((byte[])ds.Tables[0].Rows[0]["user_data"], Device_List.SelectedValue.ToString(), user_id);
+                            getdata((byte[])ds.Tables[0].Rows[0]["user_data"], Device_List.SelectedValue, user_id);
 
 
 
@@ -3351,7 +3351,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
 
          Database.tempconstr = Session["con"].ToString();
-        String mDevId = Device_List.SelectedValue.ToString();
+        String mDevId = Device_List.SelectedValue;
 
 
         foreach (GridViewRow row in Grid1.Rows)
@@ -3392,7 +3392,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     if (msqlConn.State == System.Data.ConnectionState.Open) msqlConn.Close();
                     msqlConn.Open();
 
-                    string mDevvid = Device_List.SelectedValue.ToString();
+                    string mDevvid = Device_List.SelectedValue;
 
 
                     mTransIdTxt.Text = FKWeb.FKWebTools.MakeCmd(msqlConn, "ENABLE_USER", mDevvid, CmdBuffer);
@@ -3415,7 +3415,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         System.Threading.Thread.Sleep(2000);
 
         string message = "<script> alert('Message: User Disable Successfully')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
 
 
 
@@ -3436,7 +3436,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
       
 
-        String mDevId = Device_List.SelectedValue.ToString();
+        String mDevId = Device_List.SelectedValue;
 
 
         foreach (GridViewRow row in Grid1.Rows)
@@ -3477,7 +3477,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     if (msqlConn.State == System.Data.ConnectionState.Open) msqlConn.Close();
                     msqlConn.Open();
 
-                    string mDevvid = Device_List.SelectedValue.ToString();
+                    string mDevvid = Device_List.SelectedValue;
 
 
                     mTransIdTxt.Text = FKWeb.FKWebTools.MakeCmd(msqlConn, "ENABLE_USER", mDevvid, CmdBuffer);
@@ -3502,7 +3502,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         System.Threading.Thread.Sleep(2000);
 
         string message = "<script> alert('Message: User Enable Successfully')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
 
 
 
@@ -3523,7 +3523,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
       
 
-        String mDevId = Device_List.SelectedValue.ToString();
+        String mDevId = Device_List.SelectedValue;
 
 
         foreach (GridViewRow row in Grid1.Rows)
@@ -3567,7 +3567,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                         if (msqlConn.State == System.Data.ConnectionState.Open) msqlConn.Close();
                         msqlConn.Open();
 
-                        String mDevId2 = Device_List.SelectedValue.ToString();
+                        String mDevId2 = Device_List.SelectedValue;
                         mTransIdTxt.Text = FKWeb.FKWebTools.MakeCmd(msqlConn, "SET_USER_NAME", mDevId2, CmdBuffer);
 
                         Enables(false);
@@ -3588,7 +3588,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
         System.Threading.Thread.Sleep(2000);
 
         string message = "<script> alert('Message: User Name upload Complete')</script>";
-        Page.RegisterStartupScript("vv", message.ToString());
+        Page.RegisterStartupScript("vv", message);
 
     }
 
