@@ -384,11 +384,11 @@ public partial class AccessReport : System.Web.UI.Page
                         }
                     }
                 }
-                if ((empstr.Trim().ToString()).Equals(""))
+                if (empstr.Trim().Equals(""))
                 {
                     {
                         string msg = "<script> alert('Message: Please select employee name')</script>";
-                        this.Page.RegisterStartupScript("vv", msg.ToString());
+                        this.Page.RegisterStartupScript("vv", msg);
                         return;
                     }
                 }

@@ -43,7 +43,7 @@ public partial class ActivityMaster : System.Web.UI.Page
             catch (Exception)
             {
                 strMessage = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", strMessage.ToString());
+                this.Page.RegisterStartupScript("vv", strMessage);
                 txtdept.Focus();
                 return;
             }
@@ -58,7 +58,7 @@ public partial class ActivityMaster : System.Web.UI.Page
             catch (Exception)
             {
                 strMessage = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", strMessage.ToString());
+                this.Page.RegisterStartupScript("vv", strMessage);
                 txtdept.Focus();
                 return;
             }
@@ -66,19 +66,19 @@ public partial class ActivityMaster : System.Web.UI.Page
         if (flag == 1)
         {
             string strMessagecolor1 = "<script> alert('Message: This Record Alaready Exist')</script>";
-            this.Page.RegisterStartupScript("vv", strMessagecolor1.ToString());
+            this.Page.RegisterStartupScript("vv", strMessagecolor1);
             txtdept.Focus();
             return;
         }
         if (flag == 9)
         {
             string strMessagecolor = "<script> alert('Message: Error In Executing Query')</script>";
-            this.Page.RegisterStartupScript("vv", strMessagecolor.ToString());
+            this.Page.RegisterStartupScript("vv", strMessagecolor);
             txtdept.Focus();
             return;
         }
         string strMessage1 = "<script> alert('Message: Your Record Successfully Saved')</script>";
-        this.Page.RegisterStartupScript("vv", strMessage1.ToString());
+        this.Page.RegisterStartupScript("vv", strMessage1);
         Response.Redirect("ActivityList.aspx");
     }
     protected void cmdcancel_Click(object sender, EventArgs e)

@@ -1218,10 +1218,10 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                         }
                     }
 
-                    if (qry1.Trim().ToString().Equals(""))
+                    if (qry1.Trim().Equals(""))
                     {
                         string lt3 = "<script> alert('Message: Please select company name')</script>";
-                        this.Page.RegisterStartupScript("vv", lt3.ToString());
+                        this.Page.RegisterStartupScript("vv", lt3);
                     }
                 }
 
@@ -1236,10 +1236,10 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
                         }
                     }
-                    if (qry1.Trim().ToString().Equals(""))
+                    if (qry1.Trim().Equals(""))
                     {
                         string lt3 = "<script> alert('Message: Please select department name')</script>";
-                        this.Page.RegisterStartupScript("vv", lt3.ToString());
+                        this.Page.RegisterStartupScript("vv", lt3);
                     }
                 }
 
@@ -1255,10 +1255,10 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                         }
                     }
 
-                    if (qry4.Trim().ToString().Equals(""))
+                    if (qry4.Trim().Equals(""))
                     {
                         string lt3 = "<script> alert('Message: Please select employee name')</script>";
-                        this.Page.RegisterStartupScript("vv", lt3.ToString());
+                        this.Page.RegisterStartupScript("vv", lt3);
                     }
 
                 }
@@ -1307,7 +1307,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                     {
                         if(this.ChkAutoshift1.Items[i].Selected == true)
                         {
-                            ss = ss + this.ChkAutoshift1.Items[i].Value.ToString() + ',';
+                            ss = ss + this.ChkAutoshift1.Items[i].Value + ',';
                         }
                     }
                     ss = ss.Remove(ss.Length - 1, 1);
@@ -1332,7 +1332,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
                     }
                     string s3 = "<script> alert('Message: Shift Process Done !!!! :')</script>";
-                    this.Page.RegisterStartupScript("vv", s3.ToString());
+                    this.Page.RegisterStartupScript("vv", s3);
                 }
             
 

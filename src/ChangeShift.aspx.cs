@@ -711,7 +711,7 @@ public partial class ChangeShift : System.Web.UI.Page
             }
             #endregion
             string com = "<script> alert('Message: Shift Change Successfully.')</script>";
-            this.Page.RegisterStartupScript("vv", com.ToString());
+            this.Page.RegisterStartupScript("vv", com);
         
         }
         catch (Exception ex)
@@ -1737,7 +1737,7 @@ public partial class ChangeShift : System.Web.UI.Page
       
         try
         {
-            if (shiftNmae.ToString() != "")
+            if (shiftNmae != "")
             {
                 Database.ExecuteText(HttpContext.Current.Session["con"].ToString(), "update tran_Attendance set  SHIFTATTENDED='" + shiftNmae.Replace("'", "''") + "' Where empid=" + int.Parse(RecId) + " and convert(varchar,dateoffice,103)='" + newdate.Replace("'", "''") + "'");                
             }

@@ -80,13 +80,13 @@ public partial class Department : System.Web.UI.Page
         {
             try
             {
-                intRowsAffected = TelreVo.BusinessObject.InsertMst_Department(txtdept.Text.ToString().Trim(), txtdeptdesc.Text.ToString().Trim(), Convert.ToInt32(Session["uid"].ToString()));
+                intRowsAffected = TelreVo.BusinessObject.InsertMst_Department(txtdept.Text.Trim(), txtdeptdesc.Text.Trim(), Convert.ToInt32(Session["uid"].ToString()));
             }
 
             catch (Exception Ex)
             {
                 string strMessagebox1 = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", Convert.ToString(strMessagebox1));
+                this.Page.RegisterStartupScript("vv", strMessagebox1);
                 return;
 
             }
@@ -95,13 +95,13 @@ public partial class Department : System.Web.UI.Page
         {
             try
             {
-                intRowsAffected = TelreVo.BusinessObject.UpdateMst_Department(txtdept.Text.ToString().Trim(), txtdeptdesc.Text.ToString().Trim(), Convert.ToInt32(Session["uid"].ToString()),intRows);
+                intRowsAffected = TelreVo.BusinessObject.UpdateMst_Department(txtdept.Text.Trim(), txtdeptdesc.Text.Trim(), Convert.ToInt32(Session["uid"].ToString()),intRows);
 
             }
             catch (Exception Ex)
             {
                 string strMessagebox1 = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", Convert.ToString(strMessagebox1));
+                this.Page.RegisterStartupScript("vv", strMessagebox1);
                 return;
             }
         }
@@ -110,7 +110,7 @@ public partial class Department : System.Web.UI.Page
         if (intRowsAffected == 1)
         {
             string strMessagebox = "<script> alert('Message: This Record Alaready Exist')</script>";
-            this.Page.RegisterStartupScript("vv", Convert.ToString(strMessagebox));
+            this.Page.RegisterStartupScript("vv", strMessagebox);
 
             txtdept.Focus();
 
@@ -118,7 +118,7 @@ public partial class Department : System.Web.UI.Page
         else if (intRowsAffected == 9)
         {
             string strMessagebox3 = "<script> alert('Message: Error In Executing Query')</script>";
-            this.Page.RegisterStartupScript("vv", Convert.ToString(strMessagebox3));
+            this.Page.RegisterStartupScript("vv", strMessagebox3);
 
             txtdept.Focus();
 
@@ -126,7 +126,7 @@ public partial class Department : System.Web.UI.Page
         else
         {
             string strMessagebox2 = "<script> alert('Message: Your Record Successfully Saved')</script>";
-            this.Page.RegisterStartupScript("vv", Convert.ToString(strMessagebox2));
+            this.Page.RegisterStartupScript("vv", strMessagebox2);
             Response.Redirect("DepartmentList.aspx");
            
         }

@@ -271,16 +271,16 @@ public partial class EmployeePolicy : System.Web.UI.Page
         decimal maxworkinhoursforhalf;
         decimal maxabsentsfordayabse;
         decimal ovrtimerate;
-        latearrival = Convert.ToDecimal(txtlatearrival.Text.ToString().Replace(':', '.'));
-        earrydeparture = Convert.ToDecimal(txtearlydeparture.Text.ToString().Replace(':', '.'));
-        maxworkinghour = Convert.ToDecimal(txtmaxworkinghour.Text.ToString().Replace(':', '.'));
-        durationofpresent = Convert.ToDecimal(txtdurationformakingpresent.Text.ToString().Replace(':', '.').Trim());
-        maxworkinhoursforhalf = Convert.ToDecimal(txtmaxworkinghourhalf.Text.ToString().Replace(':', '.'));
-        maxabsentsfordayabse = Convert.ToDecimal(txtmaxabsentsortday.Text.ToString().Replace(':', '.'));
-        if (txtovertimerate.Text.ToString().Trim().Length == 0) { ovrtimerate = 0; }
+        latearrival = Convert.ToDecimal(txtlatearrival.Text.Replace(':', '.'));
+        earrydeparture = Convert.ToDecimal(txtearlydeparture.Text.Replace(':', '.'));
+        maxworkinghour = Convert.ToDecimal(txtmaxworkinghour.Text.Replace(':', '.'));
+        durationofpresent = Convert.ToDecimal(txtdurationformakingpresent.Text.Replace(':', '.').Trim());
+        maxworkinhoursforhalf = Convert.ToDecimal(txtmaxworkinghourhalf.Text.Replace(':', '.'));
+        maxabsentsfordayabse = Convert.ToDecimal(txtmaxabsentsortday.Text.Replace(':', '.'));
+        if (txtovertimerate.Text.Trim().Length == 0) { ovrtimerate = 0; }
         else
         {
-            ovrtimerate = decimal.Parse(txtovertimerate.Text.ToString());
+            ovrtimerate = decimal.Parse(txtovertimerate.Text);
         }
 
 
@@ -299,11 +299,11 @@ public partial class EmployeePolicy : System.Web.UI.Page
                     ShowLunchAsOtaccepted = txtShowLunchAsOt.Text.Trim();
                 }
 
-                DataTable dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select * from  dbo.Mst_EmpOfficeTime where OfficeTimePolicyName='" + txt(txtpolicyname.Text.ToString().Trim()) + "'");
+                DataTable dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select * from  dbo.Mst_EmpOfficeTime where OfficeTimePolicyName='" + txt(txtpolicyname.Text.Trim()) + "'");
                 if (dt1.Rows.Count > 0)
                 {
                     string message = "<script> alert('Message: This Employee Office Time Policy Already Exist')</script>";
-                    Page.RegisterStartupScript("vv", message.ToString());
+                    Page.RegisterStartupScript("vv", message);
                     txtpolicyname.Focus();
                     return;
                 }
@@ -334,7 +334,7 @@ public partial class EmployeePolicy : System.Web.UI.Page
                     + ",ShowLunchAsOtTime,chkhrsinday,hrsforday,hrsinday ,Maxotintmonth ,maxotsetting,IgnoreOTSetting,"
                     + "txtLate1,txtLate2,txtLate3,txtLate4,cboLateded1,cboLateded2,cboLateded3,cboLateded4,"
                     + "txtEalry1,txtEalry2,txtEalry3,txtEalry4,cboEarlyded1,cboEarlyded2,cboEarlyded3,cboEarlyded4,chkativelate,chkActiveEralygoing ) "
-             + " Values(N'" + txt(txtpolicyname.Text.ToString().Trim()) + "',"
+             + " Values(N'" + txt(txtpolicyname.Text.Trim()) + "',"
              + latearrival + ","
                 + earrydeparture + ","
                 + maxworkinghour + ","
@@ -349,8 +349,8 @@ public partial class EmployeePolicy : System.Web.UI.Page
                 + val(chkoverstayallow.Checked) + ","
                 + val(chkovertimeallow.Checked) + ","
                 + ovrtimerate + ","
-                + int.Parse(cboRequiredpunchinday.SelectedValue.ToString()) + ","
-                + decimal.Parse(cbosinglepunchonly.SelectedValue.ToString()) + ","
+                + int.Parse(cboRequiredpunchinday.SelectedValue) + ","
+                + decimal.Parse(cbosinglepunchonly.SelectedValue) + ","
                 + Convert.ToInt32(Session["uid"].ToString()) + ","
                 + val(chkLateactive.Checked) + ","
                 + int.Parse(Cbonooflate.Text.Trim()) + ",'"
@@ -397,7 +397,7 @@ public partial class EmployeePolicy : System.Web.UI.Page
             {
                 isexist = 9;
                 string message = "<script> alert('Message: Please check your input')</script>";
-                Page.RegisterStartupScript("vv", message.ToString());
+                Page.RegisterStartupScript("vv", message);
             }
 
 
@@ -439,9 +439,9 @@ public partial class EmployeePolicy : System.Web.UI.Page
                     chkactiveeralygoing = 1;
                 }
 
-                String str = "Update dbo.Mst_EmpOfficeTime Set OfficeTimePolicyName=N'" + txt(txtpolicyname.Text.ToString().Trim()) + "',LateHour=" + latearrival + ",EarlyHour=" + earrydeparture + ",DayMaxworkHour=" + maxworkinghour + ",PresentDuration=" + durationofpresent + "," + "HalfDayWorkHour=" + maxworkinhoursforhalf + ",HalfDayAbsentHour=" + maxabsentsfordayabse + ""
+                String str = "Update dbo.Mst_EmpOfficeTime Set OfficeTimePolicyName=N'" + txt(txtpolicyname.Text.Trim()) + "',LateHour=" + latearrival + ",EarlyHour=" + earrydeparture + ",DayMaxworkHour=" + maxworkinghour + ",PresentDuration=" + durationofpresent + "," + "HalfDayWorkHour=" + maxworkinhoursforhalf + ",HalfDayAbsentHour=" + maxabsentsfordayabse + ""
                      + ",RoundClock=" + val(chkroundclock.Checked) + ",TimeLoss=" + val(chkconsidertimeless.Checked) + ",HalfDay=" + val(chkhalfdaymaking.Checked) + ",ShortLeave=" + val(chkshortleavemaking.Checked) + ""
-                     + ",OverStay=" + val(chkoverstayallow.Checked) + ",OverTime=" + val(chkovertimeallow.Checked) + ",OTRate=" + ovrtimerate + "," + "RequiredPunch=" + int.Parse(cboRequiredpunchinday.SelectedValue.ToString()) + "" + ",SinglePunchValue=" + decimal.Parse(cbosinglepunchonly.SelectedValue.ToString()) + "" + ",By_User=" + Convert.ToInt32(Session["uid"].ToString()) + ",LateSettingEnable=" + val(chkLateactive.Checked) + ",NoOfLateInAMonth=" + int.Parse(Cbonooflate.Text.Trim()) + ",MarkifLate='"
+                     + ",OverStay=" + val(chkoverstayallow.Checked) + ",OverTime=" + val(chkovertimeallow.Checked) + ",OTRate=" + ovrtimerate + "," + "RequiredPunch=" + int.Parse(cboRequiredpunchinday.SelectedValue) + "" + ",SinglePunchValue=" + decimal.Parse(cbosinglepunchonly.SelectedValue) + "" + ",By_User=" + Convert.ToInt32(Session["uid"].ToString()) + ",LateSettingEnable=" + val(chkLateactive.Checked) + ",NoOfLateInAMonth=" + int.Parse(Cbonooflate.Text.Trim()) + ",MarkifLate='"
                      + txt(MarkLate) + "',LateTime='"
                      + lateTime.Trim() + "',ShowLunchAsOtTime='"
                      + txt(txtShowLunchAsOt.Text.Trim()) + "',EnableShowLunchAsOt=" + ((chkSowLunchAsOt == 0 ? 0 : 1))
@@ -483,7 +483,7 @@ public partial class EmployeePolicy : System.Web.UI.Page
             {
                 isexist = 9;
                 string message = "<script> alert('Message: Please check your input')</script>";
-                Page.RegisterStartupScript("vv", message.ToString());
+                Page.RegisterStartupScript("vv", message);
 
             }
 
@@ -496,21 +496,21 @@ public partial class EmployeePolicy : System.Web.UI.Page
         if (isexist == 1)
         {
             string message = "<script> alert('Message: This Record Alaready Exist')</script>";
-            Page.RegisterStartupScript("vv", message.ToString());
+            Page.RegisterStartupScript("vv", message);
             txtpolicyname.Focus();
             return;
         }
         else if (isexist == 9)
         {
             string message = "<script> alert('Message: Error In Executing Query')</script>";
-            Page.RegisterStartupScript("vv", message.ToString());
+            Page.RegisterStartupScript("vv", message);
             txtpolicyname.Focus();
             return;
         }
         else
         {
             string message = "<script> alert('Message: Your Record Successfully Saved')</script>";
-            Page.RegisterStartupScript("vv", message.ToString());
+            Page.RegisterStartupScript("vv", message);
             Response.Redirect("EmployeepolicyList.aspx");
         }
 
@@ -560,7 +560,7 @@ public partial class EmployeePolicy : System.Web.UI.Page
             if (min >= 60)
             {
                 string message = "<script> alert('Message:  Please Provide Valid Minutes')</script>";
-                Page.RegisterStartupScript("vv", message.ToString());
+                Page.RegisterStartupScript("vv", message);
                 return;
             }
 
@@ -584,7 +584,7 @@ public partial class EmployeePolicy : System.Web.UI.Page
     }
     protected void DropDownList1_change(object sender, EventArgs e)
     {
-        String aaa = cboRequiredpunchinday.SelectedValue.ToString();
+        String aaa = cboRequiredpunchinday.SelectedValue;
         if (aaa == "5")
         {
             cbosinglepunchonly.SelectedValue = "2";

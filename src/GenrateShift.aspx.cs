@@ -796,7 +796,7 @@ public partial class GenrateShift : System.Web.UI.Page
             if (TxtfromDate.Text.Length < 5)
             {
                 string st7 = "<script> alert('Message: Select Month First')</script>";
-                Page.RegisterStartupScript("vv", st7.ToString());
+                Page.RegisterStartupScript("vv", st7);
                 return;
 
 
@@ -813,10 +813,10 @@ public partial class GenrateShift : System.Web.UI.Page
                         qry1 = qry1 + li.Value + ",";
                     }
                 }
-                if (qry1.Trim().ToString().Equals(""))
+                if (qry1.Trim().Equals(""))
                 {
                     string st7 = "<script> alert('Message: Please select company name')</script>";
-                    Page.RegisterStartupScript("vv", st7.ToString());
+                    Page.RegisterStartupScript("vv", st7);
                 }
 
             }
@@ -832,10 +832,10 @@ public partial class GenrateShift : System.Web.UI.Page
                         qry1 = qry1 + li.Value + ",";
                     }
                 }
-                if (qry1.Trim().ToString().Equals(""))
+                if (qry1.Trim().Equals(""))
                 {
                     string st7 = "<script> alert('Message: Please select department name')</script>";
-                    Page.RegisterStartupScript("vv", st7.ToString());
+                    Page.RegisterStartupScript("vv", st7);
                 }
 
             }
@@ -854,10 +854,10 @@ public partial class GenrateShift : System.Web.UI.Page
                         qry4 = qry4 + li.Value + '|';
                     }
                 }
-                if (qry4.Trim().ToString().Equals(""))
+                if (qry4.Trim().Equals(""))
                 {
                     string st7 = "<script> alert('Message: Please select employee name')</script>";
-                    Page.RegisterStartupScript("vv", st7.ToString());
+                    Page.RegisterStartupScript("vv", st7);
                 }
 
             }
@@ -1105,7 +1105,7 @@ public partial class GenrateShift : System.Web.UI.Page
             if (TxtfromDate.Text.Length < 5)
             {
                 string st7 = "<script> alert('Message: Select Month First')</script>";
-                Page.RegisterStartupScript("vv", st7.ToString());
+                Page.RegisterStartupScript("vv", st7);
                 return;
 
 
@@ -1120,10 +1120,10 @@ public partial class GenrateShift : System.Web.UI.Page
                         qry1 = qry1 + li.Value + ",";
                     }
                 }
-                if (qry1.Trim().ToString().Equals(""))
+                if (qry1.Trim().Equals(""))
                 {
                     string st7 = "<script> alert('Message: Please select company name')</script>";
-                    Page.RegisterStartupScript("vv", st7.ToString());
+                    Page.RegisterStartupScript("vv", st7);
                 }
 
             }
@@ -1139,10 +1139,10 @@ public partial class GenrateShift : System.Web.UI.Page
                         qry1 = qry1 + li.Value + ",";
                     }
                 }
-                if (qry1.Trim().ToString().Equals(""))
+                if (qry1.Trim().Equals(""))
                 {
                     string st7 = "<script> alert('Message: Please select department name')</script>";
-                    Page.RegisterStartupScript("vv", st7.ToString());
+                    Page.RegisterStartupScript("vv", st7);
                 }
 
             }
@@ -1160,10 +1160,10 @@ public partial class GenrateShift : System.Web.UI.Page
                         qry4 = qry4 + li.Value + '|';
                     }
                 }
-                if (qry4.Trim().ToString().Equals(""))
+                if (qry4.Trim().Equals(""))
                 {
                     string st7 = "<script> alert('Message: Please select employee name')</script>";
-                    Page.RegisterStartupScript("vv", st7.ToString());
+                    Page.RegisterStartupScript("vv", st7);
                 }
 
             }

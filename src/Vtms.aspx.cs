@@ -223,28 +223,28 @@ public partial class Vtms : System.Web.UI.Page
         if (txtVisitorName.Text.Trim() == "") {
             confirmValue = "";
             confirmValue = "<script> alert('Message: Required Visitor Name')</script>";
-            this.Page.RegisterStartupScript("vv", confirmValue.ToString());
+            this.Page.RegisterStartupScript("vv", confirmValue);
             return;
         }
         if (txtContactNumber.Text.Trim() == "")
         {
             confirmValue = "";
             confirmValue = "<script> alert('Message: Required Visitor Contact Number')</script>";
-            this.Page.RegisterStartupScript("vv", confirmValue.ToString());
+            this.Page.RegisterStartupScript("vv", confirmValue);
             return;
         }
         if (txtIdProof.Text.Trim() == "")
         {
             confirmValue = "";
             confirmValue = "<script> alert('Message: Required id Proof')</script>";
-            this.Page.RegisterStartupScript("vv", confirmValue.ToString());
+            this.Page.RegisterStartupScript("vv", confirmValue);
             return;
         }
         if (visitper.Text.Trim() == "")
         {
             confirmValue = "";
             confirmValue = "<script> alert('Message: Required Visitor Purpose')</script>";
-            this.Page.RegisterStartupScript("vv", confirmValue.ToString());
+            this.Page.RegisterStartupScript("vv", confirmValue);
             return;
         }
         if (Rwid == 0)
@@ -262,15 +262,15 @@ public partial class Vtms : System.Web.UI.Page
                 cmd.Parameters.AddWithValue("@Address", txtAddress.Text.Trim());
                 cmd.Parameters.AddWithValue("@ContactNumber", txtContactNumber.Text.Trim());
                 cmd.Parameters.AddWithValue("@Emailaddress", txtEmailaddress.Text.Trim());
-                cmd.Parameters.AddWithValue("@IdProofCategory", cboIdProofCategory.SelectedValue.ToString());
+                cmd.Parameters.AddWithValue("@IdProofCategory", cboIdProofCategory.SelectedValue);
                 cmd.Parameters.AddWithValue("@IdProof", txtIdProof.Text.Trim());
                 cmd.Parameters.AddWithValue("@Accessories", txtAccessories.Text.Trim());
                 cmd.Parameters.AddWithValue("@NumberofIssueCard", txtNumberofIssueCard.Text.Trim());
-                cmd.Parameters.AddWithValue("@Status", cboStatus.SelectedValue.ToString());
-                cmd.Parameters.AddWithValue("@Deptid", cboDeptid.SelectedValue.ToString());
-                cmd.Parameters.AddWithValue("@Desigid", cboDesigid.SelectedValue.ToString());
-                cmd.Parameters.AddWithValue("@ToMeetid", cboToMeet.SelectedValue.ToString());
-                cmd.Parameters.AddWithValue("@ToMeet", cboToMeet.SelectedItem.Text.ToString());
+                cmd.Parameters.AddWithValue("@Status", cboStatus.SelectedValue);
+                cmd.Parameters.AddWithValue("@Deptid", cboDeptid.SelectedValue);
+                cmd.Parameters.AddWithValue("@Desigid", cboDesigid.SelectedValue);
+                cmd.Parameters.AddWithValue("@ToMeetid", cboToMeet.SelectedValue);
+                cmd.Parameters.AddWithValue("@ToMeet", cboToMeet.SelectedItem.Text);
                 cmd.Parameters.AddWithValue("@FloorNo", txtFloorNo.Text.Trim());
                 cmd.Parameters.AddWithValue("@visitper", visitper.Text.Trim());
                 cmd.Parameters.AddWithValue("@Remark", txtRemark.Text.Trim());
@@ -330,7 +330,7 @@ public partial class Vtms : System.Web.UI.Page
             using (SqlConnection conn = new SqlConnection(Session["con"].ToString()))
             using (SqlCommand cmd = new SqlCommand("update Visitorinfo set status=@Status,Outtime=getdate() where id=@id", conn))
             {
-                cmd.Parameters.AddWithValue("@Status", cboStatus.SelectedValue.ToString());
+                cmd.Parameters.AddWithValue("@Status", cboStatus.SelectedValue);
                 cmd.Parameters.AddWithValue("@id", Rwid);
                 conn.Open();
                 cmd.ExecuteNonQuery();
@@ -348,7 +348,7 @@ public partial class Vtms : System.Web.UI.Page
         string confirmValue;
         confirmValue = "";
         confirmValue = "<script> alert('Message: Invalid Username Or Password')</script>";
-        this.Page.RegisterStartupScript("vv", confirmValue.ToString());
+        this.Page.RegisterStartupScript("vv", confirmValue);
     }
     protected void Grid1_RowCommand(object sender, GridViewCommandEventArgs e)
     {

@@ -105,13 +105,13 @@ public partial class empChangepwd : System.Web.UI.Page
                     TelreVo.BusinessObject.ChangePassword(txtNew.Text, int.Parse(Session["uid"].ToString()));
                     string message = "<script> alert('Message: Your Password Successfully Changed')</script>";
                     // All branches use the key "vv", so only one alert is shown per request.
-                    Page.RegisterStartupScript("vv", message.ToString());
+                    Page.RegisterStartupScript("vv", message);
 
                 }
                 else
                 {
                     string message = "<script> alert('Error: Your Old Password not matched to database please try again ')</script>";
-                    Page.RegisterStartupScript("vv", message.ToString());
+                    Page.RegisterStartupScript("vv", message);
                 }
             }
 
@@ -119,8 +119,8 @@ public partial class empChangepwd : System.Web.UI.Page
             {
                 // The exception text is put unescaped into a single-quoted script, so a quote in
                 // the message breaks the alert.
-                string message = "<script> alert('" + ee.Message.ToString() + " ')</script>";
-                Page.RegisterStartupScript("vv", message.ToString());
+                string message = "<script> alert('" + ee.Message + " ')</script>";
+                Page.RegisterStartupScript("vv", message);
 
             }
         }
@@ -135,21 +135,21 @@ public partial class empChangepwd : System.Web.UI.Page
                 {
                     TelreVo.BusinessObject.Update_EmpPassword(txtNew.Text, Session["empcode"].ToString());
                     string message = "<script> alert('Message: Your Password Successfully Changed')</script>";
-                    Page.RegisterStartupScript("vv", message.ToString());
+                    Page.RegisterStartupScript("vv", message);
 
                 }
                 else
                 {
 
                     string message = "<script> alert('Error: Your Old Password not matched to database please try again ')</script>";
-                    Page.RegisterStartupScript("vv", message.ToString());
+                    Page.RegisterStartupScript("vv", message);
                 }
 
             }
             catch (Exception ee)
             {
-                string message = "<script> alert('" + ee.Message.ToString() + " ')</script>";
-                Page.RegisterStartupScript("vv", message.ToString());
+                string message = "<script> alert('" + ee.Message + " ')</script>";
+                Page.RegisterStartupScript("vv", message);
 
             }
         }

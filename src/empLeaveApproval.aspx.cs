@@ -107,7 +107,7 @@ public partial class empLeaveApproval : System.Web.UI.Page
                     + "<b>Employee Code:</b> </br> " + txtpaycode.Text + "<br><br>"
                     + "<b>Employee Name: </b>" + txtName.Text + "<br>"+ "<br>"
                     + "<b>Department:</b> " + txtdepartment.Text + "<br><br>"
-                    + "<b>Leave Name:</b> " + cboleavename.SelectedItem.Text.ToString() + "<br>"
+                    + "<b>Leave Name:</b> " + cboleavename.SelectedItem.Text + "<br>"
                     + "Status :" + cboStatus.Text + " <br><br>"
                     + "<b>Remark:</b> " + Txtremark.Text + "<br><br>"
                     + "<br><br><br><b>Thanks,</b><br><br><br>"+txtcompnay.Text ;
@@ -127,7 +127,7 @@ public partial class empLeaveApproval : System.Web.UI.Page
         int iRows;
         iRows = Convert.ToInt32(Request.QueryString["RowId"].ToString());
         string To;
-        To = cboStatus.SelectedValue.ToString();
+        To = cboStatus.SelectedValue;
 
         if (To == "Approved")
         {
@@ -149,8 +149,8 @@ public partial class empLeaveApproval : System.Web.UI.Page
 
 
                 string fromDate;
-                fromDate = txtfromdate.Text.ToString().Substring(6, 4) + "/" + (txtfromdate.Text.ToString().Substring(3, 2)) + "/" +
-                    (txtfromdate.Text.ToString().Substring(0, 2));
+                fromDate = txtfromdate.Text.Substring(6, 4) + "/" + (txtfromdate.Text.Substring(3, 2)) + "/" +
+                    (txtfromdate.Text.Substring(0, 2));
 
                 string ToDate;
                 ToDate = (txtdateto.Text).Substring(6, 4) + "/" + ((txtdateto.Text).Substring(3, 2)) + "/" +
@@ -164,7 +164,7 @@ public partial class empLeaveApproval : System.Web.UI.Page
             catch (Exception Ex)
             {
                 string strMessagebox1 = "<script> alert('Message: Please check your input')</script>";
-                this.Page.RegisterStartupScript("vv", Convert.ToString(strMessagebox1));
+                this.Page.RegisterStartupScript("vv", strMessagebox1);
             }
         }
 

@@ -25,7 +25,7 @@ public partial class forgetpsd : System.Web.UI.Page
 
                 string script1 = "<script> alert('Message: Required Corporate Id !')</script>";
 
-                Page.RegisterStartupScript("vv", script1.ToString());
+                Page.RegisterStartupScript("vv", script1);
                 return;
             }
 
@@ -37,7 +37,7 @@ public partial class forgetpsd : System.Web.UI.Page
 
                 string script1 = "<script> alert('Message: This Corporate Id not Found In Our Database  !')</script>";
 
-                Page.RegisterStartupScript("vv", script1.ToString());
+                Page.RegisterStartupScript("vv", script1);
                 return;
             }
 
@@ -50,7 +50,7 @@ public partial class forgetpsd : System.Web.UI.Page
 
                 string script1 = "<script> alert('Message: Required Email Address !')</script>";
 
-                Page.RegisterStartupScript("vv", script1.ToString());
+                Page.RegisterStartupScript("vv", script1);
                 return;
             }
 
@@ -62,7 +62,7 @@ public partial class forgetpsd : System.Web.UI.Page
 
                 string script1 = "<script> alert('Message: This Email Address not Found In Our Database  !')</script>";
 
-                Page.RegisterStartupScript("vv", script1.ToString());
+                Page.RegisterStartupScript("vv", script1);
                 return;
             }
         }
@@ -73,7 +73,7 @@ public partial class forgetpsd : System.Web.UI.Page
             {
 
 
-                string Database1 = new System.Data.SqlClient.SqlConnectionStringBuilder(Database._WF_APPLICATION) { InitialCatalog = dt1.Rows[0]["domain"].ToString().ToString() }.ConnectionString;
+                string Database1 = new System.Data.SqlClient.SqlConnectionStringBuilder(Database._WF_APPLICATION) { InitialCatalog = dt1.Rows[0]["domain"].ToString() }.ConnectionString;
 
 
                 DataTable dtfg = Database.ExecuteTextDataTable(Database1, "Select  * from mst_user  Order by user_id");
@@ -113,7 +113,7 @@ public partial class forgetpsd : System.Web.UI.Page
 
                     string script1 = "<script> alert('Message: Your Login Details send your email Please check your email !')</script>";
 
-                    Page.RegisterStartupScript("vv", script1.ToString());
+                    Page.RegisterStartupScript("vv", script1);
                     return;
 
                 }
@@ -125,7 +125,7 @@ public partial class forgetpsd : System.Web.UI.Page
 
                 string script1 = "<script> alert('Message: Some issue with your Database !')</script>";
 
-                Page.RegisterStartupScript("vv", script1.ToString());
+                Page.RegisterStartupScript("vv", script1);
             }
 
 

@@ -775,7 +775,7 @@
                 if (r == 1)
                 {
                     string script1 = "<script> alert('Message: This Record Alaready Exist')</script>";
-                    Page.RegisterStartupScript("vv", script1.ToString());
+                    Page.RegisterStartupScript("vv", script1);
                     return;
                 }
 
@@ -783,14 +783,14 @@
                     if (r == 9)
                 {
                     string script1 = "<script> alert('Message: Error In Executing Query')</script>";
-                    Page.RegisterStartupScript("vv", script1.ToString());
+                    Page.RegisterStartupScript("vv", script1);
                     return;
                 }
                 else
                 {
                     string script = "<script> alert('Message: Your Record Successfully Saved')</script>";
 
-                    Page.RegisterStartupScript("vv", script.ToString());
+                    Page.RegisterStartupScript("vv", script);
                     Response.Redirect("PaySetupList.aspx");
                     return;
                 }
@@ -895,20 +895,20 @@
                 if (r == 1)
                 {
                     string script1 = "<script> alert('Message: This Record Alaready Exist')</script>";
-                    Page.RegisterStartupScript("vv", script1.ToString());
+                    Page.RegisterStartupScript("vv", script1);
                 }
 
                 else
                     if (r == 9)
                 {
                     string script1 = "<script> alert('Message: Error In Executing Query')</script>";
-                    Page.RegisterStartupScript("vv", script1.ToString());
+                    Page.RegisterStartupScript("vv", script1);
                 }
                 else
                 {
                     string script = "<script> alert('Message: Your Record Successfully Saved')</script>";
 
-                    Page.RegisterStartupScript("vv", script.ToString());
+                    Page.RegisterStartupScript("vv", script);
                     Response.Redirect("PaySetupList.aspx");
 
                 }
@@ -1213,7 +1213,7 @@
                 {
 
                     string script = "<script> alert('Message: No Record Found')</script>";
-                    Page.RegisterStartupScript("vv", script.ToString());
+                    Page.RegisterStartupScript("vv", script);
                     return;
                 }
                 if (dt.Rows.Count > 0)
