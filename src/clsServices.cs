@@ -559,7 +559,7 @@ public class clsServices
         {
             if (right > 0)
             {
-                strWords = _copyOfSubArray(right, 100) + _copyOfSubArray(right, 10) + _groupNamesArray[group] + strWords;
+                strWords = GroupPartToWords(right, 100) + GroupPartToWords(right, 10) + _groupNamesArray[group] + strWords;
             }
             right = left % 1000;
             left = left / 1000;
@@ -570,7 +570,7 @@ public class clsServices
 
 
     
-    private String _copyOfSubArray(int Number, int SubNumber)
+    private String GroupPartToWords(int Number, int SubNumber)
     {
         String strWords;
         int retVal;
