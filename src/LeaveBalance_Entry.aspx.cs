@@ -84,7 +84,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                 return;
             }
             CheckRights();
-            fun1();
+            AddHolidayEmpidColumn();
 
             //Company Selecting
 
@@ -297,7 +297,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
         }
     }
 
-    void fun1()
+    void AddHolidayEmpidColumn()
     {
         try
         {
