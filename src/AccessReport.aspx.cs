@@ -44,7 +44,7 @@ public partial class AccessReport : System.Web.UI.Page
                     UserPer = "21,42,43,52,27";
                     
                 }
-                string UQN = "";
+                string token = "";
                 int CheckInt = 43;
                 foreach (Char C in UserPer)
                 {
@@ -52,16 +52,16 @@ public partial class AccessReport : System.Web.UI.Page
                         if (C.ToString() == ",")
                         {
                             {
-                                if (CheckInt == Convert.ToInt32(UQN))
+                                if (CheckInt == Convert.ToInt32(token))
                                 {
                                     IsExists = true;
                                 }
-                                UQN = "";
+                                token = "";
                             }
                         }
                         else
                         {
-                            UQN += C.ToString().Trim();
+                            token += C.ToString().Trim();
                         }
                     }
                 }

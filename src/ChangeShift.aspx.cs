@@ -320,22 +320,22 @@ public partial class ChangeShift : System.Web.UI.Page
             }
 
 
-            string xx1 = "";
-            int xx2 = 30; bool isok = false;
+            string token = "";
+            int pageId = 30; bool isok = false;
 
-            foreach (char arr in per)
+            foreach (char ch in per)
             {
-                if (arr.ToString() == ",")
+                if (ch.ToString() == ",")
                 {
-                    if (xx2 == Convert.ToInt32(xx1))
+                    if (pageId == Convert.ToInt32(token))
                     {
                         isok = true;
                     }
-                    xx1 = "";
+                    token = "";
                 }
                 else
                 {
-                    xx1 += arr.ToString().Trim();
+                    token += ch.ToString().Trim();
                 }
             }
             if (isok == false)

@@ -132,7 +132,7 @@ public partial class DailyAbsentEmployee : System.Web.UI.Page
     private void CheckRights()
     {
         string per = "";
-        string ss = "";
+        string token = "";
         bool IsRight = false;
         int CurrId = 8;
         DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim());
@@ -145,15 +145,15 @@ public partial class DailyAbsentEmployee : System.Web.UI.Page
 
                 if (ch.ToString() == ",")
                 {
-                    if (CurrId == Convert.ToInt32(ss))
+                    if (CurrId == Convert.ToInt32(token))
                     {
                         IsRight = true;
                     }
-                    ss = "";
+                    token = "";
                 }
                 else
                 {
-                    ss = ss + ch.ToString().Trim();
+                    token = token + ch.ToString().Trim();
                 }
             }
             if (IsRight == false)

@@ -258,7 +258,7 @@ public partial class EmployeeList : System.Web.UI.Page
 
         if (dt.Rows.Count > 0)
         {
-            string a = "";
+            string token = "";
 
             int MenuId = 8;
             bool isAuth = false;
@@ -269,17 +269,17 @@ public partial class EmployeeList : System.Web.UI.Page
             {
                 if (ch.ToString() == ",")
                 {
-                    if (MenuId == Convert.ToInt32(a))
+                    if (MenuId == Convert.ToInt32(token))
                         isAuth = true;
 
-                    a = "";
+                    token = "";
 
 
                 }
                 else
                 {
 
-                    a += ch.ToString().Trim();
+                    token += ch.ToString().Trim();
                 }
 
             }

@@ -93,8 +93,8 @@ public class LeaveEmployeeList : System.Web.UI.Page, System.Web.SessionState.IRe
             "Select * from  Mst_user Where  User_Id=" + Session["uid"].ToString().Trim());
         if (dt.Rows.Count > 0)
         {
-            string s = "";
-            int j = 28;
+            string token = "";
+            int pageId = 28;
             bool result = false;
             string all = dt.Rows[0]["per"].ToString();
             for (int i = 0; i < all.Length; i++)
@@ -102,13 +102,13 @@ public class LeaveEmployeeList : System.Web.UI.Page, System.Web.SessionState.IRe
                 char oneChar = all[i];
                 if (oneChar.ToString() == ",")
                 {
-                    if (j == Convert.ToInt32(s)) { result = true; }
-                    s = "";
+                    if (pageId == Convert.ToInt32(token)) { result = true; }
+                    token = "";
                    
                 }
                 else
                 {
-                    s = s + oneChar.ToString().Trim();
+                    token = token + oneChar.ToString().Trim();
                 }
             }
 

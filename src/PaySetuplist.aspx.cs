@@ -40,22 +40,22 @@ using TelreVo;
             if (dt.Rows.Count > 0)
             {
                 string per = dt.Rows[0]["per"].ToString();
-                string bb1 = "";
-                int vv1 = 34;
+                string token = "";
+                int pageId = 34;
                 bool icheckrights = false;
                 foreach (char nextchar in per)
                 {
                     if (nextchar.ToString() == ",")
                     {
-                        if (vv1 == Convert.ToInt32(bb1))
+                        if (pageId == Convert.ToInt32(token))
                         {
                             icheckrights = true;
                         }
-                        bb1 = "";
+                        token = "";
                     }
                     else
                     {
-                        bb1 = bb1 + nextchar.ToString().Trim();
+                        token = token + nextchar.ToString().Trim();
                     }
                 }
                 if (icheckrights)

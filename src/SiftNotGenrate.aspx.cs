@@ -56,28 +56,28 @@ public partial class SiftNotGenrate : System.Web.UI.Page
         DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select * from  Mst_user Where  User_Id=" + Convert.ToInt32(Session["uid"].ToString().Trim()) + "");
         if (dt.Rows.Count > 0)
         {
-            string s = "";
-            int ii = 43;
+            string token = "";
+            int pageId = 43;
             bool res = false;
-            object a;
+            object ch;
             string str = dt.Rows[0]["per"].ToString();
             for (int i = 0; i < str.Length; i++)
             {
-                a = str[i];
-                if (a.ToString() == ",")
+                ch = str[i];
+                if (ch.ToString() == ",")
                 {
                     // Convert.ToInt32 throws on an empty piece, so two commas in a row or a
                     // leading comma make this check throw.
-                    if (ii == Convert.ToInt32(s))
+                    if (pageId == Convert.ToInt32(token))
                     {
                         res = true;
                     }
-                    s = "";
+                    token = "";
 
                 }
                 else
                 {
-                    s = s + (a.ToString().Trim());
+                    token = token + (ch.ToString().Trim());
 
                 }
             }
