@@ -545,10 +545,10 @@ public partial class EmployeePolicy : System.Web.UI.Page
         int min = 0;
         int hrs = 0;
         string time = txtdurationformakingpresent.Text;
-        string[] zzz = time.Split(':');
+        string[] hoursAndMinutes = time.Split(':');
         try
         {
-            hrs = int.Parse(zzz[0]);
+            hrs = int.Parse(hoursAndMinutes[0]);
         }
         catch (Exception Ex)
         {
@@ -556,7 +556,7 @@ public partial class EmployeePolicy : System.Web.UI.Page
         }
         try
         {
-            min = int.Parse(zzz[1]);
+            min = int.Parse(hoursAndMinutes[1]);
             if (min >= 60)
             {
                 string message = "<script> alert('Message:  Please Provide Valid Minutes')</script>";
@@ -584,12 +584,12 @@ public partial class EmployeePolicy : System.Web.UI.Page
     }
     protected void DropDownList1_change(object sender, EventArgs e)
     {
-        String aaa = cboRequiredpunchinday.SelectedValue;
-        if (aaa == "5")
+        String requiredPunches = cboRequiredpunchinday.SelectedValue;
+        if (requiredPunches == "5")
         {
             cbosinglepunchonly.SelectedValue = "2";
         }
-        else if (aaa == "1")
+        else if (requiredPunches == "1")
         {
             cbosinglepunchonly.SelectedValue = "1";
         }
