@@ -329,22 +329,22 @@ public partial class EmployeeList : System.Web.UI.Page
 
             string CmdStr = "SELECT [EmpId],[EmpName] as EmpName ,[Cardno],[EmpCode],[Dept_Name],[Desig_Name],pwd  as [DateofJoin],d.Branch_Name as Branch  FROM dbo.mst_employee a,dbo.[mst_DEpartment] b, dbo.[mst_designation] c,dbo.mst_branch d    where a.[DeptId]=b.[DeptId] and a.branchId=d.branchId and a.DesigId=c.DesigId and a.branchId in(" + empowner + ")  and empname like '%' + @searchemp + '%'  Order by Branch_NAme,Empcode";
 
-            DataTable g = new DataTable();
+            DataTable employees = new DataTable();
             using (SqlConnection sqlcon = new SqlConnection(HttpContext.Current.Session["con"].ToString()))
             using (SqlCommand cmd = new SqlCommand(CmdStr, sqlcon))
             {
                 cmd.Parameters.AddWithValue("@searchemp", strname);
-                new SqlDataAdapter(cmd).Fill(g);
+                new SqlDataAdapter(cmd).Fill(employees);
             }
-            if (g.Rows.Count > 0)
+            if (employees.Rows.Count > 0)
             {
-                Grid1.DataSource = g;
+                Grid1.DataSource = employees;
                 Grid1.DataBind();
             }
             else
             {
-                g = null;
-                Grid1.DataSource = g;
+                employees = null;
+                Grid1.DataSource = employees;
                 Grid1.DataBind();
                 Grid1.EmptyDataText = "There is no record";
             }
@@ -371,17 +371,17 @@ public partial class EmployeeList : System.Web.UI.Page
 
             }
 
-            DataTable f = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), SqlStr);
-            if (f.Rows.Count > 0)
+            DataTable employees = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), SqlStr);
+            if (employees.Rows.Count > 0)
             {
-                Grid1.DataSource = f;
+                Grid1.DataSource = employees;
                 Grid1.DataBind();
             }
             else
             {
 
-                f = null;
-                Grid1.DataSource = f;
+                employees = null;
+                Grid1.DataSource = employees;
                 Grid1.DataBind();
                 Grid1.EmptyDataText = "There is no record";
 
@@ -569,9 +569,9 @@ public partial class EmployeeList : System.Web.UI.Page
 
         DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), SqlStr);
 
-        string aa = "Employee Name,Card No.,Employee Code,Department Name,Designation Name,Branch,";
+        string headerLine = "Employee Name,Card No.,Employee Code,Department Name,Designation Name,Branch,";
 
-        string[] headers = aa.Split(',');
+        string[] headers = headerLine.Split(',');
 
 
 
