@@ -129,20 +129,20 @@ public partial class Vtms : System.Web.UI.Page
             catch (Exception ex)
             {
             }
-            string vv = "";
+            string branchPer = "";
             if (Session["Branch_per"] != null)
             {
-                vv = Session["Branch_per"].ToString();
-                int dd = vv.Length;
+                branchPer = Session["Branch_per"].ToString();
+                int branchPerLength = branchPer.Length;
 
-                if (dd == 0)
-                { vv = "0"; }
+                if (branchPerLength == 0)
+                { branchPer = "0"; }
                
             }
             else
             { Session["Branch_per"] = "0"; }
 
-            DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select Distinct * from dbo.mst_Department  where Deptid in(Select Distinct DeptID  from dbo.mst_employee Where  BranchId in("+vv+")) order by dept_name");
+            DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select Distinct * from dbo.mst_Department  where Deptid in(Select Distinct DeptID  from dbo.mst_employee Where  BranchId in("+branchPer+")) order by dept_name");
             cboDeptid.DataSource = dt;
             cboDeptid.DataTextField = dt.Columns[1].ToString();
             cboDeptid.DataValueField = dt.Columns[0].ToString();
@@ -157,7 +157,7 @@ public partial class Vtms : System.Web.UI.Page
             cboDesigid.DataTextField = dtDesignation.Columns[1].ToString();
             cboDesigid.DataBind();
 
-            DataTable dt1 = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select  empid,empname+'/'+empcode as empname from  mst_employee   where   BranchId in(" + vv + ") order by Empname ");
+            DataTable dt1 = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select  empid,empname+'/'+empcode as empname from  mst_employee   where   BranchId in(" + branchPer + ") order by Empname ");
             cboToMeet.DataSource = dt1;
             cboToMeet.DataTextField = dt1.Columns[1].ToString();
             cboToMeet.DataValueField = dt1.Columns[0].ToString();
