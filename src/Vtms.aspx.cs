@@ -221,28 +221,24 @@ public partial class Vtms : System.Web.UI.Page
     {
         string confirmValue;
         if (txtVisitorName.Text.Trim() == "") {
-            confirmValue = "";
             confirmValue = "<script> alert('Message: Required Visitor Name')</script>";
             this.Page.RegisterStartupScript("vv", confirmValue);
             return;
         }
         if (txtContactNumber.Text.Trim() == "")
         {
-            confirmValue = "";
             confirmValue = "<script> alert('Message: Required Visitor Contact Number')</script>";
             this.Page.RegisterStartupScript("vv", confirmValue);
             return;
         }
         if (txtIdProof.Text.Trim() == "")
         {
-            confirmValue = "";
             confirmValue = "<script> alert('Message: Required id Proof')</script>";
             this.Page.RegisterStartupScript("vv", confirmValue);
             return;
         }
         if (visitper.Text.Trim() == "")
         {
-            confirmValue = "";
             confirmValue = "<script> alert('Message: Required Visitor Purpose')</script>";
             this.Page.RegisterStartupScript("vv", confirmValue);
             return;
@@ -294,7 +290,6 @@ public partial class Vtms : System.Web.UI.Page
             if (dt1.Rows.Count > 0)
             {
                 gatepass = dt1.Rows[0]["dts"].ToString();
-                string id1 = gatepass;
 
                 try
                 {
@@ -309,7 +304,7 @@ public partial class Vtms : System.Web.UI.Page
                             string dbname = connBuilder.InitialCatalog;
                             string uploadsDir = Server.MapPath("~/VisitorImage/" + dbname);
                             Directory.CreateDirectory(uploadsDir);
-                            myBitmap.Save(uploadsDir + "/" + id1 + ".Jpg");
+                            myBitmap.Save(uploadsDir + "/" + gatepass + ".Jpg");
                             HiddenField1.Value = "";
                         }
                     }
@@ -346,7 +341,6 @@ public partial class Vtms : System.Web.UI.Page
     protected void Button1_Click(object sender, EventArgs e)
     {
         string confirmValue;
-        confirmValue = "";
         confirmValue = "<script> alert('Message: Invalid Username Or Password')</script>";
         this.Page.RegisterStartupScript("vv", confirmValue);
     }
