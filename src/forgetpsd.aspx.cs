@@ -103,12 +103,12 @@ public partial class forgetpsd : System.Web.UI.Page
 
 
                     message = message.Replace("info@company.example", email);
-                    SendEmail obj = new SendEmail();
+                    SendEmail mailer = new SendEmail();
 
                     string username = ConfigurationManager.ConnectionStrings["email1"].ConnectionString;
-                    obj.sendmail(dt1.Rows[0]["companyemail"].ToString(), message, "Attendance Management Password Recover");
+                    mailer.sendmail(dt1.Rows[0]["companyemail"].ToString(), message, "Attendance Management Password Recover");
 
-                    obj.Dispose();
+                    mailer.Dispose();
 
 
                     string script1 = "<script> alert('Message: Your Login Details send your email Please check your email !')</script>";
