@@ -881,8 +881,8 @@ public partial class Pro_PHardware : System.Web.UI.Page
             FKWeb.FKWebTools.GetBinIndex(enroll_data) - 1;
             backup_list[nEnrollDataIndex] = backup_number;
             mUserInfo = mUserInfo + ":" +
-            nEnrollDataIndex.ToString((string)"D") + "-" +
-            backup_number.ToString((string)"D");
+            nEnrollDataIndex.ToString("D") + "-" +
+            backup_number.ToString("D");
         }
 
         Fp.Checked = false;
