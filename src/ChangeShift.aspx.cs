@@ -1491,8 +1491,7 @@ public partial class ChangeShift : System.Web.UI.Page
 
     private DataTable RetrieveSubCategories()
     {
-        DataTable dt = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), " SELECT     -1 as ShiftId, 'Select' as ShiftCode  union all SELECT   0  as ShiftId, 'OFF' as ShiftCode  union all SELECT   [ShiftId],[ShiftCode]  FROM [Mst_Shift]  Order by [ShiftCode]");
-        return dt;
+        return Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), " SELECT     -1 as ShiftId, 'Select' as ShiftCode  union all SELECT   0  as ShiftId, 'OFF' as ShiftCode  union all SELECT   [ShiftId],[ShiftCode]  FROM [Mst_Shift]  Order by [ShiftCode]");
     }
 
     protected void GridView1_RowUpdating(object sender, GridViewUpdateEventArgs e)

@@ -1918,8 +1918,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
         drReturn.Close();
 
-        DataView dv = new DataView(dt);
-        return dv;
+        return new DataView(dt);
     }
 
     protected void Button11_Click(object sender, EventArgs e)

@@ -21,14 +21,13 @@ public class SendEmail : System.Web.Services.WebService
     public SendEmail()
     {
     }
-    private string ConvertDataTableToHTMLTable(DataTable dt1)
+    private string ConvertDataTableToHTMLTable(DataTable dt)
     {
         StringBuilder sb = new StringBuilder();
         sb.Append("<html>" + "<head>" + "</head>" +
     "<title>" + "Converting the datatable to a html table" + "</title>" + "</head>" +
     "<body>");
 
-        DataTable dt = dt1;
         sb.Append("<table border=1><tr>");
         for (int j = 0; j < dt.Columns.Count; j++)
         {
