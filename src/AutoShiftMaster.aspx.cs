@@ -1220,8 +1220,8 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
                     if (qry1.Trim().Equals(""))
                     {
-                        string lt3 = "<script> alert('Message: Please select company name')</script>";
-                        this.Page.RegisterStartupScript("vv", lt3);
+                        string message = "<script> alert('Message: Please select company name')</script>";
+                        this.Page.RegisterStartupScript("vv", message);
                     }
                 }
 
@@ -1238,8 +1238,8 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                     }
                     if (qry1.Trim().Equals(""))
                     {
-                        string lt3 = "<script> alert('Message: Please select department name')</script>";
-                        this.Page.RegisterStartupScript("vv", lt3);
+                        string message = "<script> alert('Message: Please select department name')</script>";
+                        this.Page.RegisterStartupScript("vv", message);
                     }
                 }
 
@@ -1257,8 +1257,8 @@ public partial class AutoShiftMaster : System.Web.UI.Page
 
                     if (qry4.Trim().Equals(""))
                     {
-                        string lt3 = "<script> alert('Message: Please select employee name')</script>";
-                        this.Page.RegisterStartupScript("vv", lt3);
+                        string message = "<script> alert('Message: Please select employee name')</script>";
+                        this.Page.RegisterStartupScript("vv", message);
                     }
 
                 }
@@ -1331,8 +1331,8 @@ public partial class AutoShiftMaster : System.Web.UI.Page
                         }
 
                     }
-                    string s3 = "<script> alert('Message: Shift Process Done !!!! :')</script>";
-                    this.Page.RegisterStartupScript("vv", s3);
+                    string message = "<script> alert('Message: Shift Process Done !!!! :')</script>";
+                    this.Page.RegisterStartupScript("vv", message);
                 }
             
 

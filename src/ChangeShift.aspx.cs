@@ -710,8 +710,8 @@ public partial class ChangeShift : System.Web.UI.Page
                 }
             }
             #endregion
-            string com = "<script> alert('Message: Shift Change Successfully.')</script>";
-            this.Page.RegisterStartupScript("vv", com);
+            string message = "<script> alert('Message: Shift Change Successfully.')</script>";
+            this.Page.RegisterStartupScript("vv", message);
         
         }
         catch (Exception ex)

@@ -795,8 +795,8 @@ public partial class GenrateShift : System.Web.UI.Page
             }
             if (TxtfromDate.Text.Length < 5)
             {
-                string st7 = "<script> alert('Message: Select Month First')</script>";
-                Page.RegisterStartupScript("vv", st7);
+                string message = "<script> alert('Message: Select Month First')</script>";
+                Page.RegisterStartupScript("vv", message);
                 return;
 
 
@@ -815,8 +815,8 @@ public partial class GenrateShift : System.Web.UI.Page
                 }
                 if (qry1.Trim().Equals(""))
                 {
-                    string st7 = "<script> alert('Message: Please select company name')</script>";
-                    Page.RegisterStartupScript("vv", st7);
+                    string message = "<script> alert('Message: Please select company name')</script>";
+                    Page.RegisterStartupScript("vv", message);
                 }
 
             }
@@ -834,8 +834,8 @@ public partial class GenrateShift : System.Web.UI.Page
                 }
                 if (qry1.Trim().Equals(""))
                 {
-                    string st7 = "<script> alert('Message: Please select department name')</script>";
-                    Page.RegisterStartupScript("vv", st7);
+                    string message = "<script> alert('Message: Please select department name')</script>";
+                    Page.RegisterStartupScript("vv", message);
                 }
 
             }
@@ -856,8 +856,8 @@ public partial class GenrateShift : System.Web.UI.Page
                 }
                 if (qry4.Trim().Equals(""))
                 {
-                    string st7 = "<script> alert('Message: Please select employee name')</script>";
-                    Page.RegisterStartupScript("vv", st7);
+                    string message = "<script> alert('Message: Please select employee name')</script>";
+                    Page.RegisterStartupScript("vv", message);
                 }
 
             }
@@ -1104,8 +1104,8 @@ public partial class GenrateShift : System.Web.UI.Page
             qry4 = "";
             if (TxtfromDate.Text.Length < 5)
             {
-                string st7 = "<script> alert('Message: Select Month First')</script>";
-                Page.RegisterStartupScript("vv", st7);
+                string message = "<script> alert('Message: Select Month First')</script>";
+                Page.RegisterStartupScript("vv", message);
                 return;
 
 
@@ -1122,8 +1122,8 @@ public partial class GenrateShift : System.Web.UI.Page
                 }
                 if (qry1.Trim().Equals(""))
                 {
-                    string st7 = "<script> alert('Message: Please select company name')</script>";
-                    Page.RegisterStartupScript("vv", st7);
+                    string message = "<script> alert('Message: Please select company name')</script>";
+                    Page.RegisterStartupScript("vv", message);
                 }
 
             }
@@ -1141,8 +1141,8 @@ public partial class GenrateShift : System.Web.UI.Page
                 }
                 if (qry1.Trim().Equals(""))
                 {
-                    string st7 = "<script> alert('Message: Please select department name')</script>";
-                    Page.RegisterStartupScript("vv", st7);
+                    string message = "<script> alert('Message: Please select department name')</script>";
+                    Page.RegisterStartupScript("vv", message);
                 }
 
             }
@@ -1162,8 +1162,8 @@ public partial class GenrateShift : System.Web.UI.Page
                 }
                 if (qry4.Trim().Equals(""))
                 {
-                    string st7 = "<script> alert('Message: Please select employee name')</script>";
-                    Page.RegisterStartupScript("vv", st7);
+                    string message = "<script> alert('Message: Please select employee name')</script>";
+                    Page.RegisterStartupScript("vv", message);
                 }
 
             }
