@@ -64,16 +64,16 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
             }
             if (Session["ReportName"] == "Branch")
             {
-                string str11;
+                string branchPer;
                 // SqlDigits strips everything but digits, commas and slashes, because the
                 // permission list goes unquoted into IN(...). For example, "3,7,12" stays
                 // "3,7,12".
-                str11 = SqlDigits(Session["Branch_per"].ToString());
+                branchPer = SqlDigits(Session["Branch_per"].ToString());
                 // When nothing is left, "0" is used so the query reads IN(0), which is valid SQL
                 // and returns no rows. An empty IN() would be a syntax error.
-                if (str11.Length <= 0)
-                { str11 = "0"; }
-                DataTable dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()," SELECT [Branch_Name],[Address],[PhoneNo],[EmailId]  FROM dbo.Mst_Branch where BranchId in(" + str11 + ") Order by [Branch_Name]  ");
+                if (branchPer.Length <= 0)
+                { branchPer = "0"; }
+                DataTable dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()," SELECT [Branch_Name],[Address],[PhoneNo],[EmailId]  FROM dbo.Mst_Branch where BranchId in(" + branchPer + ") Order by [Branch_Name]  ");
                 DataSet DS1 = new DataSet();
                 DS1.Tables.Add(dt1);
                 ReportDataSource rsds1 = new ReportDataSource("DataSetBranch", (DS1.Tables[0]));
@@ -114,13 +114,13 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
 
             if (Session["ReportName"] == "Company")
             {
-                string str3 = "";
+                string companyPer = "";
                 // "Company_per" must be present in the session; ToString on a missing entry throws
                 // before the length check.
                 if (Session["Company_per"].ToString().Length > 0)
-                { str3 = SqlDigits(Session["Company_per"].ToString()); }
-                else { str3 = "0"; }
-                DataTable dt7 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()," SELECT [CompanyName],[Description],[Address],[PhoneNo] ,[Vat_No],[Pf_No],[Tan_No],[Reg_No],[Esi_No],[Pan_No]  FROM dbo.Mst_Company  Where Companyid in(" + str3 + ")  Order by [CompanyName] ");
+                { companyPer = SqlDigits(Session["Company_per"].ToString()); }
+                else { companyPer = "0"; }
+                DataTable dt7 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString()," SELECT [CompanyName],[Description],[Address],[PhoneNo] ,[Vat_No],[Pf_No],[Tan_No],[Reg_No],[Esi_No],[Pan_No]  FROM dbo.Mst_Company  Where Companyid in(" + companyPer + ")  Order by [CompanyName] ");
                 DataSet DS7 = new DataSet();
                 DS7.Tables.Add(dt7);
                 ReportDataSource rsds6 = new ReportDataSource("CompanyReportDataset", (DS7.Tables[0]));
@@ -150,22 +150,22 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
             }
             if (Session["ReportName"] == "Employee")
             {
-                string str2 = "";
+                string branchPer = "";
                 // Unlike the Branch report, a missing "Branch_per" is allowed here. It is stored
                 // as "0" so later reads of the key do not throw, and the report comes back empty.
                 if (Session["Branch_per"] != null)
                 {
-                    str2 = SqlDigits(Session["Branch_per"].ToString());
-                    if (str2.Length == 0)
+                    branchPer = SqlDigits(Session["Branch_per"].ToString());
+                    if (branchPer.Length == 0)
                     {
-                        str2 = "0";
+                        branchPer = "0";
                     }
                 }
-                else { Session["Branch_per"] = "0"; str2 = "0"; }
+                else { Session["Branch_per"] = "0"; branchPer = "0"; }
 
                 // These are inner joins. An employee missing a company, department, designation,
                 // branch, time policy or shift row does not appear.
-                DataTable dt10 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),"   select a.PhoneNo as ShiftName ,empname,FatherName,EmpCode,CardNo,convert(char(10),DateofJoin,103) as DateofJoin,   convert(char(10),ShiftStartDate,103) as ShiftStartDate,  b.CompanyName,c.Dept_Name,d.Desig_Name,e.Branch_Name,f.OfficeTimePolicyName,  g.ShiftName,a.ShiftType,g.FirstOffDay,g.SecondOffDayType,g.SecondOffDay,g.SecondWeekOffDays  From dbo.mst_employee a,dbo.Mst_Company b,dbo.Mst_Department C,dbo.Mst_Designation d,dbo.Mst_Branch e,   dbo.Mst_EmpOfficeTime f,dbo.Mst_Shift g  where a.CompanyId=b.CompanyId and a.DeptId =c.DeptId and a.DesigId=d.DesigId  and a.branchid=e.BranchId and a.OTimePoliceId =f.OTimePoliceId and a.shiftid=g.ShiftId and a.branchid in(" + str2 + ") order by EmpCode   ");
+                DataTable dt10 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),"   select a.PhoneNo as ShiftName ,empname,FatherName,EmpCode,CardNo,convert(char(10),DateofJoin,103) as DateofJoin,   convert(char(10),ShiftStartDate,103) as ShiftStartDate,  b.CompanyName,c.Dept_Name,d.Desig_Name,e.Branch_Name,f.OfficeTimePolicyName,  g.ShiftName,a.ShiftType,g.FirstOffDay,g.SecondOffDayType,g.SecondOffDay,g.SecondWeekOffDays  From dbo.mst_employee a,dbo.Mst_Company b,dbo.Mst_Department C,dbo.Mst_Designation d,dbo.Mst_Branch e,   dbo.Mst_EmpOfficeTime f,dbo.Mst_Shift g  where a.CompanyId=b.CompanyId and a.DeptId =c.DeptId and a.DesigId=d.DesigId  and a.branchid=e.BranchId and a.OTimePoliceId =f.OTimePoliceId and a.shiftid=g.ShiftId and a.branchid in(" + branchPer + ") order by EmpCode   ");
                 DataSet DS10 = new DataSet();
                 DS10.Tables.Add(dt10);
                 ReportDataSource rsds9 = new ReportDataSource("DataSetEmployeeReport", (DS10.Tables[0]));
@@ -342,11 +342,11 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
 
             if (Session["ReportName"] == "Accessreportwithlocation")
             {
-                string x3;
-                x3 = "select  t.MachineNo,Branch_name as Location,Empcode,empname as EmployeeName,convert(char(10),punchdatetime,103) as 'Visit-Date',convert(char(5),punchdatetime,108) as 'Visit-Time' from "
+                string query;
+                query = "select  t.MachineNo,Branch_name as Location,Empcode,empname as EmployeeName,convert(char(10),punchdatetime,103) as 'Visit-Date',convert(char(5),punchdatetime,108) as 'Visit-Time' from "
                     + " tran_machinerawpunch t , mst_employee e, mst_machineType1 m ,mst_branch B where t.cardno=e.cardno and e.branchid=B.branchid    And  m.machineno=t.machineno and " +
                     " convert(varchar(10),punchdatetime,101)  Between  '" + SqlText(Session["rptfrdt"].ToString()) + "' And   '" + SqlText(Session["rpttodt"].ToString()) + "' Order by Empcode , punchdatetime";
-                DataTable dt18 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString().Trim(), x3);
+                DataTable dt18 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString().Trim(), query);
                 DataSet DS18 = new DataSet();
                 DS18.Tables.Add(dt18);
                 ReportDataSource rsds17 = new ReportDataSource("DailypunchingDataSet", (DS18.Tables[0]));
@@ -416,10 +416,10 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
             }
             if (Session["ReportName"] == "AllIn_OutReport")
             {
-                string x1;
-                x1 = "Seelct_In_Out_Table_Print  '" + SqlText(Session["rptfrdt"].ToString()) + "'";
+                string query;
+                query = "Seelct_In_Out_Table_Print  '" + SqlText(Session["rptfrdt"].ToString()) + "'";
 
-                DataTable dt31 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),x1);
+                DataTable dt31 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),query);
                 DataSet DS31 = new DataSet();
                 DS31.Tables.Add(dt31);
                 ReportDataSource rsds30 = new ReportDataSource("DailyAll_InOutReportDataSet", (DS31.Tables[0]));
@@ -440,9 +440,9 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
             }
             if (Session["ReportName"] == "LunchReport")
             {
-                string x2;
-                x2 = "select Empname,e.empid,e.cardno,e.empname,b.shiftcode,branch_name,companyname,dept_name,desig_name ,convert(char(10),dateoffice,103) as dateoffice, '" + SqlText(Session["rptfrdt"].ToString()) + "' as fromDate,'" + SqlText(Session["rptfrdt"].ToString()) + "' as todate,CONVERT(char(5),Break1in,108) as Break1in,CONVERT(char(5),Break1out,108) as Break1out,CONVERT(char(5),Break2in,108) as Brach2in,CONVERT(char(5),Break2out,108) as Break1out,SUBSTRING(CONVERT(VARCHAR(20),(Break1out - Break1in),120),12,5)AS dur1, SUBSTRING(CONVERT(VARCHAR(20),(Break2out - Break2in),120),12,5)AS dur2,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from BreakDetails  b , mst_employee e ,temp_empid t,mst_department dept,mst_designation des, mst_company c,mst_branch b1 where e.empid=b.empid   and t.empid=e.empid and e.deptid=dept.deptid and e.desigid=des.desigid and e.companyid=c.companyid and e.branchid=b1.branchid and convert(char(10),dateoffice,101)='" + SqlText(Session["rptfrdt"].ToString()) + "'";
-                DataTable dt32 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),x2);
+                string query;
+                query = "select Empname,e.empid,e.cardno,e.empname,b.shiftcode,branch_name,companyname,dept_name,desig_name ,convert(char(10),dateoffice,103) as dateoffice, '" + SqlText(Session["rptfrdt"].ToString()) + "' as fromDate,'" + SqlText(Session["rptfrdt"].ToString()) + "' as todate,CONVERT(char(5),Break1in,108) as Break1in,CONVERT(char(5),Break1out,108) as Break1out,CONVERT(char(5),Break2in,108) as Brach2in,CONVERT(char(5),Break2out,108) as Break1out,SUBSTRING(CONVERT(VARCHAR(20),(Break1out - Break1in),120),12,5)AS dur1, SUBSTRING(CONVERT(VARCHAR(20),(Break2out - Break2in),120),12,5)AS dur2,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from BreakDetails  b , mst_employee e ,temp_empid t,mst_department dept,mst_designation des, mst_company c,mst_branch b1 where e.empid=b.empid   and t.empid=e.empid and e.deptid=dept.deptid and e.desigid=des.desigid and e.companyid=c.companyid and e.branchid=b1.branchid and convert(char(10),dateoffice,101)='" + SqlText(Session["rptfrdt"].ToString()) + "'";
+                DataTable dt32 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),query);
                 ReportDataSource rsds31 = new ReportDataSource("NewBreakWiseReportDataSet", (dt32));
                 ReportViewer1.LocalReport.ReportPath = "Thai_Report/NewBreakWiseReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rsds31);
@@ -474,9 +474,9 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
             }
             if (Session["ReportName"] == "MonthlyLunchReport")
             {
-                string x2;
-                x2 = "select Empname,e.empid,e.cardno,e.empname,b.shiftcode,branch_name,companyname,dept_name,desig_name ,convert(char(10),dateoffice,103) as dateoffice, '" + SqlText(Session["rptfrdt"].ToString()) + "' as fromDate,'" + SqlText(Session["rpttodt"].ToString()) + "' as todate,CONVERT(char(5),Break1in,108) as Break1in,CONVERT(char(5),Break1out,108) as Break1out,CONVERT(char(5),Break2in,108) as Brach2in,CONVERT(char(5),Break2out,108) as Break1out,SUBSTRING(CONVERT(VARCHAR(20),(Break1out - Break1in),120),12,5)AS dur1, SUBSTRING(CONVERT(VARCHAR(20),(Break2out - Break2in),120),12,5)AS dur2,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from BreakDetails  b , mst_employee e ,temp_empid t,mst_department dept,mst_designation des, mst_company c,mst_branch b1 where e.empid=b.empid   and t.empid=e.empid and e.deptid=dept.deptid and e.desigid=des.desigid and e.companyid=c.companyid and e.branchid=b1.branchid and convert(char(10),dateoffice,101) BETWEEN '" + SqlText(Session["rptfrdt"].ToString()) + "'  AND '" + SqlText(Session["rpttodt"].ToString()) + "' ORDER BY  dateoffice";
-                DataTable dt32 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),x2);
+                string query;
+                query = "select Empname,e.empid,e.cardno,e.empname,b.shiftcode,branch_name,companyname,dept_name,desig_name ,convert(char(10),dateoffice,103) as dateoffice, '" + SqlText(Session["rptfrdt"].ToString()) + "' as fromDate,'" + SqlText(Session["rpttodt"].ToString()) + "' as todate,CONVERT(char(5),Break1in,108) as Break1in,CONVERT(char(5),Break1out,108) as Break1out,CONVERT(char(5),Break2in,108) as Brach2in,CONVERT(char(5),Break2out,108) as Break1out,SUBSTRING(CONVERT(VARCHAR(20),(Break1out - Break1in),120),12,5)AS dur1, SUBSTRING(CONVERT(VARCHAR(20),(Break2out - Break2in),120),12,5)AS dur2,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from BreakDetails  b , mst_employee e ,temp_empid t,mst_department dept,mst_designation des, mst_company c,mst_branch b1 where e.empid=b.empid   and t.empid=e.empid and e.deptid=dept.deptid and e.desigid=des.desigid and e.companyid=c.companyid and e.branchid=b1.branchid and convert(char(10),dateoffice,101) BETWEEN '" + SqlText(Session["rptfrdt"].ToString()) + "'  AND '" + SqlText(Session["rpttodt"].ToString()) + "' ORDER BY  dateoffice";
+                DataTable dt32 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),query);
                 ReportDataSource rsds31 = new ReportDataSource("NewBreakWiseReportDataSet", (dt32));
                 ReportViewer1.LocalReport.ReportPath = "Thai_Report/monthlyNewBreakWiseReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rsds31);
@@ -840,12 +840,12 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
             }
             if (Session["ReportName"] == "OptLeaveTran")
             {
-                string x4;
+                string query;
                 // Style 103 text (dd/mm/yyyy) is compared with BETWEEN character by character, so
                 // the day is compared first. The year filter from "year" limits the rows to a
                 // single year.
-                x4 = "Select Convert(char(10),T.dateOffice,103) as DateOffice, E.Empcode as DeptId,E.EmpName,D.Dept_Name,L.LTypeCode + ' / '+ CONVERT(varchar(10), t.LeaveValue) as LTypeCode ,l.LTypeName,    C.CompanyName,B.Branch_Name   from Tran_Attendance T,Mst_Employee E,Mst_LeaveType L,Mst_Department D,Mst_Company C,Mst_Branch B,Temp_EmpId T1    WHere T.EmpId=E.EmpId and T.LeaveCode=l.LTypeCode   ANd E.DeptId=D.DeptId and    C.companyId=E.CompanyId and b.BranchId=E.BranchId  and T.EmpId=T1.EmpId      and year(t.dateoffice)=" + SqlDigits(Session["year"].ToString()) + "   and Convert(char(10),T.dateOffice,103)  Between  '" + SqlText(Session["rptfrdt"].ToString()) + "' and  '" + SqlText(Session["rpttodt"].ToString()) + "'  ";
-                DataTable dt64 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),x4);
+                query = "Select Convert(char(10),T.dateOffice,103) as DateOffice, E.Empcode as DeptId,E.EmpName,D.Dept_Name,L.LTypeCode + ' / '+ CONVERT(varchar(10), t.LeaveValue) as LTypeCode ,l.LTypeName,    C.CompanyName,B.Branch_Name   from Tran_Attendance T,Mst_Employee E,Mst_LeaveType L,Mst_Department D,Mst_Company C,Mst_Branch B,Temp_EmpId T1    WHere T.EmpId=E.EmpId and T.LeaveCode=l.LTypeCode   ANd E.DeptId=D.DeptId and    C.companyId=E.CompanyId and b.BranchId=E.BranchId  and T.EmpId=T1.EmpId      and year(t.dateoffice)=" + SqlDigits(Session["year"].ToString()) + "   and Convert(char(10),T.dateOffice,103)  Between  '" + SqlText(Session["rptfrdt"].ToString()) + "' and  '" + SqlText(Session["rpttodt"].ToString()) + "'  ";
+                DataTable dt64 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),query);
                 ReportDataSource rsds64 = new ReportDataSource("Monthly_Leave_TransactionDataSet", (dt64));
                 ReportViewer1.LocalReport.ReportPath = "Thai_Report/Monthly_Leave_Transaction.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rsds64);
@@ -853,15 +853,15 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
             }
             if (Session["ReportName"] == "YearlyLeaveBalance")
             {
-                string x5; string s3;
+                string query; string s3;
                 // The year is the first four characters of "rptfrdt", so the value must start with
                 // yyyy. SqlDigits keeps it numeric because it is used unquoted three times.
                 s3 = SqlDigits(Session["rptfrdt"].ToString().Substring(0, 4));
                 // Balance repeats the consumed-leave subquery and subtracts it from Opening. For
                 // example, Opening 12 with 5 days of leave taken gives a Balance of 7. Rows with
                 // an empty leave type code are excluded.
-                x5 = "Select Distinct  Emp.EmpCode ,emp.CardNo,emp.EmpName  ,m.Opening,(select isnull(sum(LeaveValue),0) as TotalConsume from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid=Emp.empid and year(DateOffice)=" + s3 + ") as Consume,m.Opening-(select isnull(sum(LeaveValue),0) as TotalConsume  from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid=Emp.empid and year(DateOffice)=" + s3 + ") as Balance, m.LTypeCode as Leave ,b.Branch_Name,c.CompanyName,d.Dept_Name ,desig.Desig_Name, 'temp1' as temp1,'Temp2' as temp2 ,'Temp3' as temp3,'temp4' as temp4 from  Mst_LeaveOpening m  ,Mst_Employee Emp,Mst_Branch b,Mst_company c, Mst_Department d ,Mst_Designation desig, temp_empid tt  where  YearNo=" + s3 + "  ANd m.LTypeCode<>'' and  Emp.BranchId=b.BranchId and emp.companyid=c.companyid and emp.DeptId=d.DeptId  and emp.DesigId=desig.desigid  And m.empid=emp.EmpId   and m.empid=tt.empid ";
-                DataTable dt65 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),x5);
+                query = "Select Distinct  Emp.EmpCode ,emp.CardNo,emp.EmpName  ,m.Opening,(select isnull(sum(LeaveValue),0) as TotalConsume from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid=Emp.empid and year(DateOffice)=" + s3 + ") as Consume,m.Opening-(select isnull(sum(LeaveValue),0) as TotalConsume  from TRan_Attendance Where  LeaveCode=m.LTypeCode and Empid=Emp.empid and year(DateOffice)=" + s3 + ") as Balance, m.LTypeCode as Leave ,b.Branch_Name,c.CompanyName,d.Dept_Name ,desig.Desig_Name, 'temp1' as temp1,'Temp2' as temp2 ,'Temp3' as temp3,'temp4' as temp4 from  Mst_LeaveOpening m  ,Mst_Employee Emp,Mst_Branch b,Mst_company c, Mst_Department d ,Mst_Designation desig, temp_empid tt  where  YearNo=" + s3 + "  ANd m.LTypeCode<>'' and  Emp.BranchId=b.BranchId and emp.companyid=c.companyid and emp.DeptId=d.DeptId  and emp.DesigId=desig.desigid  And m.empid=emp.EmpId   and m.empid=tt.empid ";
+                DataTable dt65 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),query);
                 ReportDataSource rsds65 = new ReportDataSource("YearlyLeaveBalanceReportDataSet", (dt65));
                 ReportViewer1.LocalReport.ReportPath = "Thai_Report/YearlyLeaveBalanceReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rsds65);
@@ -934,11 +934,11 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
             }
             if (Session["ReportName"] == "rdmonthlyDistance")
             {
-                string x2;
+                string query;
                 // Unlike the daily GPS reports, this query has no Temp_empid join, so it is not
                 // limited to the employees chosen earlier.
-                x2 = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101) between  '" + SqlText(Session["rptfrdt"].ToString()) + "'  and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime1,G.cardno";
-                DataTable dt39 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),x2);
+                query = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101) between  '" + SqlText(Session["rptfrdt"].ToString()) + "'  and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime1,G.cardno";
+                DataTable dt39 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),query);
                 DataSet DS39 = new DataSet();
                 DS39.Tables.Add(dt39);
                 ReportDataSource rsds39 = new ReportDataSource("GpsDataSet", (DS39.Tables[0]));
@@ -949,9 +949,9 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
             }
             if (Session["ReportName"] == "RdmonthlyWorkinghrs")
             {
-                string x2;
-                x2 = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101) between '" + SqlText(Session["rptfrdt"].ToString()) + "' and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime1,G.cardno";
-                DataTable dt39 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),x2);
+                string query;
+                query = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101) between '" + SqlText(Session["rptfrdt"].ToString()) + "' and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime1,G.cardno";
+                DataTable dt39 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),query);
                 DataSet DS39 = new DataSet();
                 DS39.Tables.Add(dt39);
                 ReportDataSource rsds39 = new ReportDataSource("GpsDataSet", (DS39.Tables[0]));
@@ -964,9 +964,9 @@ public partial class Thai_ReportViewer :  System.Web.UI.Page
 
             if (Session["ReportName"] == "RdmonthlyOtherReport")
             {
-                string x2;
-                x2 = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(10),G.Punchdatetime,103) +' '+ convert(char(5),G.Punchdatetime,108) as t1,convert(char(8),G.Punchdatetime,108) as t2,'t3' as t3,convert(char(10),g.punchdatetime,108) as t4,g.location  as t5 from Tran_ManualPunch_loc  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID  And ImageData is not null  And Convert(char(10),Punchdatetime,101) between '" + SqlText(Session["rptfrdt"].ToString()) + "' and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime,G.cardno";
-                DataTable dt39 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),x2);
+                string query;
+                query = "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(10),G.Punchdatetime,103) +' '+ convert(char(5),G.Punchdatetime,108) as t1,convert(char(8),G.Punchdatetime,108) as t2,'t3' as t3,convert(char(10),g.punchdatetime,108) as t4,g.location  as t5 from Tran_ManualPunch_loc  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=e.branchID And e.companyId=c.companyID  And ImageData is not null  And Convert(char(10),Punchdatetime,101) between '" + SqlText(Session["rptfrdt"].ToString()) + "' and '" + SqlText(Session["rpttodt"].ToString()) + "'  order by Punchdatetime,G.cardno";
+                DataTable dt39 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),query);
                 DataSet DS39 = new DataSet();
                 DS39.Tables.Add(dt39);
                 ReportDataSource rsds39 = new ReportDataSource("GpsPhotoReportDataSet", (DS39.Tables[0]));
