@@ -30,7 +30,7 @@ public partial class ActivityMaster : System.Web.UI.Page
     }
     protected void cmdsave_Click(object sender, EventArgs e)
     {
-        int flag = 0;
+        int saveResult = 0;
         int rowid = Convert.ToInt32(Request.QueryString["RowId"].ToString());
         string strMessage = "";
         if (rowid == 0)
@@ -63,14 +63,14 @@ public partial class ActivityMaster : System.Web.UI.Page
                 return;
             }
         }
-        if (flag == 1)
+        if (saveResult == 1)
         {
             string strMessagecolor1 = "<script> alert('Message: This Record Alaready Exist')</script>";
             this.Page.RegisterStartupScript("vv", strMessagecolor1);
             txtdept.Focus();
             return;
         }
-        if (flag == 9)
+        if (saveResult == 9)
         {
             string strMessagecolor = "<script> alert('Message: Error In Executing Query')</script>";
             this.Page.RegisterStartupScript("vv", strMessagecolor);
