@@ -873,10 +873,10 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
         // Every entry maps a backup number to a binary position. mUserInfo collects "slot-backup"
         // pairs, for example ":0-0:1-10", to show in StatusTxt.
-        foreach (JObject obj in enroll_data_array.Children<JObject>())
+        foreach (JObject enrollEntry in enroll_data_array.Children<JObject>())
         {
-            int backup_number = Convert.ToInt32(obj["backup_number"].ToString());
-            String enroll_data = obj["enroll_data"].ToString();
+            int backup_number = Convert.ToInt32(enrollEntry["backup_number"].ToString());
+            String enroll_data = enrollEntry["enroll_data"].ToString();
             nEnrollDataIndex =
             FKWeb.FKWebTools.GetBinIndex(enroll_data) - 1;
             backup_list[nEnrollDataIndex] = backup_number;
