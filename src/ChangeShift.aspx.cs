@@ -321,13 +321,13 @@ public partial class ChangeShift : System.Web.UI.Page
 
 
             string token = "";
-            int pageId = 30; bool isok = false;
+            int rightId = 30; bool isok = false;
 
             foreach (char ch in per)
             {
                 if (ch.ToString() == ",")
                 {
-                    if (pageId == Convert.ToInt32(token))
+                    if (rightId == Convert.ToInt32(token))
                     {
                         isok = true;
                     }

@@ -56,7 +56,7 @@ public class Connect52_AccessOpen_CloseDoor : System.Web.UI.Page
         if (pg.Rows.Count > 0)
         {
             String str = "";
-            int pageId = 103;
+            int rightId = 103;
             bool hasRight = false;
             String pgg = pg.Rows[0]["per"].ToString();
             for (int n = 0; n < pgg.Length; n++)
@@ -64,7 +64,7 @@ public class Connect52_AccessOpen_CloseDoor : System.Web.UI.Page
                 object ch = pgg[n];
                 if (ch.ToString() == ",")
                 {
-                    if (pageId == Convert.ToInt32(str))
+                    if (rightId == Convert.ToInt32(str))
                         hasRight = true;
                     str = "";
                 }

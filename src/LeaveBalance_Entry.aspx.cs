@@ -600,13 +600,13 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
         if (dt.Rows.Count > 0)
         {
             string temp = "";
-            int pageId = 26;
+            int rightId = 26;
             bool isfind = false;
             foreach (char ch in dt.Rows[0]["per"].ToString())
             {
                 if (ch.ToString() == ",")
                 {
-                    if (pageId == Convert.ToInt32(temp))
+                    if (rightId == Convert.ToInt32(temp))
                     {
                         isfind = true;
                     }

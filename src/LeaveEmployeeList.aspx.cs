@@ -94,7 +94,7 @@ public class LeaveEmployeeList : System.Web.UI.Page, System.Web.SessionState.IRe
         if (dt.Rows.Count > 0)
         {
             string token = "";
-            int pageId = 28;
+            int rightId = 28;
             bool result = false;
             string all = dt.Rows[0]["per"].ToString();
             for (int i = 0; i < all.Length; i++)
@@ -102,7 +102,7 @@ public class LeaveEmployeeList : System.Web.UI.Page, System.Web.SessionState.IRe
                 char oneChar = all[i];
                 if (oneChar.ToString() == ",")
                 {
-                    if (pageId == Convert.ToInt32(token)) { result = true; }
+                    if (rightId == Convert.ToInt32(token)) { result = true; }
                     token = "";
                    
                 }

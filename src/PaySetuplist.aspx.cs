@@ -41,13 +41,13 @@ using TelreVo;
             {
                 string per = dt.Rows[0]["per"].ToString();
                 string token = "";
-                int pageId = 34;
+                int rightId = 34;
                 bool icheckrights = false;
                 foreach (char nextchar in per)
                 {
                     if (nextchar.ToString() == ",")
                     {
-                        if (pageId == Convert.ToInt32(token))
+                        if (rightId == Convert.ToInt32(token))
                         {
                             icheckrights = true;
                         }

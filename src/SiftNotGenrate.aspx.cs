@@ -57,7 +57,7 @@ public partial class SiftNotGenrate : System.Web.UI.Page
         if (dt.Rows.Count > 0)
         {
             string token = "";
-            int pageId = 43;
+            int rightId = 43;
             bool res = false;
             object ch;
             string str = dt.Rows[0]["per"].ToString();
@@ -68,7 +68,7 @@ public partial class SiftNotGenrate : System.Web.UI.Page
                 {
                     // Convert.ToInt32 throws on an empty piece, so two commas in a row or a
                     // leading comma make this check throw.
-                    if (pageId == Convert.ToInt32(token))
+                    if (rightId == Convert.ToInt32(token))
                     {
                         res = true;
                     }

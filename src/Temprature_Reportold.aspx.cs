@@ -113,7 +113,7 @@ public partial class Temprature_Reportold : System.Web.UI.Page
         {
             string temp = "";
 
-            int pageId = 332;
+            int rightId = 332;
             bool hasRight = false;
 
             object ch;
@@ -123,7 +123,7 @@ public partial class Temprature_Reportold : System.Web.UI.Page
                 ch = str[i];
                 if (ch.ToString() == ",")
                 {
-                    if (pageId == Convert.ToInt32(temp))
+                    if (rightId == Convert.ToInt32(temp))
                     {
                         hasRight = true;
                     }

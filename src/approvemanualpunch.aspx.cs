@@ -106,7 +106,7 @@ public partial class ApproveManualPunch : System.Web.UI.Page
         {
             string temp = "";
 
-            int pageId = 332;
+            int rightId = 332;
             bool hasRight = false;
 
             object ch;
@@ -118,7 +118,7 @@ public partial class ApproveManualPunch : System.Web.UI.Page
                 ch = str[i];
                 if (ch.ToString() == ",")
                 {
-                    if (pageId == Convert.ToInt32(temp))
+                    if (rightId == Convert.ToInt32(temp))
                     {
                         hasRight = true;
                     }
