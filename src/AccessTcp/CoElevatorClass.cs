@@ -5,14 +5,14 @@ using System.Runtime.InteropServices;
 namespace AccessTcp
 {
     /// <summary>
-    /// ClassInterface 0 means no class interface is generated, so callers reach the COM object only
-    /// through IElevator or the event interface. TypeLibType 2 marks the coclass as creatable.
+    /// No class interface is generated, so callers reach the COM object only through IElevator or
+    /// the event interface. FCanCreate marks the coclass as creatable.
     /// </summary>
-    [ClassInterface((short) 0)]
+    [ClassInterface(ClassInterfaceType.None)]
     [ComImport]
     [ComSourceInterfaces("AccessTcp.IElevatorEvents\0\0")]
     [Guid("97681F06-B5F1-4778-9CFD-87E073825646")]
-    [TypeLibType((short) 2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public partial class CoElevatorClass : IElevator, CoElevator, IElevatorEvents_Event
     {
         /// <summary>

@@ -5,10 +5,10 @@ using System.Runtime.InteropServices;
 namespace AccessTcp
 {
     /// <summary>
-    /// 0x1040 combines the dual and dispatchable flags, so the interface can be called through the
+    /// The dual and dispatchable flags mean the interface can be called through the
     /// vtable or through IDispatch. The method order must stay the same as in the type library.
     /// </summary>
-    [ComImport, Guid("E066FCC4-13FC-4904-9877-F95754976562"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("E066FCC4-13FC-4904-9877-F95754976562"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface IElevator
     {
         /// <summary>

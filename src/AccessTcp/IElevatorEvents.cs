@@ -5,10 +5,10 @@ using System.Runtime.InteropServices;
 namespace AccessTcp
 {
     /// <summary>
-    /// InterfaceType 2 makes this a pure IDispatch event sink. Events arrive by DispId alone, so
+    /// InterfaceIsIDispatch makes this a pure IDispatch event sink. Events arrive by DispId alone, so
     /// 204 here does not clash with DelCard.
     /// </summary>
-    [ComImport, Guid("87D74A79-E551-4EAE-9AE8-4444C01D4DBB"), InterfaceType((short) 2), TypeLibType((short) 0x1000)]
+    [ComImport, Guid("87D74A79-E551-4EAE-9AE8-4444C01D4DBB"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface IElevatorEvents
     {
         /// <summary>
