@@ -31,11 +31,11 @@ public partial class Android : System.Web.Services.WebService
             else
             {
 
-                string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-                SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
-                string databaseNamer1 = builder1.InitialCatalog;
-                builder1.InitialCatalog = loginname.Trim();
-                constr = builder1.ConnectionString;
+                string fullconu = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(fullconu);
+                string databaseNamer = builder.InitialCatalog;
+                builder.InitialCatalog = loginname.Trim();
+                constr = builder.ConnectionString;
             }
 
             DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -101,11 +101,11 @@ public partial class Android : System.Web.Services.WebService
             else
             {
 
-                string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-                SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
-                string databaseNamer1 = builder1.InitialCatalog;
-                builder1.InitialCatalog = loginname.Trim();
-                constr = builder1.ConnectionString;
+                string fullconu = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(fullconu);
+                string databaseNamer = builder.InitialCatalog;
+                builder.InitialCatalog = loginname.Trim();
+                constr = builder.ConnectionString;
             }
             try
             {
@@ -137,11 +137,11 @@ public partial class Android : System.Web.Services.WebService
             else
             {
 
-                string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-                SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
-                string databaseNamer1 = builder1.InitialCatalog;
-                builder1.InitialCatalog = loginname.Trim();
-                constr = builder1.ConnectionString;
+                string fullconu = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(fullconu);
+                string databaseNamer = builder.InitialCatalog;
+                builder.InitialCatalog = loginname.Trim();
+                constr = builder.ConnectionString;
             }
 
             try
@@ -177,11 +177,11 @@ public partial class Android : System.Web.Services.WebService
         }
         else
         {
-            string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
-            string databaseNamer1 = builder1.InitialCatalog;
-            builder1.InitialCatalog = loginname.Trim();
-            constr = builder1.ConnectionString;
+            string fullconu = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(fullconu);
+            string databaseNamer = builder.InitialCatalog;
+            builder.InitialCatalog = loginname.Trim();
+            constr = builder.ConnectionString;
         }
 
         string Date2s = Date1;
@@ -234,11 +234,11 @@ public partial class Android : System.Web.Services.WebService
             else
             {
 
-                string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-                SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
-                string databaseNamer1 = builder1.InitialCatalog;
-                builder1.InitialCatalog = loginname.Trim();
-                constr = builder1.ConnectionString;
+                string fullconu = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(fullconu);
+                string databaseNamer = builder.InitialCatalog;
+                builder.InitialCatalog = loginname.Trim();
+                constr = builder.ConnectionString;
             }
 
             DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -316,11 +316,11 @@ public partial class Android : System.Web.Services.WebService
             else
             {
 
-                string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-                SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
-                string databaseNamer1 = builder1.InitialCatalog;
-                builder1.InitialCatalog = loginname.Trim();
-                constr = builder1.ConnectionString;
+                string fullconu = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(fullconu);
+                string databaseNamer = builder.InitialCatalog;
+                builder.InitialCatalog = loginname.Trim();
+                constr = builder.ConnectionString;
             }
 
             DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -398,11 +398,11 @@ public partial class Android : System.Web.Services.WebService
             else
             {
 
-                string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-                SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
-                string databaseNamer1 = builder1.InitialCatalog;
-                builder1.InitialCatalog = loginname.Trim();
-                constr = builder1.ConnectionString;
+                string fullconu = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(fullconu);
+                string databaseNamer = builder.InitialCatalog;
+                builder.InitialCatalog = loginname.Trim();
+                constr = builder.ConnectionString;
             }
 
             DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -482,11 +482,11 @@ public partial class Android : System.Web.Services.WebService
         else
         {
 
-            string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
-            string databaseNamer1 = builder1.InitialCatalog;
-            builder1.InitialCatalog = loginname.Trim();
-            constr = builder1.ConnectionString;
+            string fullconu = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(fullconu);
+            string databaseNamer = builder.InitialCatalog;
+            builder.InitialCatalog = loginname.Trim();
+            constr = builder.ConnectionString;
         }
 
         DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -567,11 +567,11 @@ public partial class Android : System.Web.Services.WebService
         else
         {
 
-            string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
-            string databaseNamer1 = builder1.InitialCatalog;
-            builder1.InitialCatalog = loginname.Trim();
-            constr = builder1.ConnectionString;
+            string fullconu = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(fullconu);
+            string databaseNamer = builder.InitialCatalog;
+            builder.InitialCatalog = loginname.Trim();
+            constr = builder.ConnectionString;
         }
 
         DataTable newSecendDt = Database.ExecuteTextDataTable(constr, "Select * from Mst_User Where user_Login_Id='" + SqlText(username) + "'");
@@ -642,11 +642,11 @@ public partial class Android : System.Web.Services.WebService
             else
             {
 
-                string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-                SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
-                string databaseNamer1 = builder1.InitialCatalog;
-                builder1.InitialCatalog = loginname.Trim();
-                constr = builder1.ConnectionString;
+                string fullconu = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(fullconu);
+                string databaseNamer = builder.InitialCatalog;
+                builder.InitialCatalog = loginname.Trim();
+                constr = builder.ConnectionString;
             }
             string[] ar= null;
             string mydate = Date1;
@@ -679,11 +679,11 @@ public partial class Android : System.Web.Services.WebService
         else
         {
 
-            string fullconu1 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
-            SqlConnectionStringBuilder builder1 = new SqlConnectionStringBuilder(fullconu1);
-            string databaseNamer1 = builder1.InitialCatalog;
-            builder1.InitialCatalog = loginname.Trim();
-            constr = builder1.ConnectionString;
+            string fullconu = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(fullconu);
+            string databaseNamer = builder.InitialCatalog;
+            builder.InitialCatalog = loginname.Trim();
+            constr = builder.ConnectionString;
         }
 
         string[] ar= null;
