@@ -46,15 +46,15 @@ public partial class Android : System.Web.Services.WebService
         {
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
-            string Con1 = mybuilder.InitialCatalog;
+            string catalog = mybuilder.InitialCatalog;
             con = WithLoginName(Convs, loginname.Trim());
         }
         try
         {
             SqlConnectionStringBuilder mybuilder1 = new SqlConnectionStringBuilder(con);
-            string Con11 = mybuilder1.InitialCatalog;
+            string loginCatalog = mybuilder1.InitialCatalog;
 
-            string nameFL1 = Server.MapPath("~/UserPhoto/" + Con11 + "");
+            string nameFL1 = Server.MapPath("~/UserPhoto/" + loginCatalog + "");
 
             if (!Directory.Exists(nameFL1))
             {
@@ -67,9 +67,9 @@ public partial class Android : System.Web.Services.WebService
         try
         {
             SqlConnectionStringBuilder mybuilder1 = new SqlConnectionStringBuilder(con);
-            string Con11 = mybuilder1.InitialCatalog;
+            string loginCatalog = mybuilder1.InitialCatalog;
 
-            string nameFL1 = Server.MapPath("~/GPSPUNCH/" + Con11 + "");
+            string nameFL1 = Server.MapPath("~/GPSPUNCH/" + loginCatalog + "");
 
             if (!Directory.Exists(nameFL1))
             {
@@ -178,8 +178,8 @@ public partial class Android : System.Web.Services.WebService
                     string strBase64 = Convert.ToBase64String(data, 0, data.Length);
                     SqlConnectionStringBuilder mybuilder =
                         new SqlConnectionStringBuilder(con);
-                    string Con1 = mybuilder.InitialCatalog;
-                    string strPath = UserPhotoFile(Con1, Empcode.Trim() + ".Jpg");
+                    string catalog = mybuilder.InitialCatalog;
+                    string strPath = UserPhotoFile(catalog, Empcode.Trim() + ".Jpg");
                     File.WriteAllBytes(strPath, data);
                     try
                     {
@@ -201,11 +201,11 @@ public partial class Android : System.Web.Services.WebService
                 StrrtNW[0] = "";
             }
             SqlConnectionStringBuilder mybuilder1 = new SqlConnectionStringBuilder(con);
-            string Con11 = mybuilder1.InitialCatalog;
+            string loginCatalog = mybuilder1.InitialCatalog;
             try
             {
                 StrrtNW[0] =
-                    GetBase64StringForImage(UserPhotoFile(Con11, Empcode.Trim() + ".Jpg"));
+                    GetBase64StringForImage(UserPhotoFile(loginCatalog, Empcode.Trim() + ".Jpg"));
             }
             catch (Exception e)
             {
@@ -240,15 +240,15 @@ public partial class Android : System.Web.Services.WebService
         {
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
-            string Con1 = mybuilder.InitialCatalog;
+            string catalog = mybuilder.InitialCatalog;
             con = WithLoginName(Convs, loginname.Trim());
         }
         try
         {
             SqlConnectionStringBuilder mybuilder1 = new SqlConnectionStringBuilder(con);
-            string Con11 = mybuilder1.InitialCatalog;
+            string loginCatalog = mybuilder1.InitialCatalog;
 
-            string nameFL1 = Server.MapPath("~/UserPhoto/" + Con11 + "");
+            string nameFL1 = Server.MapPath("~/UserPhoto/" + loginCatalog + "");
 
             if (!Directory.Exists(nameFL1))
             {
@@ -261,9 +261,9 @@ public partial class Android : System.Web.Services.WebService
         try
         {
             SqlConnectionStringBuilder mybuilder1 = new SqlConnectionStringBuilder(con);
-            string Con11 = mybuilder1.InitialCatalog;
+            string loginCatalog = mybuilder1.InitialCatalog;
 
-            string nameFL1 = Server.MapPath("~/GPSPUNCH/" + Con11 + "");
+            string nameFL1 = Server.MapPath("~/GPSPUNCH/" + loginCatalog + "");
 
             if (!Directory.Exists(nameFL1))
             {
@@ -372,12 +372,12 @@ public partial class Android : System.Web.Services.WebService
                     string strBase64 = Convert.ToBase64String(data, 0, data.Length);
                     SqlConnectionStringBuilder mybuilder =
                         new SqlConnectionStringBuilder(con);
-                    string Con1 = mybuilder.InitialCatalog;
-                    string strPath = UserPhotoFile(Con1, Empcode.Trim() + ".Jpg");
+                    string catalog = mybuilder.InitialCatalog;
+                    string strPath = UserPhotoFile(catalog, Empcode.Trim() + ".Jpg");
                     File.WriteAllBytes(strPath, data);
                     try
                     {
-                        string strPath1 = UserPhotoFile(Con1, Empcode.Trim() + "_1.Jpg");
+                        string strPath1 = UserPhotoFile(catalog, Empcode.Trim() + "_1.Jpg");
                         File.WriteAllBytes(strPath1, data);
                     }
                     catch (Exception sdf)
@@ -403,11 +403,11 @@ public partial class Android : System.Web.Services.WebService
                 StrrtNW[0] = "";
             }
             SqlConnectionStringBuilder mybuilder1 = new SqlConnectionStringBuilder(con);
-            string Con11 = mybuilder1.InitialCatalog;
+            string loginCatalog = mybuilder1.InitialCatalog;
             try
             {
                 StrrtNW[0] =
-                GetBase64StringForImage(UserPhotoFile(Con11, Empcode.Trim() + "_1.Jpg"));
+                GetBase64StringForImage(UserPhotoFile(loginCatalog, Empcode.Trim() + "_1.Jpg"));
             }
             catch (Exception e)
             {
@@ -444,7 +444,7 @@ public partial class Android : System.Web.Services.WebService
         {
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
-            string Con1 = mybuilder.InitialCatalog;
+            string catalog = mybuilder.InitialCatalog;
             con = WithLoginName(Convs, loginname.Trim());
         }
         try
@@ -455,8 +455,8 @@ public partial class Android : System.Web.Services.WebService
             {
                 SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(con);
                 byte[] data = Convert.FromBase64String(strBase64);
-                string Con1 = mybuilder.InitialCatalog;
-                string strPath = UserPhotoFile(Con1, Empcode.Trim() + ".Jpg");
+                string catalog = mybuilder.InitialCatalog;
+                string strPath = UserPhotoFile(catalog, Empcode.Trim() + ".Jpg");
                 File.WriteAllBytes(strPath, data);
                 try
                 {
@@ -530,7 +530,7 @@ public partial class Android : System.Web.Services.WebService
         {
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
-            string Con1 = mybuilder.InitialCatalog;
+            string catalog = mybuilder.InitialCatalog;
             constr = WithLoginName(Convs, loginname.Trim());
         }
 
@@ -607,7 +607,7 @@ public partial class Android : System.Web.Services.WebService
             catch (Exception)
             {
             }
-            string Con1 = mybuilder.InitialCatalog;
+            string catalog = mybuilder.InitialCatalog;
             constr = WithLoginName(Convs, loginname.Trim());
         }
 
@@ -678,7 +678,7 @@ public partial class Android : System.Web.Services.WebService
         {
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
-            string Con1 = mybuilder.InitialCatalog;
+            string catalog = mybuilder.InitialCatalog;
             constr = WithLoginName(Convs, loginname.Trim());
         }
         dt = Database.ExecuteTextDataTable(constr,
@@ -717,7 +717,7 @@ public partial class Android : System.Web.Services.WebService
         {
             string Convs = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             SqlConnectionStringBuilder mybuilder = new SqlConnectionStringBuilder(Convs);
-            string Con1 = mybuilder.InitialCatalog;
+            string catalog = mybuilder.InitialCatalog;
             constr = WithLoginName(Convs, loginname.Trim());
         }
 
@@ -779,7 +779,7 @@ public partial class Android : System.Web.Services.WebService
             catch (Exception)
             {
             }
-            string Con1 = mybuilder.InitialCatalog;
+            string catalog = mybuilder.InitialCatalog;
             constr = WithLoginName(Convs, loginname.Trim());
         }
 
