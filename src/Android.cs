@@ -54,11 +54,11 @@ public partial class Android : System.Web.Services.WebService
             SqlConnectionStringBuilder mybuilder1 = new SqlConnectionStringBuilder(con);
             string loginCatalog = mybuilder1.InitialCatalog;
 
-            string nameFL1 = Server.MapPath("~/UserPhoto/" + loginCatalog + "");
+            string folder = Server.MapPath("~/UserPhoto/" + loginCatalog + "");
 
-            if (!Directory.Exists(nameFL1))
+            if (!Directory.Exists(folder))
             {
-                Directory.CreateDirectory(nameFL1);
+                Directory.CreateDirectory(folder);
             }
         }
         catch (Exception vr)
@@ -69,11 +69,11 @@ public partial class Android : System.Web.Services.WebService
             SqlConnectionStringBuilder mybuilder1 = new SqlConnectionStringBuilder(con);
             string loginCatalog = mybuilder1.InitialCatalog;
 
-            string nameFL1 = Server.MapPath("~/GPSPUNCH/" + loginCatalog + "");
+            string folder = Server.MapPath("~/GPSPUNCH/" + loginCatalog + "");
 
-            if (!Directory.Exists(nameFL1))
+            if (!Directory.Exists(folder))
             {
-                Directory.CreateDirectory(nameFL1);
+                Directory.CreateDirectory(folder);
             }
         }
         catch (Exception)
@@ -248,11 +248,11 @@ public partial class Android : System.Web.Services.WebService
             SqlConnectionStringBuilder mybuilder1 = new SqlConnectionStringBuilder(con);
             string loginCatalog = mybuilder1.InitialCatalog;
 
-            string nameFL1 = Server.MapPath("~/UserPhoto/" + loginCatalog + "");
+            string folder = Server.MapPath("~/UserPhoto/" + loginCatalog + "");
 
-            if (!Directory.Exists(nameFL1))
+            if (!Directory.Exists(folder))
             {
-                Directory.CreateDirectory(nameFL1);
+                Directory.CreateDirectory(folder);
             }
         }
         catch (Exception vr)
@@ -263,11 +263,11 @@ public partial class Android : System.Web.Services.WebService
             SqlConnectionStringBuilder mybuilder1 = new SqlConnectionStringBuilder(con);
             string loginCatalog = mybuilder1.InitialCatalog;
 
-            string nameFL1 = Server.MapPath("~/GPSPUNCH/" + loginCatalog + "");
+            string folder = Server.MapPath("~/GPSPUNCH/" + loginCatalog + "");
 
-            if (!Directory.Exists(nameFL1))
+            if (!Directory.Exists(folder))
             {
-                Directory.CreateDirectory(nameFL1);
+                Directory.CreateDirectory(folder);
             }
         }
         catch (Exception)
