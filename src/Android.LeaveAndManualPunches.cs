@@ -63,7 +63,6 @@ public partial class Android : System.Web.Services.WebService
 
       
 
-        string str1 = "";
         DataTable dat = null;
         dat = Database.ExecuteTextDataTable(str, "Select * from Mst_User Where user_Login_Id='" + EscapeSqlLiteral(username) + "'");
 
@@ -78,13 +77,12 @@ public partial class Android : System.Web.Services.WebService
             else
             { str2 = "0"; }
 
-            str1 = str2;
 
 
             DataTable dt ;
             try
             {
-                dt = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as TotalPresent    FROM Tran_Attendance t,Mst_Employee e  wHERE LEN(IN1)>10 aND   convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + str1 + ") and  e.EmpId=t.EmpId and  e.active=1"); 
+                dt = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as TotalPresent    FROM Tran_Attendance t,Mst_Employee e  wHERE LEN(IN1)>10 aND   convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + str2 + ") and  e.EmpId=t.EmpId and  e.active=1"); 
                
                 if (dt.Rows.Count > 0)
                 {
@@ -96,7 +94,7 @@ public partial class Android : System.Web.Services.WebService
 
             try
             {
-                dt = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as Latetotal    FROM Tran_Attendance t,Mst_Employee e  wHERE    convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + str1 + ") and  e.EmpId=t.EmpId  And lateArrival>0 and e.active=1 ");
+                dt = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as Latetotal    FROM Tran_Attendance t,Mst_Employee e  wHERE    convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + str2 + ") and  e.EmpId=t.EmpId  And lateArrival>0 and e.active=1 ");
 
                 if (dt.Rows.Count > 0)
                 {
@@ -107,7 +105,7 @@ public partial class Android : System.Web.Services.WebService
 
             try
             {
-                dt = Database.ExecuteTextDataTable(str, "Select COUNT(Empid) as Empid from Mst_Employee Where active=1 And   Branchid in(" + str1 + ")");
+                dt = Database.ExecuteTextDataTable(str, "Select COUNT(Empid) as Empid from Mst_Employee Where active=1 And   Branchid in(" + str2 + ")");
                 if (dt.Rows.Count > 0)
                 {
                     strarray[2] = dt.Rows[0]["Empid"].ToString();
@@ -119,7 +117,7 @@ public partial class Android : System.Web.Services.WebService
             try
             {
                 DataTable dt1;
-                dt1 = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as TOtalAbsent    FROM Tran_Attendance t,Mst_Employee e  wHERE    convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + str1 + ") and  e.EmpId=t.EmpId  And IN1 is NULL and e.active=1 ");
+                dt1 = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as TOtalAbsent    FROM Tran_Attendance t,Mst_Employee e  wHERE    convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + str2 + ") and  e.EmpId=t.EmpId  And IN1 is NULL and e.active=1 ");
 
                 if (dt1.Rows.Count > 0)
                 {
