@@ -47,7 +47,7 @@ public partial class Android : System.Web.Services.WebService
     public string[] AttendanceCount(string loginname,string username,string pwd)
     {
         string[] strarray = new string[4] ;
-        string str2 ="";
+        string branchIds ="";
         string str = "";
         if (loginname == "5550100200")
         { str = setcon(); }
@@ -70,19 +70,19 @@ public partial class Android : System.Web.Services.WebService
         {
             if (dat.Rows[0]["Branch_per"].ToString().Trim() != "")
             {
-                str2 = dat.Rows[0]["Branch_per"].ToString().Trim();
-                if (str2.Length == 0)
-                { str2 = "0"; }
+                branchIds = dat.Rows[0]["Branch_per"].ToString().Trim();
+                if (branchIds.Length == 0)
+                { branchIds = "0"; }
             }
             else
-            { str2 = "0"; }
+            { branchIds = "0"; }
 
 
 
             DataTable dt ;
             try
             {
-                dt = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as TotalPresent    FROM Tran_Attendance t,Mst_Employee e  wHERE LEN(IN1)>10 aND   convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + str2 + ") and  e.EmpId=t.EmpId and  e.active=1"); 
+                dt = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as TotalPresent    FROM Tran_Attendance t,Mst_Employee e  wHERE LEN(IN1)>10 aND   convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + branchIds + ") and  e.EmpId=t.EmpId and  e.active=1"); 
                
                 if (dt.Rows.Count > 0)
                 {
@@ -94,7 +94,7 @@ public partial class Android : System.Web.Services.WebService
 
             try
             {
-                dt = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as Latetotal    FROM Tran_Attendance t,Mst_Employee e  wHERE    convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + str2 + ") and  e.EmpId=t.EmpId  And lateArrival>0 and e.active=1 ");
+                dt = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as Latetotal    FROM Tran_Attendance t,Mst_Employee e  wHERE    convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + branchIds + ") and  e.EmpId=t.EmpId  And lateArrival>0 and e.active=1 ");
 
                 if (dt.Rows.Count > 0)
                 {
@@ -105,7 +105,7 @@ public partial class Android : System.Web.Services.WebService
 
             try
             {
-                dt = Database.ExecuteTextDataTable(str, "Select COUNT(Empid) as Empid from Mst_Employee Where active=1 And   Branchid in(" + str2 + ")");
+                dt = Database.ExecuteTextDataTable(str, "Select COUNT(Empid) as Empid from Mst_Employee Where active=1 And   Branchid in(" + branchIds + ")");
                 if (dt.Rows.Count > 0)
                 {
                     strarray[2] = dt.Rows[0]["Empid"].ToString();
@@ -117,7 +117,7 @@ public partial class Android : System.Web.Services.WebService
             try
             {
                 DataTable dt1;
-                dt1 = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as TOtalAbsent    FROM Tran_Attendance t,Mst_Employee e  wHERE    convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + str2 + ") and  e.EmpId=t.EmpId  And IN1 is NULL and e.active=1 ");
+                dt1 = Database.ExecuteTextDataTable(str, "Select  (Select COUNT(*) from Mst_Employee Where active=1) as TotalEMployee , Count(*) as TOtalAbsent    FROM Tran_Attendance t,Mst_Employee e  wHERE    convert(char(10),DateOffice,112)='" + DateTime.Now.ToString("yyyyMMdd") + "' And  e.Branchid in(" + branchIds + ") and  e.EmpId=t.EmpId  And IN1 is NULL and e.active=1 ");
 
                 if (dt1.Rows.Count > 0)
                 {
