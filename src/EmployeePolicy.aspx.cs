@@ -247,14 +247,14 @@ public partial class EmployeePolicy : System.Web.UI.Page
 
         }
     }
-    private string val(bool a)
+    private string SqlBit(bool a)
     {
         if (a == true)
             return "1";
         else
             return "0";
     }
-    private string txt(string a)
+    private string SqlText(string a)
     {
         return a.Replace("'", "''");
     }
@@ -299,7 +299,7 @@ public partial class EmployeePolicy : System.Web.UI.Page
                     ShowLunchAsOtaccepted = txtShowLunchAsOt.Text.Trim();
                 }
 
-                DataTable dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select * from  dbo.Mst_EmpOfficeTime where OfficeTimePolicyName='" + txt(txtpolicyname.Text.Trim()) + "'");
+                DataTable dt1 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "select * from  dbo.Mst_EmpOfficeTime where OfficeTimePolicyName='" + SqlText(txtpolicyname.Text.Trim()) + "'");
                 if (dt1.Rows.Count > 0)
                 {
                     string message = "<script> alert('Message: This Employee Office Time Policy Already Exist')</script>";
@@ -334,7 +334,7 @@ public partial class EmployeePolicy : System.Web.UI.Page
                     + ",ShowLunchAsOtTime,chkhrsinday,hrsforday,hrsinday ,Maxotintmonth ,maxotsetting,IgnoreOTSetting,"
                     + "txtLate1,txtLate2,txtLate3,txtLate4,cboLateded1,cboLateded2,cboLateded3,cboLateded4,"
                     + "txtEalry1,txtEalry2,txtEalry3,txtEalry4,cboEarlyded1,cboEarlyded2,cboEarlyded3,cboEarlyded4,chkativelate,chkActiveEralygoing ) "
-             + " Values(N'" + txt(txtpolicyname.Text.Trim()) + "',"
+             + " Values(N'" + SqlText(txtpolicyname.Text.Trim()) + "',"
              + latearrival + ","
                 + earrydeparture + ","
                 + maxworkinghour + ","
@@ -342,50 +342,50 @@ public partial class EmployeePolicy : System.Web.UI.Page
                 + maxworkinhoursforhalf + ","
                 + maxabsentsfordayabse + ","
 
-                + val(chkroundclock.Checked) + ","
-                + val(chkconsidertimeless.Checked) + ","
-                + val(chkhalfdaymaking.Checked) + ","
-                + val(chkshortleavemaking.Checked) + ","
-                + val(chkoverstayallow.Checked) + ","
-                + val(chkovertimeallow.Checked) + ","
+                + SqlBit(chkroundclock.Checked) + ","
+                + SqlBit(chkconsidertimeless.Checked) + ","
+                + SqlBit(chkhalfdaymaking.Checked) + ","
+                + SqlBit(chkshortleavemaking.Checked) + ","
+                + SqlBit(chkoverstayallow.Checked) + ","
+                + SqlBit(chkovertimeallow.Checked) + ","
                 + ovrtimerate + ","
                 + int.Parse(cboRequiredpunchinday.SelectedValue) + ","
                 + decimal.Parse(cbosinglepunchonly.SelectedValue) + ","
                 + Convert.ToInt32(Session["uid"].ToString()) + ","
-                + val(chkLateactive.Checked) + ","
+                + SqlBit(chkLateactive.Checked) + ","
                 + int.Parse(Cbonooflate.Text.Trim()) + ",'"
-                + txt(MarkLate) + "','"
+                + SqlText(MarkLate) + "','"
                 + lateTime.Trim() + "', "
-                + val(ChkShowLunchAsOt.Checked) + ",'"
-                + txt(ShowLunchAsOtaccepted) + "',"
-                + val(chkotcal.Checked) + ",'"
-                + txt(txtmoofhrs.Text.Trim()) + "','"
-                + txt(txtequaltoday.Text.Trim()) + "','"
-                + txt(txtotinmonth.Text.Trim()) + "',"
-                + val(chkmaxot.Checked) + ",'"
-                + txt(IgnoreOTSetting.Text.Trim()) + "','"
+                + SqlBit(ChkShowLunchAsOt.Checked) + ",'"
+                + SqlText(ShowLunchAsOtaccepted) + "',"
+                + SqlBit(chkotcal.Checked) + ",'"
+                + SqlText(txtmoofhrs.Text.Trim()) + "','"
+                + SqlText(txtequaltoday.Text.Trim()) + "','"
+                + SqlText(txtotinmonth.Text.Trim()) + "',"
+                + SqlBit(chkmaxot.Checked) + ",'"
+                + SqlText(IgnoreOTSetting.Text.Trim()) + "','"
 
-                + txt(txtlate1.Text.Trim()) + "','"
-                + txt(txtlate2.Text.Trim()) + "','"
-                + txt(txtlate3.Text.Trim()) + "','"
-                + txt(txtlate4.Text.Trim()) + "','"
+                + SqlText(txtlate1.Text.Trim()) + "','"
+                + SqlText(txtlate2.Text.Trim()) + "','"
+                + SqlText(txtlate3.Text.Trim()) + "','"
+                + SqlText(txtlate4.Text.Trim()) + "','"
 
-                + txt(cbolateded1.Text.Trim()) + "','"
-                + txt(cbolateded2.Text.Trim()) + "','"
-                + txt(cbolateded3.Text.Trim()) + "','"
-                + txt(cbolateded4.Text.Trim()) + "','"
+                + SqlText(cbolateded1.Text.Trim()) + "','"
+                + SqlText(cbolateded2.Text.Trim()) + "','"
+                + SqlText(cbolateded3.Text.Trim()) + "','"
+                + SqlText(cbolateded4.Text.Trim()) + "','"
 
-                + txt(txtEalry1.Text.Trim()) + "' ,'"
-                + txt(txtEalry2.Text.Trim()) + "','"
-                + txt(txtEalry3.Text.Trim()) + "','"
-                + txt(txtEalry4.Text.Trim()) + "','"
+                + SqlText(txtEalry1.Text.Trim()) + "' ,'"
+                + SqlText(txtEalry2.Text.Trim()) + "','"
+                + SqlText(txtEalry3.Text.Trim()) + "','"
+                + SqlText(txtEalry4.Text.Trim()) + "','"
 
 
 
-                + txt(cboEarlyded1.Text.Trim()) + "','"
-                + txt(cboEarlyded2.Text.Trim()) + "','"
-                + txt(cboEarlyded3.Text.Trim()) + "','"
-                + txt(cboEarlyded4.Text.Trim()) + "','"
+                + SqlText(cboEarlyded1.Text.Trim()) + "','"
+                + SqlText(cboEarlyded2.Text.Trim()) + "','"
+                + SqlText(cboEarlyded3.Text.Trim()) + "','"
+                + SqlText(cboEarlyded4.Text.Trim()) + "','"
                 + chkativelateval + "','"
                 + chkactiveeralygoing + "')";
 
@@ -439,33 +439,33 @@ public partial class EmployeePolicy : System.Web.UI.Page
                     chkactiveeralygoing = 1;
                 }
 
-                String str = "Update dbo.Mst_EmpOfficeTime Set OfficeTimePolicyName=N'" + txt(txtpolicyname.Text.Trim()) + "',LateHour=" + latearrival + ",EarlyHour=" + earrydeparture + ",DayMaxworkHour=" + maxworkinghour + ",PresentDuration=" + durationofpresent + "," + "HalfDayWorkHour=" + maxworkinhoursforhalf + ",HalfDayAbsentHour=" + maxabsentsfordayabse + ""
-                     + ",RoundClock=" + val(chkroundclock.Checked) + ",TimeLoss=" + val(chkconsidertimeless.Checked) + ",HalfDay=" + val(chkhalfdaymaking.Checked) + ",ShortLeave=" + val(chkshortleavemaking.Checked) + ""
-                     + ",OverStay=" + val(chkoverstayallow.Checked) + ",OverTime=" + val(chkovertimeallow.Checked) + ",OTRate=" + ovrtimerate + "," + "RequiredPunch=" + int.Parse(cboRequiredpunchinday.SelectedValue) + "" + ",SinglePunchValue=" + decimal.Parse(cbosinglepunchonly.SelectedValue) + "" + ",By_User=" + Convert.ToInt32(Session["uid"].ToString()) + ",LateSettingEnable=" + val(chkLateactive.Checked) + ",NoOfLateInAMonth=" + int.Parse(Cbonooflate.Text.Trim()) + ",MarkifLate='"
-                     + txt(MarkLate) + "',LateTime='"
+                String str = "Update dbo.Mst_EmpOfficeTime Set OfficeTimePolicyName=N'" + SqlText(txtpolicyname.Text.Trim()) + "',LateHour=" + latearrival + ",EarlyHour=" + earrydeparture + ",DayMaxworkHour=" + maxworkinghour + ",PresentDuration=" + durationofpresent + "," + "HalfDayWorkHour=" + maxworkinhoursforhalf + ",HalfDayAbsentHour=" + maxabsentsfordayabse + ""
+                     + ",RoundClock=" + SqlBit(chkroundclock.Checked) + ",TimeLoss=" + SqlBit(chkconsidertimeless.Checked) + ",HalfDay=" + SqlBit(chkhalfdaymaking.Checked) + ",ShortLeave=" + SqlBit(chkshortleavemaking.Checked) + ""
+                     + ",OverStay=" + SqlBit(chkoverstayallow.Checked) + ",OverTime=" + SqlBit(chkovertimeallow.Checked) + ",OTRate=" + ovrtimerate + "," + "RequiredPunch=" + int.Parse(cboRequiredpunchinday.SelectedValue) + "" + ",SinglePunchValue=" + decimal.Parse(cbosinglepunchonly.SelectedValue) + "" + ",By_User=" + Convert.ToInt32(Session["uid"].ToString()) + ",LateSettingEnable=" + SqlBit(chkLateactive.Checked) + ",NoOfLateInAMonth=" + int.Parse(Cbonooflate.Text.Trim()) + ",MarkifLate='"
+                     + SqlText(MarkLate) + "',LateTime='"
                      + lateTime.Trim() + "',ShowLunchAsOtTime='"
-                     + txt(txtShowLunchAsOt.Text.Trim()) + "',EnableShowLunchAsOt=" + ((chkSowLunchAsOt == 0 ? 0 : 1))
-                     + "  ,chkhrsinday=" + val(chkotcal.Checked) + ",hrsforday='" + txt(txtmoofhrs.Text.Trim())
-                     + "',hrsinday='" + txt(txtequaltoday.Text.Trim()) + "' ,Maxotintmonth='"
-                     + txt(txtotinmonth.Text.Trim()) + "' ,maxotsetting=" + val(chkmaxot.Checked) + ", "
-                     + "IgnoreOTSetting='" + txt(IgnoreOTSetting.Text.Trim()) + "' "
-                     + ",txtLate1='" + txt(txtlate1.Text.Trim())
-                     + "', txtLate2='" + txt(txtlate2.Text.Trim())
-                     + "' ,txtLate3='" + txt(txtlate3.Text.Trim())
-                     + "',txtLate4='" + txt(txtlate4.Text.Trim())
-                     + "',cboLateded1='" + txt(cbolateded1.Text.Trim())
-                     + "', cboLateded2='" + txt(cbolateded2.Text.Trim())
-                     + "',cboLateded3='" + txt(cbolateded3.Text.Trim())
-                     + "',cboLateded4='" + txt(cbolateded4.Text.Trim())
+                     + SqlText(txtShowLunchAsOt.Text.Trim()) + "',EnableShowLunchAsOt=" + ((chkSowLunchAsOt == 0 ? 0 : 1))
+                     + "  ,chkhrsinday=" + SqlBit(chkotcal.Checked) + ",hrsforday='" + SqlText(txtmoofhrs.Text.Trim())
+                     + "',hrsinday='" + SqlText(txtequaltoday.Text.Trim()) + "' ,Maxotintmonth='"
+                     + SqlText(txtotinmonth.Text.Trim()) + "' ,maxotsetting=" + SqlBit(chkmaxot.Checked) + ", "
+                     + "IgnoreOTSetting='" + SqlText(IgnoreOTSetting.Text.Trim()) + "' "
+                     + ",txtLate1='" + SqlText(txtlate1.Text.Trim())
+                     + "', txtLate2='" + SqlText(txtlate2.Text.Trim())
+                     + "' ,txtLate3='" + SqlText(txtlate3.Text.Trim())
+                     + "',txtLate4='" + SqlText(txtlate4.Text.Trim())
+                     + "',cboLateded1='" + SqlText(cbolateded1.Text.Trim())
+                     + "', cboLateded2='" + SqlText(cbolateded2.Text.Trim())
+                     + "',cboLateded3='" + SqlText(cbolateded3.Text.Trim())
+                     + "',cboLateded4='" + SqlText(cbolateded4.Text.Trim())
 
-                     + "',txtEalry1='" + txt(txtEalry1.Text.Trim())
-                     + "', txtEalry2='" + txt(txtEalry2.Text.Trim())
-                     + "', txtEalry3='" + txt(txtEalry3.Text.Trim())
-                     + "', txtEalry4='" + txt(txtEalry4.Text.Trim())
-                     + "', cboEarlyded1='" + txt(cboEarlyded1.Text.Trim())
-                     + "', cboEarlyded2='" + txt(cboEarlyded2.Text.Trim())
-                     + "', cboEarlyded3='" + txt(cboEarlyded3.Text.Trim())
-                     + "', cboEarlyded4='" + txt(cboEarlyded4.Text.Trim())
+                     + "',txtEalry1='" + SqlText(txtEalry1.Text.Trim())
+                     + "', txtEalry2='" + SqlText(txtEalry2.Text.Trim())
+                     + "', txtEalry3='" + SqlText(txtEalry3.Text.Trim())
+                     + "', txtEalry4='" + SqlText(txtEalry4.Text.Trim())
+                     + "', cboEarlyded1='" + SqlText(cboEarlyded1.Text.Trim())
+                     + "', cboEarlyded2='" + SqlText(cboEarlyded2.Text.Trim())
+                     + "', cboEarlyded3='" + SqlText(cboEarlyded3.Text.Trim())
+                     + "', cboEarlyded4='" + SqlText(cboEarlyded4.Text.Trim())
 
 
 
