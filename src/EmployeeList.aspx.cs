@@ -202,29 +202,29 @@ public partial class EmployeeList : System.Web.UI.Page
 
                 XmlTextReader xmldata = new XmlTextReader(Server.MapPath("~/App_Data/" + lang + ".xml"));
 
-                DataSet d = new DataSet();
-                d.ReadXml(xmldata);
+                DataSet dsLanguage = new DataSet();
+                dsLanguage.ReadXml(xmldata);
                 xmldata.Close();
 
-                if (d.Tables.Count != 0)
+                if (dsLanguage.Tables.Count != 0)
                 {
 
-                    lblListofAllEmployee.Text = d.Tables["EmployeeList"].Rows[0]["lblListofAllEmployee"].ToString();
-                    CheckBox1.Text =d.Tables["EmployeeList"].Rows[0]["SelectAllUn-SelectALL"].ToString();
-                    BtnAdd.Text=d.Tables["EmployeeList"].Rows[0]["cmdadd"].ToString();
-                    BtnDel.Text=d.Tables["EmployeeList"].Rows[0]["cmddelete"].ToString();
-                    BtnImportFromExcel.Text=d.Tables["EmployeeList"].Rows[0]["ImportfromExcel"].ToString();
-                    Button1.Text=d.Tables["EmployeeList"].Rows[0]["cmdclose"].ToString();
-                    Button2.Text=d.Tables["EmployeeList"].Rows[0]["cmdexportexcel"].ToString();
+                    lblListofAllEmployee.Text = dsLanguage.Tables["EmployeeList"].Rows[0]["lblListofAllEmployee"].ToString();
+                    CheckBox1.Text =dsLanguage.Tables["EmployeeList"].Rows[0]["SelectAllUn-SelectALL"].ToString();
+                    BtnAdd.Text=dsLanguage.Tables["EmployeeList"].Rows[0]["cmdadd"].ToString();
+                    BtnDel.Text=dsLanguage.Tables["EmployeeList"].Rows[0]["cmddelete"].ToString();
+                    BtnImportFromExcel.Text=dsLanguage.Tables["EmployeeList"].Rows[0]["ImportfromExcel"].ToString();
+                    Button1.Text=dsLanguage.Tables["EmployeeList"].Rows[0]["cmdclose"].ToString();
+                    Button2.Text=dsLanguage.Tables["EmployeeList"].Rows[0]["cmdexportexcel"].ToString();
 
-                    Grid1.Columns[0].HeaderText = d.Tables["EmployeeList"].Rows[0]["Grid1.Columns0"].ToString();
+                    Grid1.Columns[0].HeaderText = dsLanguage.Tables["EmployeeList"].Rows[0]["Grid1.Columns0"].ToString();
                  
-                    Grid1.Columns[1].HeaderText = d.Tables["EmployeeList"].Rows[0]["Grid1.Columns1"].ToString();
-                    Grid1.Columns[2].HeaderText = d.Tables["EmployeeList"].Rows[0]["Grid1.Columns2"].ToString();
-                    Grid1.Columns[3].HeaderText = d.Tables["EmployeeList"].Rows[0]["Grid1.Columns3"].ToString();
-                    Grid1.Columns[4].HeaderText = d.Tables["EmployeeList"].Rows[0]["Grid1.Columns4"].ToString();
-                    Grid1.Columns[5].HeaderText = d.Tables["EmployeeList"].Rows[0]["Grid1.Columns5"].ToString();
-                    Grid1.Columns[6].HeaderText = d.Tables["EmployeeList"].Rows[0]["Grid1.Columns6"].ToString();
+                    Grid1.Columns[1].HeaderText = dsLanguage.Tables["EmployeeList"].Rows[0]["Grid1.Columns1"].ToString();
+                    Grid1.Columns[2].HeaderText = dsLanguage.Tables["EmployeeList"].Rows[0]["Grid1.Columns2"].ToString();
+                    Grid1.Columns[3].HeaderText = dsLanguage.Tables["EmployeeList"].Rows[0]["Grid1.Columns3"].ToString();
+                    Grid1.Columns[4].HeaderText = dsLanguage.Tables["EmployeeList"].Rows[0]["Grid1.Columns4"].ToString();
+                    Grid1.Columns[5].HeaderText = dsLanguage.Tables["EmployeeList"].Rows[0]["Grid1.Columns5"].ToString();
+                    Grid1.Columns[6].HeaderText = dsLanguage.Tables["EmployeeList"].Rows[0]["Grid1.Columns6"].ToString();
               
                 }
             }
