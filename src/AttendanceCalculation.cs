@@ -89,7 +89,7 @@ public static partial class AttendanceCalculation
 
         DateTime nNext;
         int nShiftID, nLoop, ctr;
-        String nDateNow, nDateLeft, nShifts, nFully, nToday;
+        String dayShift, weekDay, nShifts, nFully, nToday;
         int nStart, nDays;
         DateTime fDate;
         var nConfirm = "N";
@@ -101,17 +101,17 @@ public static partial class AttendanceCalculation
         if (dtblchk.Rows.Count > 0)
             return;
 
-        nDateNow = "";
+        dayShift = "";
         ctr = 0;
         nLoop = 0;
         nDays = 0;
         nNext = DateTime.Today;
         fDate = DateTime.Today;
         nShiftID = 7;
-        nDateLeft = "";
+        weekDay = "";
         nShifts = "";
         nStart = 0;
-        nDateNow = "";
+        dayShift = "";
         nToday = "";
         TimeSpan dtDiff = MxDate - mNDate;
         nDays = dtDiff.Days;
@@ -158,7 +158,7 @@ public static partial class AttendanceCalculation
                         nStart = 1;
 
                     nNext = fDate;
-                    nDateNow = "";
+                    dayShift = "";
                     ctr = 0;
                     nLoop = 0;
                     while (nNext.Date.Year == fDate.Year)
@@ -171,17 +171,17 @@ public static partial class AttendanceCalculation
                             // the current month, so it restarts on the 1st.
                             if (nNext.Day == 1)
                                 nLoop = 0;
-                            nDateLeft = nNext.ToString("dddd");
-                            if (nDateLeft == dtblEmployee.Rows[i]["FirstOffDay"].ToString().Trim())
+                            weekDay = nNext.ToString("dddd");
+                            if (weekDay == dtblEmployee.Rows[i]["FirstOffDay"].ToString().Trim())
                             {
-                                nDateNow = "OFF";
+                                dayShift = "OFF";
                                 // An off day adds one to the block count, and the decrement below
                                 // takes it back off. The off day therefore does not shorten the
                                 // working days of the block.
                                 if (nConfirm != "Y")
                                     nShiftID += 1;
                             }
-                            else if (nDateLeft == dtblEmployee.Rows[i]["SecondOffDay"].ToString().Trim())
+                            else if (weekDay == dtblEmployee.Rows[i]["SecondOffDay"].ToString().Trim())
                             {
                                 nLoop += 1;
                                 // InStr does a substring test. With SecondWeekOffDays "2,4" and a
@@ -190,9 +190,9 @@ public static partial class AttendanceCalculation
                                 if (Strings.InStr(dtblEmployee.Rows[i]["SecondWeekOffDays"].ToString().Trim(), nLoop.ToString(), CompareMethod.Text) > 0) //Second Off Day
                                 {
                                     if (dtblEmployee.Rows[i]["SecondOffDayType"].ToString().Trim() == "Half")
-                                        nDateNow = dtblEmployee.Rows[i]["HalfDayShiftCode"].ToString().Trim();
+                                        dayShift = dtblEmployee.Rows[i]["HalfDayShiftCode"].ToString().Trim();
                                     else
-                                        nDateNow = "OFF";
+                                        dayShift = "OFF";
 
                                     if (nConfirm != "Y")
                                         nShiftID += 1;
@@ -203,9 +203,9 @@ public static partial class AttendanceCalculation
                                     {
 
                                         // This index matches the plain-day branch. An
-                                        // out-of-range substring is swallowed, and nDateNow
+                                        // out-of-range substring is swallowed, and dayShift
                                         // keeps the previous day's value.
-                                        nDateNow = nShifts.Substring(nStart - 1, 3);
+                                        dayShift = nShifts.Substring(nStart - 1, 3);
                                     }
                                     catch (Exception es)
                                     {
@@ -215,9 +215,9 @@ public static partial class AttendanceCalculation
                             }
                             else
                             {
-                                nDateNow = nShifts.Substring(nStart - 1, 3);
+                                dayShift = nShifts.Substring(nStart - 1, 3);
                             }
-                            if (nDateNow == "OFF")
+                            if (dayShift == "OFF")
                             {
                                 dayCode = "A";
                                 nDays = 1;
@@ -229,7 +229,7 @@ public static partial class AttendanceCalculation
                                 nDays = 1;
                                 ctr = 0;
                             }
-                            query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + nDateNow.Replace("'", "''") + "','" + nDateNow.Replace("'", "''") + " ','" + dayCode + "'," + ctr + "," + nDays + ")";
+                            query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + dayShift.Replace("'", "''") + "','" + dayShift.Replace("'", "''") + " ','" + dayCode + "'," + ctr + "," + nDays + ")";
 
                             DalrevoDatabase.ExecuteText(con, query);
                             nShiftID -= 1;
@@ -273,7 +273,7 @@ public static partial class AttendanceCalculation
 
         DateTime nNext;
         int nShiftID, nLoop, ctr;
-        String nDateNow, nDateLeft, nShifts, nFully, nToday;
+        String dayShift, weekDay, nShifts, nFully, nToday;
         int nStart, nDays;
         DateTime fDate;
         var nConfirm = "N";
@@ -283,17 +283,17 @@ public static partial class AttendanceCalculation
         var dtblchk = DalrevoDatabase.ExecuteTextDataTable(con, querychk);
         if (dtblchk.Rows.Count > 0)
             return;
-        nDateNow = "";
+        dayShift = "";
         ctr = 0;
         nLoop = 0;
         nDays = 0;
         nNext = DateTime.Today;
         fDate = DateTime.Today;
         nShiftID = 7;
-        nDateLeft = "";
+        weekDay = "";
         nShifts = "";
         nStart = 0;
-        nDateNow = "";
+        dayShift = "";
         nToday = "";
         TimeSpan dtDiff = MxDate - mNDate;
         nDays = dtDiff.Days;
@@ -334,7 +334,7 @@ public static partial class AttendanceCalculation
                         nStart = 1;
 
                     nNext = fDate;
-                    nDateNow = "";
+                    dayShift = "";
                     ctr = 0;
                     nLoop = 0;
 
@@ -346,24 +346,24 @@ public static partial class AttendanceCalculation
                                 nLoop = 0;
 
 
-                            nDateLeft = nNext.ToString("dddd");
-                            if (nDateLeft == dtblEmployee.Rows[i]["FirstOffDay"].ToString().Trim())
+                            weekDay = nNext.ToString("dddd");
+                            if (weekDay == dtblEmployee.Rows[i]["FirstOffDay"].ToString().Trim())
                             {
-                                nDateNow = "OFF";
+                                dayShift = "OFF";
 
 
                                 if (nConfirm != "Y")
                                     nShiftID += 1;
                             }
-                            else if (nDateLeft == dtblEmployee.Rows[i]["SecondOffDay"].ToString().Trim())
+                            else if (weekDay == dtblEmployee.Rows[i]["SecondOffDay"].ToString().Trim())
                             {
                                 nLoop += 1;
                                 if (Strings.InStr(dtblEmployee.Rows[i]["SecondWeekOffDays"].ToString().Trim(), nLoop.ToString(), CompareMethod.Text) > 0) //Second Off Day
                                 {
                                     if (dtblEmployee.Rows[i]["SecondOffDayType"].ToString().Trim() == "Half")
-                                        nDateNow = dtblEmployee.Rows[i]["HalfDayShiftCode"].ToString().Trim();
+                                        dayShift = dtblEmployee.Rows[i]["HalfDayShiftCode"].ToString().Trim();
                                     else
-                                        nDateNow = "OFF";
+                                        dayShift = "OFF";
 
                                     if (nConfirm != "Y")
                                         nShiftID += 1;
@@ -373,8 +373,8 @@ public static partial class AttendanceCalculation
                                     try
                                     {
                                         // This index matches the plain-day branch. If it
-                                        // fails, the previous nDateNow is reused.
-                                        nDateNow = nShifts.Substring(nStart - 1, 3);
+                                        // fails, the previous dayShift is reused.
+                                        dayShift = nShifts.Substring(nStart - 1, 3);
                                     }
                                     catch (Exception es)
                                     {
@@ -383,9 +383,9 @@ public static partial class AttendanceCalculation
                             }
                             else
                             {
-                                nDateNow = nShifts.Substring(nStart - 1, 3);
+                                dayShift = nShifts.Substring(nStart - 1, 3);
                             }
-                            if (nDateNow == "OFF")
+                            if (dayShift == "OFF")
                             {
                                 dayCode = "WO";
                                 nDays = 1;
@@ -402,15 +402,15 @@ public static partial class AttendanceCalculation
                             // shorter than 3 characters, has its last character dropped. It is
                             // then resolved to the first Mst_Shift code ending in the remainder.
                             // If nothing matches, the slice is kept as it is.
-                            if (nDateNow.Contains(","))
+                            if (dayShift.Contains(","))
                             {
                                 string mTem;
-                                mTem = nDateNow;
+                                mTem = dayShift;
                                 mTem = mTem.Remove(mTem.Length - 1);
                                 dt = Database.ExecuteTextDataTable(con, "Select * from  Mst_Shift  Where ShiftCode  like '%" + mTem.Trim().Replace("'", "''") + "'");
                                 if (dt.Rows.Count > 0)
                                 {
-                                    nDateNow = dt.Rows[0]["ShiftCode"].ToString();
+                                    dayShift = dt.Rows[0]["ShiftCode"].ToString();
                                 }
                             }
                             // Per-day existence check, so a rerun only fills gaps and never
@@ -418,7 +418,7 @@ public static partial class AttendanceCalculation
                             dt = Database.ExecuteTextDataTable(con, "Select * from Tran_Attendance Where Empid=" + dtblEmployee.Rows[i]["EmpId"].ToString() + "  And  convert(char(10),DateOffice,112)='" + nNext.ToString("yyyyMMdd") + "'");
                             if (dt.Rows.Count <= 0)
                             {
-                                query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + nDateNow.Trim().Replace("'", "''") + "','" + nDateNow.Trim().Replace("'", "''") + " ','" + dayCode + "'," + ctr + "," + nDays + ")";
+                                query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + dayShift.Trim().Replace("'", "''") + "','" + dayShift.Trim().Replace("'", "''") + " ','" + dayCode + "'," + ctr + "," + nDays + ")";
                                 DalrevoDatabase.ExecuteText(con, query);
                             }
 
@@ -515,7 +515,7 @@ public static partial class AttendanceCalculation
 
         DateTime nNext;
         int nShiftID, nLoop, ctr;
-        String nDateNow, nDateLeft, nShifts, nFully, nToday, mLDayshift = "";
+        String dayShift, weekDay, nShifts, nFully, nToday, mLDayshift = "";
         int nStart, nDays;
         DateTime fDate;
         int nconfirm = 0;
@@ -528,7 +528,7 @@ public static partial class AttendanceCalculation
             return;
 
 
-        nDateNow = "";
+        dayShift = "";
         dayCode = "";
         ctr = 0;
         nLoop = 0;
@@ -537,10 +537,10 @@ public static partial class AttendanceCalculation
 
         fDate = DateTime.Today;
         nShiftID = 7;
-        nDateLeft = "";
+        weekDay = "";
         nShifts = "";
         nStart = 0;
-        nDateNow = "";
+        dayShift = "";
         nToday = "";
         TimeSpan dtDiff = MxDate - mNDate;
         nDays = dtDiff.Days;
@@ -587,7 +587,7 @@ public static partial class AttendanceCalculation
                         nStart = 1;
 
                     nNext = fDate;
-                    nDateNow = "";
+                    dayShift = "";
 
                     ctr = 0;
                     nLoop = 0;
@@ -600,16 +600,16 @@ public static partial class AttendanceCalculation
                             if (nNext.Day == 1)
                                 nLoop = 0;
 
-                            nDateLeft = nNext.ToString("dddd");
-                            if (nDateLeft == dtblEmployee.Rows[i]["FirstOffDay"].ToString().Trim())
+                            weekDay = nNext.ToString("dddd");
+                            if (weekDay == dtblEmployee.Rows[i]["FirstOffDay"].ToString().Trim())
                             {
-                                nDateNow = "OFF";
+                                dayShift = "OFF";
 
 
                                 if (nConfirm != "Y")
                                     nShiftID += 1;
                             }
-                            else if (nDateLeft == dtblEmployee.Rows[i]["SecondOffDay"].ToString().Trim())
+                            else if (weekDay == dtblEmployee.Rows[i]["SecondOffDay"].ToString().Trim())
                             {
                                 nLoop += 1;
                                 if (Strings.InStr(dtblEmployee.Rows[i]["SecondWeekOffDays"].ToString().Trim(), nLoop.ToString(), CompareMethod.Text) > 0) //Second Off Day
@@ -620,10 +620,10 @@ public static partial class AttendanceCalculation
                                         // shift-change reload below is then skipped for this day,
                                         // and the flag is cleared after the insert.
                                         nconfirm = 1;
-                                        nDateNow = dtblEmployee.Rows[i]["HalfDayShiftCode"].ToString().Trim();
+                                        dayShift = dtblEmployee.Rows[i]["HalfDayShiftCode"].ToString().Trim();
                                     }
                                     else
-                                        nDateNow = "OFF";
+                                        dayShift = "OFF";
 
                                     if (nConfirm != "Y")
                                         nShiftID += 1;
@@ -633,7 +633,7 @@ public static partial class AttendanceCalculation
                                     try
                                     {
                                         nShifts = nShifts.Replace(".","");
-                                        nDateNow = nShifts.Substring(nStart - 1, 3);
+                                        dayShift = nShifts.Substring(nStart - 1, 3);
                                     }
                                     catch (Exception es)
                                     {
@@ -642,7 +642,7 @@ public static partial class AttendanceCalculation
                             }
                             else
                             {
-                                nDateNow = nShifts.Substring(nStart - 1, 3);
+                                dayShift = nShifts.Substring(nStart - 1, 3);
                             }
 
                             // mLDayshift holds the last non-off code written. When a rotational
@@ -650,15 +650,15 @@ public static partial class AttendanceCalculation
                             // with off-day rules taken from the new shift's Mst_Shift record.
                             if (mLDayshift.Length>2 )
                             {
-                                if (nDateNow != "OFF")
+                                if (dayShift != "OFF")
                                 {
                                     if (nconfirm!=1)
                                     {
-                                        if (mLDayshift != nDateNow)
+                                        if (mLDayshift != dayShift)
                                         {
-                                            if (dtblEmployee.Rows[i]["ShiftType"].ToString() == "Rotational" && !nDateNow.Contains(","))
+                                            if (dtblEmployee.Rows[i]["ShiftType"].ToString() == "Rotational" && !dayShift.Contains(","))
                                             {
-                                                query = "select a.empid,a.ShiftId,a.active,a.DateofJoin,null as DateofConfirm,null as DateofLeaving,a.EmpCode,a.CardNo,a.CompanyId,a.DeptId, a.DesigId,a.BranchId,a.OTimePoliceId,a.ShiftId,a.ShiftType,a.ShiftPatternId,a.IsAutoShift,a.Auto_Shifts,s1.FirstOffDay,s1.SecondOffDayType,s1.SecondOffDay,s1.HalfDayShiftId,s1.SecondWeekOffDays,a.ShiftRemaindays,a.CDays,ShiftStartDate,b.LateHour,EarlyHour,b.DayMaxworkHour,b.PresentDuration,b.HalfDayWorkHour,b.HalfDayAbsentHour,b.RoundClock,b.TimeLoss,b.HalfDay,b.ShortLeave,b.OverStay,b.OverTime,b.OTRate,b.RequiredPunch,b.SinglePunchValue,s1.DuplidatePunchMin,s1.MaxEarlyComming,s1.MaxLateGoing,s1.MinPresentForWO,AWAasAAA,a.ShiftCode,a.HalfDayShiftCode from dbo.mst_employee a,mst_shift s1,Mst_EmpOfficeTime b where a.OTimePoliceId =b.OTimePoliceId and a.[Active]=1     and s1.ShiftCode='" + nDateNow.Replace("'", "''") + "' and a.Empid =" + eEmpId + "";
+                                                query = "select a.empid,a.ShiftId,a.active,a.DateofJoin,null as DateofConfirm,null as DateofLeaving,a.EmpCode,a.CardNo,a.CompanyId,a.DeptId, a.DesigId,a.BranchId,a.OTimePoliceId,a.ShiftId,a.ShiftType,a.ShiftPatternId,a.IsAutoShift,a.Auto_Shifts,s1.FirstOffDay,s1.SecondOffDayType,s1.SecondOffDay,s1.HalfDayShiftId,s1.SecondWeekOffDays,a.ShiftRemaindays,a.CDays,ShiftStartDate,b.LateHour,EarlyHour,b.DayMaxworkHour,b.PresentDuration,b.HalfDayWorkHour,b.HalfDayAbsentHour,b.RoundClock,b.TimeLoss,b.HalfDay,b.ShortLeave,b.OverStay,b.OverTime,b.OTRate,b.RequiredPunch,b.SinglePunchValue,s1.DuplidatePunchMin,s1.MaxEarlyComming,s1.MaxLateGoing,s1.MinPresentForWO,AWAasAAA,a.ShiftCode,a.HalfDayShiftCode from dbo.mst_employee a,mst_shift s1,Mst_EmpOfficeTime b where a.OTimePoliceId =b.OTimePoliceId and a.[Active]=1     and s1.ShiftCode='" + dayShift.Replace("'", "''") + "' and a.Empid =" + eEmpId + "";
                                                 // When it returns rows, this replaces dtblEmployee itself. From here on,
                                                 // off-day fields are read from the new shift's
                                                 // record. The reload only filters on the shift code
@@ -675,11 +675,11 @@ public static partial class AttendanceCalculation
                                     }
                                 }
                             }
-                            if (nDateNow != "OFF")
+                            if (dayShift != "OFF")
                             {
-                                mLDayshift = nDateNow;
+                                mLDayshift = dayShift;
                             }
-                            if (nDateNow == "OFF")
+                            if (dayShift == "OFF")
                             {
 
                                 dayCode = "WO";
@@ -694,15 +694,15 @@ public static partial class AttendanceCalculation
                                 ctr = 0;
                             }
                        
-                            if (nDateNow.Contains(","))
+                            if (dayShift.Contains(","))
                             {
                                 string mTem;
-                                mTem = nDateNow;
+                                mTem = dayShift;
                                 mTem = mTem.Remove(mTem.Length - 1);
                                 dt = Database.ExecuteTextDataTable(con, "Select * from  Mst_Shift  Where ShiftCode  like '%" + mTem.Trim().Replace("'", "''") + "'");
                                 if (dt.Rows.Count > 0)
                                 {
-                                    nDateNow = dt.Rows[0]["ShiftCode"].ToString();
+                                    dayShift = dt.Rows[0]["ShiftCode"].ToString();
                                 }
                             }
                             // Rows[0] is used for the existence check while Rows[i] is used for
@@ -712,7 +712,7 @@ public static partial class AttendanceCalculation
                             dtblAttendance = Database.ExecuteTextDataTable(con, query);
                             if (dtblAttendance.Rows.Count <= 0)
                             {
-                                query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + nDateNow.Trim().Replace("'", "''") + "','" + nDateNow.Trim().Replace("'", "''") + " ','" + dayCode + "'," + ctr + "," + nDays + ")";
+                                query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + dayShift.Trim().Replace("'", "''") + "','" + dayShift.Trim().Replace("'", "''") + " ','" + dayCode + "'," + ctr + "," + nDays + ")";
                                 Database.ExecuteText(con, query);
                             }
 
