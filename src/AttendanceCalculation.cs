@@ -88,9 +88,9 @@ public static partial class AttendanceCalculation
         string dayCode;
 
         DateTime nNext;
-        int nShiftID, nLoop, ctr;
+        int nShiftID, nLoop, woValue;
         String dayShift, weekDay, nShifts, nFully, nToday;
-        int nStart, nDays;
+        int nStart, absentValue;
         DateTime fDate;
         var nConfirm = "N";
 
@@ -102,9 +102,9 @@ public static partial class AttendanceCalculation
             return;
 
         dayShift = "";
-        ctr = 0;
+        woValue = 0;
         nLoop = 0;
-        nDays = 0;
+        absentValue = 0;
         nNext = DateTime.Today;
         fDate = DateTime.Today;
         nShiftID = 7;
@@ -114,7 +114,7 @@ public static partial class AttendanceCalculation
         dayShift = "";
         nToday = "";
         TimeSpan dtDiff = MxDate - mNDate;
-        nDays = dtDiff.Days;
+        absentValue = dtDiff.Days;
         nNext = mNDate;
         DateTime dt1 = DateTime.Now;
         // The year comes from the clock, not from mNDate.
@@ -159,7 +159,7 @@ public static partial class AttendanceCalculation
 
                     nNext = fDate;
                     dayShift = "";
-                    ctr = 0;
+                    woValue = 0;
                     nLoop = 0;
                     while (nNext.Date.Year == fDate.Year)
                     {
@@ -220,16 +220,16 @@ public static partial class AttendanceCalculation
                             if (dayShift == "OFF")
                             {
                                 dayCode = "A";
-                                nDays = 1;
-                                ctr = 0;
+                                absentValue = 1;
+                                woValue = 0;
                             }
                             else
                             {
                                 dayCode = "A";
-                                nDays = 1;
-                                ctr = 0;
+                                absentValue = 1;
+                                woValue = 0;
                             }
-                            query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + dayShift.Replace("'", "''") + "','" + dayShift.Replace("'", "''") + " ','" + dayCode + "'," + ctr + "," + nDays + ")";
+                            query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + dayShift.Replace("'", "''") + "','" + dayShift.Replace("'", "''") + " ','" + dayCode + "'," + woValue + "," + absentValue + ")";
 
                             DalrevoDatabase.ExecuteText(con, query);
                             nShiftID -= 1;
@@ -272,9 +272,9 @@ public static partial class AttendanceCalculation
         string dayCode;
 
         DateTime nNext;
-        int nShiftID, nLoop, ctr;
+        int nShiftID, nLoop, woValue;
         String dayShift, weekDay, nShifts, nFully, nToday;
-        int nStart, nDays;
+        int nStart, absentValue;
         DateTime fDate;
         var nConfirm = "N";
         // Any existing row for this employee between mNDate and MxDate cancels the whole
@@ -284,9 +284,9 @@ public static partial class AttendanceCalculation
         if (dtblchk.Rows.Count > 0)
             return;
         dayShift = "";
-        ctr = 0;
+        woValue = 0;
         nLoop = 0;
-        nDays = 0;
+        absentValue = 0;
         nNext = DateTime.Today;
         fDate = DateTime.Today;
         nShiftID = 7;
@@ -296,7 +296,7 @@ public static partial class AttendanceCalculation
         dayShift = "";
         nToday = "";
         TimeSpan dtDiff = MxDate - mNDate;
-        nDays = dtDiff.Days;
+        absentValue = dtDiff.Days;
         nNext = mNDate;
         
         fDate = DateAndTime.DateSerial(mNDate.Year, 1, 1);
@@ -335,7 +335,7 @@ public static partial class AttendanceCalculation
 
                     nNext = fDate;
                     dayShift = "";
-                    ctr = 0;
+                    woValue = 0;
                     nLoop = 0;
 
                     while (nNext.Date.Year == fDate.Year)
@@ -388,15 +388,15 @@ public static partial class AttendanceCalculation
                             if (dayShift == "OFF")
                             {
                                 dayCode = "WO";
-                                nDays = 1;
-                                ctr = 0;
-                                ctr = 1;
+                                absentValue = 1;
+                                woValue = 0;
+                                woValue = 1;
                             }
                             else
                             {
                                 dayCode = "A";
-                                nDays = 1;
-                                ctr = 0;
+                                absentValue = 1;
+                                woValue = 0;
                             }
                             // A slice that caught a comma, such as "GE," from a code longer or
                             // shorter than 3 characters, has its last character dropped. It is
@@ -418,7 +418,7 @@ public static partial class AttendanceCalculation
                             dt = Database.ExecuteTextDataTable(con, "Select * from Tran_Attendance Where Empid=" + dtblEmployee.Rows[i]["EmpId"].ToString() + "  And  convert(char(10),DateOffice,112)='" + nNext.ToString("yyyyMMdd") + "'");
                             if (dt.Rows.Count <= 0)
                             {
-                                query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + dayShift.Trim().Replace("'", "''") + "','" + dayShift.Trim().Replace("'", "''") + " ','" + dayCode + "'," + ctr + "," + nDays + ")";
+                                query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + dayShift.Trim().Replace("'", "''") + "','" + dayShift.Trim().Replace("'", "''") + " ','" + dayCode + "'," + woValue + "," + absentValue + ")";
                                 DalrevoDatabase.ExecuteText(con, query);
                             }
 
@@ -514,9 +514,9 @@ public static partial class AttendanceCalculation
         string dayCode;
 
         DateTime nNext;
-        int nShiftID, nLoop, ctr;
+        int nShiftID, nLoop, woValue;
         String dayShift, weekDay, nShifts, nFully, nToday, mLDayshift = "";
-        int nStart, nDays;
+        int nStart, absentValue;
         DateTime fDate;
         int nconfirm = 0;
         var nConfirm = "N";
@@ -530,9 +530,9 @@ public static partial class AttendanceCalculation
 
         dayShift = "";
         dayCode = "";
-        ctr = 0;
+        woValue = 0;
         nLoop = 0;
-        nDays = 0;
+        absentValue = 0;
         nNext = DateTime.Today;
 
         fDate = DateTime.Today;
@@ -543,7 +543,7 @@ public static partial class AttendanceCalculation
         dayShift = "";
         nToday = "";
         TimeSpan dtDiff = MxDate - mNDate;
-        nDays = dtDiff.Days;
+        absentValue = dtDiff.Days;
         nNext = mNDate;
         fDate = DateAndTime.DateSerial(mNDate.Year, mNDate.Month, 1);
         // Joins mst_shift on the employee's own shift, so the duplicate-punch and early/late
@@ -589,7 +589,7 @@ public static partial class AttendanceCalculation
                     nNext = fDate;
                     dayShift = "";
 
-                    ctr = 0;
+                    woValue = 0;
                     nLoop = 0;
                     nconfirm = 0;
                     while (nNext.Date.Month == fDate.Month && nNext.Date.Year == fDate.Year)
@@ -683,15 +683,15 @@ public static partial class AttendanceCalculation
                             {
 
                                 dayCode = "WO";
-                                nDays = 1;
-                                ctr = 0;
-                                ctr = 1;
+                                absentValue = 1;
+                                woValue = 0;
+                                woValue = 1;
                             }
                             else
                             {
                                 dayCode = "A";
-                                nDays = 1;
-                                ctr = 0;
+                                absentValue = 1;
+                                woValue = 0;
                             }
                        
                             if (dayShift.Contains(","))
@@ -712,7 +712,7 @@ public static partial class AttendanceCalculation
                             dtblAttendance = Database.ExecuteTextDataTable(con, query);
                             if (dtblAttendance.Rows.Count <= 0)
                             {
-                                query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + dayShift.Trim().Replace("'", "''") + "','" + dayShift.Trim().Replace("'", "''") + " ','" + dayCode + "'," + ctr + "," + nDays + ")";
+                                query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dtblEmployee.Rows[i]["EmpId"].ToString() + ",'" + nNext.ToString("MMM dd yyyy") + "','" + dayShift.Trim().Replace("'", "''") + "','" + dayShift.Trim().Replace("'", "''") + " ','" + dayCode + "'," + woValue + "," + absentValue + ")";
                                 Database.ExecuteText(con, query);
                             }
 
