@@ -24,7 +24,7 @@ public static partial class AttendanceCalculation
             return;
         }
         string mStatus = "";
-        int mNormalDays = 0;
+        int absentValue = 0;
         int mWOvalue = 0;
         int mSeconddayCount = 0;
 
@@ -34,12 +34,12 @@ public static partial class AttendanceCalculation
 
         int mShiftCycle = 7;
 
-        string TempShiftCode = "";
+        string shiftCode = "";
         string shiftPattern = "";
         int patternPos = 0;
 
         string wDay = "";
-        string tempShift = "";
+        string dayShift = "";
 
         string IsAutoShift = "N";
 
@@ -66,11 +66,11 @@ public static partial class AttendanceCalculation
                         rosterStart = DateTime.Parse(dt.Rows[i]["ShiftStartDate"].ToString());
                     }
                     mShiftCycle = 7;
-                    TempShiftCode = dt.Rows[i]["ShiftCode"].ToString();
+                    shiftCode = dt.Rows[i]["ShiftCode"].ToString();
                     if (dt.Rows[i]["ShiftType"].ToString() == "Fixed")
                     {
                         mShiftCycle = 7;
-                        shiftPattern = TempShiftCode + "," + TempShiftCode + "," + TempShiftCode;
+                        shiftPattern = shiftCode + "," + shiftCode + "," + shiftCode;
                     }
                     else if (dt.Rows[i]["ShiftType"].ToString() == "Rotational")
                     {
@@ -82,12 +82,12 @@ public static partial class AttendanceCalculation
                         // Shift types other than Fixed or Rotational produce the placeholder code
                         // IGN on every working day.
                         shiftPattern = "IGN,IGN,IGN";
-                        TempShiftCode = "IGN";
+                        shiftCode = "IGN";
                     }
 
                     // InStr is 1-based and case-insensitive; 0 means the employee's own shift code
                     // is not in the pattern, so the walk starts at the first slot instead.
-                    patternPos = Microsoft.VisualBasic.Strings.InStr(shiftPattern, TempShiftCode, Microsoft.VisualBasic.CompareMethod.Text);
+                    patternPos = Microsoft.VisualBasic.Strings.InStr(shiftPattern, shiftCode, Microsoft.VisualBasic.CompareMethod.Text);
                     if (patternPos <= 0)
                     {
                         patternPos = 1;
@@ -96,7 +96,7 @@ public static partial class AttendanceCalculation
 
                     sDate = rosterStart;
                     mStatus = "";
-                    mNormalDays = 0;
+                    absentValue = 0;
                     mWOvalue = 0;
                     mSeconddayCount = 0;
 
@@ -115,7 +115,7 @@ public static partial class AttendanceCalculation
                             wDay = sDate.ToString("dddd");
                             if (wDay == dt.Rows[i]["FirstOffDay"].ToString().Trim())
                             {
-                                tempShift = "OFF";
+                                dayShift = "OFF";
                                 if (IsAutoShift != "Y")
                                 {
                                     // A weekly off does not use up a day of the cycle, so the
@@ -134,11 +134,11 @@ public static partial class AttendanceCalculation
                                 {
                                     if (dt.Rows[i]["SecondOffDayType"].ToString().Trim() == "Half")
                                     {
-                                        tempShift = dt.Rows[i]["HalfDayShiftCode"].ToString().Trim();
+                                        dayShift = dt.Rows[i]["HalfDayShiftCode"].ToString().Trim();
                                     }
                                     else
                                     {
-                                        tempShift = "OFF";
+                                        dayShift = "OFF";
                                     }
                                     if (IsAutoShift != "Y")
                                     {
@@ -150,9 +150,9 @@ public static partial class AttendanceCalculation
                                     try
                                     {
                                         // This reads the same slot as the normal-day read; when
-                                        // that runs past the end, tempShift keeps the previous
+                                        // that runs past the end, dayShift keeps the previous
                                         // day's value.
-                                        tempShift = shiftPattern.Substring(patternPos - 1, 3);
+                                        dayShift = shiftPattern.Substring(patternPos - 1, 3);
                                     }
                                     catch (Exception)
                                     {
@@ -163,13 +163,13 @@ public static partial class AttendanceCalculation
                             {
                                 // patternPos is 1-based while Substring is 0-based, hence the minus
                                 // one; this takes the three-letter code for the current slot.
-                                tempShift = shiftPattern.Substring(patternPos - 1, 3);
+                                dayShift = shiftPattern.Substring(patternPos - 1, 3);
                             }
 
-                            if (tempShift == "OFF")
+                            if (dayShift == "OFF")
                             {
                                 mStatus = "WO";
-                                mNormalDays = 1;
+                                absentValue = 1;
                                 mWOvalue = 0;
                                 // An off day is stored as weekly off with AbsentValue 1 and
                                 // WO_Value 1; every other day starts as absent until punches are
@@ -179,20 +179,20 @@ public static partial class AttendanceCalculation
                             else
                             {
                                 mStatus = "A";
-                                mNormalDays = 1;
+                                absentValue = 1;
                                 mWOvalue = 0;
                             }
 
                             // A code picked up with its trailing comma is shortened and looked up
                             // as a suffix in Mst_Shift; the first match replaces it.
-                            if (tempShift.Contains(","))
+                            if (dayShift.Contains(","))
                             {
-                                String TempStr = tempShift; TempStr = TempStr.Remove(TempStr.Length - 1);
+                                String trimmedCode = dayShift; trimmedCode = trimmedCode.Remove(trimmedCode.Length - 1);
                                 DataTable dt1;
-                                dt1 = Database.ExecuteTextDataTable(con, "Select * from  Mst_Shift  Where ShiftCode  like '%" + TempStr.Trim().Replace("'", "''") + "'");
+                                dt1 = Database.ExecuteTextDataTable(con, "Select * from  Mst_Shift  Where ShiftCode  like '%" + trimmedCode.Trim().Replace("'", "''") + "'");
                                 if (dt1.Rows.Count > 0)
                                 {
-                                    tempShift = dt1.Rows[0]["ShiftCode"].ToString();
+                                    dayShift = dt1.Rows[0]["ShiftCode"].ToString();
                                 }
                             }
                             DataTable dt2;
@@ -201,7 +201,7 @@ public static partial class AttendanceCalculation
                             // are never overwritten.
                             if (dt2.Rows.Count <= 0)
                             {
-                                query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dt.Rows[i]["EmpId"].ToString() + ",'" + sDate.ToString("MMM dd yyyy") + "','" + tempShift.Trim().Replace("'", "''") + "','" + tempShift.Trim().Replace("'", "''") + " ','" + mStatus + "'," + mWOvalue + "," + mNormalDays + ")";
+                                query = "Insert Into Tran_Attendance(EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dt.Rows[i]["EmpId"].ToString() + ",'" + sDate.ToString("MMM dd yyyy") + "','" + dayShift.Trim().Replace("'", "''") + "','" + dayShift.Trim().Replace("'", "''") + " ','" + mStatus + "'," + mWOvalue + "," + absentValue + ")";
                                 Database.ExecuteText(con, query);
                             }
                             mShiftCycle = mShiftCycle - 1;
