@@ -26,7 +26,7 @@ public static partial class AttendanceCalculation
             //Atendance already generated
             return;
         }
-        int BCDays;
+        int woValue;
         string bSts;	//Status of reocord [ WO / H / A / P / LV / OD ]
         int abVal;
         int secondoffday;
@@ -41,10 +41,10 @@ public static partial class AttendanceCalculation
         int mdays = 7;
 
         string dayShift = "";
-        int Loc1 = 0;
-        string Remarks = "N";
+        int patternPos = 0;
+        string IsAutoShift = "N";
 
-        BCDays = 0;
+        woValue = 0;
         bSts = "";
         abVal = 0;
         secondoffday = 0;
@@ -109,15 +109,15 @@ public static partial class AttendanceCalculation
                     }
                     // Strings.InStr is 1-based and returns 0 when not found; the position falls
                     // back to 1, so the pattern then starts from its first code.
-                    Loc1 = Strings.InStr(bShift, shiftcode, CompareMethod.Text);
-                    if (Loc1 <= 0)
+                    patternPos = Strings.InStr(bShift, shiftcode, CompareMethod.Text);
+                    if (patternPos <= 0)
                     {
-                        Loc1 = 1;
+                        patternPos = 1;
                     }
                     cDate = lDate;
                     bSts = "";
                     abVal = 0;
-                    BCDays = 0;
+                    woValue = 0;
                     secondoffday = 0;
                     //Generate Attandace as per One month and 7 days Off and 3 time Duty 
                     while (cDate.Month == mNDate.Month && cDate.Year == mNDate.Year)
@@ -135,10 +135,10 @@ public static partial class AttendanceCalculation
                             if (weekDay == dt.Rows[i]["FirstOffDay"].ToString().Trim())
                             {
                                 dayShift = "OFF";
-                                if (Remarks != "Y")
+                                if (IsAutoShift != "Y")
                                 {
                                     // An off day adds one to the block counter, so off days do not
-                                    // shorten the duty block; Remarks is always "N" here, so this
+                                    // shorten the duty block; IsAutoShift is always "N" here, so this
                                     // always runs.
                                     mdays = mdays + 1;
                                 }
@@ -159,7 +159,7 @@ public static partial class AttendanceCalculation
                                     {
                                         dayShift = "OFF";
                                     }
-                                    if (Remarks != "Y")
+                                    if (IsAutoShift != "Y")
                                     {
                                         mdays = mdays + 1;
                                     }
@@ -176,15 +176,15 @@ public static partial class AttendanceCalculation
                                             }
                                             else
                                             {
-                                                dayShift = bShift.Substring(Loc1 - 1, 3);
+                                                dayShift = bShift.Substring(patternPos - 1, 3);
                                             }
                                         }
                                         else
                                         {
-                                            // This reads from Loc1 - 1, the same start as the
+                                            // This reads from patternPos - 1, the same start as the
                                             // ordinary-day read; any exception is swallowed and
                                             // dayShift keeps its previous day's value.
-                                            dayShift = bShift.Substring(Loc1 - 1, 3);
+                                            dayShift = bShift.Substring(patternPos - 1, 3);
                                         }
                                     }
                                     catch (Exception)
@@ -194,9 +194,9 @@ public static partial class AttendanceCalculation
                             }
                             else
                             {
-                                // Loc1 is 1-based, so Loc1 - 1 is the 0-based start of the current
+                                // patternPos is 1-based, so patternPos - 1 is the 0-based start of the current
                                 // three-character shift code in bShift.
-                                dayShift = bShift.Substring(Loc1 - 1, 3);
+                                dayShift = bShift.Substring(patternPos - 1, 3);
                             }
                             if (dayShift == "OFF")
                             {
@@ -204,14 +204,14 @@ public static partial class AttendanceCalculation
                                 // day is written absent, with AbsentValue 1 in both cases.
                                 bSts = "WO";
                                 abVal = 1;
-                                BCDays = 0;
-                                BCDays = 1;
+                                woValue = 0;
+                                woValue = 1;
                             }
                             else
                             {
                                 bSts = "A";
                                 abVal = 1;
-                                BCDays = 0;
+                                woValue = 0;
 
                             }
                             // A code still holding a comma is not a clean three-character code;
@@ -234,7 +234,7 @@ public static partial class AttendanceCalculation
                             // The date is formatted as e.g. "Mar 05 2024", a text form SQL Server
                             // converts to a date.
                             query = "Insert Into Tran_Attendance (EmpId,DateOffice,Shift,ShiftAttended,Status,WO_Value,AbsentValue) Values(" + dt.Rows[i]["EmpId"].ToString() + ",'" + cDate.ToString("MMM dd yyyy") + "','" + safeShift + "'," +
-                                "'" + safeShift + " ','" + bSts + "'," + BCDays + "," + abVal + ")";
+                                "'" + safeShift + " ','" + bSts + "'," + woValue + "," + abVal + ")";
                             // All inserts are accumulated into one batch and sent in a single call
                             // after the loop.
                             batchQuery = batchQuery + query;
@@ -252,15 +252,15 @@ public static partial class AttendanceCalculation
                         }
                         // Each pattern entry is taken as three characters plus a comma separator,
                         // so +4 moves to the next code; past the end it wraps to 1.
-                        Loc1 = Loc1 + 4;
-                        if (Loc1 > bShift.Length)
+                        patternPos = patternPos + 4;
+                        if (patternPos > bShift.Length)
                         {
-                            Loc1 = 1;
+                            patternPos = 1;
                         }
                         // A blank entry in the pattern also wraps back to the first code.
-                        if (bShift.Trim().Substring(Loc1 - 1, 3) == "   ")
+                        if (bShift.Trim().Substring(patternPos - 1, 3) == "   ")
                         {
-                            Loc1 = 1;
+                            patternPos = 1;
                         }
                     }
                 }
