@@ -353,46 +353,46 @@ public static partial class AttendanceCalculation
                                 // window become that session's in and out.
                                 if ((dt.Rows[i]["twoshiftinaday"].ToString() == "1"))
                                 {
-                                    string st22 = MDate.Date.ToString("yyyy-MM-dd") + " " + CommonFunctions.FmtTime(dt4.Rows[0]["Break1Begun"].ToString());
-                                    string st23 = MDate.Date.ToString("yyyy-MM-dd") + " " + CommonFunctions.FmtTime(dt4.Rows[0]["Break1End"].ToString());
-                                    string st24 = MDate.Date.ToString("yyyy-MM-dd") + " " + CommonFunctions.FmtTime(dt4.Rows[0]["Break2Begun"].ToString());
-                                    string st25 = MDate.Date.ToString("yyyy-MM-dd") + " " + CommonFunctions.FmtTime(dt4.Rows[0]["Break2End"].ToString());
-                                    string st26 = CommonFunctions.FmtTime(dt4.Rows[i]["MaxLateGoing"].ToString());
-                                    string st27 = CommonFunctions.FmtTime(dt4.Rows[i]["MaxEarlyComming"].ToString());
+                                    string break1Start = MDate.Date.ToString("yyyy-MM-dd") + " " + CommonFunctions.FmtTime(dt4.Rows[0]["Break1Begun"].ToString());
+                                    string break1End = MDate.Date.ToString("yyyy-MM-dd") + " " + CommonFunctions.FmtTime(dt4.Rows[0]["Break1End"].ToString());
+                                    string break2Start = MDate.Date.ToString("yyyy-MM-dd") + " " + CommonFunctions.FmtTime(dt4.Rows[0]["Break2Begun"].ToString());
+                                    string break2End = MDate.Date.ToString("yyyy-MM-dd") + " " + CommonFunctions.FmtTime(dt4.Rows[0]["Break2End"].ToString());
+                                    string break1LateGoing = CommonFunctions.FmtTime(dt4.Rows[i]["MaxLateGoing"].ToString());
+                                    string break1EarlyComing = CommonFunctions.FmtTime(dt4.Rows[i]["MaxEarlyComming"].ToString());
 
-                                    string st28 = CommonFunctions.FmtTime(dt4.Rows[i]["MaxLateGoing"].ToString());
-                                    string st29 = CommonFunctions.FmtTime(dt4.Rows[i]["MaxEarlyComming"].ToString());
+                                    string break2LateGoing = CommonFunctions.FmtTime(dt4.Rows[i]["MaxLateGoing"].ToString());
+                                    string break2EarlyComing = CommonFunctions.FmtTime(dt4.Rows[i]["MaxEarlyComming"].ToString());
 
-                                    DateTime st30 = DateTime.Parse(st22);
-                                    DateTime st31 = DateTime.Parse(st23);
-                                    DateTime st32 = DateTime.Parse(st24);
-                                    DateTime st33 = DateTime.Parse(st25);
+                                    DateTime break1From = DateTime.Parse(break1Start);
+                                    DateTime break1To = DateTime.Parse(break1End);
+                                    DateTime break2From = DateTime.Parse(break2Start);
+                                    DateTime break2To = DateTime.Parse(break2End);
 
-                                    st30 = st30.AddHours(-double.Parse(st27.Trim().Substring(0, 2)));
-                                    st30 = st30.AddMinutes(-double.Parse(st27.Trim().Substring(3, 2)));
+                                    break1From = break1From.AddHours(-double.Parse(break1EarlyComing.Trim().Substring(0, 2)));
+                                    break1From = break1From.AddMinutes(-double.Parse(break1EarlyComing.Trim().Substring(3, 2)));
 
-                                    st32 = st32.AddHours(-double.Parse(st29.Trim().Substring(0, 2)));
-                                    st32 = st32.AddMinutes(-double.Parse(st29.Trim().Substring(3, 2)));
+                                    break2From = break2From.AddHours(-double.Parse(break2EarlyComing.Trim().Substring(0, 2)));
+                                    break2From = break2From.AddMinutes(-double.Parse(break2EarlyComing.Trim().Substring(3, 2)));
 
-                                    st31 = st31.AddHours(double.Parse(st26.Trim().Substring(0, 2)));
-                                    st31 = st31.AddMinutes(double.Parse(st26.Trim().Substring(3, 2)));
+                                    break1To = break1To.AddHours(double.Parse(break1LateGoing.Trim().Substring(0, 2)));
+                                    break1To = break1To.AddMinutes(double.Parse(break1LateGoing.Trim().Substring(3, 2)));
 
-                                    st33 = st33.AddHours(double.Parse(st28.Trim().Substring(0, 2)));
-                                    st33 = st33.AddMinutes(double.Parse(st28.Trim().Substring(3, 2)));
+                                    break2To = break2To.AddHours(double.Parse(break2LateGoing.Trim().Substring(0, 2)));
+                                    break2To = break2To.AddMinutes(double.Parse(break2LateGoing.Trim().Substring(3, 2)));
 
                                     DataTable dt19 = Database.ExecuteTextDataTable(con,
                                         "select min(punchdatetime) as intime, max(punchdatetime) as outtime " +
                                         "from Tran_MachineRawPunch where cardno ='"
                                         + SqlText(dt.Rows[i]["CardNo"].ToString()) + "' and punchdatetime between '"
-                                        + st30.ToString("MMM dd yyyy HH:mm:ss") + "' and '"
-                                        + st31.ToString("MMM dd yyyy HH:mm:ss") + "'");
+                                        + break1From.ToString("MMM dd yyyy HH:mm:ss") + "' and '"
+                                        + break1To.ToString("MMM dd yyyy HH:mm:ss") + "'");
 
                                     DataTable dt20 = Database.ExecuteTextDataTable(con,
                                         "select min(punchdatetime) as intime, max(punchdatetime) as outtime " +
                                         "from Tran_MachineRawPunch where cardno ='"
                                         + SqlText(dt.Rows[i]["CardNo"].ToString()) + "' and punchdatetime between '"
-                                        + st32.ToString("MMM dd yyyy HH:mm:ss") + "' and '"
-                                        + st33.ToString("MMM dd yyyy HH:mm:ss") + "'");
+                                        + break2From.ToString("MMM dd yyyy HH:mm:ss") + "' and '"
+                                        + break2To.ToString("MMM dd yyyy HH:mm:ss") + "'");
 
                                     string epunch, opunch, name3, name5;
 
@@ -465,8 +465,8 @@ public static partial class AttendanceCalculation
                                     }
 
                                     Database.ExecuteTextDataTable(con,
-                                        "Update   Tran_Attendance  Set  Break1Shiftin='" + st22 + "',Break1Shiftout ='" + st23 +
-                                        "',Break2Shiftin='" + st24 + "',Break2Shiftout='" + st25 +
+                                        "Update   Tran_Attendance  Set  Break1Shiftin='" + break1Start + "',Break1Shiftout ='" + break1End +
+                                        "',Break2Shiftin='" + break2Start + "',Break2Shiftout='" + break2End +
                                         "',Break1in=" + epunch + ",Break1Out=" + opunch +
                                         ",Break2in=" +name3 + ",Break2Out=" + name5 +
                                         " where RowId=" + dt3.Rows[0]["RowId"]);
