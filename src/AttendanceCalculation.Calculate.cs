@@ -239,9 +239,9 @@ public static partial class AttendanceCalculation
                                         if (ShiftAttended.Trim() == "OFF")
                                         {
                                             int closest = ClosestTo(time, mins);
-                                            int abc = Array.IndexOf(time, closest);
+                                            int closestIndex = Array.IndexOf(time, closest);
 
-                                            string myShift = dt6.Rows[abc]["ShiftCode"].ToString();
+                                            string myShift = dt6.Rows[closestIndex]["ShiftCode"].ToString();
 
                                             dt4 = Database.ExecuteTextDataTable(con,
                                                     "select * from mst_shift where Shiftcode ='" + SqlText(myShift.Trim()) + "'");
@@ -251,9 +251,9 @@ public static partial class AttendanceCalculation
                                             try
                                             {
                                                 int closest = ClosestTo(time, mins);
-                                                int abc = Array.IndexOf(time, closest);
+                                                int closestIndex = Array.IndexOf(time, closest);
 
-                                                string myShift = dt6.Rows[abc]["ShiftCode"].ToString();
+                                                string myShift = dt6.Rows[closestIndex]["ShiftCode"].ToString();
 
                                                 dt4 = Database.ExecuteTextDataTable(con,
                                                     "select * from mst_shift where Shiftcode ='" + SqlText(myShift) + "'");
