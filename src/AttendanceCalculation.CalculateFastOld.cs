@@ -325,9 +325,9 @@ public static partial class AttendanceCalculation
                                 // the timings come from the nearest shift.
                                 int closest = ClosestTo(workshiftbt, cIn);
                                 int ind = Array.IndexOf(workshiftbt, closest);
-                                string ww = dtautoShift.Rows[ind]["ShiftCode"].ToString();
-                                dtShift = QueryWithParameters(con, "select * from mst_shift where Shiftcode =@ShiftCode", new SqlParameter("@ShiftCode", ww.Trim()));
-                                drShift = dtShift.Select("Shiftcode='" + ww + "'");
+                                string nearestShift = dtautoShift.Rows[ind]["ShiftCode"].ToString();
+                                dtShift = QueryWithParameters(con, "select * from mst_shift where Shiftcode =@ShiftCode", new SqlParameter("@ShiftCode", nearestShift.Trim()));
+                                drShift = dtShift.Select("Shiftcode='" + nearestShift + "'");
                             }
                             else
                             {
@@ -338,10 +338,10 @@ public static partial class AttendanceCalculation
                                 {
                                     int closest = ClosestTo(workshiftbt, cIn);
                                     int ind = Array.IndexOf(workshiftbt, closest);
-                                    string ww = dtautoShift.Rows[ind]["ShiftCode"].ToString();
-                                    dtShift = QueryWithParameters(con, "select * from mst_shift where Shiftcode =@ShiftCode", new SqlParameter("@ShiftCode", ww));
-                                    wrkshift = ww.Trim();
-                                    drShift = dtShift.Select("Shiftcode='" + ww + "'");
+                                    string nearestShift = dtautoShift.Rows[ind]["ShiftCode"].ToString();
+                                    dtShift = QueryWithParameters(con, "select * from mst_shift where Shiftcode =@ShiftCode", new SqlParameter("@ShiftCode", nearestShift));
+                                    wrkshift = nearestShift.Trim();
+                                    drShift = dtShift.Select("Shiftcode='" + nearestShift + "'");
                                 }
                                 catch (Exception)
                                 {
