@@ -533,9 +533,9 @@ public static partial class AttendanceCalculation
 
                                     double re = double.Parse(su);
 
-                                    double su1234 = ((re * 9) / 5) + 32;
+                                    double fahrenheit = ((re * 9) / 5) + 32;
 
-                                    string rt = su1234.ToString();
+                                    string rt = fahrenheit.ToString();
                                     cehtemp1 = rt + " F";
                                 }
                             }
@@ -549,9 +549,9 @@ public static partial class AttendanceCalculation
 
                                     double re = double.Parse(su);
 
-                                    double su1234 = ((re * 9) / 5) + 32;
+                                    double fahrenheit = ((re * 9) / 5) + 32;
 
-                                    string rt = su1234.ToString();
+                                    string rt = fahrenheit.ToString();
                                     cehtemp1 = rt + " F";
                                 }
 
@@ -562,9 +562,9 @@ public static partial class AttendanceCalculation
 
                                     double re = double.Parse(su);
 
-                                    double su1234 = ((re * 9) / 5) + 32;
+                                    double fahrenheit = ((re * 9) / 5) + 32;
 
-                                    string rt = su1234.ToString();
+                                    string rt = fahrenheit.ToString();
                                     cehtemp2 = rt + " F";
                                 }
                             }
