@@ -590,13 +590,13 @@ public static partial class AttendanceCalculation
                         {
                             OutInPunch1 = DateTime.Parse(dt.Rows[0]["outtime"].ToString()).ToString("yyyy-MM-dd HH:mm:ss");
 
-                            TimeSpan Ren = TimeSpan.Parse(Outpunch1.Substring(11, 5));
-                            TimeSpan Reno = TimeSpan.Parse(OutInPunch1.Substring(11, 5));
+                            TimeSpan firstPunchTime = TimeSpan.Parse(Outpunch1.Substring(11, 5));
+                            TimeSpan lastPunchTime = TimeSpan.Parse(OutInPunch1.Substring(11, 5));
 
                             // Compares time of day only. When the last punch falls on an earlier
                             // clock time than the first, as after midnight, the duplicate check is
                             // skipped and both punches are kept.
-                            if (!(Reno < Ren))
+                            if (!(lastPunchTime < firstPunchTime))
                             {
                                 // DuplidatePunchMin is stored with a dot as separator. Example:
                                 // "0.05" becomes "0:05", which is 5 minutes, so in 09:00 and out
@@ -605,9 +605,9 @@ public static partial class AttendanceCalculation
                                 TimeSpan Time = TimeSpan.Parse(duplicated);
                                 int iMin = Time.Hours * 60 + Time.Minutes;
 
-                                int IIn = Ren.Hours * 60 + Ren.Minutes;
+                                int IIn = firstPunchTime.Hours * 60 + firstPunchTime.Minutes;
 
-                                int IOut = Reno.Hours * 60 + Reno.Minutes;
+                                int IOut = lastPunchTime.Hours * 60 + lastPunchTime.Minutes;
 
                                 if ((IOut - IIn) <= iMin)
                                 {
