@@ -1434,8 +1434,8 @@ public class WebSocketLoader
 		{
 			return;
 		}
-		string str1 = "{\"cmd\":\"disabledevice\"}";
-		session.Send(str1);
+		string senddata = "{\"cmd\":\"disabledevice\"}";
+		session.Send(senddata);
 	}
 	//获取所有用户
 	public static void getallusers(string sn)
@@ -1445,8 +1445,8 @@ public class WebSocketLoader
 		{
 			return;
 		}
-		string str1 = "{\"cmd\":\"getallusers\",\"stn\":true}";
-		session.Send(str1);
+		string senddata = "{\"cmd\":\"getallusers\",\"stn\":true}";
+		session.Send(senddata);
 	}
 
 	public static void settime(string sn, string contry, string time)
@@ -1456,12 +1456,12 @@ public class WebSocketLoader
 		{
 			return;
 		}
-		String str1;
+		String senddata;
 		DateTime d1 = DateTime.Now;
 		String s1 = d1.ToString("yyyy-MM-dd");
 		s1 = s1 + " " + time;
-		str1 = "{\"cmd\":\"settime\",\"cloudtime\":\"" + s1 + "\"}";
-		session.Send(str1);
+		senddata = "{\"cmd\":\"settime\",\"cloudtime\":\"" + s1 + "\"}";
+		session.Send(senddata);
 	}
 	//启用
 	public static void enabledevice(string sn)
@@ -1471,8 +1471,8 @@ public class WebSocketLoader
 		{
 			return;
 		}
-		string str1 = "{\"cmd\":\"enabledevice\"}";
-		session.Send(str1);
+		string senddata = "{\"cmd\":\"enabledevice\"}";
+		session.Send(senddata);
 	}
 	//获取用户列表
 	public static void getuserlist(string sn)
@@ -1483,8 +1483,8 @@ public class WebSocketLoader
 			return;
 		}
 		Database.ExecuteText(Database.tempconstr, "Truncate table  temp_enrollData ");
-		string str1 = "{\"cmd\":\"getuserlist\",\"stn\":true}";
-		session.Send(str1);
+		string senddata = "{\"cmd\":\"getuserlist\",\"stn\":true}";
+		session.Send(senddata);
 	}
 
 	public static String sReplicate1(string sVal, int maxlength)
@@ -1510,8 +1510,8 @@ public class WebSocketLoader
 		{
 			return;
 		}
-		string str1 = "{\"cmd\":\"getuserinfo\",\"enrollid\":" + enrollid + ",\"backupnum\":" + backupnum + "}";
-		session.Send(str1);
+		string senddata = "{\"cmd\":\"getuserinfo\",\"enrollid\":" + enrollid + ",\"backupnum\":" + backupnum + "}";
+		session.Send(senddata);
 	}
 	//设置用户
 	public static void setuserinfo(string sn,
