@@ -263,26 +263,26 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
 
         // Display Device
         LDev_Name.Text = Device_List.SelectedItem.Text + ":" + Device_List.SelectedItem.Value;
-        int flag = 0;
+        int statusFound = 0;
         strSQL = "select * from tbl_fkdevice_status where device_id=@device_id";
 
         SqlCommand myCmd = new SqlCommand(strSQL, myConn);
         myCmd.Parameters.AddWithValue("@device_id", mDevId);
         SqlDataReader myReader = myCmd.ExecuteReader();
-        DateTime syst1 = System.DateTime.Now;
-        DateTime syst2;
+        DateTime now = System.DateTime.Now;
+        DateTime lastUpdateTime;
         long lDiff = 0;
         try
         {
             if (myReader.HasRows && myReader.Read())
             {
-                flag = 1;
+                statusFound = 1;
                 LDev_Name.Text = myReader.GetString(1);
                 str = myReader.GetString(5);
                 JObject jobj = JObject.Parse(str);
-                syst2 = myReader.GetDateTime(3);
-                lDiff = syst1.Ticks - syst2.Ticks;
-                UpdateTimeTxt.Text = Convert.ToString(syst2);
+                lastUpdateTime = myReader.GetDateTime(3);
+                lDiff = now.Ticks - lastUpdateTime.Ticks;
+                UpdateTimeTxt.Text = Convert.ToString(lastUpdateTime);
                 if (lDiff > 1800000000)
                 {
                     myReader.Close();
@@ -293,7 +293,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
                     return;
                 }
             }
-            if (flag == 0)
+            if (statusFound == 0)
             {
                 LDev_ID.Text = mDevId;
                 LDev_Name.Text = Device_List.SelectedItem.Text;
@@ -324,7 +324,7 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
 
             strSQL = "select connected,last_update_time from tbl_fkdevice_status where device_id=@device_id";
 
-            int flag = 1;
+            int connected = 1;
             SqlCommand myCmd = new SqlCommand(strSQL, myConn);
             myCmd.Parameters.AddWithValue("@device_id", Device_List.SelectedValue);
             SqlDataReader myReader = myCmd.ExecuteReader();
@@ -332,8 +332,8 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
             {
                 if (myReader.HasRows && myReader.Read())
                 {
-                    flag = myReader.GetInt32(0);
-                    if (flag == 1)
+                    connected = myReader.GetInt32(0);
+                    if (connected == 1)
                     {
                         Session["dev_id"] = Device_List.SelectedValue;
                         LDev_Name.Text = Device_List.SelectedValue;
@@ -382,8 +382,8 @@ public partial class EnrollFromPhoto : System.Web.UI.Page
     {
         try
         {
-            string asd = Device_List.SelectedValue;
-            System.Data.DataTable dt = DataMonitoring.Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), " select  MachineIP,MachineType,MachineNo  from dbo.mst_machineType1  where   MachineIP='" + asd.Replace("'", "''") + "'");
+            string selectedDevice = Device_List.SelectedValue;
+            System.Data.DataTable dt = DataMonitoring.Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), " select  MachineIP,MachineType,MachineNo  from dbo.mst_machineType1  where   MachineIP='" + selectedDevice.Replace("'", "''") + "'");
             if (dt.Rows.Count > 0)
             {
                 LDev_ID.Text = dt.Rows[0]["MachineType"].ToString();
