@@ -145,8 +145,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         if ((LDev_ID.Text.Trim() == "Pro2k") || (LDev_ID.Text.Trim() == "CR-200") || (LDev_ID.Text.Trim() == "CR-300"))
         {
             String sStatus = "";
-            bool b = ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue, out sStatus);
-            if (b)
+            bool registered = ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue, out sStatus);
+            if (registered)
             {
 
                 LDev_Name.Text = Device_List.SelectedValue;
@@ -280,9 +280,9 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         if (ConnectorModel._NewegisteredDevices.ContainsKey(DeviceSrno))
         {
             String deviceIpAndPort = "";
-            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(DeviceSrno, out deviceIpAndPort);
+            Boolean registered = ConnectorModel._NewegisteredDevices.TryGetValue(DeviceSrno, out deviceIpAndPort);
 
-            if (b)
+            if (registered)
             {
                 results = "Download start  ";
                 try
@@ -534,8 +534,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         {
 
             String deviceIpAndPort = "";
-            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out deviceIpAndPort);
-            if (b)
+            Boolean registered = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out deviceIpAndPort);
+            if (registered)
             {
 
 
@@ -697,8 +697,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         {
 
             String deviceIpAndPort = "";
-            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out deviceIpAndPort);
-            if (b)
+            Boolean registered = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out deviceIpAndPort);
+            if (registered)
             {
                 foreach (GridViewRow rows in Grid1.Rows)
                 {
@@ -929,8 +929,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
                     {
 
                         String deviceIpAndPort = "";
-                        Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(scon, out deviceIpAndPort);
-                        if (b)
+                        Boolean registered = ConnectorModel._NewegisteredDevices.TryGetValue(scon, out deviceIpAndPort);
+                        if (registered)
                         {
 
                             string[] words2 = deviceIpAndPort.Split(':');
@@ -991,8 +991,8 @@ public partial class ProHardwareSetup :System.Web.UI.Page
         {
 
             String deviceIpAndPort = "";
-            Boolean b = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out deviceIpAndPort);
-            if (b)
+            Boolean registered = ConnectorModel._NewegisteredDevices.TryGetValue(srno, out deviceIpAndPort);
+            if (registered)
             {
                 try
                 {
