@@ -696,12 +696,12 @@ public partial class DownloadPro2k : System.Web.UI.Page
     {
         #region 代码 
         string value1 = "";
-        Boolean status = DataMonitoring.Model.ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue.ToString(), out value1);
+        Boolean status = DataMonitoring.Model.ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue, out value1);
 
         if (status)
         {
-            LDev_Name.Text = Device_List.SelectedValue.ToString();
-            LDev_Name.Text = Device_List.SelectedValue.ToString();
+            LDev_Name.Text = Device_List.SelectedValue;
+            LDev_Name.Text = Device_List.SelectedValue;
             StatusImg.ImageUrl = "~/images/greenon.png";
             Button6.Visible = true;
             Button5.Visible = true;
@@ -742,7 +742,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
     {
         try
         {
-            string devicesr = Device_List.SelectedValue.ToString();
+            string devicesr = Device_List.SelectedValue;
             System.Data.DataTable dt = QueryTable(System.Web.HttpContext.Current.Session["con"].ToString(), " select  MachineIP,MachineType,MachineNo  from dbo.mst_machineType1  where   MachineIP=@machineIp",
                 new SqlParameter("@machineIp", devicesr));
 
@@ -802,7 +802,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
         #region 代码 下载记录数量
 
         string value1 = "";
-        Boolean status = DataMonitoring.Model.ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue.ToString(), out value1);
+        Boolean status = DataMonitoring.Model.ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue, out value1);
 
         if (status == true)
         {
@@ -815,7 +815,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
             connector.Password = "FFFFFFFF";
             connector.RemoteIP = ip1;
             connector.RemotePort = int.Parse(port1);
-            connector.SN = Device_List.SelectedValue.ToString();
+            connector.SN = Device_List.SelectedValue;
 
 
             INCommandDetail commandDetail1 = GetCommandDetail(connector);
@@ -986,7 +986,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
         string value1 = "";
         // Nothing is downloaded when the selected device is not in the registered-device map, and
         // no message is shown in that case.
-        Boolean status = DataMonitoring.Model.ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue.ToString(), out value1);
+        Boolean status = DataMonitoring.Model.ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue, out value1);
 
         if (status == true)
         {
@@ -1005,7 +1005,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
             connector.RemotePort = int.Parse(port1);
             // The dropdown value, the MachineIp column, serves as the device SN here and as
             // DeviceIp_SRNo in the punch table.
-            connector.SN = Device_List.SelectedValue.ToString();
+            connector.SN = Device_List.SelectedValue;
 
             int Quantity = 0;
 
@@ -1078,7 +1078,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                         // The device record serial number goes into the id column. The machine
                         // number is always 1 and the mark always "A" for these card records.
                         savelogindb("Reading card records", WebSocketLoader.sReplicate1(CardTransaction.UserCode.ToString(), 8),
-                            Tr.TransactionDate, "", Device_List.SelectedValue.ToString(), "A", Tr.SerialNumber.ToString(), 1, con);
+                            Tr.TransactionDate, "", Device_List.SelectedValue, "A", Tr.SerialNumber.ToString(), 1, con);
                     }
 
                 }
@@ -1131,7 +1131,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
 
                     foreach (DoNetDrive.Protocol.Transaction.AbstractTransaction tr in iRe11.TransactionList)
                     {
-                        PrintTransactionList(tr, sLogs, 1, 1, con, Device_List.SelectedValue.ToString());
+                        PrintTransactionList(tr, sLogs, 1, 1, con, Device_List.SelectedValue);
                     }
                 };
                 #endregion
@@ -1171,7 +1171,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                  + " order by   CONVERT(VARCHAR(26), PunchDateTime, 109) desc ",
                  new SqlParameter("@from", datefrom1),
                  new SqlParameter("@to", dateto1),
-                 new SqlParameter("@deviceSrno", Device_List.SelectedValue.ToString()));
+                 new SqlParameter("@deviceSrno", Device_List.SelectedValue));
 
             lblsms.Text = "Message: Data Download complete";
             Grid1.DataSource = dt;
@@ -1256,7 +1256,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
 
                     DataTable dt = QueryTable(con, "Select  top 1   Tran_MachineRawPunchId  from  Tran_MachineRawPunch Where id=@id   and   DeviceIp_Srno=  @deviceSrno  order by  punchdatetime desc",
                         new SqlParameter("@id", iResult.UserCode.ToString()),
-                        new SqlParameter("@deviceSrno", Device_List.SelectedValue.ToString()));
+                        new SqlParameter("@deviceSrno", Device_List.SelectedValue));
 
 
                     if (dt.Rows.Count > 0)
@@ -1302,11 +1302,11 @@ public partial class DownloadPro2k : System.Web.UI.Page
         System.Data.DataTable dt = QueryTable(connString, "select  id, Tran_MachineRawPunchId   from Tran_MachineRawPunch where    len(temp)>1  and  len(id)>0  and  convert(char(10),punchdatetime,112) between  @from and   @to  and DeviceIp_SRNo=@deviceSrno order by  Tran_MachineRawPunchId ",
             new SqlParameter("@from", datefrom),
             new SqlParameter("@to", dateto),
-            new SqlParameter("@deviceSrno", Device_List.SelectedValue.ToString()));
-        string deviceip = Device_List.SelectedValue.ToString();
+            new SqlParameter("@deviceSrno", Device_List.SelectedValue));
+        string deviceip = Device_List.SelectedValue;
 
         string value1 = "";
-        Boolean status = DataMonitoring.Model.ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue.ToString(), out value1);
+        Boolean status = DataMonitoring.Model.ConnectorModel._NewegisteredDevices.TryGetValue(Device_List.SelectedValue, out value1);
 
         if (status == true)
         {
@@ -1386,7 +1386,7 @@ public partial class DownloadPro2k : System.Web.UI.Page
                                     // taken.
                                     System.Data.DataTable dth = QueryTable(connString, "Select   Tran_MachineRawPunchId  from  Tran_MachineRawPunch Where id=@id   and   DeviceIp_Srno=  @deviceSrno  order by  punchdatetime desc",
                                         new SqlParameter("@id", iResult.UserCode.ToString()),
-                                        new SqlParameter("@deviceSrno", Device_List.SelectedValue.ToString()));
+                                        new SqlParameter("@deviceSrno", Device_List.SelectedValue));
 
 
                                     if (dth.Rows.Count > 0)
