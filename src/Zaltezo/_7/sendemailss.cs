@@ -64,7 +64,7 @@ namespace Zaltezo._7
                 mm.IsBodyHtml = true;
                 mm.Priority = MailPriority.High;
                 SmtpClient smtp = new SmtpClient();
-                string password = "YOUR_SMTP_PASSWORD";
+                string password = System.Configuration.ConfigurationManager.ConnectionStrings["notificationsPassword"].ConnectionString;
                 smtp.Credentials = new NetworkCredential(frommail, password);
                 // Port 587 with EnableSsl makes SmtpClient upgrade the plain connection with
                 // STARTTLS; SmtpClient cannot open a directly encrypted connection.
@@ -112,7 +112,7 @@ namespace Zaltezo._7
                 mm.IsBodyHtml = true;
                 mm.Priority = MailPriority.High;
                 SmtpClient smtp = new SmtpClient();
-                    string password = "YOUR_SMTP_PASSWORD";
+                    string password = System.Configuration.ConfigurationManager.ConnectionStrings["notificationsPassword"].ConnectionString;
                     smtp.Credentials = new NetworkCredential(frommail, password);
                     smtp.Port = 587;
                     smtp.Host = "smtp.gmail.com"; //for gmail host
