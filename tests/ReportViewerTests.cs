@@ -126,10 +126,10 @@ public class ReportViewerTests(SiteFixture site)
         return (Convert.ToInt32(row["EmpId"]), "E" + tag, "9" + tag[..5]);
     }
 
-    /// <summary>Signs in, opens the report picker, ticks "few employees" and the one employee, chooses the report and shows it.</summary>
-    private WebFormsClient ShowThroughPicker(string page, string report, string code, Dictionary<string, string> fields)
+    /// <summary>Signs in (or takes a signed-in client), opens the report picker, ticks "few employees" and the one employee, chooses the report and shows it.</summary>
+    private WebFormsClient ShowThroughPicker(string page, string report, string code, Dictionary<string, string> fields, WebFormsClient signedIn = null)
     {
-        var client = site.SignIn();
+        var client = signedIn ?? site.SignIn();
         client.Get(page);
         string group = client.Name("emp");
         client.Post(eventTarget: group[..^3] + "optFewEmployee", values: new Dictionary<string, string> { [group] = "optFewEmployee" });
@@ -138,7 +138,7 @@ public class ReportViewerTests(SiteFixture site)
         var values = new Dictionary<string, string> { [box.Groups[2].Value] = box.Groups[3].Value, [client.Name("report")] = report };
         foreach (var kv in fields) values[client.Name(kv.Key)] = kv.Value;
         client.Post(client.Name("cmdShowReport"), values);
-        Assert.EndsWith("/ReportViewer.aspx", client.Url.AbsolutePath);
+        if (signedIn == null) Assert.EndsWith("/ReportViewer.aspx", client.Url.AbsolutePath);
         return client;
     }
 
@@ -187,6 +187,21 @@ public class ReportViewerTests(SiteFixture site)
         var client = ShowThroughPicker("monthly.aspx", "optmonthlyattendence", emp.Code, new() { ["txtdate"] = "15/12/2024", ["txttodate"] = "15/01/2025" });
 
         Assert.Equal(2, Rows(client.Html, "MonthlyPerformanceReportDataSet").Count(r => r[0] == emp.Code));
+    }
+
+    [Fact]
+    public void TurkishMonthlyPunchingReportShowsThePeriod()
+    {
+        var emp = PutEmployee();
+        PutDay(emp.Id, "2024-03-05", "P", 0);
+
+        var client = ShowThroughPicker("monthly.aspx", "MonthlyPunhingreport", emp.Code, new() { ["txtdate"] = "01/03/2024", ["txttodate"] = "31/03/2024" }, SignInStayingPut());
+        Assert.Equal(HttpStatusCode.Found, client.Status);
+        client.Get("Turkish_ReportViewer.aspx");
+
+        var row = Rows(client.Html, "AllinOutDataSet2").Single(r => r[0] == emp.Code);
+        Assert.Contains("01/03/2024", row);
+        Assert.Contains("31/03/2024", row);
     }
 
     [Fact]
