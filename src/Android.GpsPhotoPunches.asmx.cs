@@ -112,7 +112,7 @@ public partial class Android : System.Web.Services.WebService
 
         }
         output[0] = location;
-        if (log.Length > 1 && lan.Length > 1 && location.Length > 0)
+        if (log.Length > 1 && lan.Length > 1 && location.Length > 0 && TelreVo.BusinessObject.login_For_EmployeeAndroid(username.Trim(), pwd.Trim(), realconstring).Rows.Count > 0)
         {
 
             DataTable dt_mail = Database.ExecuteTextDataTable(realconstring, "select cardno,empname,Branchid From mst_employee  where Empcode='" + username.Trim().Replace("'", "''") + "'");
@@ -263,7 +263,7 @@ public partial class Android : System.Web.Services.WebService
         }
 
         output[0] = location;
-        if (log.Length > 1 && lan.Length > 1 && location.Length > 0)
+        if (log.Length > 1 && lan.Length > 1 && location.Length > 0 && TelreVo.BusinessObject.login_For_EmployeeAndroid(username.Trim(), pwd.Trim(), realconstring).Rows.Count > 0)
         {
 
             DataTable dt_mail = Database.ExecuteTextDataTable(realconstring, "select cardno From mst_employee  where Empcode='" + username.Trim().Replace("'", "''") + "'");
@@ -379,7 +379,7 @@ public partial class Android : System.Web.Services.WebService
         }
 
 
-        if (currentImage.Length > 10)
+        if (currentImage.Length > 10 && TelreVo.BusinessObject.login_For_EmployeeAndroid(username.Trim(), pwd.Trim(), realconstring).Rows.Count > 0)
         {
             try
             {

@@ -519,7 +519,7 @@ public partial class Android : System.Web.Services.WebService {
         if (log.Length > 1 && lan.Length > 1 && temp1.Length > 0)
         {
             DataTable dtt1 = ExecuteParameterizedDataTable(conwebsis, "select * From mst_employee  where Empcode=@EmpCode", new SqlParameter("@EmpCode", username.Trim()));
-            if (dtt1.Rows.Count > 0)
+            if (dtt1.Rows.Count > 0 && TelreVo.BusinessObject.login_For_EmployeeAndroid(username.Trim(), pwd.Trim(), conwebsis).Rows.Count > 0)
             {
                 try
                 {

@@ -119,7 +119,7 @@ public class AndroidTests(SiteFixture site)
         string base64 = Convert.ToBase64String(photo);
         foreach (var (time, place) in new[] { ("09:00", "Front Gate"), ("18:00", "Back Gate") })
         {
-            var answer = Strings("MarkGpsAttendancewithPhotonewissuewithios", Login, ("username", code), ("pwd", ""), ("lan", "12.9716"), ("log", "77.5946"),
+            var answer = Strings("MarkGpsAttendancewithPhotonewissuewithios", Login, ("username", code), ("pwd", code), ("lan", "12.9716"), ("log", "77.5946"),
                 ("Photo", base64), ("Imei", "356000000000001"), ("temp1", place), ("temp2", Day.ToString("MM/dd/yyyy ", CultureInfo.InvariantCulture) + time),
                 ("remark1", "at " + place), ("remark2", ""), ("remark3", ""));
             Assert.Equal(place + "Done", answer[0]);
@@ -145,10 +145,21 @@ public class AndroidTests(SiteFixture site)
         var other = (byte[])photo.Clone();
         new Random(18).NextBytes(other);
         string now = DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture);
-        Assert.Equal("Face Not  Match", Strings("MarkGpsAttendancewithPhoto_Facematch", Login, ("username", code), ("pwd", ""), ("lan", "1"), ("log", "1"),
+        Assert.Equal("Face Not  Match", Strings("MarkGpsAttendancewithPhoto_Facematch", Login, ("username", code), ("pwd", code), ("lan", "1"), ("log", "1"),
             ("Photo", Convert.ToBase64String(other)), ("datetimes", now))[0]);
-        Assert.Equal("Face Match", Strings("MarkGpsAttendancewithPhoto_Facematch", Login, ("username", code), ("pwd", ""), ("lan", "1"), ("log", "1"),
+        Assert.Equal("Face Match", Strings("MarkGpsAttendancewithPhoto_Facematch", Login, ("username", code), ("pwd", code), ("lan", "1"), ("log", "1"),
             ("Photo", base64), ("datetimes", now))[0]);
+    }
+
+    [Fact]
+    public void GpsAttendanceWithAWrongPasswordMarksNothing()
+    {
+        var (code, _) = Employee();
+        var answer = Strings("MarkGpsAttendancewithPhotonewissuewithios", Login, ("username", code), ("pwd", "not-" + code), ("lan", "12.9716"), ("log", "77.5946"),
+            ("Photo", Convert.ToBase64String(new byte[300])), ("Imei", "356000000000001"), ("temp1", "Front Gate"), ("temp2", Day.ToString("MM/dd/yyyy ", CultureInfo.InvariantCulture) + "09:00"),
+            ("remark1", "at Front Gate"), ("remark2", ""), ("remark3", ""));
+        Assert.Equal("Front Gate?", answer[0]);
+        Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT COUNT(*) FROM Tran_ManualPunch_loc l JOIN Mst_Employee e ON e.CardNo = l.Cardno WHERE e.EmpCode = @p0", code).Rows[0][0]));
     }
 
     [Fact]
