@@ -28,6 +28,10 @@ public partial class visitordata : System.Web.UI.Page
 
 
             string DATABASENAME3 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+            if (Database.ExecuteTextDataTable(DATABASENAME3, "select Sqlcon from user_info where Sqlcon=@DbName", new SqlParameter("@DbName", DataBaseName)).Rows.Count == 0)
+            {
+                return;
+            }
             SqlConnectionStringBuilder MyNewbuilder = new SqlConnectionStringBuilder(DATABASENAME3);
             MyNewbuilder.InitialCatalog = DataBaseName;
             string newConnectionString = MyNewbuilder.ConnectionString;
@@ -70,6 +74,11 @@ public partial class visitordata : System.Web.UI.Page
 
 
         string DATABASENAME3 = ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+        if (Database.ExecuteTextDataTable(DATABASENAME3, "select Sqlcon from user_info where Sqlcon=@DbName", new SqlParameter("@DbName", DataBaseName)).Rows.Count == 0)
+        {
+            Response.Redirect("RegThanks.html");
+            return;
+        }
         SqlConnectionStringBuilder MyNewbuilder = new SqlConnectionStringBuilder(DATABASENAME3);
         MyNewbuilder.InitialCatalog = DataBaseName;
         string newConnectionString = MyNewbuilder.ConnectionString;

@@ -301,6 +301,20 @@ public class SubscriptionAndPagesTests(SiteFixture site)
     }
 
     [Fact]
+    public void VisitorFormOpensOnlyACompanyDatabase()
+    {
+        site.SqlOn("selmeliowebuser", "insert into Tran_MachineRawPunch (CardNo, PunchDatetime, Machineno, temp) values ('00000000', getdate(), 1, '37.9C')");
+        long punch = Convert.ToInt64(site.SqlOn("selmeliowebuser", "select max(Tran_MachineRawPunchid) from Tran_MachineRawPunch").Rows[0][0]);
+        site.SqlOn("selmeliowebuser", "insert into Temprature_data (Imagedata, tran_machinerawpunch) values ('QUJD', @p0)", punch);
+        var c = site.Client();
+        c.Get($"visitordata.aspx?RowId={punch}&DbName=selmeliowebuser");
+        Assert.DoesNotContain("37.9C", c.Html);
+        c.Post(c.Name("Button1"), new() { [c.Name("txtName")] = "Walk In " + Next(), [c.Name("no")] = "555", [c.Name("txtemail")] = "w@example.com", [c.Name("txtaddress")] = "2 Road" });
+        Assert.EndsWith("/RegThanks.html", c.Url.AbsolutePath);
+        Assert.Equal(DBNull.Value, site.SqlOn("selmeliowebuser", "select V_name from Tran_MachineRawPunch where Tran_MachineRawPunchid=@p0", punch).Rows[0][0]);
+    }
+
+    [Fact]
     public void RegistrationStoresADealer()
     {
         string n = Next();
