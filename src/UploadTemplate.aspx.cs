@@ -285,7 +285,7 @@ public partial class UploadTemplate : System.Web.UI.Page
         }
         catch (Exception)
         { }
-        if (FileUpload1.HasFile)
+        if (FileUpload1.HasFile && (Path.GetExtension(FileUpload1.PostedFile.FileName).ToLower() == ".csv" || Path.GetExtension(FileUpload1.PostedFile.FileName).ToLower() == ".txt"))
         {
 
 

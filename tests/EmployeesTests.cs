@@ -115,6 +115,17 @@ public class EmployeesTests
     }
 
     [Fact]
+    public void AFileOfAnotherTypeIsNotTaken()
+    {
+        var admin = Admin();
+        admin.Get("UploadTemplate.aspx");
+        admin.PostFile(admin.Name("UploadExl"), P + "FileUpload1", "employees.pdf", "EmployeeName,FatherName,Paycode,CardNo,CardPassword,Email,Phone,Department,Designation,Branch,OfficeTimePolicy,DateofBirth,DateofJoin,ShiftStartDate,ShiftCode,WeeklyOff,Company\r\n"
+            + "Rita Roy,Mohan Roy,221,221,,rita@example.com,9000000221,Sales,Clerk,Head Office,Standard,1990-05-01,2024-02-01,2024-02-01,GEN,Sunday,Acme Works\r\n");
+        Assert.Contains("Select Excel File First", admin.Html);
+        Assert.DoesNotContain("Rita Roy", admin.Html);
+    }
+
+    [Fact]
     public void AnEmployeeSignsInAndSeesHisOwnProfile()
     {
         AddEmployee(Admin(), "Meena Iyer", "E301", "00000301");

@@ -188,6 +188,17 @@ public class TerminalsWebSocketTests
         Assert.Contains("FPTEMPLATE" + f, c.Html);
     }
 
+    [Fact] // a card file of another type than the comma-separated text is not taken
+    public void CardFileOfAnotherTypeIsNotTaken()
+    {
+        int card = Random.Shared.Next(1000000, 9999999);
+        var c = site.SignIn();
+        c.Get("uploadCard_52.aspx?srno=" + Serial);
+        c.PostFile(c.Name("UploadExl"), c.Name("FileUpload1"), "cards.pdf", "EnrollNo,CardNo\n" + (card % 1000 + 10) + "," + card + "\n");
+        Assert.Contains("Select Excel File First", c.Html);
+        Assert.DoesNotContain(card.ToString(), c.Html);
+    }
+
     [Fact] // the face terminal's log reaches LogServer; the SmackBio poll stores it as a raw punch
     public void FaceLogBecomesRawPunch()
     {

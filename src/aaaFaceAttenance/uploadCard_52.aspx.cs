@@ -205,7 +205,7 @@ namespace aaaFaceAttenance
 		protected void UploadExl_Click(object sender, EventArgs e)
 		{
 			var savepath = "";
-			if (FileUpload1.HasFile)
+			if (FileUpload1.HasFile && (Path.GetExtension(FileUpload1.PostedFile.FileName).ToLower() == ".csv" || Path.GetExtension(FileUpload1.PostedFile.FileName).ToLower() == ".txt"))
 			{
 				string filename = Path.GetFileName(FileUpload1.PostedFile.FileName);
 				string serverpath = "Databasebackup";
