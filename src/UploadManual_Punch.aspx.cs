@@ -242,7 +242,7 @@ public partial class UploadManual_Punch : System.Web.UI.Page
     {
         string path = "";
         string pathToCheck = "";
-        if (FileUpload1.HasFile)
+        if (FileUpload1.HasFile && System.IO.Path.GetExtension(FileUpload1.PostedFile.FileName).ToLower() == ".csv")
         {
             string datetime = DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss");
             string timestamp = datetime + System.IO.Path.GetFileName(FileUpload1.PostedFile.FileName);

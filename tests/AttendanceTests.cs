@@ -266,13 +266,18 @@ public class AttendanceTests
         Assert.Equal(45, Convert.ToInt32(a["LateArrival"]));
     }
 
-    [Fact] // a bad input: no file chosen
+    [Fact] // bad inputs: no file chosen, or a file that is not a CSV
     public void UploadCsvAsksForAFile()
     {
         var c = site.SignIn();
         c.Get("UploadManual_Punch.aspx");
         c.Post(c.Name("UploadExl"));
         Assert.Contains("Please Select CSV. File First", c.Html);
+
+        c.Get("UploadManual_Punch.aspx");
+        c.PostFile(c.Name("UploadExl"), c.Name("FileUpload1"), "punches.pdf", "Date,EmpCode,Name,CardNo,Department,Shift,inTime,OutTime\n", new());
+        Assert.Contains("Please Select CSV. File First", c.Html);
+        Assert.DoesNotContain("file successfully uploaded", c.Html);
     }
 
     [Fact] // an employee's own manual punch, approved on ApprovePunch, becomes a raw punch and attendance
