@@ -126,10 +126,11 @@ public class ReportViewerTests(SiteFixture site)
         return (Convert.ToInt32(row["EmpId"]), "E" + tag, "9" + tag[..5]);
     }
 
-    /// <summary>Signs in (or takes a signed-in client), opens the report picker, ticks "few employees" and the one employee, chooses the report and shows it.</summary>
-    private WebFormsClient ShowThroughPicker(string page, string report, string code, Dictionary<string, string> fields, WebFormsClient signedIn = null)
+    /// <summary>Signs in, opens the report picker, ticks "few employees" and the one employee, chooses the report and shows it
+    /// in the viewer (another viewer than the English one is opened by a client that stays put, as the English one clears the report).</summary>
+    private WebFormsClient ShowThroughPicker(string page, string report, string code, Dictionary<string, string> fields, string viewer = "ReportViewer.aspx")
     {
-        var client = signedIn ?? site.SignIn();
+        var client = viewer == "ReportViewer.aspx" ? site.SignIn() : SignInStayingPut();
         client.Get(page);
         string group = client.Name("emp");
         client.Post(eventTarget: group[..^3] + "optFewEmployee", values: new Dictionary<string, string> { [group] = "optFewEmployee" });
@@ -138,7 +139,8 @@ public class ReportViewerTests(SiteFixture site)
         var values = new Dictionary<string, string> { [box.Groups[2].Value] = box.Groups[3].Value, [client.Name("report")] = report };
         foreach (var kv in fields) values[client.Name(kv.Key)] = kv.Value;
         client.Post(client.Name("cmdShowReport"), values);
-        if (signedIn == null) Assert.EndsWith("/ReportViewer.aspx", client.Url.AbsolutePath);
+        if (viewer != "ReportViewer.aspx") client.Get(viewer);
+        Assert.EndsWith("/" + viewer, client.Url.AbsolutePath);
         return client;
     }
 
@@ -177,6 +179,21 @@ public class ReportViewerTests(SiteFixture site)
         Assert.All(rows, r => Assert.Contains("07:40", r));
     }
 
+    [Theory] // the monthly punching report's period reaches the OTAmount and timeloss columns as dates
+    [InlineData("Arabic_ReportViewer.aspx")]
+    [InlineData("Turkish_ReportViewer.aspx")]
+    public void MonthlyPunchingReportShowsThePeriod(string viewer)
+    {
+        var emp = PutEmployee();
+        PutDay(emp.Id, "2024-03-05", "P", 0);
+
+        var client = ShowThroughPicker("monthly.aspx", "MonthlyPunhingreport", emp.Code, new() { ["txtdate"] = "01/03/2024", ["txttodate"] = "31/03/2024" }, viewer);
+
+        var row = Rows(client.Html, "AllinOutDataSet2").Single(r => r[0] == emp.Code);
+        Assert.Contains("01/03/2024", row);
+        Assert.Contains("31/03/2024", row);
+    }
+
     [Fact]
     public void MonthlyAttendanceSpansTheYearEnd()
     {
@@ -187,21 +204,6 @@ public class ReportViewerTests(SiteFixture site)
         var client = ShowThroughPicker("monthly.aspx", "optmonthlyattendence", emp.Code, new() { ["txtdate"] = "15/12/2024", ["txttodate"] = "15/01/2025" });
 
         Assert.Equal(2, Rows(client.Html, "MonthlyPerformanceReportDataSet").Count(r => r[0] == emp.Code));
-    }
-
-    [Fact]
-    public void TurkishMonthlyPunchingReportShowsThePeriod()
-    {
-        var emp = PutEmployee();
-        PutDay(emp.Id, "2024-03-05", "P", 0);
-
-        var client = ShowThroughPicker("monthly.aspx", "MonthlyPunhingreport", emp.Code, new() { ["txtdate"] = "01/03/2024", ["txttodate"] = "31/03/2024" }, SignInStayingPut());
-        Assert.Equal(HttpStatusCode.Found, client.Status);
-        client.Get("Turkish_ReportViewer.aspx");
-
-        var row = Rows(client.Html, "AllinOutDataSet2").Single(r => r[0] == emp.Code);
-        Assert.Contains("01/03/2024", row);
-        Assert.Contains("31/03/2024", row);
     }
 
     [Fact]
