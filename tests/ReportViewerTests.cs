@@ -182,6 +182,7 @@ public class ReportViewerTests(SiteFixture site)
     [Theory] // the monthly punching report's period reaches the OTAmount and timeloss columns as dates
     [InlineData("Arabic_ReportViewer.aspx")]
     [InlineData("Turkish_ReportViewer.aspx")]
+    [InlineData("Thai_ReportViewer.aspx")]
     public void MonthlyPunchingReportShowsThePeriod(string viewer)
     {
         var emp = PutEmployee();
