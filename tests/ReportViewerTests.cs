@@ -195,14 +195,16 @@ public class ReportViewerTests(SiteFixture site)
         Assert.Contains("31/03/2024", row);
     }
 
-    [Fact]
-    public void MonthlyAttendanceSpansTheYearEnd()
+    [Theory]
+    [InlineData("ReportViewer.aspx")]
+    [InlineData("Arabic_ReportViewer.aspx")]
+    public void MonthlyAttendanceSpansTheYearEnd(string viewer)
     {
         var emp = PutEmployee();
         PutDay(emp.Id, "2024-12-20", "P", 0);
         PutDay(emp.Id, "2025-01-06", "P", 0);
 
-        var client = ShowThroughPicker("monthly.aspx", "optmonthlyattendence", emp.Code, new() { ["txtdate"] = "15/12/2024", ["txttodate"] = "15/01/2025" });
+        var client = ShowThroughPicker("monthly.aspx", "optmonthlyattendence", emp.Code, new() { ["txtdate"] = "15/12/2024", ["txttodate"] = "15/01/2025" }, viewer);
 
         Assert.Equal(2, Rows(client.Html, "MonthlyPerformanceReportDataSet").Count(r => r[0] == emp.Code));
     }
