@@ -92,20 +92,22 @@ public class ReportViewerTests(SiteFixture site)
         Assert.Contains(Rows(client.Html, "DataSetHoliDays"), r => r.Contains(name));
     }
 
-    [Fact]
-    public void ChineseViewerListsAGpsPairOnceAcrossTheYearEnd()
+    [Theory]
+    [InlineData("ReportViewer_Chinese.aspx")]
+    [InlineData("Arabic_ReportViewer.aspx")]
+    public void ViewerListsAGpsPairOnceAcrossTheYearEnd(string viewer)
     {
         var emp = PutEmployee();
         site.Sql("INSERT INTO Mst_Branch (Branch_Name) VALUES (@p0)", "Br2 " + emp.Code);
-        site.Sql("INSERT INTO GprReportRowData (Cardno, PunchdateTIme1, PunchdateTIme2, Location1, Location2, Lan1, Log1, Lan2, Log2, dur, Distance) VALUES (@p0, @p1, @p2, 'Year-end site', 'Office', 0, 0, 0, 0, '02:00:00', 0)",
-            emp.Card, new DateTime(2024, 12, 20, 9, 0, 0), new DateTime(2024, 12, 20, 11, 0, 0));
+        site.Sql("INSERT INTO GprReportRowData (Cardno, PunchdateTIme1, PunchdateTIme2, Location1, Location2, Lan1, Log1, Lan2, Log2, dur, Distance) VALUES (@p0, @p1, @p2, @p3, 'Office', 0, 0, 0, 0, '02:00:00', 0)",
+            emp.Card, new DateTime(2024, 12, 20, 9, 0, 0), new DateTime(2024, 12, 20, 11, 0, 0), "Year-end site " + emp.Code);
         var client = SignInStayingPut();
         client.Get("MonthlyGPSreport.aspx");
         client.Post(client.Name("cmdShowReport"), new() { [client.Name("report")] = "RdWorkinghrs", [client.Name("txtdate")] = "15/12/2024", [client.Name("txttodate")] = "15/01/2025" });
 
-        client.Get("ReportViewer_Chinese.aspx");
+        client.Get(viewer);
 
-        Assert.Single(Rows(client.Html, "GpsDataSet"), r => r.Contains("Year-end site"));
+        Assert.Single(Rows(client.Html, "GpsDataSet"), r => r.Contains("Year-end site " + emp.Code));
     }
 
     /// <summary>An employee with a company, branch, department and designation of its own (the pickers list and
