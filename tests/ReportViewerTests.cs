@@ -95,6 +95,7 @@ public class ReportViewerTests(SiteFixture site)
     [Theory]
     [InlineData("ReportViewer_Chinese.aspx")]
     [InlineData("Arabic_ReportViewer.aspx")]
+    [InlineData("Thai_ReportViewer.aspx")]
     public void ViewerListsAGpsPairOnceAcrossTheYearEnd(string viewer)
     {
         var emp = PutEmployee();
@@ -200,6 +201,7 @@ public class ReportViewerTests(SiteFixture site)
     [Theory]
     [InlineData("ReportViewer.aspx")]
     [InlineData("Arabic_ReportViewer.aspx")]
+    [InlineData("Thai_ReportViewer.aspx")]
     public void MonthlyAttendanceSpansTheYearEnd(string viewer)
     {
         var emp = PutEmployee();
