@@ -241,7 +241,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
             {
 
 
-                string s = "select  Distinct Empname,e.cardno,e.empcode,d.dept_name,CompanyNAme,Branch_name,  convert(char(10),IN1,120)as Datein,convert(char(5),IN1,108)as Timein,convert(char(10),OUT2,120)as DateOut,convert(char(5),OUT2,108) as TimeOut,'t' as temp1, 't' as temp2, 't' as temp3, 't' as temp4, 't' as temp5,'t' as temp6 from tran_Attendance t,mst_employee E,mst_department d, Temp_empid t1,Mst_company c, Mst_Branch B1 Where d.deptid=e.deptid ANd  e.empid=t.empid And e.empid=t1.empid  ANd e.companyid=c.companyId And  e.Branchid=b1.BranchId And convert(varchar(10),t.dateoffice,101)  Between  @FromDate  And  @ToDate order by e.empcode,e.cardno   ";
+                string s = "select  Distinct Empname,e.cardno,e.empcode,d.dept_name,CompanyNAme,Branch_name,  convert(char(10),IN1,120)as Datein,convert(char(5),IN1,108)as Timein,convert(char(10),OUT2,120)as DateOut,convert(char(5),OUT2,108) as TimeOut,'t' as temp1, 't' as temp2, 't' as temp3, 't' as temp4, 't' as temp5,'t' as temp6 from tran_Attendance t,mst_employee E,mst_department d, Temp_empid t1,Mst_company c, Mst_Branch B1 Where d.deptid=e.deptid ANd  e.empid=t.empid And e.empid=t1.empid  ANd e.companyid=c.companyId And  e.Branchid=b1.BranchId And convert(datetime,convert(varchar(10),t.dateoffice,101),101)  Between  convert(datetime,@FromDate,101)  And  convert(datetime,@ToDate,101) order by e.empcode,e.cardno   ";
 
                 System.Data.DataTable dt1 = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), s,
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()),
@@ -260,7 +260,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
             {
 
                 
-                string datatable = "select  Distinct ROW_NUMBER() Over (Order by empcode) As [S.N.],e.empcode  'Emp ID',e.Empname as ' First Name' ,'' as 'Middle Name' ,'' as 'Last Name', convert(char(10),IN1,120) as 'Date Of Month',convert(char(5),IN1,108)as 'Arrival Time',convert(char(5),OUT2,108) as 'Departure Time',  dbo.convertTime(t.HOURSWORKED) AS 'Total working Hrs in a day' from tran_Attendance t,mst_employee E,mst_department d, Temp_empid t1,Mst_company c, Mst_Branch B1 Where d.deptid=e.deptid ANd  e.empid=t.empid And e.empid=t1.empid  ANd e.companyid=c.companyId And  e.Branchid=b1.BranchId And convert(varchar(10),t.dateoffice,101)  Between  @FromDate  And  @ToDate order by e.empcode   ";
+                string datatable = "select  Distinct ROW_NUMBER() Over (Order by empcode) As [S.N.],e.empcode  'Emp ID',e.Empname as ' First Name' ,'' as 'Middle Name' ,'' as 'Last Name', convert(char(10),IN1,120) as 'Date Of Month',convert(char(5),IN1,108)as 'Arrival Time',convert(char(5),OUT2,108) as 'Departure Time',  dbo.convertTime(t.HOURSWORKED) AS 'Total working Hrs in a day' from tran_Attendance t,mst_employee E,mst_department d, Temp_empid t1,Mst_company c, Mst_Branch B1 Where d.deptid=e.deptid ANd  e.empid=t.empid And e.empid=t1.empid  ANd e.companyid=c.companyId And  e.Branchid=b1.BranchId And convert(datetime,convert(varchar(10),t.dateoffice,101),101)  Between  convert(datetime,@FromDate,101)  And  convert(datetime,@ToDate,101) order by e.empcode   ";
                 System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(),datatable,
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()),
                     new SqlParameter("@ToDate", Session["rpttodt"].ToString()));
@@ -352,7 +352,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
  ",dbo.Mst_Employee AS me" +
  ", dbo.Mst_Department,dbo.Mst_Designation des,dbo.Temp_EmpId e" +
 " where  me.EmpId = Ta.EmpId  and me.DeptId = dbo.Mst_Department.DeptId and Ta.EmpId = e.EmpId " +
- "and des.desigid=me.desigid and convert(varchar(10),ta.dateoffice,101) between @FromDate  and @ToDate  order by  dateoffice",
+ "and des.desigid=me.desigid and convert(datetime,convert(varchar(10),ta.dateoffice,101),101) between convert(datetime,@FromDate,101)  and convert(datetime,@ToDate,101)  order by  dateoffice",
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString().Trim()),
                     new SqlParameter("@ToDate", Session["rpttodt"].ToString()),
                     new SqlParameter("@FromDateDmy", dta1),
@@ -372,7 +372,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
 
 
 
-                System.Data.DataTable dt123 = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString().Trim(), "select  t.MachineNo,Branch_name as Location,Empcode,empname as EmployeeName,convert(char(10),punchdatetime,103) as 'Visit-Date',convert(char(5),punchdatetime,108) as 'Visit-Time' from  tran_machinerawpunch t , mst_employee e, mst_machineType1 m ,mst_branch B where t.cardno=e.cardno and e.branchid=B.branchid    And  m.machineno=t.machineno and  convert(varchar(10),punchdatetime,101)  Between  @FromDate And   @ToDate Order by Empcode , punchdatetime",
+                System.Data.DataTable dt123 = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString().Trim(), "select  t.MachineNo,Branch_name as Location,Empcode,empname as EmployeeName,convert(char(10),punchdatetime,103) as 'Visit-Date',convert(char(5),punchdatetime,108) as 'Visit-Time' from  tran_machinerawpunch t , mst_employee e, mst_machineType1 m ,mst_branch B where t.cardno=e.cardno and e.branchid=B.branchid    And  m.machineno=t.machineno and  convert(datetime,convert(varchar(10),punchdatetime,101),101)  Between  convert(datetime,@FromDate,101) And   convert(datetime,@ToDate,101) Order by Empcode , punchdatetime",
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()),
                     new SqlParameter("@ToDate", Session["rpttodt"].ToString()));
 
@@ -511,7 +511,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
             }
             if (Session["ReportName"] == "MonthlyLunchReport")
             {
-                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select Empname,e.empid,e.cardno,e.empname,b.shiftcode,branch_name,companyname,dept_name,desig_name ,convert(char(10),dateoffice,103) as dateoffice, @FromDate as fromDate,@ToDate as todate,CONVERT(char(5),Break1in,108) as Break1in,CONVERT(char(5),Break1out,108) as Break1out,CONVERT(char(5),Break2in,108) as Brach2in,CONVERT(char(5),Break2out,108) as Break1out,SUBSTRING(CONVERT(VARCHAR(20),(Break1out - Break1in),120),12,5)AS dur1, SUBSTRING(CONVERT(VARCHAR(20),(Break2out - Break2in),120),12,5)AS dur2,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from BreakDetails  b , mst_employee e ,temp_empid t,mst_department dept,mst_designation des, mst_company c,mst_branch b1 where e.empid=b.empid   and t.empid=e.empid and e.deptid=dept.deptid and e.desigid=des.desigid and e.companyid=c.companyid and e.branchid=b1.branchid and convert(char(10),dateoffice,101) BETWEEN @FromDate  AND @ToDate ORDER BY  dateoffice",
+                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select Empname,e.empid,e.cardno,e.empname,b.shiftcode,branch_name,companyname,dept_name,desig_name ,convert(char(10),dateoffice,103) as dateoffice, @FromDate as fromDate,@ToDate as todate,CONVERT(char(5),Break1in,108) as Break1in,CONVERT(char(5),Break1out,108) as Break1out,CONVERT(char(5),Break2in,108) as Brach2in,CONVERT(char(5),Break2out,108) as Break1out,SUBSTRING(CONVERT(VARCHAR(20),(Break1out - Break1in),120),12,5)AS dur1, SUBSTRING(CONVERT(VARCHAR(20),(Break2out - Break2in),120),12,5)AS dur2,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from BreakDetails  b , mst_employee e ,temp_empid t,mst_department dept,mst_designation des, mst_company c,mst_branch b1 where e.empid=b.empid   and t.empid=e.empid and e.deptid=dept.deptid and e.desigid=des.desigid and e.companyid=c.companyid and e.branchid=b1.branchid and convert(datetime,convert(char(10),dateoffice,101),101) BETWEEN convert(datetime,@FromDate,101)  AND convert(datetime,@ToDate,101) ORDER BY  dateoffice",
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()),
                     new SqlParameter("@ToDate", Session["rpttodt"].ToString()));
 
@@ -562,11 +562,12 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
                  ", dbo.Mst_Employee AS me" +
                  ", dbo.Mst_Department DEPT" +
                  ",Temp_EmpId as e, Mst_Branch as  b,Mst_Company as c WHERE me.empid =ta.empid and  me.empid =e.empid and me.deptid =dept.deptid" +
-                 " and  convert(varchar,ta.dateoffice,101) between convert(varchar,@FromDate,101) and  convert(varchar,@ToDate,101) " +
-                 " And  me.Branchid=b.branchID And me.CompanyId=c.CompanyID  and  year(dateoffice)=@Year order By me.empid,ta.dateoffice  ",
+                 " and  convert(datetime,convert(varchar,ta.dateoffice,101),101) between convert(datetime,@FromDate,101) and  convert(datetime,@ToDate,101) " +
+                 " And  me.Branchid=b.branchID And me.CompanyId=c.CompanyID  and  year(dateoffice) between @FromYear and @ToYear order By me.empid,ta.dateoffice  ",
                     new SqlParameter("@FromDate", dta),
                     new SqlParameter("@ToDate", datee),
-                    new SqlParameter("@Year", Session["rpttodt"].ToString().Substring(0, 4)));
+                    new SqlParameter("@FromYear", Session["rptfrdt"].ToString().Substring(0, 4)),
+                    new SqlParameter("@ToYear", Session["rpttodt"].ToString().Substring(0, 4)));
                 ReportDataSource rds = new ReportDataSource("MonthlyPerformanceReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "Turkish_Report/MonthlyAttendanceReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rds);
@@ -768,7 +769,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
             }
             if (Session["ReportName"] == "MonthlyMachinePunch")
             {
-                System.Data.DataTable dt123 = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(),"Select ta.Tran_MachineRawPunchId,b.EmpName,b.CardNo,convert(varchar,ta.punchdatetime,103) as [PunchDate],convert(varchar(5),ta.punchdatetime,108)  as P_Day ,  ta.isManual,b.EmpCode as Paycode,ta.MachineNo  From Tran_MachineRawPunch ta ,Mst_Employee b where  b.empid in(select empid from Temp_EmpId) and  b.cardno=ta.cardno  and convert(varchar,ta.punchdatetime,101)  between @FromDate   and @ToDate   Order By  ta.punchdatetime  ",
+                System.Data.DataTable dt123 = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(),"Select ta.Tran_MachineRawPunchId,b.EmpName,b.CardNo,convert(varchar,ta.punchdatetime,103) as [PunchDate],convert(varchar(5),ta.punchdatetime,108)  as P_Day ,  ta.isManual,b.EmpCode as Paycode,ta.MachineNo  From Tran_MachineRawPunch ta ,Mst_Employee b where  b.empid in(select empid from Temp_EmpId) and  b.cardno=ta.cardno  and convert(datetime,convert(varchar,ta.punchdatetime,101),101)  between convert(datetime,@FromDate,101)   and convert(datetime,@ToDate,101)   Order By  ta.punchdatetime  ",
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()),
                     new SqlParameter("@ToDate", Session["rpttodt"].ToString()));
                
@@ -905,9 +906,10 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
             if (Session["ReportName"] == "OptLeaveTran")
             {
 
-                String QString = "Select Convert(char(10),T.dateOffice,103) as DateOffice, E.Empcode as DeptId,E.EmpName,D.Dept_Name,L.LTypeCode + ' / '+ CONVERT(varchar(10), t.LeaveValue) as LTypeCode ,l.LTypeName,    C.CompanyName,B.Branch_Name   from Tran_Attendance T,Mst_Employee E,Mst_LeaveType L,Mst_Department D,Mst_Company C,Mst_Branch B,Temp_EmpId T1    WHere T.EmpId=E.EmpId and T.LeaveCode=l.LTypeCode   ANd E.DeptId=D.DeptId and    C.companyId=E.CompanyId and b.BranchId=E.BranchId  and T.EmpId=T1.EmpId      and year(t.dateoffice)=@Year   and Convert(char(10),T.dateOffice,103)  Between  @FromDate and  @ToDate  ";
+                String QString = "Select Convert(char(10),T.dateOffice,103) as DateOffice, E.Empcode as DeptId,E.EmpName,D.Dept_Name,L.LTypeCode + ' / '+ CONVERT(varchar(10), t.LeaveValue) as LTypeCode ,l.LTypeName,    C.CompanyName,B.Branch_Name   from Tran_Attendance T,Mst_Employee E,Mst_LeaveType L,Mst_Department D,Mst_Company C,Mst_Branch B,Temp_EmpId T1    WHere T.EmpId=E.EmpId and T.LeaveCode=l.LTypeCode   ANd E.DeptId=D.DeptId and    C.companyId=E.CompanyId and b.BranchId=E.BranchId  and T.EmpId=T1.EmpId      and year(t.dateoffice) between @Year and @ToYear   and convert(datetime,Convert(char(10),T.dateOffice,103),103)  Between  convert(datetime,@FromDate,103) and  convert(datetime,@ToDate,103)  ";
                 System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), QString,
                     new SqlParameter("@Year", Session["year"].ToString()),
+                    new SqlParameter("@ToYear", Session["rpttodt"].ToString().Substring(6, 4)),
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()),
                     new SqlParameter("@ToDate", Session["rpttodt"].ToString()));
                 
@@ -977,7 +979,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
             if (Session["ReportName"] == "rdDistance")
             {
 
-                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c ,temp_empid t1 Where  E.empid=t1.empid and  e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101)=@FromDate  order by G.cardno",
+                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c ,temp_empid t1 Where  E.empid=t1.empid and  e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,112)=@FromDate  order by G.cardno",
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()));
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
@@ -992,7 +994,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
             if (Session["ReportName"] == "RdWorkinghrs")
             {
 
-                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c ,temp_empid t1 Where  E.empid=t1.empid and  e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101)=@FromDate  order by G.cardno",
+                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c ,temp_empid t1 Where  E.empid=t1.empid and  e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,112)=@FromDate  order by G.cardno",
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()));
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
@@ -1006,7 +1008,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
             if (Session["ReportName"] == "RdOtherReport")
             {
 
-                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName , convert(char(10),G.Punchdatetime,103) +' '+ convert(char(5),G.Punchdatetime,108) as t1,convert(char(8),G.Punchdatetime,108) as t2,'t3' as t3,convert(char(10),g.punchdatetime,108) as t4,g.location  as t5 from Tran_ManualPunch_loc  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c ,temp_empid t1 Where  E.empid=t1.empid and  e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID  And ImageData is not null  And Convert(char(10),Punchdatetime,101)=@FromDate  order by G.cardno",
+                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName , convert(char(10),G.Punchdatetime,103) +' '+ convert(char(5),G.Punchdatetime,108) as t1,convert(char(8),G.Punchdatetime,108) as t2,'t3' as t3,convert(char(10),g.punchdatetime,108) as t4,g.location  as t5 from Tran_ManualPunch_loc  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c ,temp_empid t1 Where  E.empid=t1.empid and  e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID  And ImageData is not null  And Convert(char(10),Punchdatetime,112)=@FromDate  order by G.cardno",
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()));
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
@@ -1019,7 +1021,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
             }
             if (Session["ReportName"] == "rdmonthlyDistance")
             {
-                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101) between  @FromDate  and @ToDate  order by Punchdatetime1,G.cardno",
+                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,'t1' as t1,'t2' as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,112) between  @FromDate  and @ToDate  order by Punchdatetime1,G.cardno",
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()),
                     new SqlParameter("@ToDate", Session["rpttodt"].ToString()));
                 DataSet ds = new DataSet();
@@ -1035,7 +1037,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
             if (Session["ReportName"] == "RdmonthlyWorkinghrs")
             {
 
-                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And Convert(char(10),Punchdatetime1,101) between @FromDate and @ToDate  order by Punchdatetime1,G.cardno",
+                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(5),G.Punchdatetime1,108) as t1,convert(char(8),G.Punchdatetime2,108) as t2,'t3' as t3,'t4' as t4,'t5' as t5 from GprReportRowData  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID And convert(datetime,Convert(char(10),Punchdatetime1,101),101) between convert(datetime,@FromDate,101) and convert(datetime,@ToDate,101)  order by Punchdatetime1,G.cardno",
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()),
                     new SqlParameter("@ToDate", Session["rpttodt"].ToString()));
                 DataSet ds = new DataSet();
@@ -1050,7 +1052,7 @@ public partial class Turkish_ReportViewer : System.Web.UI.Page
 
             if (Session["ReportName"] == "RdmonthlyOtherReport")
             {
-                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(10),G.Punchdatetime,103) +' '+ convert(char(5),G.Punchdatetime,108) as t1,convert(char(8),G.Punchdatetime,108) as t2,'t3' as t3,convert(char(10),g.punchdatetime,108) as t4,g.location  as t5 from Tran_ManualPunch_loc  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID  And ImageData is not null  And Convert(char(10),Punchdatetime,101) between @FromDate and @ToDate  order by Punchdatetime,G.cardno",
+                System.Data.DataTable dt = ExecuteParameterizedTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select G.*,E.empname,e.empcode,e.phoneno,Dis.Desig_name,D.dept_name,b.Branch_Name,c.companyName ,convert(char(10),G.Punchdatetime,103) +' '+ convert(char(5),G.Punchdatetime,108) as t1,convert(char(8),G.Punchdatetime,108) as t2,'t3' as t3,convert(char(10),g.punchdatetime,108) as t4,g.location  as t5 from Tran_ManualPunch_loc  G, mst_employee E, Mst_department  d,Mst_designation Dis,Mst_Branch B,Mst_company c Where e.cardno=G.cardno And e.deptid=d.deptid And e.DesigID=Dis.DesigID And e.branchId=b.branchID And e.companyId=c.companyID  And ImageData is not null  And convert(datetime,Convert(char(10),Punchdatetime,101),101) between convert(datetime,@FromDate,101) and convert(datetime,@ToDate,101)  order by Punchdatetime,G.cardno",
                     new SqlParameter("@FromDate", Session["rptfrdt"].ToString()),
                     new SqlParameter("@ToDate", Session["rpttodt"].ToString()));
                 DataSet ds = new DataSet();
