@@ -96,6 +96,7 @@ public class ReportViewerTests(SiteFixture site)
     [InlineData("ReportViewer_Chinese.aspx")]
     [InlineData("Arabic_ReportViewer.aspx")]
     [InlineData("Thai_ReportViewer.aspx")]
+    [InlineData("Turkish_ReportViewer.aspx")]
     public void ViewerListsAGpsPairOnceAcrossTheYearEnd(string viewer)
     {
         var emp = PutEmployee();
@@ -202,6 +203,7 @@ public class ReportViewerTests(SiteFixture site)
     [InlineData("ReportViewer.aspx")]
     [InlineData("Arabic_ReportViewer.aspx")]
     [InlineData("Thai_ReportViewer.aspx")]
+    [InlineData("Turkish_ReportViewer.aspx")]
     public void MonthlyAttendanceSpansTheYearEnd(string viewer)
     {
         var emp = PutEmployee();
@@ -241,6 +243,21 @@ public class ReportViewerTests(SiteFixture site)
 
         var row = Rows(client.Html, "Monthly_Leave_TransactionDataSet").Single(r => r[1] == emp.Code);
         Assert.Equal("06/03/2024", row[0]);
+    }
+
+    [Theory]
+    [InlineData("Turkish_ReportViewer.aspx")]
+    public void LeaveTransactionsSpanTheYearEnd(string viewer)
+    {
+        var emp = PutEmployee();
+        string code = "K" + Guid.NewGuid().ToString("N")[..4];
+        site.Sql("INSERT INTO Mst_LeaveType (LTypeCode, LTypeName) VALUES (@p0, 'Casual leave')", code);
+        PutDay(emp.Id, "2024-12-20", code, 0, code);
+        PutDay(emp.Id, "2025-01-06", code, 0, code);
+
+        var client = ShowThroughPicker("LeaveReport.aspx", "OptLeaveTran", emp.Code, new() { ["txtdate"] = "15/12/2024", ["txttodate"] = "15/01/2025" }, viewer);
+
+        Assert.Equal(new[] { "06/01/2025", "20/12/2024" }, Rows(client.Html, "Monthly_Leave_TransactionDataSet").Where(r => r[1] == emp.Code).Select(r => r[0]).Order());
     }
 
     [Fact]
