@@ -301,8 +301,8 @@ public partial class Daily : System.Web.UI.Page
         for (int i = 0; i <= dt1.Rows.Count - 1; i++)
         {
             DataTable dt2;
-            string ss = "Select *  from   dbo.Tran_MachineRawPunch Where  CardNo='" + dt1.Rows[i]["CardNo"].ToString() + "' And   convert(char(10),PunchDateTime,103)='" + txtdate.Text + "' Order By PunchDateTime ";
-            dt2 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),ss);
+            string ss = "Select *  from   dbo.Tran_MachineRawPunch Where  CardNo='" + dt1.Rows[i]["CardNo"].ToString() + "' And   convert(char(10),PunchDateTime,103)=@Date Order By PunchDateTime ";
+            dt2 = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(),ss, new System.Data.SqlClient.SqlParameter("@Date", txtdate.Text));
             try
             {
                 if (dt2.Rows.Count > 0)
