@@ -204,6 +204,7 @@ public class ReportViewerTests(SiteFixture site)
     [InlineData("Arabic_ReportViewer.aspx")]
     [InlineData("Thai_ReportViewer.aspx")]
     [InlineData("Turkish_ReportViewer.aspx")]
+    [InlineData("Emp_ReportViewer.aspx")]
     public void MonthlyAttendanceSpansTheYearEnd(string viewer)
     {
         var emp = PutEmployee();
