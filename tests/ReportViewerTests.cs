@@ -247,7 +247,10 @@ public class ReportViewerTests(SiteFixture site)
     }
 
     [Theory]
+    [InlineData("ReportViewer.aspx")]
+    [InlineData("Arabic_ReportViewer.aspx")]
     [InlineData("Turkish_ReportViewer.aspx")]
+    [InlineData("Thai_ReportViewer.aspx")]
     public void LeaveTransactionsSpanTheYearEnd(string viewer)
     {
         var emp = PutEmployee();
