@@ -151,14 +151,16 @@ public class AndroidTests(SiteFixture site)
             ("Photo", base64), ("datetimes", now))[0]);
     }
 
-    [Fact]
-    public void GpsAttendanceWithAWrongPasswordMarksNothing()
+    [Theory]
+    [InlineData("MarkGpsAttendancewithPhotonewissuewithios", "Front Gate?")]
+    [InlineData("MarkGpsAttendancewithPhotonew", "Some Issue Find")]
+    public void GpsAttendanceWithAWrongPasswordMarksNothing(string method, string refusal)
     {
         var (code, _) = Employee();
-        var answer = Strings("MarkGpsAttendancewithPhotonewissuewithios", Login, ("username", code), ("pwd", "not-" + code), ("lan", "12.9716"), ("log", "77.5946"),
+        var answer = Strings(method, Login, ("username", code), ("pwd", "not-" + code), ("lan", "12.9716"), ("log", "77.5946"),
             ("Photo", Convert.ToBase64String(new byte[300])), ("Imei", "356000000000001"), ("temp1", "Front Gate"), ("temp2", Day.ToString("MM/dd/yyyy ", CultureInfo.InvariantCulture) + "09:00"),
             ("remark1", "at Front Gate"), ("remark2", ""), ("remark3", ""));
-        Assert.Equal("Front Gate?", answer[0]);
+        Assert.Equal(refusal, answer[0]);
         Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT COUNT(*) FROM Tran_ManualPunch_loc l JOIN Mst_Employee e ON e.CardNo = l.Cardno WHERE e.EmpCode = @p0", code).Rows[0][0]));
     }
 
