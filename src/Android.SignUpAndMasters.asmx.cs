@@ -94,7 +94,7 @@ public partial class Android : System.Web.Services.WebService
     {
 
         string msg = "";
-        DataTable dt1 = null;
+        DataTable dt1 = new DataTable();
 
         string constr = "";
         if (loginname == "5550100100")

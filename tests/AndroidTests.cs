@@ -263,4 +263,20 @@ public class AndroidTests(SiteFixture site)
         var (code, _) = Employee();
         Assert.Equal(new[] { "12.97", "77.59", "100" }, Strings("GetEmpPhoto", Login, ("Empcode", code)).Skip(2));
     }
+
+    [Fact]
+    public void SmsSettingsSavedFromTheAppAreReadBack()
+    {
+        // a company of its own, so that the settings reach no other test
+        string company = "sms" + Run;
+        Assert.Equal("Account Successfully Created", site.SignUp(company, "admin", "pw" + Run).FirstOrDefault());
+        var login = ("loginname", company);
+        Assert.Equal("Sms configure setting save successfully", Call("Sms_Config", login, ("username", "admin"), ("S_API", "http://127.0.0.1/sms"),
+            ("SenderID", ""), ("Uname", ""), ("pwd", ""), ("Active", "0"), ("inSms", "In"), ("OutSms", "Out"), ("AbsentSms", "Absent"), ("instat", "0"),
+            ("OutStat", "0"), ("AbsentStat", "0"), ("andriodstate", "0"), ("LateStat", "0"), ("Latesms", "Late"), ("Smtp_Name", ""), ("Smtp_port", ""),
+            ("Smtp_Email", ""), ("smtp_pwd", "")).Value);
+        Assert.Equal("Absent", Assert.Single(Rows("GetSms_Config", login, ("username", "admin")))["AbsentSms"]);
+        // a user the company does not have gets no settings, not a fault
+        Assert.Empty(Rows("GetSms_Config", login, ("username", "nobody")));
+    }
 }
