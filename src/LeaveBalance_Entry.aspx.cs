@@ -665,6 +665,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                             if (txt1.Visible == true)
                             {
                                 System.Data.DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Temp_EmpId ");
+                                decimal[] carry = new decimal[dt.Rows.Count];
 
                                 for (int j = 0; j <= dt.Rows.Count - 1; j++)
                                 {
@@ -677,7 +678,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                         {
                                             if (Convert.ToDecimal(dt1.Rows[i]["Balance"].ToString().Trim()) > 0 && txt1.ToolTip.Trim() == "Yes")
                                             {
-                                                txt1.Text = (Convert.ToDecimal(txt1.Text) + Convert.ToDecimal(dt1.Rows[i]["Balance"].ToString().Trim())).ToString();                                                
+                                                carry[j] += Convert.ToDecimal(dt1.Rows[i]["Balance"].ToString().Trim());                                                
                                             }
                                         }
                                         catch (Exception ex)
@@ -687,6 +688,10 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                   
                                 }
                                 TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label1.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt1.Text), Label1.Text);
+                                for (int j = 0; j <= dt.Rows.Count - 1; j++)
+                                {
+                                    Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label1.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
+                                }
                             }
                             {
                                 {
@@ -696,6 +701,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                 if (txt2.Visible == true)
                                                 {
                                                     System.Data.DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Temp_EmpId ");
+                                                    decimal[] carry = new decimal[dt.Rows.Count];
                                                     for (int j = 0; j <= dt.Rows.Count - 1; j++)
                                                     {
                                                         int y1 = Convert.ToInt32(txtyear.Text) - 1;
@@ -707,7 +713,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
 
                                                                 if (Convert.ToDecimal(dt2.Rows[i]["Balance"].ToString().Trim()) > 0 && txt2.ToolTip.Trim() == "Yes")
                                                                 {
-                                                                    txt2.Text = (Convert.ToDecimal(txt2.Text) + Convert.ToDecimal(dt2.Rows[i]["Balance"].ToString().Trim())).ToString();
+                                                                    carry[j] += Convert.ToDecimal(dt2.Rows[i]["Balance"].ToString().Trim());
                                                                 }
                                                             }
                                                             catch (Exception ex)
@@ -716,6 +722,10 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                         }
                                                     }
                                                     TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label3.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt2.Text), Label3.Text);
+                                                    for (int j = 0; j <= dt.Rows.Count - 1; j++)
+                                                    {
+                                                        Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label3.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
+                                                    }
                                                 }
                                                 {
                                                     {
@@ -725,6 +735,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                     if (txt3.Visible == true)
                                                                     {
                                                                         System.Data.DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Temp_EmpId ");
+                                                                        decimal[] carry = new decimal[dt.Rows.Count];
                                                                         for (int j = 0; j <= dt.Rows.Count - 1; j++)
                                                                         {
                                                                             int y1 = Convert.ToInt32(txtyear.Text) - 1;
@@ -735,7 +746,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                 {
                                                                                     if (Convert.ToDecimal(dt3.Rows[i]["Balance"].ToString().Trim()) > 0 && txt3.ToolTip.Trim() == "Yes")
                                                                                     {
-                                                                                        txt3.Text = (Convert.ToDecimal(txt3.Text) + Convert.ToDecimal(dt3.Rows[i]["Balance"].ToString().Trim())).ToString();
+                                                                                        carry[j] += Convert.ToDecimal(dt3.Rows[i]["Balance"].ToString().Trim());
                                                                                     }
                                                                                 }
                                                                                 catch (Exception ex)
@@ -744,6 +755,10 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                             }
                                                                         }
                                                                         TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label4.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt3.Text), Label4.Text);
+                                                                        for (int j = 0; j <= dt.Rows.Count - 1; j++)
+                                                                        {
+                                                                            Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label4.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
+                                                                        }
                                                                     }
                                                                     {
                                                                         {
@@ -753,6 +768,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                         if (txt4.Visible == true)
                                                                                         {
                                                                                             System.Data.DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Temp_EmpId ");
+                                                                                            decimal[] carry = new decimal[dt.Rows.Count];
                                                                                             for (int j = 0; j <= dt.Rows.Count - 1; j++)
                                                                                             {
                                                                                                 int y1 = Convert.ToInt32(txtyear.Text) - 1;
@@ -763,7 +779,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                                     {
                                                                                                         if (Convert.ToDecimal(dt4.Rows[i]["Balance"].ToString().Trim()) > 0 && txt4.ToolTip.Trim() == "Yes")
                                                                                                         {
-                                                                                                            txt4.Text = (Convert.ToDecimal(txt4.Text) + Convert.ToDecimal(dt4.Rows[i]["Balance"].ToString().Trim())).ToString();
+                                                                                                            carry[j] += Convert.ToDecimal(dt4.Rows[i]["Balance"].ToString().Trim());
                                                                                                         }
                                                                                                     }
                                                                                                     catch (Exception ex)
@@ -772,6 +788,10 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                                 }
                                                                                             }
                                                                                             TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label5.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt4.Text), Label5.Text);
+                                                                                            for (int j = 0; j <= dt.Rows.Count - 1; j++)
+                                                                                            {
+                                                                                                Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label5.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
+                                                                                            }
                                                                                         }
                                                                                         {
                                                                                             {
@@ -781,6 +801,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                                             if (txt5.Visible == true)
                                                                                                             {
                                                                                                                 System.Data.DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Temp_EmpId ");
+                                                                                                                decimal[] carry = new decimal[dt.Rows.Count];
                                                                                                                 for (int j = 0; j <= dt.Rows.Count - 1; j++)
                                                                                                                 {
                                                                                                                     int y1 = Convert.ToInt32(txtyear.Text) - 1;
@@ -791,7 +812,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                                                         {
                                                                                                                             if (Convert.ToDecimal(dt5.Rows[i]["Balance"].ToString().Trim()) > 0 && txt5.ToolTip.Trim() == "Yes")
                                                                                                                             {
-                                                                                                                                txt5.Text = (Convert.ToDecimal(txt5.Text) + Convert.ToDecimal(dt5.Rows[i]["Balance"].ToString().Trim())).ToString();
+                                                                                                                                carry[j] += Convert.ToDecimal(dt5.Rows[i]["Balance"].ToString().Trim());
                                                                                                                             }
                                                                                                                         }
                                                                                                                         catch (Exception ex)
@@ -800,6 +821,10 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                                                     }
                                                                                                                 }
                                                                                                                 TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label6.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt5.Text), Label6.Text);
+                                                                                                                for (int j = 0; j <= dt.Rows.Count - 1; j++)
+                                                                                                                {
+                                                                                                                    Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label6.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
+                                                                                                                }
                                                                                                             }
                                                                                                             {
                                                                                                                 {
@@ -809,6 +834,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                                                                 if (txt6.Visible == true)
                                                                                                                                 {
                                                                                                                                     System.Data.DataTable dt = Database.ExecuteTextDataTable(Session["con"].ToString(), "Select * from Temp_EmpId ");
+                                                                                                                                    decimal[] carry = new decimal[dt.Rows.Count];
                                                                                                                                     for (int j = 0; j <= dt.Rows.Count - 1; j++)
                                                                                                                                     {
                                                                                                                                         int y1 = Convert.ToInt32(txtyear.Text) - 1;
@@ -819,7 +845,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                                                                             {
                                                                                                                                                 if (Convert.ToDecimal(dt6.Rows[i]["Balance"].ToString().Trim()) > 0 && txt6.ToolTip.Trim() == "Yes")
                                                                                                                                                 {
-                                                                                                                                                    txt6.Text = (Convert.ToDecimal(txt6.Text) + Convert.ToDecimal(dt6.Rows[i]["Balance"].ToString().Trim())).ToString();
+                                                                                                                                                    carry[j] += Convert.ToDecimal(dt6.Rows[i]["Balance"].ToString().Trim());
                                                                                                                                                 }
                                                                                                                                             }
                                                                                                                                             catch (Exception ex)
@@ -828,6 +854,10 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                                                                         }
                                                                                                                                     }
                                                                                                                                     TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label8.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt6.Text), Label8.Text);
+                                                                                                                                    for (int j = 0; j <= dt.Rows.Count - 1; j++)
+                                                                                                                                    {
+                                                                                                                                        Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label8.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
+                                                                                                                                    }
                                                                                                                                 }
                                                                                                                                 Response.Redirect("Welcome.aspx");
                                                                                                                             }

@@ -202,6 +202,30 @@ public class LeaveTests(SiteFixture site)
         Assert.Contains("<td>7.50</td><td>0.00</td><td>7.50</td><td>" + leaveCode + "</td>", page);
     }
 
+    [Fact] // a leave type that carries forward: each employee opens with the entered value plus his own balance of last year
+    public void OpeningAddsEachEmployeesOwnCarriedBalance()
+    {
+        var first = Employee("Carry Four");
+        var second = Employee("Carry One");
+        string code = leaveCode + "C";
+        int typeId = Convert.ToInt32(site.Sql("INSERT INTO Mst_LeaveType (LTypeCode, LTypeName, IsAccrual, Paid) VALUES (@p0, 'Carried Leave', 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)", code).Rows[0][0]);
+        foreach (var (id, balance) in new[] { (first.id, 4m), (second.id, 1.5m) })
+            site.Sql("INSERT INTO Mst_LeaveOpening (empid, LeaveTypeId, LTypeCode, YearNo, Opening) VALUES (@p0, @p1, @p2, @p3, @p4)", id, typeId, code, year - 1, balance);
+        var admin = site.SignIn();
+        admin.Get("LeaveBalance_Entry.aspx");
+        string label = Regex.Match(admin.Html, "id=\"[^\"]*_(Label\\d)\"[^>]*>" + code + "<").Groups[1].Value;
+        string box = "txt" + (Array.IndexOf(new[] { "Label1", "Label3", "Label4", "Label5", "Label6", "Label8" }, label) + 1);
+        Assert.True(box != "txt0", "no opening box shows leave type " + code + " on " + admin.Url);
+        admin.Post(null, new() { [P + "emp"] = "optFewEmployee" }, P + "optFewEmployee");
+        admin.Post(P + "cmdchangeshift", new()
+        {
+            [P + box] = "10", [Item(admin, "chkemployeelist", first.id)] = first.id.ToString(), [Item(admin, "chkemployeelist", second.id)] = second.id.ToString(),
+        });
+
+        var openings = new[] { first.id, second.id }.Select(id => Convert.ToDecimal(site.Sql("SELECT Opening FROM Mst_LeaveOpening WHERE empid = @p0 AND LeaveTypeId = @p1 AND YearNo = @p2", id, typeId, year).Rows[0][0]));
+        Assert.Equal(new[] { 14m, 11.5m }, openings);
+    }
+
     [Fact]
     public void LeaveReportShowsTheTransactionsAndExports()
     {
