@@ -21,7 +21,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
     private const int ALL_DEL             = 4;
     private const int ENABLE_USER         = 11;
     private const int CMD_NONE            = -1;
-    public static int recordcount = 0;
+    public int recordcount { get { return (int)(Session["recordcount"] ?? 0); } set { Session["recordcount"] = value; } }
     private const int GET_USER_ID_LIST  = 0;
     private const int GET_ALL_USER_INFO = 5; 
     private const int SET_ALL_USER_INFO = 6; 
@@ -31,7 +31,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
     private const int INIT_DB = 10;
     private const int FK_COMM_HEADER_LEN = 4;
      public static int deletedevice = 0;
-    public static string ptransactionid = "0";
+    public string ptransactionid { get { return (string)(Session["ptransactionid"] ?? "0"); } set { Session["ptransactionid"] = value; } }
 
     public  static string sUserPriv1 ="";
    
@@ -271,7 +271,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
     /// <summary>
     /// Once a GET_USER_INFO command reports RESULT, this reads the device's reply for the
-    /// transaction held in the static ptransactionid and stores it in tbl_realtime_enroll_data.
+    /// transaction held in ptransactionid and stores it in tbl_realtime_enroll_data.
     /// </summary>
     private void DisplayUserInfo(string mDevId,string enroll1,string constr)
     {
@@ -423,7 +423,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
 
     /// <summary>
-    /// Sends a GET_USER_INFO command for the id at the static cursor recordcount. The id argument
+    /// Sends a GET_USER_INFO command for the id at the cursor recordcount. The id argument
     /// is not used. Timer_Watch polls for the reply and moves the cursor forward.
     /// </summary>
     private void getuserid(int id)
@@ -468,9 +468,8 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
 
                 mTransIdTxt.Text = CmdTransId;
-                // The transaction id is stored in a static field and in the session. Timer_Watch
-                // reads the static field, so every visitor to this page shares a single pending
-                // download.
+                // The transaction id is stored in ptransactionid and in Session["trans_id"].
+                // Timer_Watch reads ptransactionid, which like recordcount is kept per session.
                 ptransactionid = CmdTransId;
 
                 Session["trans_id"] = ptransactionid;
@@ -1822,8 +1821,8 @@ public partial class Pro_PHardware : System.Web.UI.Page
 
 
     /// <summary>
-    /// Queues GET_USER_ID_LIST and records its transaction id in the textbox, the session and the
-    /// static field that Timer_Watch polls.
+    /// Queues GET_USER_ID_LIST and records its transaction id in the textbox, the session and
+    /// ptransactionid, which Timer_Watch polls.
     /// </summary>
     public void emptyUserListTable(string deviceid)
     {
@@ -2645,8 +2644,8 @@ public partial class Pro_PHardware : System.Web.UI.Page
            SqlCommand lsqlCmd;
            String cmdTransId = mTransIdTxt.Text;
           
-         // The static ptransactionid always overrides the textbox value. The session value is used
-         // only when ptransactionid is empty.
+         // ptransactionid always overrides the textbox value. Session["trans_id"] is used only
+         // when ptransactionid is empty.
          cmdTransId = ptransactionid;
          if (cmdTransId.Length == 0)
          {

@@ -139,6 +139,34 @@ public class TerminalsFkTests
     }
 
     [Fact]
+    public void TwoUsersDownloadingTheTerminalsUsersAtOnceEachFinishTheirOwnDownload()
+    {
+        var users = TerminalUsers();
+        foreach (string id in new[] { "7301", "7302" })
+            if (!users.Any(u => (string)u["user_id"] == id)) users.Add(new JsonObject { ["user_id"] = id, ["user_name"] = "User " + id, ["user_privilege"] = "USER", ["enabled"] = true });
+        File.WriteAllText(Path.Combine(TerminalFolder, "users.json"), users.ToJsonString());
+
+        // two signed-in users each load the terminal's id list, then both start "Download all users" before either ticks;
+        // each one's download goes on to the last id of its list
+        WebFormsClient Open()
+        {
+            var client = Admin();
+            client.Get("Pro_PHardware.aspx");
+            client.Post(null, new() { [P + "Device_List"] = Serial }, eventTarget: P + "Device_List");
+            client.Post(client.Name("btngetuserlist"));
+            TickUntil(client, "GET_USER_LIST Download Complete");
+            return client;
+        }
+        var first = Open();
+        var second = Open();
+        string last = Regex.Matches(Regex.Match(first.Html, "DropDownList1\".*?</select>", RegexOptions.Singleline).Value, "value=\"([^\"]*)\"").Last().Groups[1].Value;
+        first.Post(first.Name("Btnadd"));
+        second.Post(second.Name("Btnadd"));
+        TickUntil(first, "User :" + last + " download");
+        TickUntil(second, "User :" + last + " download");
+    }
+
+    [Fact]
     public void AnEmployeeUploadedToTheTerminalIsInItsUserStore()
     {
         var admin = Admin();
