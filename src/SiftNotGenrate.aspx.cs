@@ -120,8 +120,8 @@ public partial class SiftNotGenrate : System.Web.UI.Page
     protected void Btnadd_Click(object sender, EventArgs e)
     {
 
-        // Each checked row is handled on its own. Any failure is swallowed, so a bad employee does
-        // not stop the rest, and the operator gets no message.
+        // Each checked row is handled on its own. A failure is shown to the operator in an alert
+        // naming the employee, and a bad employee does not stop the rest.
         foreach (GridViewRow row in Grid1.Rows)
         {
 
@@ -153,7 +153,7 @@ public partial class SiftNotGenrate : System.Web.UI.Page
                 }
                 catch (Exception ex)
                 {
-
+                    ClientScript.RegisterStartupScript(this.GetType(), "AttendanceError" + rowID, "alert('" + HttpUtility.JavaScriptStringEncode("Attendance generation failed for employee " + rowID + ": " + ex.Message) + "');", true);
                 }
 
             }

@@ -474,6 +474,19 @@ public class AttendanceTests
         Assert.DoesNotContain(e.Code, c.Html);
     }
 
+    [Fact] // an employee whose roster cannot be generated (no rotation days, as the employee import leaves it) is reported to the operator
+    public void ShiftNotGeneratedReportsAnEmployeeItCannotGenerate()
+    {
+        var e = Employee("f");
+        site.Sql("UPDATE Mst_Employee SET CDays = NULL WHERE EmpId = @p0", e.Id);
+        var c = site.SignIn();
+        c.Get("SiftNotGenrate.aspx");
+        string box = Regex.Match(c.Html, "<tr[^>]*>(?:(?!</tr>).)*?name=\"([^\"]*cbRows)\"(?:(?!</tr>).)*?" + Regex.Escape(e.Code), RegexOptions.Singleline).Groups[1].Value;
+        Assert.False(string.IsNullOrEmpty(box), "the employee is not listed");
+        c.Post(c.Name("Btnadd"), new() { [box] = "on" });
+        Assert.Contains("generation failed for employee " + e.Id, c.Html);
+    }
+
     [Fact] // an employee whose month's roster is short is listed on GenrateErrorSift and generated again there
     public void ShortRosterIsListedAndGeneratedAgain()
     {
