@@ -1281,6 +1281,7 @@ public partial class AutoShiftMaster : System.Web.UI.Page
             {
 
                 qry4 = Session["empid"].ToString() + "|";
+                TelreVo.BusinessObject.InsertEmpId(qry4);
             }
             else
             {
