@@ -13,8 +13,8 @@ using TelreVo;
 
 public partial class LeaveApplication : System.Web.UI.Page
 {
-    public static double empid;
-    public static Int32 Superiorid = 0;
+    public double empid { get { return (double)(ViewState["empid"] ?? 0d); } set { ViewState["empid"] = value; } }
+    public Int32 Superiorid { get { return (Int32)(ViewState["Superiorid"] ?? 0); } set { ViewState["Superiorid"] = value; } }
     protected void Page_Load(object sender, EventArgs e)
     {
         Response.Cache.SetCacheability(HttpCacheability.NoCache);

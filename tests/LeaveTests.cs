@@ -87,6 +87,24 @@ public class LeaveTests(SiteFixture site)
         Assert.Contains("Leave Application Request of Filed Byadmin", Mail(HeadMail));
     }
 
+    [Fact] // with another employee's page open elsewhere, the leave filed goes to its own employee's superior
+    public void AdminsLeaveGoesToItsEmployeesSuperiorWhileAnotherHasThePageOpen()
+    {
+        var first = Employee("First Subordinate");
+        var second = Employee("Second Subordinate");
+        site.Sql("UPDATE Mst_Employee SET SuperiourName = @p0 WHERE EmpId = @p1", second.id, first.id);
+        site.Sql("UPDATE Mst_Employee SET SuperiourName = @p0 WHERE EmpId = @p1", first.id, second.id);
+        var admin = site.SignIn();
+        admin.Get("LeaveApplication.aspx?Empid=" + first.id);
+        site.SignIn().Get("LeaveApplication.aspx?Empid=" + second.id);
+        admin.Post(P + "cmdsave", new()
+        {
+            [P + "txtfromdate"] = D(7, 6), [P + "txtdateto"] = D(7, 7), [P + "cboleavename"] = leaveTypeId.ToString(), [P + "txtreason"] = "Visit",
+        });
+        Assert.Contains("Leave Application Send Successfully", admin.Html);
+        Assert.Equal(second.id, Convert.ToInt32(site.Sql("SELECT ApprovedBy FROM Mst_LeaveApplication WHERE Empid = @p0", first.id).Rows[0][0]));
+    }
+
     [Fact]
     public void EmployeeSeesHisBalanceAndApplies()
     {
