@@ -688,10 +688,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                   
                                 }
                                 TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label1.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt1.Text), Label1.Text);
-                                for (int j = 0; j <= dt.Rows.Count - 1; j++)
-                                {
-                                    Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label1.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
-                                }
+                                AddCarriedBalance(dt, carry, Convert.ToInt32(Label1.ToolTip.ToString()));
                             }
                             {
                                 {
@@ -722,10 +719,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                         }
                                                     }
                                                     TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label3.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt2.Text), Label3.Text);
-                                                    for (int j = 0; j <= dt.Rows.Count - 1; j++)
-                                                    {
-                                                        Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label3.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
-                                                    }
+                                                    AddCarriedBalance(dt, carry, Convert.ToInt32(Label3.ToolTip.ToString()));
                                                 }
                                                 {
                                                     {
@@ -755,10 +749,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                             }
                                                                         }
                                                                         TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label4.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt3.Text), Label4.Text);
-                                                                        for (int j = 0; j <= dt.Rows.Count - 1; j++)
-                                                                        {
-                                                                            Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label4.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
-                                                                        }
+                                                                        AddCarriedBalance(dt, carry, Convert.ToInt32(Label4.ToolTip.ToString()));
                                                                     }
                                                                     {
                                                                         {
@@ -788,10 +779,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                                 }
                                                                                             }
                                                                                             TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label5.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt4.Text), Label5.Text);
-                                                                                            for (int j = 0; j <= dt.Rows.Count - 1; j++)
-                                                                                            {
-                                                                                                Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label5.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
-                                                                                            }
+                                                                                            AddCarriedBalance(dt, carry, Convert.ToInt32(Label5.ToolTip.ToString()));
                                                                                         }
                                                                                         {
                                                                                             {
@@ -821,10 +809,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                                                     }
                                                                                                                 }
                                                                                                                 TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label6.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt5.Text), Label6.Text);
-                                                                                                                for (int j = 0; j <= dt.Rows.Count - 1; j++)
-                                                                                                                {
-                                                                                                                    Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label6.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
-                                                                                                                }
+                                                                                                                AddCarriedBalance(dt, carry, Convert.ToInt32(Label6.ToolTip.ToString()));
                                                                                                             }
                                                                                                             {
                                                                                                                 {
@@ -854,10 +839,7 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
                                                                                                                                         }
                                                                                                                                     }
                                                                                                                                     TelreVo.BusinessObject.Update_MstLeaveOpening(Convert.ToInt32(Label8.ToolTip.ToString()), Convert.ToInt32(txtyear.Text), Convert.ToDecimal(txt6.Text), Label8.Text);
-                                                                                                                                    for (int j = 0; j <= dt.Rows.Count - 1; j++)
-                                                                                                                                    {
-                                                                                                                                        Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", Convert.ToInt32(Label8.ToolTip.ToString())), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
-                                                                                                                                    }
+                                                                                                                                    AddCarriedBalance(dt, carry, Convert.ToInt32(Label8.ToolTip.ToString()));
                                                                                                                                 }
                                                                                                                                 Response.Redirect("Welcome.aspx");
                                                                                                                             }
@@ -977,6 +959,17 @@ public partial class LeaveBalance_Entry : System.Web.UI.Page
     protected void ChkDesignationList_SelectedIndexChanged(object sender, EventArgs e)
     {
         fillemployeeDesig();
+    }
+    /// <summary>
+    /// Adds to each employee's opening of the year his own carried-forward balance: carry[j] goes to
+    /// the employee of row j of Temp_EmpId.
+    /// </summary>
+    private void AddCarriedBalance(System.Data.DataTable dt, decimal[] carry, int leaveTypeId)
+    {
+        for (int j = 0; j <= dt.Rows.Count - 1; j++)
+        {
+            Database.ExecuteTextDataTable(Session["con"].ToString(), "Update Mst_LeaveOpening Set Opening=Opening+@Carry Where Empid=@Empid and LeaveTypeId=@LeaveTypeId and YearNo=@YearNo", new System.Data.SqlClient.SqlParameter("@Carry", carry[j]), new System.Data.SqlClient.SqlParameter("@Empid", dt.Rows[j]["Empid"]), new System.Data.SqlClient.SqlParameter("@LeaveTypeId", leaveTypeId), new System.Data.SqlClient.SqlParameter("@YearNo", Convert.ToInt32(txtyear.Text)));
+        }
     }
     protected void SelectAllCommany_CheckedChanged(object sender, EventArgs e)
     {

@@ -201,16 +201,22 @@ public class LeaveTests(SiteFixture site)
         Assert.Empty(site.Sql("SELECT RwId FROM Mst_LeaveApplication WHERE RwId IN (@p0, @p1)", first, second).Rows);
     }
 
+    /// <summary>Opens LeaveBalance_Entry.aspx and gives the opening box of the leave type: Label1, 3, 4, 5, 6, 8 go with txt1 to txt6.</summary>
+    private string OpeningBox(WebFormsClient admin, string code)
+    {
+        admin.Get("LeaveBalance_Entry.aspx");
+        string label = Regex.Match(admin.Html, "id=\"[^\"]*_(Label\\d)\"[^>]*>" + code + "<").Groups[1].Value;
+        string box = "txt" + (Array.IndexOf(new[] { "Label1", "Label3", "Label4", "Label5", "Label6", "Label8" }, label) + 1);
+        Assert.True(box != "txt0", "no opening box shows leave type " + code + " on " + admin.Url);
+        return box;
+    }
+
     [Fact]
     public void OpeningBalanceEnteredIsTheBalanceTheEmployeeSees()
     {
         var emp = Employee("Opening Holder");
         var admin = site.SignIn();
-        admin.Get("LeaveBalance_Entry.aspx");
-        // the box of this leave type: Label1, 3, 4, 5, 6, 8 go with txt1 to txt6
-        string label = Regex.Match(admin.Html, "id=\"[^\"]*_(Label\\d)\"[^>]*>" + leaveCode + "<").Groups[1].Value;
-        string box = "txt" + (Array.IndexOf(new[] { "Label1", "Label3", "Label4", "Label5", "Label6", "Label8" }, label) + 1);
-        Assert.True(box != "txt0", "no opening box shows leave type " + leaveCode + " on " + admin.Url);
+        string box = OpeningBox(admin, leaveCode);
         admin.Post(null, new() { [P + "emp"] = "optFewEmployee" }, P + "optFewEmployee");
         admin.Post(P + "cmdchangeshift", new() { [P + box] = "7.5", [Item(admin, "chkemployeelist", emp.id)] = emp.id.ToString() });
 
@@ -230,10 +236,7 @@ public class LeaveTests(SiteFixture site)
         foreach (var (id, balance) in new[] { (first.id, 4m), (second.id, 1.5m) })
             site.Sql("INSERT INTO Mst_LeaveOpening (empid, LeaveTypeId, LTypeCode, YearNo, Opening) VALUES (@p0, @p1, @p2, @p3, @p4)", id, typeId, code, year - 1, balance);
         var admin = site.SignIn();
-        admin.Get("LeaveBalance_Entry.aspx");
-        string label = Regex.Match(admin.Html, "id=\"[^\"]*_(Label\\d)\"[^>]*>" + code + "<").Groups[1].Value;
-        string box = "txt" + (Array.IndexOf(new[] { "Label1", "Label3", "Label4", "Label5", "Label6", "Label8" }, label) + 1);
-        Assert.True(box != "txt0", "no opening box shows leave type " + code + " on " + admin.Url);
+        string box = OpeningBox(admin, code);
         admin.Post(null, new() { [P + "emp"] = "optFewEmployee" }, P + "optFewEmployee");
         admin.Post(P + "cmdchangeshift", new()
         {
