@@ -428,7 +428,7 @@ public partial class ReportViewer : System.Web.UI.Page
                 }
                 if (Session["ReportName"] == "MonthlyOutDutyReport")
                 {
-                    DataTable dts = TelreVo.BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 1);
+                    DataTable dts = TelreVo.BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 3);
                     ReportDataSource rdsTeaDaily = new ReportDataSource("TeaDailyReportDataSet", dts);
                     ReportViewer1.LocalReport.ReportPath = "report_Danish/OutDutyMonthlyReport.rdlc";
                     ReportViewer1.LocalReport.DataSources.Add(rdsTeaDaily);

@@ -619,9 +619,8 @@ public partial class ReportViewer : System.Web.UI.Page
             {
 
 
-                // The monthly out-duty report passes break kind 1, while the daily out-duty report
-                // passes 3. The two reports differ in this value.
-                DataTable DTDesig = BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 1);
+                // The monthly out-duty report passes break kind 3, as the daily out-duty report does.
+                DataTable DTDesig = BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 3);
 
                 ReportDataSource datasource = new ReportDataSource("TeaDailyReportDataSet", DTDesig);
                 ReportViewer1.LocalReport.ReportPath = "report_swedish/OutDutyMonthlyReport.rdlc";
