@@ -605,7 +605,7 @@ public partial class Arabic_ReportViewer : System.Web.UI.Page
             if (Session["ReportName"] == "MonthlyOutDutyReport")
             {
                 DataTable dt;
-                dt = TelreVo.BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 1);
+                dt = TelreVo.BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 3);
 
                 ReportDataSource rdsUsers = new ReportDataSource("TeaDailyReportDataSet", dt);
                 ReportViewer1.LocalReport.ReportPath = "Arabic_Report/OutDutyMonthlyReport.rdlc";

@@ -553,7 +553,7 @@ and  convert(datetime,convert(varchar(10),punchdatetime,101),101)  Between  conv
             }
             if (Session["ReportName"] == "MonthlyOutDutyReport")
             {
-                DataTable dt5 = BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 1);
+                DataTable dt5 = BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 3);
                 Microsoft.Reporting.WebForms.ReportDataSource rds = new Microsoft.Reporting.WebForms.ReportDataSource("TeaDailyReportDataSet", dt5);
                 ReportViewer1.LocalReport.ReportPath = "report_Norwegian/OutDutyMonthlyReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rds);
