@@ -507,7 +507,7 @@ public partial class ReportViewer : System.Web.UI.Page
             if (Session["ReportName"] == "MonthlyOutDutyReport")
             {
 
-                DataTable ddd = BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 1);
+                DataTable ddd = BusinessObject.Select_BreakSummaryReport(Session["rptfrdt"].ToString(), Session["rpttodt"].ToString(), 3);
                 ReportDataSource rds = new ReportDataSource("TeaDailyReportDataSet", ddd);
                 ReportViewer1.LocalReport.ReportPath = "Report_Spanish/OutDutyMonthlyReport.rdlc";
                 ReportViewer1.LocalReport.DataSources.Add(rds);
