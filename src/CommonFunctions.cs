@@ -106,12 +106,12 @@ string location = "";
 // contain double quotes or backslashes or the request body is not valid JSON.
 string msg = "{\"to\":\"/" + deviceId + "\"," +
                 "\"data\": {" +
-                    "\"title\": \"/" + title + "\"," +
-                  "\"is_background\":\"/" + false + "\"," +
-                   "\"message\":\"/" + message + "\"," +
-                    "\"user_id\":\"/" + user_id + "\"," +
-                    "\"image\":\"/" + HttpUtility.JavaScriptStringEncode(imageurl) +
-                    "\",\"location\":\"/" + location +
+                    "\"title\": \"" + title + "\"," +
+                  "\"is_background\":\"" + false + "\"," +
+                   "\"message\":\"" + message + "\"," +
+                    "\"user_id\":\"" + user_id + "\"," +
+                    "\"image\":\"" + HttpUtility.JavaScriptStringEncode(imageurl) +
+                    "\",\"location\":\"" + location +
                   "\"}," +
 
                    "\"notification\":{ " +

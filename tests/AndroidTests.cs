@@ -164,15 +164,17 @@ public class AndroidTests(SiteFixture site)
         Assert.Equal(0, Convert.ToInt32(site.Sql("SELECT COUNT(*) FROM Tran_ManualPunch_loc l JOIN Mst_Employee e ON e.CardNo = l.Cardno WHERE e.EmpCode = @p0", code).Rows[0][0]));
     }
 
-    [Fact]
-    public void LeaveAppliedFromTheAppIsApproved()
+    [Theory]
+    [InlineData("1")] // an Android phone
+    [InlineData("2")] // an iPhone
+    public void LeaveAppliedFromTheAppIsApproved(string phone)
     {
         var (code, name) = Employee();
         string leave = "L" + Run + counter;
         Assert.Equal("Inserted", Strings("Insert_Leave", Login, Admin, ("leavecode", leave), ("leavename", "App Leave " + leave))[0]);
         Assert.Contains(leave, Strings("GetleaveCode", Login, Admin).Skip(1));
-        // the employee's phone registers for push messages (type 1: Android)
-        Assert.Equal("Done", Call("RegisterAdminforNotification", Login, ("username", code), ("Mobileno", "5550101"), ("DeviceToken", "token-" + code), ("type", "1")).Value);
+        // the employee's phone registers for push messages (type 1: Android, 2: iOS)
+        Assert.Equal("Done", Call("RegisterAdminforNotification", Login, ("username", code), ("Mobileno", "5550101"), ("DeviceToken", "token-" + code), ("type", phone)).Value);
 
         var from = Day.AddDays(14);
         Assert.Equal("Leave Apply Successfully", Strings("LeaveApplyforEmployee", Login, ("username", code), ("leavecode", leave),
@@ -193,7 +195,9 @@ public class AndroidTests(SiteFixture site)
             push = Directory.Exists(Path.Combine(site.Data, "push"))
                 ? Directory.GetFiles(Path.Combine(site.Data, "push")).Select(File.ReadAllText).FirstOrDefault(m => m.Contains("token-" + code)) : null;
         Assert.NotNull(push);
-        Assert.Contains("Leave Approved", push);
+        var data = System.Text.Json.JsonDocument.Parse(push).RootElement.GetProperty("data");
+        Assert.Equal("Leave Approved", data.GetProperty("title").GetString());
+        Assert.Equal(code, data.GetProperty("user_id").GetString());
     }
 
     [Fact]
