@@ -125,12 +125,11 @@ public partial class Android : System.Web.Services.WebService
             }
             try
             {
-                SqlCommand objCom2d = new SqlCommand("update dbo.mst_employee set  empname=@empname,Fathername='',empcode=@empcode,cardno=@cardno,Companyid=" + billid4 + ",deptid=" + billid1 + ",desigid=" + billid2 + ",Branchid=" + billid3 + ",OTimePoliceId=" + billid5 + ",Shiftid=" + shiftid.Replace("&nbsp;","") + ",shiftcode=@shiftcode,ShiftStartDate='" + DateTime.Now.ToString("01/01/yyyy") + "',DateOfJoin='" + DateTime.Now.ToString("01/01/yyyy") + "',ReginDate='',pwd=@pwd,adminnotification=@adminnotification  where empid=@empid", conn);
+                SqlCommand objCom2d = new SqlCommand("update dbo.mst_employee set  empname=@empname,empcode=@empcode,cardno=@cardno,Companyid=" + billid4 + ",deptid=" + billid1 + ",desigid=" + billid2 + ",Branchid=" + billid3 + ",OTimePoliceId=" + billid5 + ",Shiftid=" + shiftid.Replace("&nbsp;","") + ",shiftcode=@shiftcode,adminnotification=@adminnotification  where empid=@empid", conn);
                 objCom2d.Parameters.AddWithValue("@empname", Employeename ?? "");
                 objCom2d.Parameters.AddWithValue("@empcode", Empcode ?? "");
                 objCom2d.Parameters.AddWithValue("@cardno", sReplicate(Cardno, 8) ?? "");
                 objCom2d.Parameters.AddWithValue("@shiftcode", Shift ?? "");
-                objCom2d.Parameters.AddWithValue("@pwd", Empcode ?? "");
                 objCom2d.Parameters.AddWithValue("@adminnotification", allownotification ?? "");
                 objCom2d.Parameters.AddWithValue("@empid", empid ?? "");
                 SqlDataReader dtr5 = null;

@@ -248,6 +248,25 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
+    public void EmployeeUpdatedFromTheAppKeepsHisPasswordAndJoinDate()
+    {
+        var (code, name) = Employee();
+        Assert.Equal("Your Password Successfully Changed", Strings("ChangePassword", Login, ("username", code), ("pwd", code), ("oldpwd", code),
+            ("newpwd", "new" + code), ("logintype", "employee"))[0]);
+        site.Sql("UPDATE Mst_Employee SET DateOfJoin = '2020-06-15' WHERE EmpCode = @p0", code);
+        var emp = site.Sql("SELECT e.EmpId, e.CardNo, c.CompanyName, b.Branch_Name, d.Dept_Name, g.Desig_Name, e.ShiftCode, o.OfficeTimePolicyName FROM Mst_Employee e " +
+            "JOIN Mst_Company c ON c.CompanyId = e.CompanyId JOIN Mst_Branch b ON b.BranchId = e.BranchId JOIN Mst_Department d ON d.DeptId = e.DeptId " +
+            "JOIN Mst_Designation g ON g.DesigId = e.DesigId JOIN Mst_EmpOfficeTime o ON o.OTimePoliceId = e.OTimePoliceId WHERE e.EmpCode = @p0", code).Rows[0];
+        Assert.Equal("Update", Call("Update_Employee", Login, Admin, ("empid", emp[0].ToString()), ("Empcode", code), ("Cardno", emp[1].ToString()), ("Employeename", name + " Jr"),
+            ("Company", emp[2].ToString()), ("Branch", emp[3].ToString()), ("Department", emp[4].ToString()), ("Designation", emp[5].ToString()),
+            ("Shift", emp[6].ToString()), ("OfficeTimePolicy", emp[7].ToString()), ("allownotification", "1")).Value);
+        var after = site.Sql("SELECT EmpName, pwd, DateOfJoin FROM Mst_Employee WHERE EmpCode = @p0", code).Rows[0];
+        Assert.Equal(name + " Jr", after["EmpName"]);
+        Assert.Equal("new" + code, after["pwd"]);
+        Assert.Equal(new DateTime(2020, 6, 15), Convert.ToDateTime(after["DateOfJoin"]).Date);
+    }
+
+    [Fact]
     public void DepartmentAddedFromTheAppIsListed()
     {
         string dept = "App Dept " + Run;
