@@ -518,7 +518,7 @@ public partial class Android : System.Web.Services.WebService
         string str = "";
         string strBr = "";
 
-        DataTable dt = null;
+        DataTable dt = new DataTable();
 
         string constr = "";
 

@@ -267,6 +267,12 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
+    public void DailyTemperatureReportForAnUnknownUserIsEmpty()
+    {
+        Assert.Empty(Rows("Daily_Temp_Report", Login, ("username", "nobody"), ("Date1", Dmy(Day))));
+    }
+
+    [Fact]
     public void DepartmentAddedFromTheAppIsListed()
     {
         string dept = "App Dept " + Run;
