@@ -160,7 +160,7 @@ public class DailyAccessActivity : System.Web.UI.Page
                     {
 
                         DataTable DtEmp = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select  tran_machinerawpunchid, convert(char(10),punchdatetime,103) as punchdate,m.pwd, (select In_out from mst_machineType1  where  Machineno=t.machineno) as machineip, convert(char(5),punchdatetime,108) as punchTime,e.empname,e.empcode,e.cardno,dept_name,(select machineno from  tran_machinerawpunch where tran_machinerawpunchid=t.tran_machinerawpunchid) as Machineno from tran_machinerawpunch t,Mst_employee e,mst_department d ,mst_machineType1 m where  t.Machineno=m.machineno and  e.cardno=t.cardno and e.deptid=d.deptid    and convert(char(10),punchdatetime,101) Between '" + strrptfrdt.Trim() + "' and  '" + strrpttodt.Trim() + "' and  year(punchdatetime)=" + DateTime.Now.ToString("yyyy") + "    and ismanual='N'  and  t.cardno='" + dtcardno.Rows[j]["Cardno"].ToString().Replace("'", "''") + "' order by   punchdatetime ");
-                        if (DtEmp.Rows.Count != 1 && DtEmp.Rows.Count > 1)
+                        if (DtEmp.Rows.Count > 0)
                         {
 
                             for (int k = 0; k <= DtEmp.Rows.Count; k = k + 2)
