@@ -800,8 +800,12 @@
             else
             {
                 // Editing deletes every salary row for the employee and then inserts a new one, so
-                // the new row replaces the old one. If the insert returns 1 or 9, the delete has
-                // already run and the employee has no salary row.
+                // the new row replaces the old one. The amount boxes are parsed first, so a blank or
+                // non-numeric box fails the save before the delete, as on insert. If the insert
+                // returns 1 or 9, the delete has already run and the employee has no salary row.
+                foreach (TextBox box in new[] { txtadd1, txtadd2, txtadd3, txtadd4, txtadd5, txtadd6, txtadd7, txtadd8, txtadd9, txtadd10, txtded1, txtded2, txtded3, txtded4, txtded5,
+                                                TxtFDed1, TxtFDed2, TxtFDed3, TxtFDed4, TxtFDed5, txtpf, txtepf, txtppf, txtesi, txtotrate, txtTdsAmount, txtTdsper })
+                    Convert.ToDecimal(box.Text);
                 int i = Database.ExecuteText(System.Web.HttpContext.Current.Session["con"].ToString(), "Delete from dbo.Mst_SalaryDetail Where Empid=" + rowid);
                 r = TelreVo.BusinessObject.InsertMst_SalaryDetail(rowid,
                                                    Convert.ToDecimal(txtadd1.Text),

@@ -151,6 +151,17 @@ public class PayrollTests
         Assert.Empty(Sql("SELECT * FROM Mst_SalaryDetail WHERE EmpId = @p0", e.Id).Rows);
     }
 
+    [Fact] // an edit saved with a blank amount box keeps the employee's set-up
+    public void AnEditWithABlankAmountKeepsTheSetUp()
+    {
+        var admin = Admin();
+        var e = Employee("B");
+        SetUpSalary(admin, e, "30000", "6000");
+        admin.Get("Paysetup.aspx?RowId=" + e.Id);
+        admin.Post(admin.Name("cmdsave"), new() { [P + "txtadd2"] = "" });
+        Assert.Equal(30000m, Convert.ToDecimal(Sql("SELECT Addition1 FROM Mst_SalaryDetail WHERE EmpId = @p0", e.Id).Rows[0][0]));
+    }
+
     [Fact]
     public void ThePayrollRunPaysTheMonthFromAttendanceAndSetUp()
     {
