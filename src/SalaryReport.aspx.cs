@@ -219,7 +219,7 @@ public partial class SalaryReport : System.Web.UI.Page
                 qry3 = "";
             }
             qry4 = "";
-            if (qry1.Length == 0 && qry2.Length == 0 && qry3.Length == 0)
+            if (qry1.Length == 0)
             {
                 qry4 = "e.empid=e.empid ";
             }
@@ -240,7 +240,7 @@ public partial class SalaryReport : System.Web.UI.Page
                 {
                     Session["Branch_per"] = "0";
                 }
-                DataTable ds = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select e.empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee  e ,dbo.Mst_SalaryDetail s where active=1  and e.empid=s.empid and len(ReginDate)<1 and branchid in(" + BranchID + ") and " + qry1 + qry2 + qry3 + qry4 + " Order By Empname");
+                DataTable ds = Database.ExecuteTextDataTable(HttpContext.Current.Session["con"].ToString(), "Select e.empid,LOWER(empname) +'('+Empcode +')'   as Empname   from dbo.mst_employee  e ,dbo.Mst_SalaryDetail s where active=1  and e.empid=s.empid and len(ReginDate)<1 and branchid in(" + BranchID + ") and " + qry4 + qry1 + qry2 + qry3 + " Order By Empname");
                 
                 chkemployeelist.DataSource = ds;
                 chkemployeelist.DataTextField = ds.Columns[1].ToString();
