@@ -163,10 +163,11 @@ public partial class DailyAccessReport : System.Web.UI.Page
                                     // paired as entry and exit.
                                     DataTable dt2 = Database.ExecuteTextDataTable(System.Web.HttpContext.Current.Session["con"].ToString(), "select  tran_machinerawpunchid, convert(char(10),punchdatetime,103) as punchdate,m.pwd, (select In_out from mst_machineType1  where  Machineno=t.machineno) as machineip, convert(char(5),punchdatetime,108) as punchTime,e.empname,e.empcode,e.cardno,dept_name,(select machineno from  tran_machinerawpunch where tran_machinerawpunchid=t.tran_machinerawpunchid) as Machineno from tran_machinerawpunch t,Mst_employee e,mst_department d ,mst_machineType1 m where  t.Machineno=m.machineno and  e.cardno=t.cardno and e.deptid=d.deptid    and convert(char(10),punchdatetime,101) Between '" + fdate.Trim() + "' and  '" + tdate.Trim() + "' and  year(punchdatetime)=" + y + "   and ismanual='N' and   t.cardno='" + dt1.Rows[z]["Cardno"].ToString().Replace("'", "''") + "' order by   punchdatetime ");
 
-                                    // A card with exactly one punch that day gets no row.
-                                    if (dt2.Rows.Count != 1)
+                                    // A card with exactly one punch that day gets one row with
+                                    // the other time blank, so it is marked as a missed punch.
+                                    if (dt2.Rows.Count > 0)
                                     {
-                                        if (dt2.Rows.Count > 1)
+                                        if (dt2.Rows.Count > 0)
                                         {
                                             // Pairs this card's punches two at a time, so punch k
                                             // is the entry and punch k+1 the exit. When punch k

@@ -256,17 +256,19 @@ public class ReportPickersTests
         Assert.Contains(rows, r => r.Contains("17:00"));
     }
 
-    [Fact] // the activity page lists an employee with a single gate punch today as a mis punch
-    public void DailyAccessActivityShowsASinglePunchAsMisPunch()
+    [Theory] // the activity page and the daily access report list an employee with a single gate punch today as a mis punch
+    [InlineData("DailyAccessActivity.aspx", "Mis Punch")]
+    [InlineData("DailyAccessReport.aspx", "Miss Punch")]
+    public void DailyAccessPagesShowASinglePunchAsMisPunch(string page, string misPunch)
     {
         var e = Employee("o");
         int gateIn = Random.Shared.Next(900, 999);
         site.Sql("INSERT INTO mst_machineType1 (MachineNo, MachineType, pwd, In_out, BranchId) VALUES (@p0, 'Door', 'Lone gate', 'In', @p1)", gateIn.ToString(), branch);
         site.Sql("INSERT INTO Tran_MachineRawPunch (CardNo, PunchDatetime, MachineNo, P_Day, ISManual) VALUES (@p0, @p1, @p2, 'N', 'N')", e.Card, DateTime.Today.AddHours(7).AddMinutes(45), gateIn);
         var c = site.SignIn();
-        c.Get("DailyAccessActivity.aspx");
+        c.Get(page);
         var row = Regex.Match(c.Html, "<tr[^>]*>((?:(?!</tr>).)*" + Regex.Escape(e.Name) + ".*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
-        Assert.Contains("07:45", row); Assert.Contains("Lone gate", row); Assert.Contains("Mis Punch", row);
+        Assert.Contains("07:45", row); Assert.Contains("Lone gate", row); Assert.Contains(misPunch, row);
     }
 
     [Fact] // an employee's access report lists only his own branch, also after choosing "All companies"
