@@ -359,9 +359,9 @@ public partial class Android : System.Web.Services.WebService
 
             dt_Gaterawpunchdata = Database.ExecuteTextDataTable(connectionString, "select  tran_machinerawpunchid, convert(char(10),punchdatetime,103) as punchdate,m.pwd, (select In_out from mst_machineType1  where  Machineno=t.machineno) as machineip, convert(char(5),punchdatetime,108) as punchTime,e.empname,e.empcode,e.cardno,dept_name,(select machineno from  tran_machinerawpunch where tran_machinerawpunchid=t.tran_machinerawpunchid) as Machineno from tran_machinerawpunch t,Mst_employee e,mst_department d ,mst_machineType1 m where  t.Machineno=m.machineno and  e.cardno=t.cardno and e.deptid=d.deptid    and convert(char(10),punchdatetime,103) Between '" + Date11.Trim() + "' and  '" + Date11.Trim() + "' and  year(punchdatetime)=" + year + "   and ismanual='N' and e.branchId in(" + mid + ") order by   punchdatetime ");
 
-            if (dt_Gaterawpunchdata.Rows.Count != 1)
+            if (dt_Gaterawpunchdata.Rows.Count > 0)
             {
-                if (dt_Gaterawpunchdata.Rows.Count > 1)
+                if (dt_Gaterawpunchdata.Rows.Count > 0)
                 {
                     for (int i = 0; i <= dt_Gaterawpunchdata.Rows.Count; i = (i + 2))
                     {

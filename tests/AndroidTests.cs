@@ -266,6 +266,21 @@ public class AndroidTests(SiteFixture site)
         Assert.Equal(new DateTime(2020, 6, 15), Convert.ToDateTime(after["DateOfJoin"]).Date);
     }
 
+    [Fact] // the gate access report lists the day's only gate punch as a miss punch
+    public void AccessReportShowsASinglePunchAsMissPunch()
+    {
+        var (code, name) = Employee();
+        var emp = site.Sql("SELECT CardNo, BranchId FROM Mst_Employee WHERE EmpCode = @p0", code).Rows[0];
+        int gate = Random.Shared.Next(800, 899);
+        site.Sql("INSERT INTO mst_machineType1 (MachineNo, MachineType, pwd, In_out, BranchId) VALUES (@p0, 'Door', 'App gate', 'In', @p1)", gate.ToString(), emp["BranchId"]);
+        // a day of its own, on which no other test punches (the report takes the month first)
+        site.Sql("INSERT INTO Tran_MachineRawPunch (CardNo, PunchDatetime, MachineNo, P_Day, ISManual) VALUES (@p0, @p1, @p2, 'N', 'N')", emp["CardNo"], new DateTime(2011, 3, 15, 7, 45, 0), gate);
+        var row = Assert.Single(Rows("AccessReport", Login, Admin, ("Date1", "03/15/2011")));
+        Assert.Equal(name, row["Empname"]);
+        Assert.Equal("07:45", row["In"]);
+        Assert.Equal("Miss Punch", row["Status"]);
+    }
+
     [Fact]
     public void DailyTemperatureReportForAnUnknownUserIsEmpty()
     {
