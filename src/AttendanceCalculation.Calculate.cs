@@ -1268,7 +1268,7 @@ public static partial class AttendanceCalculation
                                         absent_val = 0;
                                     }
 
-                                    if (HourWorked <= presentMin && presentMin > halfMin && halfMin > 0 && ShiftAttended != "OFF")
+                                    if (HourWorked < presentMin && presentMin > halfMin && halfMin > 0 && ShiftAttended != "OFF")
                                     {
                                         status = "P/2";
                                         present_val = 0.5;

@@ -792,13 +792,13 @@ public static partial class AttendanceCalculation
                                 // These checks run in order, and each later one overrides the
                                 // earlier one. With PresentDuration 08:00 and HalfDayAbsentHour
                                 // 04:00, 09:00 worked gives P, 06:00 gives P/2 and 03:00 gives A.
-                                // Exactly 08:00 ends as P/2.
+                                // Exactly 08:00 is P.
                                 if (mHrWorked >= presentMin && mShiftcode != "OFF") {
                                     mSts = "P";
                                     mPVal = 1;
                                     mAVal = 0;
                                 }
-                                if (mHrWorked <= presentMin && presentMin >= halfWorkMin && halfWorkMin >= 0 && mShiftcode != "OFF") {
+                                if (mHrWorked < presentMin && presentMin >= halfWorkMin && halfWorkMin >= 0 && mShiftcode != "OFF") {
                                     mSts = "P/2";
                                     mPVal = 0.5;
                                     mAVal = 0.5;

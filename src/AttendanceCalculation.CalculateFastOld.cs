@@ -959,7 +959,7 @@ public static partial class AttendanceCalculation
                                     absentamnt = 0;
                                 }
 
-                                if (MitHour <= daypresenthour && daypresenthour >= werhalfhour && werhalfhour >= 0 && wrkshift != "OFF")
+                                if (MitHour < daypresenthour && daypresenthour >= werhalfhour && werhalfhour >= 0 && wrkshift != "OFF")
                                 {
                                     status = "P/2";
                                     cexpresentamnt = 0.50;

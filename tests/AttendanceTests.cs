@@ -117,6 +117,19 @@ public class AttendanceTests
         Assert.Equal("WO", Attendance(e, new DateTime(2024, 3, 10))["Status"].ToString().Trim());
     }
 
+    [Fact] // a day worked exactly the policy's present duration (4 hours) is fully present, not half absent
+    public void WorkingExactlyThePresentDurationIsPresent()
+    {
+        var e = Employee("x");
+        AddRawPunch(e, "2024-03-05 09:00");
+        AddRawPunch(e, "2024-03-05 13:00");
+        var c = site.SignIn();
+        Process(c, e);
+        var a = Attendance(e, DayDate);
+        Assert.Equal("P", a["Status"].ToString().Trim());
+        Assert.Equal(0.0, Convert.ToDouble(a["AbsentValue"]));
+    }
+
     [Fact] // a half-day late deduction chosen on the policy page leaves the late day half present
     public void HalfDayLateDeductionLeavesTheDayHalfPresent()
     {
