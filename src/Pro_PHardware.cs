@@ -2336,10 +2336,12 @@ public partial class Pro_PHardware : System.Web.UI.Page
         System.Threading.Thread.Sleep(2000);
 
         Database.result1 = 0;
+        int resend_count = 0;
 
         // Sends one employee record at a time. result1 is the current row and result2 the row
         // already sent. The loop moves on only when result1 changes, which is code outside this
-        // page. After 15 s with no progress, result2 is reset and the same row is sent again.
+        // page. After 15 s with no progress, result2 is reset and the same row is sent again. The
+        // second time 15 s pass without an acknowledgement, the upload ends.
         while (Database.result1 <= dtCollections1.Rows.Count - 1)
         {
 
@@ -2393,9 +2395,13 @@ public partial class Pro_PHardware : System.Web.UI.Page
             if (diff.Seconds > 15)
             {
                 Database.result2 = -1;
+                resend_count++;
             }
-
-
+            if (resend_count == 2)
+            {
+                break;
+            }
+            System.Threading.Thread.Sleep(100);
 
 
 

@@ -346,6 +346,24 @@ public class TerminalsWebSocketTests
         Assert.Equal(before, Events("setuserinfo"));
     }
 
+    [Fact] // a card the terminal never acknowledges (its number with leading zeros) ends Pro_PHardware's "Upload cards" instead of holding the page
+    public void CardUploadEndsWhenTheTerminalNeverAcknowledges()
+    {
+        var e = DoorEmployee();
+        string proximity = e.enroll.ToString("0000000000");
+        site.Sql("UPDATE Mst_Employee SET Cardno1 = @p0 WHERE EmpId = @p1", proximity, e.id);
+        DoorPage(Serial);   // online
+        var c = site.SignIn();
+        c.Get("Pro_PHardware.aspx");
+        c.Post(null, new() { [c.Name("Device_List")] = Serial }, eventTarget: c.Name("Device_List"));
+        c.Post(c.Name("Button8"));
+        string box = RowBox(c, proximity);
+        Assert.True(box != null, "the employee's card is not listed");
+        c.Post(c.Name("Button11"), new() { [box] = "on" });
+        Assert.Equal(HttpStatusCode.OK, c.Status);
+        Assert.Contains("Card  Data upload", c.Html);
+    }
+
     [Fact] // "Check Online" on the old user manager shows the connected terminal green
     public void OldUserManagerShowsTheTerminalOnline()
     {
