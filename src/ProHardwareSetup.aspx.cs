@@ -39,8 +39,9 @@ using  DoNetDrive.Core.Connector.TCPClient;
 public partial class ProHardwareSetup :System.Web.UI.Page
 {
 
-    public static HashSet<uint> CardHashTable;
-    public static BindingList<Person_UI> PersonList;
+    // Each request's own lists: a handler fills them (or its terminal callback does) and reads them back.
+    public HashSet<uint> CardHashTable;
+    public BindingList<Person_UI> PersonList;
     private const int ImageSizeMax = 51200;
 
 

@@ -137,6 +137,43 @@ public class TerminalsPro2kTests(SiteFixture site)
     }
 
     [Fact]
+    public void TwoUsersUploadingToTheirOwnTerminalsAtOnceEachSendOnlyTheirUsers()
+    {
+        string snA = "P2KA" + Run, snB = "P2KB" + Run;
+        string folderA = Terminal(snA, new() { ["users.txt"] = "" }), folderB = Terminal(snB, new() { ["users.txt"] = "" });
+        int[] usersA = Enumerable.Range(8401, 20).ToArray(), usersB = Enumerable.Range(8501, 20).ToArray();
+        WebFormsClient Open(string sn)
+        {
+            var client = site.SignIn();
+            client.Get("ProHardwareSetup.aspx");   // makes user_info
+            Connect(client, sn, "btnConnect");
+            return client;
+        }
+        var a = Open(snA);
+        var b = Open(snB);
+        foreach (int u in usersA.Concat(usersB))
+            site.Sql("INSERT INTO user_info (UserNo, UserName, CardNo, Password_1, Status, Numberoffingerprint, UserID, ExpirationDate, EffectiveTimes, imagedata) VALUES (@p0, @p1, @p0, 'FFFFFFFF', 'Normal', '0', 'Normal User', '2030-01-01 00:00:00', '1', '')",
+                u.ToString(), "User " + u);
+
+        // each ticks its own users on "Show Users"; both press "Upload Users" at the same moment
+        Dictionary<string, string> Ticks(WebFormsClient client, int[] users)
+        {
+            client.Post(client.Name("Button2"));
+            return Regex.Matches(client.Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline).Select(m => m.Groups[1].Value)
+                .Where(r => users.Any(u => r.Contains("User " + u + "<"))).ToDictionary(r => Regex.Match(r, "name=\"([^\"]*cbRows)\"").Groups[1].Value, r => "on");
+        }
+        var ticksA = Ticks(a, usersA);
+        var ticksB = Ticks(b, usersB);
+        Task.WaitAll(Task.Run(() => a.Post(a.Name("Button3"), ticksA)), Task.Run(() => b.Post(b.Name("Button3"), ticksB)));
+
+        string Codes(string folder) => string.Join(",", File.ReadAllLines(Path.Combine(folder, "users.txt")).Where(l => l.Length > 0 && l[0] != '#').Select(l => l.Split('\t')[0]).OrderBy(c => c));
+        WaitFor(() => Codes(folderA).Length > 0 && Codes(folderB).Length > 0, "the users were not uploaded");
+        Thread.Sleep(2000);
+        Assert.Equal(string.Join(",", usersA), Codes(folderA));
+        Assert.Equal(string.Join(",", usersB), Codes(folderB));
+    }
+
+    [Fact]
     public void EnrollUserPutsThePhotoOnTheTerminalAsAFace()
     {
         string sn = "P2KE" + Run;
