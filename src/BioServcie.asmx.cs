@@ -195,7 +195,8 @@ public class BioServcie : System.Web.Services.WebService, INMain
     }
     /// <summary>
     /// The device is found by serial in _NewegisteredDevices, whose value is "ip:port". Any
-    /// exception inside the try leaves the result as "Failed".
+    /// exception inside the try leaves the result as "Failed". The answer is the device's: the
+    /// call waits for it, at most for the person upload's timeout, and stays "Failed" without one.
     /// </summary>
     [WebMethod]
     public string EnrollPhoto(string DeivceSrno, string enrollnumber, string Sname, string IMageInBase64)
@@ -274,7 +275,7 @@ public class BioServcie : System.Web.Services.WebService, INMain
                             cmd = new AddPerson(cmdDtl, paramt);
                         }
            
-                        results = "Enroll Complete";
+                        ManualResetEvent enrollDone = new ManualResetEvent(false);
                         frmMain.mAllocator.AddCommand(cmd);
                         // Once the person is added, the photo is decoded, resized and written as
                         // feature code type 1, index 1 for the same user code.
@@ -302,7 +303,7 @@ public class BioServcie : System.Web.Services.WebService, INMain
                             WriteFeatureCode cmd2 = new WriteFeatureCode(cmdDtl1, param2);
                             
                             frmMain.mAllocator.AddCommand(cmd2);
-                            cmdDtl.CommandCompleteEvent += new DoNetDrive.Core.Command.INCommandEvent.CommandCompleteEventEventHandler(delegate (object sdr12, CommandEventArgs cmde12) {
+                            cmdDtl1.CommandCompleteEvent += new DoNetDrive.Core.Command.INCommandEvent.CommandCompleteEventEventHandler(delegate (object sdr12, CommandEventArgs cmde12) {
                                 WriteFeatureCode_Result getResult1 = cmde12.Command.getResult() as WriteFeatureCode_Result;
                                 // A Result of 1 counts as success; any other value is reported as
                                 // "Enroll Failed".
@@ -315,8 +316,10 @@ public class BioServcie : System.Web.Services.WebService, INMain
 
                                     results = "Enroll Failed";
                                 }
+                                enrollDone.Set();
                             });
                         });
+                        enrollDone.WaitOne(cmdDtl.Timeout * (cmdDtl.RestartCount + 1));
                 
                 }
                 catch (Exception)

@@ -174,6 +174,23 @@ public class TerminalsPro2kTests(SiteFixture site)
     }
 
     [Fact]
+    public void EnrolFromPhotoOnATerminalThatRefusesTheConnectionSaysItFailed()
+    {
+        string sn = "P2KR" + Run;
+        string folder = Terminal(sn, new() { ["users.txt"] = "", ["device.txt"] = "Password=12345678\n" });
+        var client = site.SignIn();
+        client.Get("EnrollFromPhoto.aspx");
+        Connect(client, sn, "Button1");
+        // the terminal refuses the site's connection password before any photo is sent
+        client.PostFile(client.Name("Button2"), client.Name("FileUpload1"), "face" + Run + ".jpg", "photo", new()
+        {
+            [client.Name("txtuserid")] = "8301", [client.Name("txtusername")] = "Dev Patel",
+        });
+        Assert.Contains("Enroll from Photo  Failed", client.Html);
+        Assert.DoesNotContain("8301", File.ReadAllText(Path.Combine(folder, "users.txt")));
+    }
+
+    [Fact]
     public void EnrollUserPutsThePhotoOnTheTerminalAsAFace()
     {
         string sn = "P2KE" + Run;
