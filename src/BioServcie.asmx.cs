@@ -341,7 +341,8 @@ public class BioServcie : System.Web.Services.WebService, INMain
     }
     /// <summary>
     /// Reads feature code type 1, index 1 for the user from the terminal and stores it
-    /// base64-encoded in user_info.imagedata.
+    /// base64-encoded in user_info.imagedata. The call waits for the device's answer, at most for
+    /// the read's timeout and restarts, and reports "Download Complete" once the photo is stored.
     /// </summary>
     [WebMethod]
     public string DdownloadEnrollPhoto(string DeivceSrno, string enrollnumber,string name)
@@ -386,9 +387,11 @@ public class BioServcie : System.Web.Services.WebService, INMain
 
                         // the users a page lists are on the company database of the signed-in user
                         string con = HttpContext.Current != null && HttpContext.Current.Session != null ? HttpContext.Current.Session["con"].ToString() : System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
+                        ManualResetEvent photoRead = new ManualResetEvent(false);
                         frmMain.mAllocator.AddCommand(cmd);
                     cmdDtl.CommandCompleteEvent += new DoNetDrive.Core.Command.INCommandEvent.CommandCompleteEventEventHandler(delegate (object sdrr, CommandEventArgs cmdee) {
-
+                      try
+                      {
                         ReadFeatureCode_Result getResult = cmd.getResult() as ReadFeatureCode_Result;
                         ImgData = Convert.ToBase64String(getResult.FileDatas);
                         // The row is chosen by the user code in the device reply, not by the
@@ -396,8 +399,14 @@ public class BioServcie : System.Web.Services.WebService, INMain
                         string UserCode = getResult.UserCode.ToString();
                        
                         Database.ExecuteTextDataTable(con, "update  user_info  set imagedata = '"+ ImgData+"'  Where    userno="+ UserCode+"   ");
-
+                        results = "Download Complete";
+                      }
+                      finally
+                      {
+                        photoRead.Set();
+                      }
                 });
+                        photoRead.WaitOne(cmdDtl.Timeout * (cmdDtl.RestartCount + 1));
                        
                     }
                     }

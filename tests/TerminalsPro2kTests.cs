@@ -191,6 +191,20 @@ public class TerminalsPro2kTests(SiteFixture site)
     }
 
     [Fact]
+    public void TheAppsPhotoDownloadAnswersThatThePhotoIsStored()
+    {
+        string sn = "P2KP" + Run;
+        string folder = Terminal(sn, new() { ["users.txt"] = "7601\tIra Das\n" });
+        Directory.CreateDirectory(Path.Combine(folder, "faces"));
+        File.WriteAllBytes(Path.Combine(folder, "faces", "7601.jpg"), Convert.FromBase64String(Jpeg));
+        var client = site.SignIn();
+        client.Get("DownloadPro2k.aspx");
+        Connect(client, sn, "Button1");
+        string answer = site.Client().PostForm("BioServcie.asmx/DdownloadEnrollPhoto", new() { ["DeivceSrno"] = sn, ["enrollnumber"] = "7601", ["name"] = "Ira Das" });
+        Assert.Contains("Download Complete", answer);
+    }
+
+    [Fact]
     public void EnrollUserPutsThePhotoOnTheTerminalAsAFace()
     {
         string sn = "P2KE" + Run;
