@@ -415,7 +415,7 @@ public partial class Android : System.Web.Services.WebService
        
             msg[0] = "Message: This Record Alaready Exist";
         
-        TelreVo.BusinessObject.InsertMst_Company_Android(constr, CompanyNAme, "", addresss, Phoneno, "", "", "", "", "", "", "", decimal.Parse("0"), decimal.Parse("0"), decimal.Parse("0"), "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", decimal.Parse("0"));
+        ret1 = TelreVo.BusinessObject.InsertMst_Company_Android(constr, CompanyNAme, "", addresss, Phoneno, "", "", "", "", "", "", "", decimal.Parse("0"), decimal.Parse("0"), decimal.Parse("0"), "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", decimal.Parse("0"));
         if (dt1.Rows.Count > 0)
         {
             if (dt1.Rows[0]["companyId"].ToString() == "0")

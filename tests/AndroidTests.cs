@@ -300,6 +300,15 @@ public class AndroidTests(SiteFixture site)
     }
 
     [Fact]
+    public void CompanyAddedTwiceFromTheAppIsRefused()
+    {
+        string company = "App Company " + Run;
+        Assert.Equal("Message: Your Record Successfully Saved", Strings("Insert_Company", Login, Admin, ("CompanyNAme", company), ("addresss", "1 App Street"), ("Phoneno", "5550100"))[0]);
+        Assert.Equal("Message: This Record Alaready Exist", Strings("Insert_Company", Login, Admin, ("CompanyNAme", company), ("addresss", "1 App Street"), ("Phoneno", "5550100"))[0]);
+        Assert.Equal(1, site.Sql("SELECT CompanyId FROM Mst_Company WHERE CompanyName = @p0", company).Rows.Count);
+    }
+
+    [Fact]
     public void BranchAddedFromTheAppKeepsItsCoordinates()
     {
         // Employee() adds the employee's branch through Insert_Branch at 12.97, 77.59 with an area of 100;
