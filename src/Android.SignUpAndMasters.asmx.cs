@@ -732,7 +732,7 @@ public partial class Android : System.Web.Services.WebService
             constr = System.Configuration.ConfigurationManager.ConnectionStrings["SqlConnFkWeb"].ConnectionString;
             constr = WithLoginName(constr, loginname.Trim());
         }
-        SqlConnection con = new SqlConnection(constr);
+        using SqlConnection con = new SqlConnection(constr);
             con.Open();
             SqlCommand cmd = new SqlCommand("Select Deptid from dbo.Mst_Department where Dept_Name=@Dept_Name", con);
             cmd.Parameters.AddWithValue("@Dept_Name", Department.Trim());
