@@ -1265,10 +1265,8 @@ public partial class Pro_PHardware : System.Web.UI.Page
                     }
                     if (FKWeb.FKWebTools.mFace.Length > 0)
                     {
-                        // The face bytes are appended from FKWebTools1.mFace, while the check
-                        // above tests FKWebTools.mFace. getdata writes only the FKWebTools copy.
                         FKWeb.FKWebTools.AppendBinaryData(ref bytIndex,
-                          FKWeb.FKWebTools1.mFace);
+                          FKWeb.FKWebTools.mFace);
                     }
                     CreateBSCommBufferFromString(CmdStr, out CmdBuffer);
                     FKWeb.FKWebTools.ConcateByteArray(ref CmdBuffer, bytIndex);
@@ -3309,7 +3307,7 @@ public partial class Pro_PHardware : System.Web.UI.Page
                             if (FKWeb.FKWebTools.mFace.Length > 0)
                             {
                                 FKWeb.FKWebTools.AppendBinaryData(ref bytIndex,
-                                  FKWeb.FKWebTools1.mFace);
+                                  FKWeb.FKWebTools.mFace);
                             }
                             CreateBSCommBufferFromString(CmdStr, out CmdBuffer);
                             FKWeb.FKWebTools.ConcateByteArray(ref CmdBuffer, bytIndex);

@@ -139,6 +139,25 @@ public class TerminalsFkTests
     }
 
     [Fact]
+    public void AStoredUsersFaceGoesBackToTheTerminalWithUploadAllStoredUsers()
+    {
+        // a stored user with a finger and a face, in the enrol data "Upload all stored users" re-sends (the master database's)
+        byte[] face = { 9, 8, 7, 6, 5 };
+        byte[] text = System.Text.Encoding.UTF8.GetBytes("{\"user_id\":\"7401\",\"user_name\":\"Asha\",\"user_privilege\":\"USER\",\"enroll_data_array\":"
+            + "[{\"backup_number\":0,\"enroll_data\":\"BIN_1\"},{\"backup_number\":12,\"enroll_data\":\"BIN_2\"}]}");
+        byte[] data = [.. BitConverter.GetBytes(text.Length + 1), .. text, 0, .. BitConverter.GetBytes(4), 1, 2, 3, 4, .. BitConverter.GetBytes(face.Length), .. face];
+        site.SqlOn("selmeliowebuser", "DELETE FROM tbl_realtime_enroll_data WHERE user_id='7401'; INSERT INTO tbl_realtime_enroll_data(update_time, device_id, user_id, user_data) VALUES(@p0, @p1, '7401', @p2); SELECT 1", DateTime.Now, Serial, data);
+
+        var admin = Admin();
+        admin.Get("Pro_PHardware.aspx");
+        admin.Post(null, new() { [P + "Device_List"] = Serial }, eventTarget: P + "Device_List");
+        admin.Post(admin.Name("Button5"));
+        string Face() => (string)TerminalUsers().FirstOrDefault(u => (string)u["user_id"] == "7401")?["face"];
+        for (int i = 0; i < 10 && Face() != Convert.ToBase64String(face); i++) Thread.Sleep(1000);
+        Assert.Equal(Convert.ToBase64String(face), Face());
+    }
+
+    [Fact]
     public void TwoUsersDownloadingTheTerminalsUsersAtOnceEachFinishTheirOwnDownload()
     {
         var users = TerminalUsers();
