@@ -71,7 +71,7 @@ namespace ASP {
             Database.FingerDevicePort = System.Configuration.ConfigurationManager.ConnectionStrings["FingerDevicePort"].ConnectionString;
             Database.FaceDevicePort = System.Configuration.ConfigurationManager.ConnectionStrings["FaceDevicePort"].ConnectionString;
 
-            short port = Convert.ToInt16(Database.FaceDevicePort);
+            int port = Convert.ToInt32(Database.FaceDevicePort);
             LogServerApp.LogServer s = new LogServerApp.LogServer(port);
 
             while (!stopping)

@@ -11,7 +11,7 @@ namespace LogServerApp
     {
         readonly WebSocketServer server = new WebSocketServer();
 
-        public LogServer(short port)
+        public LogServer(int port)
         {
             server.NewMessageReceived += (session, message) =>
             {
