@@ -173,6 +173,7 @@ public class TerminalsWebSocketTests
         Assert.Contains("Card  Upload Successfully", c.Html);
         Assert.Equal(cardA, (long)User(a)["card"]);
         Assert.Equal(cardB, (long)User(b)["card"]);          // the file's last row too
+        Assert.Equal(cardB, Convert.ToInt32(site.SqlOn(Master, "SELECT pwd FROM tblEnroll WHERE EnrollNumber = @p0 AND FingerNumber = 11", b).Rows[0][0]));
 
         // a user enrolled at the terminal itself (a finger), then "Download Finger" on the user manager page
         int f = b + 5;

@@ -58,13 +58,13 @@ namespace aaaFaceAttenance
 							Database.tcp = TimeSpan.Parse(objDate.ToString("HH:mm:ss"));
 							sno = Request.QueryString["srno"].ToString();
 							WebSocketLoader.setuserinfo(sno, int.Parse(GridView1.Rows[Database.result1].Cells[1].Text), "", 11, 0, int.Parse(GridView1.Rows[Database.result1].Cells[2].Text), GridView1.Rows[Database.result1].Cells[2].Text);
-							Database.ExecuteText(Database._WF_APPLICATION, "Delete From tblEnroll Where  EnrollNumber=" + GridView1.Rows[Database.result1].Cells[1].Text + "  and  FingerNumber=11");
-							Database.ExecuteText(Database._WF_APPLICATION, "Insert into  tblEnroll(EnrollNumber,FingerNumber,pwd) Values(" + GridView1.Rows[Database.result1].Cells[1].Text + ",11," + GridView1.Rows[Database.result1].Cells[2].Text + ")");
-							empCode = GridView1.Rows[Database.result1].Cells[1].Text;
+							Database.ExecuteText(Database._WF_APPLICATION, "Delete From tblEnroll Where  EnrollNumber=" + GridView1.Rows[Database.result2].Cells[1].Text + "  and  FingerNumber=11");
+							Database.ExecuteText(Database._WF_APPLICATION, "Insert into  tblEnroll(EnrollNumber,FingerNumber,pwd) Values(" + GridView1.Rows[Database.result2].Cells[1].Text + ",11," + GridView1.Rows[Database.result2].Cells[2].Text + ")");
+							empCode = GridView1.Rows[Database.result2].Cells[1].Text;
 							empCode = sReplicate(empCode, 8);
 							try
 							{
-								Database.ExecuteText(Database._WF_APPLICATION, "Update  Mst_employee  Set cardno= '" + GridView1.Rows[Database.result1].Cells[2].Text + "'  WHere Cardno='" + sReplicate(GridView1.Rows[Database.result1].Cells[1].Text, 8) + "'");
+								Database.ExecuteText(Database._WF_APPLICATION, "Update  Mst_employee  Set cardno= '" + GridView1.Rows[Database.result2].Cells[2].Text + "'  WHere Cardno='" + sReplicate(GridView1.Rows[Database.result2].Cells[1].Text, 8) + "'");
 							}
 							catch (Exception ex)
 							{
