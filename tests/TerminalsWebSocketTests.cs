@@ -189,6 +189,22 @@ public class TerminalsWebSocketTests
         Assert.Contains("FPTEMPLATE" + f, c.Html);
     }
 
+    [Fact] // a blank line in the card file (",") is passed over, and the cards after it reach the terminal too
+    public void BlankLineInTheCardFileIsPassedOver()
+    {
+        Register(Serial);
+        DoorPage(Serial);   // online
+        int a = Random.Shared.Next(1000, 9999) * 10 + 7, b = a + 1;
+        int cardA = Random.Shared.Next(1000000, 9999999), cardB = cardA + 1;
+        var c = site.SignIn();
+        c.Get("uploadCard_52.aspx?srno=" + Serial);
+        c.PostFile(c.Name("UploadExl"), c.Name("FileUpload1"), "blank" + a + ".csv", "EnrollNo,CardNo\n" + a + "," + cardA + "\n,\n" + b + "," + cardB + "\n");
+        c.Post(c.Name("cmdsave"));
+        Assert.Contains("Card  Upload Successfully", c.Html);
+        Assert.Equal(cardA, (long)User(a)["card"]);
+        Assert.Equal(cardB, (long)User(b)["card"]);
+    }
+
     [Fact] // a card file of another type than the comma-separated text is not taken
     public void CardFileOfAnotherTypeIsNotTaken()
     {

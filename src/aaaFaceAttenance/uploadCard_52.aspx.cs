@@ -48,7 +48,7 @@ namespace aaaFaceAttenance
 				Database.result1 = 0;
 				while (Database.result1 <= (GridView1.Rows.Count - 1))
 				{
-					if (GridView1.Rows[Database.result1].Cells[2].ToString().Length > 0 || GridView1.Rows[Database.result1].Cells[1].ToString().Length > 0)
+					if (GridView1.Rows[Database.result1].Cells[2].Text.Replace("&nbsp;", "").Trim().Length > 0 || GridView1.Rows[Database.result1].Cells[1].Text.Replace("&nbsp;", "").Trim().Length > 0)
 					{
 						Database.tempconstr = System.Web.HttpContext.Current.Session["con"].ToString();
 						if (Database.result1 != Database.result2)
@@ -82,6 +82,10 @@ namespace aaaFaceAttenance
 								Database.ExecuteText(Database._WF_APPLICATION, "Insert into  tblEnroll(EnrollNumber,FingerNumber,pwd) Values(" + GridView1.Rows[Database.result1].Cells[1].Text + ",11," + GridView1.Rows[Database.result1].Cells[2].Text + ")");
 							}
 						}
+					}
+					else
+					{
+						Database.result1 = Database.result1 + 1;
 					}
 				}
 				System.Threading.Thread.Sleep(2000);
