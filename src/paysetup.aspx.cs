@@ -900,6 +900,7 @@
                 {
                     string script1 = "<script> alert('Message: This Record Alaready Exist')</script>";
                     Page.RegisterStartupScript("vv", script1);
+                    return;
                 }
 
                 else
@@ -907,6 +908,7 @@
                 {
                     string script1 = "<script> alert('Message: Error In Executing Query')</script>";
                     Page.RegisterStartupScript("vv", script1);
+                    return;
                 }
                 else
                 {
@@ -920,8 +922,8 @@
 
 
 
-            // Only the edit branch can reach this line, when the insert returned 1 or 9. The
-            // insert branch returns in every case.
+            // Both branches return or redirect before this line; a failed save (1 or 9) stays on
+            // the page so that its alert shows.
             Response.Redirect("PaySetupList.aspx");
         }
         /// <summary>
