@@ -180,7 +180,7 @@ public partial class LeaveApplication : System.Web.UI.Page
             if (Session["language"] == "Persian")
             {
                 txtfromdate.Text = Database.getEnglishDate(txtfromdate1.Text.Substring(0, 4), txtfromdate1.Text.Substring(5, 2), txtfromdate1.Text.Substring(8, 2), "dd/MM/yyyy");
-                txtdateto1.Text = Database.getEnglishDate(txtdateto1.Text.Substring(0, 4), txtdateto1.Text.Substring(5, 2), txtdateto1.Text.Substring(8, 2), "dd/MM/yyyy");
+                txtdateto.Text = Database.getEnglishDate(txtdateto1.Text.Substring(0, 4), txtdateto1.Text.Substring(5, 2), txtdateto1.Text.Substring(8, 2), "dd/MM/yyyy");
 
             }
         }
